@@ -1,0 +1,361 @@
+using System;
+using System.Collections.Generic;
+using quarolio;
+using UnityEngine;
+
+public class ArmController : MonoBehaviour
+{
+	private void Awake()
+	{
+	}
+
+	public void InitWeaponInfo(int weaponID, global::PlayerInfo player)
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void AddAttackVal(int number)
+	{
+	}
+
+	public void ReplaceAttackVal(int number)
+	{
+	}
+
+	public void AddAttackPercent(float percent)
+	{
+	}
+
+	public void ReplaceAttackPercent(float percent)
+	{
+	}
+
+	public void AddReloadSpeed(float percent)
+	{
+	}
+
+	public void ReplaceReloadSpeed(float number)
+	{
+	}
+
+	public bool IsIdle
+	{
+		get
+		{
+			return default(bool);
+		}
+	}
+
+	public void AddCurrentCrit(float number)
+	{
+	}
+
+	public void ReplaceCurrentCrit(float number)
+	{
+	}
+
+	public void AddCurrentAccuracy(float number)
+	{
+	}
+
+	public void ReplaceCurrentAccuracy(float number)
+	{
+	}
+
+	public void LoadMuzzleEffect(int weaponId)
+	{
+	}
+
+	public void InitPreDataCrosshairInfo(int eyeCameraFov)
+	{
+	}
+
+	public void OnShootingPrepared(Vector3 startPos, bool playReloadAnim)
+	{
+	}
+
+	public void AutoAim()
+	{
+	}
+
+	private void PlayReloadAnim()
+	{
+	}
+
+	/// <summary>
+	/// A call with no arguments uses the delays 0.4 and 1.5.
+	/// </summary>
+	private void PlayReloadSound(float reloadDelay = 0.4f, float bulletDelay = 1.5f)
+	{
+	}
+
+	public float prepareAnimDuration()
+	{
+		return default(float);
+	}
+
+	public float GetAnimReadyLen()
+	{
+		return default(float);
+	}
+
+	public void OnShootGo(ShootData data, AimController aimCtrl)
+	{
+	}
+
+	public void OnBattleReset(AimController ctrl, Shooter.Shoot_Status prevStatus, bool isCancelShoot)
+	{
+	}
+
+	public void AttachToGun(string prefabName, string prefabAttach)
+	{
+	}
+
+	public void DisplayGunMagzine(string prefabName, string prefabAttach)
+	{
+	}
+
+	private void PlayBattleResetSound()
+	{
+	}
+
+	private void PlayFillBulletsSound(int loopCount, float delay, float interval)
+	{
+	}
+
+	/// <summary>
+	/// Both callbacks carry the Optional attribute with no default value, so a caller may leave
+	/// them out and they then arrive as null.
+	/// </summary>
+	public void OnWeaponFill(int costBullets, [global::System.Runtime.InteropServices.Optional] Action<int> onFillEnterOnce, [global::System.Runtime.InteropServices.Optional] Action onFillExitOnce)
+	{
+	}
+
+	public void OnReload()
+	{
+	}
+
+	/// <summary>
+	/// The callback may be omitted and then arrives as null.
+	/// </summary>
+	public void OnIdle([global::System.Runtime.InteropServices.Optional] Action onIdleOnce)
+	{
+	}
+
+	public void OnAim()
+	{
+	}
+
+	public void OnRelax()
+	{
+	}
+
+	public void OnExit()
+	{
+	}
+
+	/// <summary>
+	/// Only the second callback may be omitted, and it then arrives as null; the first must always
+	/// be passed.
+	/// </summary>
+	public void OnReday(Action onceCallback, [global::System.Runtime.InteropServices.Optional] Action<Animator, string> onFillAfterReady)
+	{
+	}
+
+	public void SetHumanWithGun(ArmView armView)
+	{
+	}
+
+	public void SwapFocusPrepareGiveupAnim()
+	{
+	}
+
+	public bool isAiming
+	{
+		get
+		{
+			return default(bool);
+		}
+	}
+
+	public bool isFiring
+	{
+		get
+		{
+			return default(bool);
+		}
+	}
+
+	public static string GetWeaponSrc(int weaponId)
+	{
+		return null;
+	}
+
+	public static string SHOOTING_PREPARATION_ANIM_NAME
+	{
+		get
+		{
+			return null;
+		}
+	}
+
+	public void SetScopeVisible(bool visible)
+	{
+	}
+
+	private void PlayDeathEffect(GameObject go)
+	{
+	}
+
+	public void OnPlayerMove(float ratio)
+	{
+	}
+
+	public void OnMoveOver()
+	{
+	}
+
+	/// <summary>
+	/// Private but serialized, so it can only be assigned in the Inspector or from inside this
+	/// class.
+	/// </summary>
+	[SerializeField]
+	private Animation _anim;
+
+	public BaseArmView armView;
+
+	public string crosshairName;
+
+	[SerializeField]
+	public bool _hasScope;
+
+	[SerializeField]
+	public bool IsFastGun;
+
+	public Vector3 crosshairPosition80;
+
+	public Vector3 crosshairScale80;
+
+	public Vector3 crosshairPosition50;
+
+	public Vector3 crosshairRotation;
+
+	public Vector3 crosshairScale50;
+
+	public float eyeCamFOV;
+
+	public float eyeCamPosZ;
+
+	public float scopeFOVMin;
+
+	public float scopeFOVMax;
+
+	public Vector2 rotateSpeedRatio;
+
+	public float shootIncreaseRate;
+
+	public float bulletSpeed;
+
+	public float shootingDelay;
+
+	public int bulletsInOneShoot;
+
+	public float oneBulletShootDelay;
+
+	public int baseBodyDamage;
+
+	public float changeMagazineSpeed;
+
+	public float fireSpeed;
+
+	public Vector2 recoilOffset;
+
+	public float recoilOffsetTime;
+
+	public float shootingPreparationSpeed;
+
+	public float ZoomInCallDelay;
+
+	public float shootingFocusDelay;
+
+	public float shootingFocusDuration;
+
+	public Transform partsOfGunAttach;
+
+	public SkinnedMeshRenderer glove;
+
+	public bool needReload;
+
+	[SerializeField]
+	private float reloadSoundDelay;
+
+	[SerializeField]
+	private AudioSource reloadSound;
+
+	public float fillDelay;
+
+	public float fillInterval;
+
+	public bool hasFillOpenSound;
+
+	public bool fillByClip;
+
+	public Transform gunShellOuter;
+
+	public GameObject gunShellObj;
+
+	public AudioSource emissionSound;
+
+	[SerializeField]
+	public Transform muzzleEffectPos;
+
+	[SerializeField]
+	private GameObject muzzleEffectPrefab;
+
+	private GameObject muzzleEffect;
+
+	[SerializeField]
+	private GameObject muzzleBulletEffectPrefab;
+
+	private GameObject muzzleBulletEffect;
+
+	public global::Shooter mShooter;
+
+	/// <summary>
+	/// HideInInspector only keeps this out of the Inspector. As a public field, Unity still
+	/// serializes it, so a value saved in a scene or prefab is restored on load.
+	/// </summary>
+	[HideInInspector]
+	public int currHitDamage;
+
+	[HideInInspector]
+	public float currCritRate;
+
+	[HideInInspector]
+	public float accuracyRate;
+
+	private Dictionary<string, GameObject> mPartsOfGunDict;
+
+	private bool isShotgunFocus;
+
+	private Coroutine playReloadCor;
+
+	private bool _isIdle;
+
+	/// <summary>
+	/// Being static, this one value is shared by every ArmController and is kept apart from the
+	/// per-instance _hasScope field.
+	/// </summary>
+	public static bool hasScope;
+
+	public GameObject scopeCam;
+
+	public MeshRenderer scopeScreen;
+
+	public GameObject scopeCrosshair;
+
+	public SpriteRenderer scopeMask;
+}

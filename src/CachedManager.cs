@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Briravik.Framework;
+
+/// <summary>
+/// Holds loaded asset bundles and objects in string-keyed dictionaries.
+/// </summary>
+public class CachedManager {
+
+	protected  Dictionary<string, AssetBundle>		cachedAb;
+	protected  Dictionary<string, UnityEngine.Object>	cachedObj;
+	
+	// 1. 캐시에 있으면 바로 로딩한다.
+	// 2. 디렉토리에서 있으면 로딩한다.
+	// 3. 캐시에도 디렉토리에서도 없으면 assetBundle 에서 load 한다.
+	public UnityEngine.Object loadAsset(string asset_file, string asset_name)
+	{
+        return new UnityEngine.Object();
+	}
+
+	public void clearAll() { ; }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ChallengeView : MonoBehaviour
+{
+	[SerializeField]
+	private Button BtnRight;
+
+	[SerializeField]
+	private Button BtnLeft;
+
+	private PageView scrollMgr;
+
+	private void Start()
+	{
+		// Each arrow is optional; clearing listeners first leaves exactly one handler.
+		if (BtnRight != null)
+		{
+			BtnRight.onClick.RemoveAllListeners();
+			BtnRight.onClick.AddListener(goToNext);
+		}
+		if (BtnLeft != null)
+		{
+			BtnLeft.onClick.RemoveAllListeners();
+			BtnLeft.onClick.AddListener(goToPrev);
+		}
+	}
+
+	public void showChallenge<T>(List<T> challenge, Action<StageWrapperData> worker) where T : StageWrapperData
+	{
+	}
+
+	private void goToNext()
+	{
+		// Paging is non-looping here, unlike the reward carousel, so it stops at either end.
+		scrollMgr.ScrollRight(isLoop: false);
+	}
+
+	private void goToPrev()
+	{
+		scrollMgr.ScrollLeft(isLoop: false);
+	}
+}

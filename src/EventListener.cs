@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// Extends EventTrigger so each pointer and selection override can hand the event to a public
+/// delegate.
+/// </summary>
+public class EventListener : EventTrigger
+{
+
+    /// <summary>
+    /// These delegates are fields, so assigning with = drops handlers added earlier; use += to add
+    /// another.
+    /// </summary>
+    public delegate void ClickDelegate(GameObject go, PointerEventData data);
+    public delegate void BaseEventDelegate(GameObject go, BaseEventData data);
+
+    public ClickDelegate onClick;
+    public ClickDelegate onUp;
+    public ClickDelegate onDown;
+
+    public ClickDelegate onEnter;
+    public ClickDelegate onExit;
+
+    public BaseEventDelegate onSelect;
+
+    public BaseEventDelegate onUpdateSelect;
+
+    /// <summary>
+    /// Drag events come in as PointerEventData, which derives from BaseEventData, so handlers can
+    /// cast back to it.
+    /// </summary>
+    public BaseEventDelegate onDrag;
+    public BaseEventDelegate onDragBegin;
+    public BaseEventDelegate onDragEnd;
+
+    public static new EventListener Get(GameObject go) { return null; }
+
+    public override void OnPointerClick(PointerEventData eventData) { }
+
+    public override void OnPointerUp(PointerEventData eventData) { }
+
+    public override void OnPointerDown(PointerEventData eventData) { }
+
+    public override void OnPointerEnter(PointerEventData eventData) { }
+
+    public override void OnPointerExit(PointerEventData eventData) { }
+
+    public override void OnSelect(BaseEventData eventData) { }
+
+    public override void OnUpdateSelected(BaseEventData eventData) { }
+
+    public override void OnDrag(PointerEventData eventData) { }
+
+    public override void OnBeginDrag(PointerEventData eventData) { }
+
+    public override void OnEndDrag(PointerEventData eventData) { }
+}

@@ -1,0 +1,11 @@
+// Token: 0x020001BF RID: 447
+[global::Il2CppDummyDll.Token(Token = "0x20001BF")]
+public enum GameType
+{
+	// Token: 0x04001019 RID: 4121
+	[global::Il2CppDummyDll.Token(Token = "0x4001019")]
+	TargetPractice,
+	// Token: 0x0400101A RID: 4122
+	[global::Il2CppDummyDll.Token(Token = "0x400101A")]
+	ActualCombat
+}

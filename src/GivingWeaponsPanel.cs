@@ -1,0 +1,110 @@
+using UnityEngine.UI;
+using UnityEngine;
+using Common;
+
+/// <summary>
+/// The fields item, level, isWeapon and isPureFree are public but hidden from the Inspector, so
+/// they can only be set from code, not in the scene.
+/// </summary>
+public class GivingWeaponsPanel : MonoBehaviour {
+
+    private void Awake()
+    {
+    }
+
+    private void Start()
+    {
+       
+    }
+
+    public void OnGiveCurrency()
+    {
+    }
+
+    public void OnGiveWeapon(int weaponID, bool isFree)
+    {
+
+    }
+
+   public void SetTheLanguage()
+    {
+    }
+
+    private void OnClickGift()
+    {
+    }
+
+    public void DoJob()
+    {
+    }
+
+    private void OnClickWeapon()
+    {
+    }
+
+    private void OnClickOnIOS()
+    {
+    }
+
+    private void OnChoise(int level)
+    {
+    }
+    private void worker(StageWrapperData wrapperData)
+    {
+    }
+
+    private void UseWeapon(int id)
+    {
+    }
+
+    public Text mText;
+
+    private LanguageInfo languageInfo;
+
+    [SerializeField]
+    private Button btn;
+
+    private int weaponID;
+
+    [HideInInspector]
+    public ChallengeItem item;
+
+    [HideInInspector]
+    public int level;
+
+    public Animation ani;
+
+    public Text rewardName;
+
+    public GameObject currlevel;
+
+    [SerializeField]
+    private GameObject img_box;
+
+    [SerializeField]
+    private GameObject img_weapon;
+
+    /// <summary>
+    /// Defaults to false, and so does isPureFree.
+    /// </summary>
+    [HideInInspector]
+    public bool isWeapon = false;
+
+    [SerializeField]
+    private GameObject go_panel;
+
+    [SerializeField]
+    private UISettle settle;
+
+    [SerializeField]
+    private Image gun;
+
+    [SerializeField]
+    private Sprite weapon_16;
+
+    [SerializeField]
+    private Sprite weapon_2;
+
+    [HideInInspector]
+    public bool isPureFree = false;
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using quarolio;
+
+public class PauseCtrl : MonoBehaviour
+{
+	[SerializeField]
+	private ShootView view;
+
+	private bool Pause = false;
+	/// <summary>
+	/// Not serialized, so the Inspector cannot set it; it stays null until code assigns it.
+	/// </summary>
+	Shooter shooter;
+	void Start()
+	{
+	}
+	// Update is called once per frame
+	void Update()
+	{
+	}
+	public void PauseOrStart(bool isPause)
+	{
+
+	}
+}

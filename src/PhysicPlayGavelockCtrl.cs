@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Hinged target that swings on hinge when shot.
+/// </summary>
+public class PhysicPlayGavelockCtrl : AnimationPlayer {
+    public float displayTime = 3;
+    public GameObject hitEffect;
+    public AudioSource turnAroundSound;
+    public AudioSource shootSound;
+
+    private DelayDisable mHitEffect;
+
+    public Rigidbody modelRigi;
+    public HingeJoint hinge;
+    private bool isRotate;
+    /// <summary>
+    /// Field initializers only seed new components; values saved in prefabs and scenes replace
+    /// them.
+    /// </summary>
+    public float turnForce = 200;
+    public float hitForce = 100;
+
+	private void Start()
+	{
+    }
+
+    private void Update()
+    {
+    }
+	private void DeathEffect()
+	{
+	}
+
+    protected override float hit(ShootResult sr, ShootData data, int life = 0)
+    {
+        return 0;
+    }
+
+    protected override float death(ShootResult sr, ShootData data)
+    {
+        return 0;
+    }
+}

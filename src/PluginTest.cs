@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PluginTest : MonoBehaviour
+{
+    public Transform cue;
+
+    void Start()
+    {
+    }
+}

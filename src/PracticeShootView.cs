@@ -1,0 +1,778 @@
+using System;
+using VELVEREN.Data;
+using AW.Game;
+using System.Linq;
+using AW.Game.Gui;
+using DG.Tweening;
+using BestHTTP.JSON;
+using Sfs2X.Entities.Data;
+using Facebook.Unity;
+using VELVEREN.Data.Protobuf;
+using AW.Game.Util;
+using AW.IOS;
+using quarolio;
+using ProtoBuf;
+using StargateSDK;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using AW.Extend;
+
+/// <summary>
+/// Practice-mode shooting view. Reacts to AccountModule conditions registered under "NORMAL_GAME"
+/// and drives shooter, monsterMgr and playerPro through a single round (GetMaxRound always returns
+/// 1).
+/// </summary>
+public class PracticeShootView : BaseShootView
+{
+	public CrosshairsMonitor crosshair;
+
+	[SerializeField]
+	private Text remainBullets;
+
+	public AwardRoomManager awardManager;
+
+	private bool canShakeCamera;
+
+	private int timer;
+
+	[SerializeField]
+	private Animation attackedAni;
+
+	[SerializeField]
+	private Button btn_Pause;
+
+	[SerializeField]
+	private Button btn_changeMagazine;
+
+	[SerializeField]
+	private Animation mainAnimation;
+
+	[SerializeField]
+	private Image mask;
+
+	[SerializeField]
+	private Image magazineClipImg;
+
+	[SerializeField]
+	private Animation clipAnimation;
+
+	private PausePanelManager pausePanelMgr;
+
+	public ItemBuffTips tips;
+
+	public GameObject levelBg;
+
+	private float mChangeRoundTime = 0.25f;
+
+	private float mRoundDeltaTime;
+
+	private float mFireAnimLength;
+
+	private float mFireAnimDeltaTime;
+
+	private bool mCheckFireAnim;
+
+	private bool mIsMatching;
+
+	private bool mChangingRoom;
+
+	public Animation bossComeAni;
+
+    
+    public AudioClip playerHitSound;
+    public AudioClip playerDeadSound;
+    public AudioClip playerWinSound;
+    public AudioClip enterAwardRoomSound;
+    public AudioClip playerWalkSound;
+    public AudioClip bossComeSound;
+
+	[SerializeField]
+	private Text levelText;
+	[SerializeField]
+	private Button btn_fire;
+	public const float checkMonsterCountInterval = 5f;
+	private float mCheckMonsterCountDeltaTime;
+	public PlayerHpBarCtrl playHp;
+
+	[SerializeField]
+	private HeadShotCtrl headShotCtrl;
+
+	public GameObject pawPrint;
+	public const string btnName = "btnChange";
+
+	private bool isPause;
+
+	private void Awake()
+	{
+        isPause=false;
+		// The pause panel is created first so that OnClickPause always has a panel to open.
+		this.pausePanelMgr = this.CreatPausePanel();
+		// The practice scene bundle is used only when the base class left the name empty.
+		if (string.IsNullOrEmpty(base.ab_sceneFileName))
+		{
+			base.ab_sceneFileName = "PracticeScene.unity3d";
+		}
+		LuaClient.CallFunction("GlobalLuaHandler.CloseAllPanel", new object[0]);
+		this.canShakeCamera = PlayerPrefsSetting.getCanShakeScreen();
+		this.btn_Pause.onClick.AddListener(new UnityAction(this.OnClickPause));
+		this.btn_changeMagazine.onClick.AddListener(new UnityAction(this.OnChangeMagazine));
+		AppEntry.Instance.AccountModule.addEvent(DataUpdateConst.kEventCondition.获取成功_开始新游戏.ToString(), "NORMAL_GAME", delegate
+		{
+			if (this.monsterMgr != null)
+			{
+				this.monsterMgr.enabled = false;
+			}
+			if (ThousandScoreArea.isNeedShow(this.challengeCfg.ChallengeID))
+			{
+				ThousandScoreArea.DestroyFromGame();
+			}
+			this.InitFireAnimLength();
+		});
+		AppEntry.Instance.AccountModule.addEvent(DataUpdateConst.kEventCondition.获取成功_上次游戏中断场景.ToString(), "NORMAL_GAME", delegate
+		{
+			if (this.monsterMgr != null)
+			{
+				this.monsterMgr.enabled = false;
+			}
+			this.InitFireAnimLength();
+		});
+		AppEntry.Instance.AccountModule.addEvent(DataUpdateConst.kEventCondition.场景切磋_结束.ToString(), "NORMAL_GAME", delegate
+		{
+			if (this == null)
+			{
+				Debug.LogError("this is null and to start ");
+			}
+			if (this.playerPro == null)
+			{
+				Debug.LogError("playerPro is null and to start ");
+			}
+			if (this.monsterMgr == null)
+			{
+				Debug.LogError("monsterMgr is null and to start ");
+			}
+			// The state is reset and the system mask closed only when both playerPro and
+			// monsterMgr exist. Otherwise only the errors above are logged.
+			if (this.playerPro != null && this.monsterMgr != null)
+			{
+				this.playerPro.ResetState(true);
+				AppEntry.Instance.AccountModule.ExecuteCondition(DataUpdateConst.kEventCondition.场景初始化_开始新回合.ToString(), "NORMAL_GAME");
+				AppEntry.Instance.AccountModule.ExecuteCondition(DataUpdateConst.kEventCondition.场景初始化_开始新回合2.ToString(), "NORMAL_GAME");
+				GuiSystem.CloseSystemMask();
+			}
+		});
+		AppEntry.Instance.AccountModule.addEvent(DataUpdateConst.kEventCondition.场景切磋_开始.ToString(), "NORMAL_GAME", delegate
+		{
+			DataUpdateConst.PracticeStartStruct practiceStartStruct = AppEntry.Instance.AccountModule.params_ as DataUpdateConst.PracticeStartStruct;
+			// params_ is skipped unless it is a PracticeStartStruct, but the system mask still
+			// opens below.
+			if (practiceStartStruct != null)
+			{
+				this.InitPlayerPro(practiceStartStruct.hp, practiceStartStruct.bullet);
+				this.monsterMgr.RebuildScheme(practiceStartStruct.schemeID);
+				// Monsters and shooter stay disabled here. OnCheckFireAnimUpdate re-enables
+				// monsters and OnShootReady re-enables the shooter.
+				this.monsterMgr.enabled = false;
+				ShootStatics.SetScoreZero();
+				this.shooter.shootInputEnabled = true;
+				this.shooter.enabled = false;
+				this.crosshair.transform.localPosition = Vector3.zero;
+				this.monsterMgr.setPlayer(this.playerPro);
+				this.InitFireAnimLength();
+			}
+			GuiSystem.OpenSystemMask(GuiSystem.CreateSystemMask(0.5f), 0.3f);
+		});
+		AppEntry.Instance.BuffModule.AddBuffListener(DataUpdateConst.kBuffCondition.直接获得道具_回合开始.ToString(), "NORMAL_GAME", delegate(int itemID)
+		{
+			this.OnAddPlayerBuff(itemID);
+		});
+	}
+
+	private void Start()
+	{
+		if(Local.Open)
+		   this.btn_fire.GetComponentInChildren<Text>().text = Local.GetText("btn_fire");
+		
+		this.btn_fire.onClick.AddListener(delegate()
+		{
+			 this.OnFireButonDown(); 
+		});
+		// Start runs after Awake, so the "NORMAL_GAME" listeners are already registered when the
+		// state machine starts.
+		this._fsm.StartStateMachine(DataUpdateConst.kStateConditionType.NORMAL_GAME);
+		this.levelText.text = Convert.ToString(base.getCurrentRound()) + "/" + Convert.ToString(base.getMaxRound());
+		// The mask starts fully transparent, and TransitionFx tweens its alpha from there.
+		this.mask.color = new Color(0f, 0f, 0f, 0f);
+		this.levelBg.SetActive(false);
+	}
+
+	private void OnDestroy()
+	{
+		// The aim handler is unsubscribed, and the tick tasks are removed from the default tick
+		// machine, or from "NORMAL" if there is no default.
+		this.shooter.aiming_status_changed -= this.OnShooterAimStatusChanged;
+		base.OnDestroy();
+		TickMachine instance = TickMachineManager.GetDefaultTM();
+		if (instance == null)
+		{
+			instance = TickMachineManager.GetInstance("NORMAL");
+		}
+		if (instance != null)
+		{
+			instance.RemoveTickTask(this.shooter);
+			instance.RemoveTickTask(this.playHp as ITickableObject);
+			instance.RemoveTickTask(this.playerPro);
+		}
+	}
+
+    public void SetCrossHair()
+    {
+     
+        crosshair.isShowMonsterImg = false;
+        crosshair.SetCrossHair(1f);
+    }
+	public void OnPlayerBeAttack(int damage, bool isZombie)
+	{
+        // Camera shake is armed only while not paused. Each hit restarts the 30-frame countdown
+        // that Update consumes.
+        if(!isPause)  canShakeCamera = true;
+		timer = 30;
+		playHp.PlayerHPChange(damage);
+		base.DecreasePureEnemy(1);
+		// The sound and animation play only for zombie hits. The animation is rewound so repeated
+		// hits replay it from the start.
+		if (isZombie && this.mainRoot != null)
+		{
+            mainRoot.GetComponent<AudioSource>().PlayOneShot(playerHitSound);
+            
+			this.attackedAni.Stop();
+			this.attackedAni.Rewind();
+			this.attackedAni.Play();
+		}
+	}
+
+	public void PlayerRealDead()
+	{
+        this.OnCheckMatchend();
+	}
+
+	public void PlayerRelive()
+	{
+		Debug.LogError("=============PlayerRelive==============");
+        isPause = false;
+        Time.timeScale = 1;
+		playerPro.PlayerRelive();
+		playHp.PlayerRelive();
+        shooter.enabled = true;
+        mainRoot.GetComponent<AudioSource>().PlayOneShot(enterAwardRoomSound);
+		base.InitMonster();
+	}
+
+	private void OnCheckFireAnimUpdate()
+	{
+		mCheckFireAnim = false;
+		monsterMgr.enabled = true;
+		ShowCurBullets();
+	}
+
+	private void Update()
+	{
+		// The check uses > while accumulation below uses <=. Accumulation stops once the length is
+		// passed, and the check fires once because mCheckFireAnim is cleared.
+		if (this.mCheckFireAnim && this.mFireAnimDeltaTime > this.mFireAnimLength)
+		{
+			this.OnCheckFireAnimUpdate();
+		}
+		if (this.mFireAnimDeltaTime <= this.mFireAnimLength)
+		{
+			// This runs before the pause return, but OnClickPause sets timeScale to 0, so
+			// deltaTime adds nothing while paused.
+			this.mFireAnimDeltaTime += Time.deltaTime;
+		}
+        if (isPause) return;
+		// timer counts unpaused frames. For example, 30 frames at 60 fps is half a second of
+		// incHP(1) per frame.
+		if (timer > 0)
+		{
+            
+            timer--;
+            playerPro.incHP(1);
+            ShowCurHp();
+            // Only when the countdown ends are single-mode bullets charged and death checked.
+            // Death stops the world and hides fire input before the match-end check.
+            if (timer == 0)
+            {
+                if (shooter.isSingleMode)
+                {
+                    if (playerPro.CostBullet(bulletCostCount))
+                    {
+                        ShowCurBullets();
+                    }
+                }
+                if (playerPro.isDead())
+                {
+                    BallWorld.GetSingleton().stopWorld();
+                    FireInputCtrl.GetSingleton().Hide();
+                    PlayerRealDead();
+                }
+            }
+        }
+	}
+
+	private bool CheckSceneMonsterCount()
+	{
+		int active_MonsterCount = this.monsterMgr.getActive_MonsterCount();
+        // With fewer than 2 active monsters the paw print is shown. The method returns true only
+        // if pawPrint exists.
+        if (active_MonsterCount < 2 && null != pawPrint)
+        {
+            pawPrint.SetActive(true);
+            return true;
+        }
+		return false;
+	}
+
+	public void OnModifyShootSpeed(float rate)
+	{
+		// Extra progress is added only while a fire-anim check is running and has started. For
+		// example, rate 1 doubles that frame's progress.
+		if (this.mCheckFireAnim && this.mFireAnimDeltaTime > 0f)
+		{
+			this.mFireAnimDeltaTime += Time.deltaTime * rate;
+		}
+	}
+
+	public void InitFireAnimLength()
+	{
+	}
+
+	private void Init()
+	{
+		audioscource = base.GetComponent<AudioSource>();
+		if (audioscource == null)
+		{
+            return;
+		}
+		audioscource.playOnAwake = false;
+	}
+
+	protected override void loadUI(ChallengeDataDefine challengeCfg)
+	{
+		ShowCurHp();
+		awardManager.InitRoomList();
+	}
+
+	public override void StartLoad(Action finished, ChallengeDataDefine challengeCfg, FieldDataDefine fieldCfg, FieldShapeDataDefine fieldShapeCfg)
+	{
+		base.StartLoad(delegate
+		{
+			// The caller's callback runs before the level background and monster setup. Monsters
+			// are disabled whatever the spawn state.
+			finished();
+			loadLevelBg(_path);
+			if (!targetSpawnMgr.isNormalInit())
+			{
+				monsterMgr.init(target, shooter.transform, monsterBornList);
+				monsterMgr.init(base.getCurrentRound());
+			}
+			monsterMgr.enabled = false;
+			InitHeadList();
+			monsterMgr.repeatSchemesScenesChangeScheme();
+		}, challengeCfg, fieldCfg, fieldShapeCfg);
+	}
+
+	protected override void LoadScene(string ab_SceneFileName, FieldDataDefine fieldCfg, FieldShapeDataDefine fieldShapeCfg)
+	{
+        Debug.LogError("LoadScene#############");
+		ShootStatics.RefreshMagicForbit();
+		shooter.init(this, ball, target, mainCamera);
+        shooter.arrowSpawnPoint = mainRoot.transform.Find("ball/Arrow_Point");
+        Transform ct = mainRoot.transform.Find("Camera_ctrl/Camera_Point");
+        // Falls back to ball/Camera_Point. Every child is appended to cameraPointList in child
+        // order.
+        if (null == ct)
+        {
+            ct = mainRoot.transform.Find("ball/Camera_Point");
+        }
+        Debug.LogError("_点=" + ct);
+        for (int i = 0; i < ct.childCount; i++)
+        {
+            shooter.cameraPointList.Add(ct.GetChild(i));
+            Debug.LogError("!!!shooter.cameraPointList=" + ct.GetChild(i).name);
+        }
+		fieldMgr.init(ab_SceneFileName, fieldCfg, fieldShapeCfg, mainRoot.transform, mainCamera, shooter);
+		targetSpawnMgr.init(base.getCurrentRound(), shooter);
+		monsterMgr.init(target, shooter.transform, monsterBornList, true);
+		playerPro.Restart(true);
+		playerPro.SetLifeCountChangedAction(delegate(int life)
+		{
+			if (this.aftercareMgr != null)
+			{
+				this.aftercareMgr.UpdateLife(life);
+			}
+		});
+	}
+
+	private void OnShootReady()
+	{
+		enableInput = true;
+		tick();
+		mChangingRoom = false;
+		monsterMgr.enabled = false;
+		// Fire animations still needed = reserve bullets minus active targets, clamped at 0. For
+		// example, 10 reserve and 3 targets gives 7.
+		int num = ReserveBulletsService.getCurrNum() - targetSpawnMgr.activeTargetCount();
+		num = Mathf.Max(num, 0);
+		// With nothing to animate, the fire-anim check finishes at once, which enables monsters.
+		if (num <= 0)
+		{
+			playerPro.fireAnimNeedTimes = 0;
+			OnCheckFireAnimUpdate();
+		}
+		else
+		{
+			playerPro.fireAnimNeedTimes = num;
+			ShootStatics.BROWING_CD = Time.time + 1f;
+			ShootStatics.BROWING = true;
+			mCheckFireAnim = true;
+            if(AppEntry.Instance != null
+                && AppEntry.Instance.LauncherModule != null
+                && AppEntry.Instance.LauncherModule.data != null
+                && AppEntry.Instance.LauncherModule.data.game != null) {
+				var tight = AppEntry.Instance.LauncherModule.data.game.tightness;
+				var tmp = AppEntry.Instance.LauncherModule.data.game.tightnessChance;
+				
+                // tightnessChance is compared against a roll from getRandomInt(0, 100), so it acts
+                // as a percentage chance to unleash.
+                if(AW.Common.getRandomInt(0, 100) < tmp) {
+		   			Debug.LogProto("to realtight.........");
+		   			monsterMgr.unleash(tight);
+		   }
+            }
+            else {
+                Debug.LogProto("AppEntry.Instance.LauncherModule.data.game exist = ", 
+                    (AppEntry.Instance != null),
+                    "LauncherModule", (AppEntry.Instance != null && AppEntry.Instance.LauncherModule != null),
+                    "data", (AppEntry.Instance != null && AppEntry.Instance.LauncherModule != null && AppEntry.Instance.LauncherModule.data != null),
+                    "game", (AppEntry.Instance != null && AppEntry.Instance.LauncherModule != null && AppEntry.Instance.LauncherModule.data != null && AppEntry.Instance.LauncherModule.data.game != null));
+                
+            }
+		   // Monsters are enabled whether or not launcher data was present.
+		   monsterMgr.enabled = true;
+		}
+        shooter.enabled = true;
+		ShootStatics.SetCriticalTimes(false);
+	}
+
+	protected override void RegisterUI()
+	{
+		uiTasks.OnStart += delegate(UITask task)
+		{
+			string uitask_name = task.GetUITaskName();
+            if(uitask_name == "MagzinesSkinUITask") {
+		   		LuaClient.CallFunction("GlobalLuaHandler.OpenBattleItemsPanel", new object[0]);
+		   	} else if(uitask_name == "ShootSuccessUITask") {
+		   		AW.Statistics.kShootSuccessDisplay.Report();
+		   	}
+        };
+	}
+
+	private bool ForceQuitWork()
+	{
+        return false;
+	}
+ 
+	protected override void RoundStart()
+	{
+		GuiSystem.OpenSystemMask(GuiSystem.CreateSystemMask(0.5f), 0.5f);
+		playerPro.RoundStart();
+		// The base round start runs before OnShootReady re-enables input and the shooter.
+		base.RoundStart();
+        Debug.LogError("OnShootReady");
+        OnShootReady();
+	}
+ 
+	public override void NewRoundStart()
+	{
+        Debug.LogError("NewRoundStart");
+		ShootStatics.SetScoreZero();
+       
+        // Delay = bulletCostCount * 0.2 / (baseAtkCoolDown / 1.2). For example, cost 3 and
+        // cooldown 0.6 give 0.6 / 0.5 = 1.2 s.
+        float f = bulletCostCount * 0.2f;
+        
+        float rate = 0f;
+        if(playerPro != null) {
+            rate = playerPro.baseAtkCoolDown / 1.2f;
+        }
+                 
+        LeanTween.delayedCall(f / rate, delegate
+		{
+			// OnShootReady runs only if the bullets could be paid.
+			if (this.playerPro.CostBullet(this.bulletCostCount))
+			{
+				this.ShowCurBullets();
+                this.OnShootReady();
+			}
+		});
+	}
+
+	private void ShootFinished()
+	{
+        Debug.LogError("!ShootFinished!ShootStatics.SetScoreZero();");
+		ShootStatics.SetScoreZero();
+		// The clear-edition achievement counts only when all monsters were cleared.
+		if (gameResult.isAllMonsterClearFlag)
+		{
+			AchievementsProxy.UpdateNumTask("ClearEdition", 1);
+		}
+		// The game-over task is queued only from TryShowTH's callback.
+		th.TryShowTH(delegate
+		{
+			uiTasks.TryAddUITask("GameOverUITask", null);
+			uiTasks.Start();
+		});
+	}
+
+	protected override void OnFillBulletsEnd()
+	{
+		ShowCurBullets();
+	}
+
+	public void OnRoundChanged()
+	{
+		// Input stays off until OnShootReady turns it back on.
+		enableInput = false;
+		this.roundAni.transform.position = new Vector3(0f, 3f, 0f);
+		mRoundDeltaTime = -1f;
+		this.roundText.text = "ROUND\n " + currentRound.ToString() + "/" + getMaxRound();
+		this.roundAni.Play();
+        if(challengeCfg != null
+            && getCurrentRound() != null)
+		Debug.LogError(
+			string.Concat(new string[]
+		{
+			(getCurrentRound() - 1).ToString(),
+			"=====",
+			getCurrentRound().ToString(),
+			" ===CID=",
+			challengeCfg.ChallengeID.ToString(),
+			" CurRoundCfg =",
+			CurRoundCfg.RoundID.ToString()
+		}));
+	}
+
+	public bool ManualChangeClip()
+	{
+		// Refused until mChangeRoundTime is at or below zero, and also during a scene transition
+		// or a room change.
+		if (this.mChangeRoundTime <= 0f)
+		{
+			if (SceneTs() > 0 || mChangingRoom)
+			{
+				return false;
+			}
+            
+            // An already playing clip animation counts as accepted, without starting another
+            // change.
+            if (clipAnimation.isPlaying) return true;
+            
+			ChangeClip();
+			enableInput = false;
+			return true;
+		}
+		return false;
+	}
+
+	public void OnHeadShot()
+	{
+		// The marked value is at least 1, but score is added only for a positive HeadShotScore, so
+		// the uint cast never sees a negative.
+		getScoreManager().MarkItemComponents(AppEntry.Instance.BuffModule.GetAllItemsByType(DataUpdateConst.kItemTypeConst.射击奖励分数).ToArray<ConfProxy.ItemInfo>(), (ShootStatics.HeadShotScore <= 0) ? 1u : ((uint)ShootStatics.HeadShotScore), false, delegate
+		{
+			if (ShootStatics.HeadShotScore > 0)
+			{
+				ShootStatics.AddScore((uint)ShootStatics.HeadShotScore);
+			}
+			GuiSystem.GetUIEntity("HomePage").GetUiWindow<UIHomeWindow>().scoreMgr.ShowScoreTips();
+		});
+	}
+
+	public void ShowCurBullets()
+	{
+		remainBullets.text = playerPro.getCurBullet().ToString();
+	}
+
+	public void ShowCurHp()
+	{
+	}
+
+	public void EnterRoomAnimAndSound()
+	{
+        Debug.LogError("!EnterRoomAnimAndSound");
+        ShootStatics.SetScoreZero();
+		if (base.IsPracticeMode)
+		{
+			OnChangeRoom();
+			return;
+		}
+		OnChangeRoom();
+	}
+
+	public void OnClickPause()
+	{
+		
+        // timeScale 0 freezes deltaTime-driven logic. PlayerRelive restores 1 and clears isPause.
+        Time.timeScale = 0;
+        isPause = true;
+		pausePanelMgr.gameObject.SetActive(true);
+        shooter.enabled = false;
+		monsterMgr.enabled = false;
+		pausePanelMgr.OpenPanel(base.IsPracticeMode);
+
+        EventDispatcher.Instance.DispatchEvent(DataUpdateConst.kEventKey.CLOSE_TASK_TIP.ToString(), null);
+	}
+
+	private PausePanelManager CreatPausePanel()
+	{
+		GameObject gameObject = AWUtils.LoadPrefabFromAssetBundle("prefab/uipanel/PlayerPausePanel");
+		return gameObject.GetComponent<PausePanelManager>();
+	}
+
+	public void OnChangeMagazine()
+	{
+		if (this.ManualChangeClip())
+		{
+			// A successful change ends a running fire-anim check early, which enables monsters.
+			if (this.mCheckFireAnim)
+			{
+				this.ShowCurBullets();
+				this.OnCheckFireAnimUpdate();
+			}
+		}
+		else
+		{
+			this.ShowCurBullets();
+		}
+	}
+
+	public void OnFireBtnPress()
+	{
+		this.FireBall(1, null);
+	}
+
+	private void OnFillBullets(int costBullets)
+	{
+		// Pending fire animations are reduced before the delayed bullet cost. Energy drops by 1
+		// only if that cost succeeds.
+		if (this.playerPro.fireAnimNeedTimes > 0)
+		{
+			this.playerPro.SubFireAnimTimes(costBullets);
+		}
+        float f = bulletCostCount * 0.2f;
+
+        float rate = playerPro.baseAtkCoolDown / 1.2f;
+
+        LeanTween.delayedCall(f / rate, delegate
+		{
+			Debug.LogError("!OnFillBullets!");
+			if (this.playerPro.CostBullet(costBullets))
+			{
+				PlayerPro player = this.playerPro;
+				player.current_energy -= 1;
+				this.ShowCurBullets();
+			}
+		});
+	}
+
+	protected override void OnShooterAimStatusChanged(Shooter.Aiming_Status status)
+	{
+		// Same delay formula as NewRoundStart. Item component data is cleared now, not after the
+		// delay.
+		float costTime = (float)this.bulletCostCount * 0.2f;
+		float rate = this.playerPro.baseAtkCoolDown / 1.2f;
+		LeanTween.delayedCall(costTime / rate, delegate
+		{
+			if (this.playerPro.CostBullet(this.bulletCostCount))
+			{
+				this.ShowCurBullets();
+			}
+		});
+		getScoreManager().clearItemComponentData();
+		LuaClient.CallFunction("GlobalLuaHandler.CallMission", new object[]
+		{
+			"FIRE_BULLET",
+			null,
+			ShootStatics.ShootTimes
+		});
+	}
+
+	public void TransitionFx(bool isBlack, Action doJob)
+	{
+		try
+		{
+			// alph is applied after the 1-second tween completes and before doJob runs. An
+			// exception runs doJob immediately so the caller still continues.
+			Color alph = new Color(0f, 0f, 0f, (!isBlack) ? 0f : 1f);
+			Tweener t;
+			if (!isBlack)
+			{
+				t = DOTween.ToAlpha(() => this.mask.color, delegate(Color x)
+				{
+					this.mask.color = x;
+				}, 1f, 1f);
+			}
+			else
+			{
+				t = DOTween.ToAlpha(() => this.mask.color, delegate(Color x)
+				{
+					this.mask.color = x;
+				}, 0f, 1f);
+			}
+			t.SetTarget(this.mask);
+			t.OnComplete(delegate
+			{
+				this.mask.color = alph;
+				doJob();
+			});
+		}
+		catch (Exception exception)
+		{
+			Debug.LogException(exception);
+            if (doJob != null) doJob();
+		}
+	}
+
+	/// <summary>
+	/// Practice mode has a single round whatever the challenge.
+	/// </summary>
+	public override int GetMaxRound(int challengeID)
+	{
+		return 1;
+	}
+
+	public void AwardRoomMatchend()
+	{
+	}
+
+	private void OnCheckMatchend()
+	{
+	}
+
+	public void OnChangeRoom()
+	{
+	}
+
+	private void ResetPlayerRound()
+	{
+	}
+
+	private void MonsterAutoActive()
+	{
+	}
+
+	private void OnAddPlayerBuff(int itemID)
+	{
+	}
+}

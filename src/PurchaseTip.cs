@@ -1,0 +1,40 @@
+using UnityEngine;
+using TMPro;
+using UnityEngine.UI;
+using Global;
+
+/// <summary>
+/// Short notice for missing currency, an unavailable ad or a running draw.
+/// </summary>
+public class PurchaseTip : MonoBehaviour
+{
+    [SerializeField]
+    private Animation ani; // 0x18
+    [SerializeField]
+    private Text tips; // 0x20
+    /// <summary>
+    /// Not serialized, so both animation names start null.
+    /// </summary>
+    private string tipsShopAni; // 0x28
+    private string tipsEnterAni; // 0x30
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+    }
+
+    public void OnCoinInsufficient(CurrencyType type)
+    {
+    }
+
+    public void TipsOfNoAd()
+    {
+    }
+
+    public void TipsOfDrawing()
+    {
+    }
+}

@@ -1,0 +1,171 @@
+using System;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class ScrollView3DUtil : MonoBehaviour
+{
+    public enum MoveDirection
+    {
+        None,
+        Left,
+        Right
+    }
+
+    public float SingleItemWidth;
+    public Transform transContent;
+    public float DragMinValue;
+    MoveDirection direction = MoveDirection.None;
+    int CurIndex;
+    int MaxIndex;
+    /// <summary>
+    /// While false, button and drag input is ignored. Each slide clears it, and it is set back only
+    /// when the slide tween completes.
+    /// </summary>
+    public bool canMove;
+    float maxDeltaX;
+    /// <summary>
+    /// Raised with the new page as soon as a slide starts, not when it finishes.
+    /// </summary>
+    public Action<int> OnPageChange;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    public void SetMaxIndex(int max)
+    {
+        // This is the page count, so valid indexes run from 0 to max - 1.
+        MaxIndex = max;
+    }
+
+    public void MoveLeft()
+    {
+        if (canMove)
+        {
+            OnClickToJump(CurIndex - 1);
+        }
+    }
+
+    public void MoveRight()
+    {
+        if (canMove)
+        {
+            OnClickToJump(CurIndex + 1);
+        }
+    }
+
+    public void SetIndex(int index)
+    {
+        CurIndex = index;
+        // Page n sits at x = -SingleItemWidth * n, so a width of 600 and index 2 give -1200.
+        // Unlike a jump, this leaves canMove untouched.
+        transContent.DOLocalMoveX(-SingleItemWidth * (CurIndex), 0.3f);
+
+        if (OnPageChange != null)
+        {
+            OnPageChange(CurIndex);
+        }
+    }
+
+    /// <summary>
+    /// Out-of-range targets return early and leave canMove and the page unchanged, so the first and
+    /// last pages act as hard stops.
+    /// </summary>
+    void OnClickToJump(int index)
+    {
+        if (index < 0)
+            return;
+
+        if (index >= MaxIndex)
+            return;
+
+        canMove = false;
+        CurIndex = index;
+
+        transContent.DOLocalMoveX(-SingleItemWidth * (CurIndex), 0.3f).OnComplete(() =>
+        {
+            canMove = true;
+        });
+
+        if (OnPageChange != null)
+        {
+            OnPageChange(CurIndex);
+        }
+
+    }
+
+
+    void MoveToNext()
+    {
+        // A drag to the right past the threshold reveals the previous page, and a drag to the left
+        // reveals the next one.
+        if (maxDeltaX > DragMinValue)
+        {
+            // 移动上一个
+            OnClickToJump(CurIndex - 1);
+        }
+        else if (maxDeltaX < -DragMinValue)
+        {
+            // 移动下一个
+            OnClickToJump(CurIndex + 1);
+        }
+        else
+        {
+            // A short drag re-targets the current page, so the content slides back into place.
+            OnClickToJump(CurIndex);
+        }
+    }
+
+    public void OnDrag(PointerEventData eventData)
+    {
+        if (!canMove)
+            return;
+
+        Vector2 localPos;
+
+
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.position, null, out localPos);
+
+        var delta = 0.0f;
+        if (direction == MoveDirection.Left)
+        {
+            float totalWidth = SingleItemWidth * MaxIndex;
+            float tempX = localPos.x + totalWidth;
+            delta = tempX - localPos.x;
+        }
+        else if (direction == MoveDirection.Right)
+        {
+            float totalWidth = SingleItemWidth * MaxIndex;
+            float tempX = localPos.x - totalWidth;
+            delta = tempX - localPos.x;
+        }
+
+        transContent.position += new Vector3(delta, 0, 0);
+        // This running total decides the page on release.
+        maxDeltaX += delta;
+    }
+
+    public void OnBeginDrag(PointerEventData eventData)
+    {
+        if (!canMove)
+            return;
+        direction = MoveDirection.None;
+        maxDeltaX = 0;
+
+        Vector2 localPos;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.position, null, out localPos);
+        transContent.SetAsLastSibling();
+    }
+
+    public void OnEndDrag(PointerEventData eventData)
+    {
+        if (!canMove)
+            return;
+        direction = MoveDirection.None;
+
+        MoveToNext();
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using AW;
+using VELVEREN.Util;
+using UnityEngine;
+
+public class SkillBulletObj
+{
+    public int bulletDamage;
+    public List<int> bulletDefanceList;
+    public Vector3 TargetPlayerPos;
+
+    public bool AttackPlayer(Transform bullet)
+    {
+        // Points the bullet from its own position toward TargetPlayerPos.
+        bullet.rotation = Quaternion.LookRotation((TargetPlayerPos - bullet.position).normalized);
+        // Multiplying on the right turns the bullet about its own local axes, after the aim.
+        bullet.rotation *= Quaternion.Euler(-90, 0, -90);
+
+        return false;
+    }
+
+    public int GetMaxDefence()
+    {
+        int maxDefence = 0;
+
+        return maxDefence;
+    }
+}

@@ -1,0 +1,10 @@
+namespace VELVEREN.Missing
+{
+	/// <summary>
+	/// One environment rule set, of the type Env_Missing_Rebuild.getHandler returns.
+	/// </summary>
+	public class Multiply : IEnvironment_Missing_Rebuild
+	{
+		public MissingFieldSuit[] getMissing() => default;
+	}
+}

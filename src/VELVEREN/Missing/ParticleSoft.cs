@@ -1,0 +1,13 @@
+namespace VELVEREN.Missing
+{
+	/// <summary>
+	/// One environment rule set, of the type Env_Missing_Rebuild.getHandler returns.
+	/// </summary>
+	public class ParticleSoft : IEnvironment_Missing_Rebuild
+	{
+		public MissingFieldSuit[] getMissing()
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,110 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using TMPro;
+using quarolio;
+using Global;
+using Firebase.Analytics;
+
+/// <summary>
+/// One shop entry per weapon, showing price, currency, grade, unlock condition and equipped state.
+/// </summary>
+public class WeaponItemUI : MonoBehaviour
+{
+    /// <summary>
+    /// Private and not serialized, so it starts null until it is assigned at runtime.
+    /// </summary>
+    private Button btn; // 0x18
+    /// <summary>
+    /// Hidden in the Inspector, so weaponId and the flags below are set from code.
+    /// </summary>
+    [HideInInspector]
+    public int weaponId; // 0x20
+    public Image choice; // 0x28
+    [SerializeField]
+    private Text weaponName; // 0x30
+    [SerializeField]
+    private GameObject price; // 0x38
+    [SerializeField]
+    private GameObject Unlock; // 0x40
+    [SerializeField]
+    private Text weaponPriceTxt; // 0x48
+    public GameObject newSign; // 0x50
+    public GameObject equip; // 0x58
+    private int weaponsGrade; // 0x60
+    public Image weaponLevel; // 0x68
+    [SerializeField]
+    private Image weaponIcon; // 0x70
+    [HideInInspector]
+    public bool isEquip; // 0x78
+    [HideInInspector]
+    public bool isOwend; // 0x79
+    [HideInInspector]
+    public WeaponShopPanel weaponShop; // 0x80
+    /// <summary>
+    /// Not serialized, so it stays null until a weapon is assigned at runtime.
+    /// </summary>
+    private WeaponDefine weaponItem; // 0x88
+    private WeaponGrade weaponGrade; // 0x90
+    [HideInInspector]
+    public WeaponType weaponType; // 0x94
+    [HideInInspector]
+    public CurrencyType currencyType; // 0x98
+    /// <summary>
+    /// One sprite per currency kind, set in the Inspector.
+    /// </summary>
+    [SerializeField]
+    private Sprite img_Coin; // 0xA0
+    [SerializeField]
+    private Sprite img_Dollar; // 0xA8
+    [SerializeField]
+    private Sprite img_Diamond; // 0xB0
+    [SerializeField]
+    private Sprite img_Ad; // 0xB8
+    public Image currencyKind; // 0xC0
+    [SerializeField]
+    private Text unlockInfo; // 0xC8
+    [SerializeField]
+    private Image mask; // 0xD0
+
+    public void InitializeData()
+    {
+    }
+
+    private void ShowWeaponState()
+    {
+    }
+
+    private string SetUnlockCondition(int level, int weaponID)
+    {
+        return null;
+    }
+
+    private void SetCurrencyKind(WeaponDefine weapon)
+    {
+    }
+
+    private void SetWeaponLevel(WeaponGrade weaponGrade)
+    {
+    }
+
+    private void LoadWeaponIcon()
+    {
+    }
+
+    public void ResetCurretInfo()
+    {
+    }
+
+    public void OnADCooling()
+    {
+    }
+
+    private void SetRewardWeapon()
+    {
+    }
+
+    public void OnClick()
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace quarolio
+{
+	public class ChallengeDataDefine
+	{
+		public int ID;
+
+		public int FieldID;
+
+		public int DecStaminaCnt;
+
+		public int ConstraintType;
+
+		public int ConstraintValue;
+
+		/// <summary>
+		/// Null until assigned; nothing in this class creates the list.
+		/// </summary>
+		public List<int> Condition;
+
+		public int Reward_ID_1;
+	}
+}

@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace quarolio
+{
+    public class GMS : PersistentSingleton<GMS>
+    {
+        private bool hasInit;
+        private NetworkReachability _lastNetworkState;
+        private float lastResendTime;
+        public const string URL_GEO1 = "http://ip-api.com/json";
+        public const string URL_GEO2 = "https://ipinfo.io/json";
+        public const string RESEND_EVTS_KEY = "RESEND_EVTS_KEY";
+        public const string ADUNIT_IMPS_KEY = "ADUNIT_IMPS";
+        public const int GAME_ID = 1;
+        public const string ATTR_KEY = "ATTRIBUTION";
+
+        private Dictionary<string, int> attr2Id;
+        private string _geo;
+
+        public const string URI = "https://sw.metrics.example/gms2";
+        public const string URI_AD = "https://sw.metrics.example/ad";
+        public const string URI_GEO = "https://sw.metrics.example/geo.php";
+        public const string URI_DT = "https://sw.metrics.example/dt";
+        public const string URI_IMP = "https://sw.metrics.example/swadimp";
+        private const string UID_KEY = "GMS_UID_NEW2";
+        private const string ADID_KEY = "GMS_ADID";
+        private const string GEO_KEY = "GMS_GEO";
+        private const string SESSION_DURATION_KEY = "GMS_SESSION_DURATION";
+        private const string BATTLE_DURATION_KEY = "GMS_BATTLE_DURATION";
+        private const string SIGNUP_KEY = "GMS_SIGNUP";
+        private const string GMS_EVTS_KEY = "GMS_EVENTS";
+        /// <summary>
+        /// Codes for the int-based LogEvent overloads. As public const values they are copied into
+        /// every caller at compile time, so changing one means recompiling the code that uses it.
+        /// </summary>
+        public const int EVT_SIGNUP = 1;
+        public const int EVT_TICK = 2;
+        public const int EVT_FOCUS_GAIN = 3;
+        public const int EVT_FOCUS_LOSE = 4;
+        public const int GMS_VER = 1;
+
+        private void Start()
+        {
+        }
+
+        private void Update()
+        {
+        }
+
+        public void Init()
+        {
+        }
+
+        /// <summary>
+        /// The setter is private, so only this class can mark the geo lookup as updated.
+        /// </summary>
+        public bool GeoUpdated
+        {
+            get;
+            private set;
+        }
+
+        public string URL_GEO3
+        {
+            get { return null; }
+        }
+
+        public void RequestGeo()
+        {
+        }
+
+        /// <summary>
+        /// Success hands over the result string and failure takes no arguments, so a failed lookup
+        /// reports no details to the caller.
+        /// </summary>
+        private void TryGeo1(Action<string> onSuccess, Action onFail)
+        {
+        }
+
+        private void TryGeo2(Action<string> onSuccess, Action onFail)
+        {
+        }
+
+        private void UpdateGeo(string country)
+        {
+        }
+
+        private void RequestDatetime()
+        {
+        }
+
+        public void LogEvent(int evtCode, string evtData, Action<bool> Respond)
+        {
+        }
+
+        /// <summary>
+        /// Unlike the two-argument overload, the caller supplies the timestamp here as an int.
+        /// </summary>
+        public void LogEvent(int timestamp, int evtCode, string evtData, Action<bool> Respond)
+        {
+        }
+
+        public void LogEvent(GMSEvent evt, Action<bool> Respond)
+        {
+        }
+
+        public void ResendEvent()
+        {
+        }
+
+        private void PushResendEvt(GMSEvent evt)
+        {
+        }
+
+        /// <summary>
+        /// Callers must check the return value before using evt, since evt is set to null before
+        /// false is returned.
+        /// </summary>
+        private bool TryPopResendEvt(out GMSEvent evt)
+        {
+            evt = null;
+            return false;
+        }
+
+        private void ReportAdImp()
+        {
+        }
+
+        private void PushLine(string key, string line, char delimiter = '\n')
+        {
+        }
+
+        /// <summary>
+        /// The default delimiter matches PushLine's, so lines pushed and popped under one key
+        /// should use the same delimiter on both calls.
+        /// </summary>
+        private bool TryPopLine(string key, out string line, char delimiter = '\n')
+        {
+            line = null;
+            return false;
+        }
+
+        private void OnNetworkStateChanged(NetworkReachability prev, NetworkReachability curr)
+        {
+        }
+
+        private string ADID
+        {
+            get { return null; }
+        }
+
+        public string UID
+        {
+            get { return null; }
+        }
+
+        private int ABTestId
+        {
+            get { return 0; }
+        }
+
+        private void Signup(string adid, string androidIdMd5)
+        {
+        }
+
+        private bool SignupSuccess
+        {
+            get { return false; }
+            set { }
+        }
+
+        private int AppStartupCount
+        {
+            get { return 0; }
+        }
+
+        private void IncreaseAppStartupCount()
+        {
+        }
+
+        private string AndroidId
+        {
+            get { return null; }
+        }
+
+        private void InitTalkingData()
+        {
+        }
+
+        public string Geo
+        {
+            get { return null; }
+            set { }
+        }
+
+        public bool IsChinese
+        {
+            get { return false; }
+        }
+    }
+}

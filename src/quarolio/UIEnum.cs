@@ -1,0 +1,29 @@
+using Il2CppDummyDll;
+
+namespace quarolio
+{
+    /// <summary>
+    /// Each screen has an explicit number from 0 to 7, so a new screen needs a new number rather
+    /// than a reorder. Splash, at 0, is the default.
+    /// </summary>
+    [Token(Token = "0x2000500")]
+    public enum UIEnum : int
+    {
+        [Token(Token = "0x4002439")]
+        Splash = 0,
+        [Token(Token = "0x400243A")]
+        Start = 1,
+        [Token(Token = "0x400243B")]
+        Level = 2,
+        [Token(Token = "0x400243C")]
+        Battle = 3,
+        [Token(Token = "0x400243D")]
+        Failure = 4,
+        [Token(Token = "0x400243E")]
+        Vectory = 5,
+        [Token(Token = "0x400243F")]
+        Store = 6,
+        [Token(Token = "0x4002440")]
+        AdReward = 7,
+    }
+}

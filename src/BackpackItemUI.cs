@@ -1,4 +1,4 @@
-using Global;
+using static Global;
 using Il2CppDummyDll;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -2,7 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using quarolio;
 using System.Collections.Generic;
-using Global;
+using static Global;
 using UnityEngine.EventSystems;
 using System;
 

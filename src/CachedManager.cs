@@ -15,7 +15,28 @@ public class CachedManager {
 	// 3. 캐시에도 디렉토리에서도 없으면 assetBundle 에서 load 한다.
 	public UnityEngine.Object loadAsset(string asset_file, string asset_name)
 	{
-        return new UnityEngine.Object();
+		if (cachedObj == null)
+		{
+			cachedObj = new Dictionary<string, UnityEngine.Object>();
+			cachedAb = new Dictionary<string, AssetBundle>();
+		}
+		UnityEngine.Object obj;
+		if (cachedObj.TryGetValue(asset_name, out obj))
+			return obj;
+		obj = Resources.Load(asset_name);
+		if (obj == null)
+		{
+			AssetBundle ab;
+			if (!cachedAb.TryGetValue(asset_file, out ab))
+			{
+				ab = AssetBundle.LoadFromFile(asset_file);
+				cachedAb[asset_file] = ab;
+			}
+			if (ab != null)
+				obj = ab.LoadAsset(asset_name);
+		}
+		cachedObj[asset_name] = obj;
+		return obj;
 	}
 
 	public void clearAll() { ; }

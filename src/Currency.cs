@@ -5,10 +5,19 @@ public class Currency
     public Global.CurrencyType type;
     public int value;
 
+    // "type:value&type:value" (a CSV cell's list), keyed by currency type; an empty string gives
+    // an empty dictionary.
     public static Dictionary<int, Currency> GetCurrencyDict(string str)
     {
-        // Starts as null and is returned unchanged, so callers get null, not an empty dictionary.
-        Dictionary<int, Currency> dict = null;
+        Dictionary<int, Currency> dict = new Dictionary<int, Currency>();
+        foreach (string item in str.Split(new[] { '&' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] pair = item.Split(':');
+            Currency currency = new Currency();
+            currency.type = (Global.CurrencyType)int.Parse(pair[0]);
+            currency.value = int.Parse(pair[1]);
+            dict[(int)currency.type] = currency;
+        }
         return dict;
     }
 }

@@ -1,8 +1,10 @@
+using Il2CppDummyDll;
 using UnityEngine;
 
 /// <summary>
 /// Inspector fills the public fields; private fade fields aren't serialized and start at zero.
 /// </summary>
+[Token(Token = "0x200000D")]
 public class Explosion : MonoBehaviour
 {
 	private void Update()

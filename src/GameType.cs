@@ -7,5 +7,7 @@ public enum GameType
 	TargetPractice,
 	// Token: 0x0400101A RID: 4122
 	[global::Il2CppDummyDll.Token(Token = "0x400101A")]
-	ActualCombat
+	ActualCombat,
+	// Story mode keeps the gun parameters it starts with.
+	Story
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using AW.Game.Gui;
-using Global;
+using static Global;
 
 public class MateSkillContrl : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using AW.GameSystem;
 using UnityEngine;
 using UnityEngine.UI;
 using AW.Asset;
-using Global;
+using static Global;
 
 public class MateSkillInfo : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using Common;
 using NewLogic;
 using System.Collections.Generic;
 using UnityEngine;

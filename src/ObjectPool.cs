@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Global;
+using static Global;
 
 /// <summary>
 /// Plain class, not a MonoBehaviour, so it gets no Unity lifecycle callbacks.

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using quarolio;
-using Global;
+using static Global;
 using UnityEngine.UI;
 
 public class ObstacleInfo : MonoBehaviour

@@ -1,18 +1,25 @@
 using Google.Protobuf;
 using UnityEngine;
+using System;
+using quarolio.data;
 
 /// <summary>
 /// ParseFrom builds an instance from a string; ToString gives its string form.
 /// </summary>
 public class PlayerData
 {
+    public PlayerInfo Info;
+
+    // The string form is the player's protobuf bytes in base64.
     public static PlayerData ParseFrom(string str)
     {
-        return null;
+        PlayerData data = new PlayerData();
+        data.Info = PlayerInfo.Parser.ParseFrom(Convert.FromBase64String(str));
+        return data;
     }
 
     public override string ToString()
     {
-        return null;
+        return Convert.ToBase64String(Info.ToByteArray());
     }
 }

@@ -5,7 +5,7 @@ using TMPro;
 using UnityEngine.UI;
 using quarolio;
 using Firebase.Analytics;
-using Global;
+using static Global;
 
 /// <summary>
 /// Panel shown after a weapon is bought or unlocked.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using Global;
+using static Global;
 
 /// <summary>
 /// Short notice for missing currency, an unavailable ad or a running draw.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using com.peltano.neo;
 using quarolio;
 using UnityEngine;
-using Global;
+using static Global;
 using com.peltano.neo.tool;
 	
 /// <summary>

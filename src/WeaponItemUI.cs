@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using TMPro;
 using quarolio;
-using Global;
+using static Global;
 using Firebase.Analytics;
 
 /// <summary>

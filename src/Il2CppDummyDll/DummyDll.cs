@@ -30,4 +30,12 @@ namespace Il2CppDummyDll
         public FieldOffsetAttribute() { }
         public string Offset;
     }
+    [AttributeUsage(AttributeTargets.All)]
+    public class AddressAttribute : Attribute
+    {
+        public AddressAttribute() { }
+        public string RVA;
+        public string Offset;
+        public string VA;
+    }
 }

@@ -302,4 +302,40 @@ public class WeaponResDefine
 	[Token(Token = "0x40025AD")]
 	public List<float> weaponMountRot;
 }
+
+// Constants the target code reads: special rounds, transform-effect property keys, trigger types
+// and layers.
+public static class DataDefine
+{
+	// Targets standing in every round, and the enemies loaded apart from the numbered rounds.
+	public const int STABLE_ROUND = 0;
+	public const int ENEMY_ROUND = -1;
+
+	// Index of the ground plane height among a target's transform-effect properties.
+	public const int TRANSEFFECT_TYPE_PLANE = 0;
+
+	public const string TRANSEFFECT_TYPE_ROTATEX = "rotateX";
+	public const string TRANSEFFECT_TYPE_ROTATEY = "rotateY";
+	public const string TRANSEFFECT_TYPE_ROTATEZ = "rotateZ";
+	public const string TRANSEFFECT_TYPE_MOVE_RADIUS = "moveRadius";
+	public const string TRANSEFFECT_TYPE_SCALE = "scale";
+	public const string TRANSEFFECT_TYPE_COLOUR = "colour";
+	public const string TRANSEFFECT_TYPE_HEIGHT = "height";
+	public const string TRANSEFFECT_TYPE_PHASE = "phase";
+	public const string TRANSEFFECT_TYPE_AMPLITUDE = "amplitude";
+	public const string TRANSEFFECT_TYPE_FREQUENCY = "frequency";
+	public const string TRANSEFFECT_TYPE_INIT_ANGLE = "initAngle";
+	public const string TRANSEFFECT_TYPE_FIRE_RATE = "fireRate";
+	public const string TRANSEFFECT_TYPE_MOVE_SPEED = "moveSpeed";
+	public const string TRANSEFFECT_TYPE_BULLET_LIFETIME = "bulletLifetime";
+	public const string TRANSEFFECT_TYPE_TRIGGERPROB = "triggerProb";
+	public const string TARGETNODE_TYPE_ID = "id";
+
+	// Trigger types: 1 is distance (set by TargetManager), then timing and warning.
+	public const int TRIGGER_TYPE_TIMING = 2;
+	public const int TRIGGER_TYPE_WARNING = 3;
+
+	public const int CAMERA_VISIBLE_LAYER = 8;
+	public const int LAYER_OBSTACLE = 9;
+}
 }

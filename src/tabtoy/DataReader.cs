@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using Il2CppDummyDll;
 using Google.Protobuf;
 
@@ -74,5 +77,89 @@ namespace tabtoy
         Warnning = 2,
         [Token(Token = "0x4001F19")]
         Error = 3,
+    }
+
+    // Reads a table file: the header ("TABTOY" and the version), then tagged fields. A tag is
+    // (FieldType << 16) | field index; a struct is its byte size and its own tagged fields, a list
+    // is a count and its items, a string is length-prefixed UTF-8.
+    public class DataReader
+    {
+        public const string FileTag = "TABTOY";
+        public const int FileVersion = 2;
+
+        private readonly BinaryReader _reader;
+        private long _end;
+
+        public DataReader(Stream stream)
+        {
+            _reader = new BinaryReader(stream, Encoding.UTF8);
+            _end = stream.Length;
+        }
+
+        public FileState ReadHeader()
+        {
+            if (Encoding.ASCII.GetString(_reader.ReadBytes(FileTag.Length)) != FileTag)
+                return FileState.InvalidTag;
+            if (_end - _reader.BaseStream.Position < 4 || _reader.ReadInt32() != FileVersion)
+                return FileState.InvalidVersion;
+            return FileState.OK;
+        }
+
+        // -1 once the current struct (or the file) has no more fields.
+        public int ReadTag()
+        {
+            if (_reader.BaseStream.Position >= _end)
+                return -1;
+            return _reader.ReadInt32();
+        }
+
+        public int ReadInt32()
+        {
+            return _reader.ReadInt32();
+        }
+
+        public float ReadFloat()
+        {
+            return _reader.ReadSingle();
+        }
+
+        public string ReadString()
+        {
+            return _reader.ReadString();
+        }
+
+        public List<T> ReadList<T>(Func<T> readItem)
+        {
+            int count = _reader.ReadInt32();
+            var list = new List<T>(count);
+            for (int i = 0; i < count; i++)
+                list.Add(readItem());
+            return list;
+        }
+
+        public T ReadStruct<T>(DeserializeHandler<T> handler) where T : new()
+        {
+            int size = _reader.ReadInt32();
+            long outerEnd = _end;
+            _end = _reader.BaseStream.Position + size;
+            var ins = new T();
+            handler(ins, this);
+            _reader.BaseStream.Position = _end;
+            _end = outerEnd;
+            return ins;
+        }
+    }
+
+    public class Logger
+    {
+        public void Log(LogLevel level, string text)
+        {
+            if (level == LogLevel.Error)
+                UnityEngine.Debug.LogError("[tabtoy] " + text);
+            else if (level == LogLevel.Warnning)
+                UnityEngine.Debug.LogWarning("[tabtoy] " + text);
+            else
+                UnityEngine.Debug.Log("[tabtoy] " + text);
+        }
     }
 }

@@ -26,6 +26,33 @@ namespace VELVEREN.Data
         public int kindOfVersion { get; set; } = -1; // 设备环境配置种类
         private int _myVer = -1;               // 自己的版本
 
+        public LocalIOManager ioMgr { get; set; }
+
+        // How a version check ends; DataCore compares with UpUpdating, so keep the order.
+        public enum ReadVerState
+        {
+            NeedUpdate,
+            UpUpdating,
+            Latest
+        }
+
+        // Latest when the local bundles already hold the version the default cfg names.
+        public ReadVerState LogicNeedUpdate()
+        {
+            if (kindOfVersion == -1)
+                fitMobileABConfig();
+            calculate();
+            int target;
+            SecurityDataUtils.SafeReadJson(defaultCfgPath, _uuid, out target);
+            return target > _myVer ? ReadVerState.NeedUpdate : ReadVerState.Latest;
+        }
+
+        // On a device the configuration kind is the build's development kind.
+        public void fitMobileABConfig()
+        {
+            kindOfVersion = CoreBase.Development;
+        }
+
         private string defaultCfgPath {get => Resource.RootURL(false) + "/localcache/ab_cfgs/default.cfg"; }
 
         private string verCfgPath
@@ -100,7 +127,7 @@ namespace VELVEREN.Data
         private void gitCeckout()
         {
             LogX.InGame.Log("gitCheckout !!! =^.^=", "abversion", "res");
-            Utils.ShellHelper.CheckOut(streamingPath);
+            ShellHelper.CheckOut(streamingPath);
             LogX.InGame.Log("gitCheckout !!! Finished =^.^=", "abversion", "res");
         }
 
@@ -145,8 +172,8 @@ namespace VELVEREN.Data
 
                 File.Delete(abVerCfgPath(val));
                 Directory.Delete(streamingPath + "/ab_"+CoreBase.Development.ToString()+"_" + val.ToString(), true);
-                Util.Debug.Log("del --> ab path = " + streamingPath);
-                Util.Debug.Log("del --> ab_"+CoreBase.Development.ToString()+"_" + val.ToString());
+                Debug.Log("del --> ab path = " + streamingPath);
+                Debug.Log("del --> ab_"+CoreBase.Development.ToString()+"_" + val.ToString());
                 gitCeckout();
             }
             else
@@ -200,7 +227,7 @@ namespace VELVEREN.Data
                         if (version != val)
                         {
                             Directory.Delete(dir, true);
-                            Util.Trace.Log("del dir = " + dir);
+                            LogX.InGame.Log("del dir = " + dir);
                         }
                     }
                 }
@@ -218,14 +245,14 @@ namespace VELVEREN.Data
                     // existing file throws.
                     foreach (var dir in DirectoryUtils.SafeGetDirectory(path))
                     {
-                        Util.Trace.Log("new copy abpath = " + dir, "file");
+                        LogX.InGame.Log("new copy abpath = " + dir, "file");
                         var did = dir.LastIndexOf('/') + 1;
-                        Util.Trace.Log("did = " + did, "file");
+                        LogX.InGame.Log("did = " + did, "file");
                         var l = Directory.CreateDirectory(streamingPath + "/" + dir.Substring(did));
                         foreach (var f in Directory.GetFiles(dir))
                         {
                             var p = l.FullName + "/" + f.Substring(f.LastIndexOf("/") + 1);
-                            Util.Trace.Log("dest = " + p, "file");
+                            LogX.InGame.Log("dest = " + p, "file");
                             File.Copy(f, p);
                         }
                     }

@@ -34,15 +34,15 @@ namespace VELVEREN.Data
 					}
 				}
 			}
-			// Unknown tags fall back to NONE rather than failing.
-			return EnvMaterials.NONE;
+			// Unknown tags fall back to None rather than failing.
+			return EnvMaterials.None;
 		}
 
 		// Token: 0x06002A04 RID: 10756 RVA: 0x000C109C File Offset: 0x000BF29C
 		public static HitObjectType getHitType(string mLayer)
 		{
             // Same lookup as getMaterial but over layer names: the first HitObjectType in
-            // declaration order wins, and NONE is returned when nothing matches.
+            // declaration order wins, and None is returned when nothing matches.
             foreach (object obj in Enum.GetValues(typeof(HitObjectType)))
 			{
 				HitObjectType hitObjectType = (HitObjectType)obj;
@@ -55,7 +55,7 @@ namespace VELVEREN.Data
 					}
 				}
 			}
-			return HitObjectType.NONE;
+			return HitObjectType.None;
 		}
 
 		// Token: 0x0400251E RID: 9502

@@ -12,9 +12,8 @@ namespace VELVEREN.Data
 		{
 			get
 			{
-				// The base name is null, so a subclass that does not override it gets configPath
-				// equal to the base path plus "/".
-				return null;
+				// Each config keeps its files in a folder named for its class.
+				return GetType().Name;
 			}
 		}
 

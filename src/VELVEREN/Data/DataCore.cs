@@ -73,7 +73,7 @@ namespace VELVEREN.Data
             // The version sources are tried in order: AB version, hotfix format 1, then format 2.
             // Data loading starts only when all three report UpUpdating or a later state. The
             // comparison depends on the declaration order of ReadVerState.
-            if (abVer.LogicNeedUpdate() < ABVersion.ReadVerState.UpUpdating)
+            if (abVer.LogicNeedUpdate() >= ABVersion.ReadVerState.UpUpdating)
             {
                 HotfixVersion hotfixVersion = new HotfixVersion();
                 if (hotfixVersion.LogicNeedUpdate() < ABVersion.ReadVerState.UpUpdating)
@@ -105,11 +105,11 @@ namespace VELVEREN.Data
         {
             DataSource dataSource = ds;
             T result;
-            // Any DataSource other than Assetbundle or Local yields default(T), which is null for
+            // Any DataSource other than FromNetwork (asset bundles) or FromLocal yields default(T), which is null for
             // a class.
-            if (dataSource != DataSource.Assetbundle)
+            if (dataSource != DataSource.FromNetwork)
             {
-                if (dataSource != DataSource.Local)
+                if (dataSource != DataSource.FromLocal)
                 {
                     result = default(T);
                 }

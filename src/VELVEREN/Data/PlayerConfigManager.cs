@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using quarolio;
 using VELVEREN.Message;
 using UnityEngine;
 
@@ -33,6 +35,49 @@ namespace VELVEREN.Data
 
 		/*趣味射击时候需要用到的选中的细胞*/
 		public int cellIndex;
+
+		// The weapon (Weapon table row of arm_id), its crosshairs for each hand, and the parameter
+		// sets of the weapons of its type in unlock order.
+		public WeaponDefine Arm;
+		public CrosshairParam crosshair;
+		public CrosshairParam LeftCrosshair;
+		public List<ParamSetting> WeaponSet;
+
+		public struct CrosshairParam
+		{
+			public int id;
+			// An automatic weapon keeps firing while the crosshair is held.
+			public bool auto;
+		}
+
+		public void Initialize(LocalUser user)
+		{
+			changeParam(user.arm, user.bow, user.crosshair, user.arrow, user.hand, true);
+		}
+
+		public void changeParam(int arm, int bow, int crosshairId, int arrow, Hand whichhand, bool update)
+		{
+			arm_id = arm;
+			bow_id = bow;
+			crosshair_id = crosshairId;
+			arrow_id = arrow;
+			hand = whichhand;
+			if (update)
+			{
+				updateCoreProperty();
+			}
+		}
+
+		public void updateCoreProperty()
+		{
+			TableData tables = DBManager.Instance.Tables;
+			Arm = tables.GetWeaponByid(arm_id);
+			int type = Arm.weaponType;
+			WeaponSet = tables.Weapon.Where(w => w.weaponType == type).OrderBy(w => w.unlockLevel).Select(w => new ParamSetting(w)).ToList();
+			crosshair.id = crosshair_id;
+			crosshair.auto = Arm.clip > 1;
+			LeftCrosshair = crosshair;
+		}
 	}
 	
 	/// <summary> 玩家射击所得数据 </summary>
@@ -83,5 +128,17 @@ namespace VELVEREN.Data
 		public int targetId; //靶子epc编号
 		public bool dropKey; //是否掉落钥匙
 		public int stageId;	//星光汇章节id
+
+		// The field, mode and game type of the shooting these results belong to.
+		public int fieldId;
+		public GameMode mode;
+		public GameType gameType;
+
+		public static PlayerShootParam create()
+		{
+			PlayerShootParam param = new PlayerShootParam();
+			param.getCurrencies = new List<Currency>();
+			return param;
+		}
 	}
 }

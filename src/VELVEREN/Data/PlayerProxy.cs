@@ -7,7 +7,7 @@ using UnityEngine;
 namespace VELVEREN.Data
 {
 	// Token: 0x020004CE RID: 1230
-	[Modle(type = DataSource.Local)]
+	[Modle(type = DataSource.FromLocal)]
 	public class PlayerProxy : IModelNetwork
 	{
 		private LocalUserManager local;
@@ -23,6 +23,41 @@ namespace VELVEREN.Data
 		public ShootPhase forBGPhase;
 
 		private LocalUser _backup;
+
+		private LocalIOManager ioMgr;
+
+		public static PlayerProxy Instance { get; private set; }
+
+		private CustomButtonCore core
+		{
+			get { return CustomButtonCore.Instance; }
+		}
+
+		// Reads the local user and its medals and sets up the parameters from it.
+		public void Initialize(LocalIOManager io)
+		{
+			ioMgr = io;
+			uData = new LocalUserData();
+			uData.user = io.readUserData();
+			levelMedalHelper = new Dictionary<int, MedalData>();
+			foreach (MedalData medal in uData.user.medals)
+			{
+				levelMedalHelper[medal.ID] = medal;
+			}
+			_param.Initialize(uData.user);
+			Instance = this;
+		}
+
+		public LocalUser getLocalData()
+		{
+			return uData.user;
+		}
+
+		// The player's progress in a game type: the practice level for target practice, else the level.
+		private int expandParam(GameType type)
+		{
+			return type == GameType.TargetPractice ? maxLevelPractice : maxlevel;
+		}
 
 		// Token: 0x170003CB RID: 971
 		// (get) Token: 0x06002A15 RID: 10773 RVA: 0x000C14A0 File Offset: 0x000BF6A0
@@ -110,7 +145,7 @@ namespace VELVEREN.Data
 				Hand hand = core.getHand(SettingProxy.InstanceNoSe.GunType);
 				// A left-hand setup takes its auto flag from LeftCrosshair, and any other hand
 				// takes it from the right crosshair.
-				Gun gun = (!(hand == Hand.LEFT)) ? BulletMaster.Instance.chooseGun(param.crosshair.auto, SettingProxy.InstanceNoSe.ZbType) : BulletMaster.Instance.chooseGun(param.LeftCrosshair.auto, SettingProxy.InstanceNoSe.ZbType);
+				Gun gun = (!(hand == Hand.LeftHand)) ? BulletMaster.Instance.chooseGun(param.crosshair.auto, SettingProxy.InstanceNoSe.ZbType) : BulletMaster.Instance.chooseGun(param.LeftCrosshair.auto, SettingProxy.InstanceNoSe.ZbType);
 				gun.ChangeParam(param.Arm, paramSetting, field);
 			}
 		}
@@ -148,12 +183,12 @@ namespace VELVEREN.Data
 		// Token: 0x06002A21 RID: 10785 RVA: 0x000C1640 File Offset: 0x000BF840
 		public ShootPhase getMedal(int levelID)
 		{
-			// Levels with no medal record report ShootPhase.CD.
+			// Levels with no medal record report ShootPhase.None.
 			if (levelMedalHelper.ContainsKey(levelID))
 			{
-				return levelMedalHelper[levelID].Phase;
+				return (ShootPhase)levelMedalHelper[levelID].Medal;
 			}
-			return ShootPhase.CD;
+			return ShootPhase.None;
 		}
 
 		// Token: 0x06002A22 RID: 10786 RVA: 0x000C1680 File Offset: 0x000BF880

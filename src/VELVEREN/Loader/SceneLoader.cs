@@ -370,7 +370,7 @@ namespace VELVEREN.Loader
 
         public void LoadScene(string name, ResCacheMode mode)
         {
-            if (ResDefine.USE_ASSET_BUNDLE)
+            if (!ResDefine.USE_ASSET_BUNDLE)
             {
                 SceneManager.LoadScene(name);
             }
@@ -402,7 +402,7 @@ namespace VELVEREN.Loader
 
         IEnumerator SceneAsync(string name, ResCacheMode mode, Action<string, float> progress, Action<string> jobdone)
         {
-            if (ResDefine.USE_ASSET_BUNDLE)
+            if (!ResDefine.USE_ASSET_BUNDLE)
             {
                 AsyncOperation ao = SceneManager.LoadSceneAsync(name, LoadSceneMode.Single);
                 while (true)

@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+
 namespace VELVEREN.Util
 {
 	public class GZip
@@ -7,12 +12,22 @@ namespace VELVEREN.Util
 		/// </summary>
 		public static string Compress(string sBuffer)
 		{
-			return null;
+			MemoryStream output = new MemoryStream();
+			using (GZipStream gzip = new GZipStream(output, CompressionMode.Compress))
+			{
+				byte[] bytes = Encoding.UTF8.GetBytes(sBuffer);
+				gzip.Write(bytes, 0, bytes.Length);
+			}
+			return Convert.ToBase64String(output.ToArray());
 		}
 
 		public static string Decompress(string compbytes)
 		{
-			return null;
+			using (GZipStream gzip = new GZipStream(new MemoryStream(Convert.FromBase64String(compbytes)), CompressionMode.Decompress))
+			using (StreamReader reader = new StreamReader(gzip, Encoding.UTF8))
+			{
+				return reader.ReadToEnd();
+			}
 		}
 	}
 }

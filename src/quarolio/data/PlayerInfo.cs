@@ -23,15 +23,84 @@ namespace quarolio.data {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public static pbr::MessageDescriptor Descriptor {
-      // The descriptor is the seventh message type (index 6) of StatusMessageReflection. It must
-      // stay in step with the order of messages there.
-      get { return StatusMessageReflection.Descriptor.MessageTypes[6]; }
+      // The descriptor is the only message type (index 0) of StatusMessageReflection, built from
+      // StatusMessage.proto. It must stay in step with the order of messages there.
+      get { return StatusMessageReflection.Descriptor.MessageTypes[0]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     pbr::MessageDescriptor pb::IMessage.Descriptor {
       get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public PlayerInfo() {
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public PlayerInfo(PlayerInfo other) : this() {
+      weaponsInUse_ = other.weaponsInUse_.Clone();
+      weapons_ = other.weapons_.Clone();
+      hp_ = other.hp_;
+      blood_ = other.blood_;
+      coins_ = other.coins_;
+      shotgunRangeRatio_ = other.shotgunRangeRatio_;
+      dollars_ = other.dollars_;
+      diamonds_ = other.diamonds_;
+      rewardAdViews_ = other.rewardAdViews_;
+      levelRewards_ = other.levelRewards_.Clone();
+      weaponFragments_ = other.weaponFragments_.Clone();
+      keys_ = other.keys_;
+      levelKeys_ = other.levelKeys_.Clone();
+      watchedAdCount_ = other.watchedAdCount_;
+      dayAds_ = other.dayAds_.Clone();
+      curRandomWeaponId_ = other.curRandomWeaponId_;
+      firstProperty_ = other.firstProperty_;
+      secondProperty_ = other.secondProperty_;
+      thirdProperty_ = other.thirdProperty_;
+      fourthProperty_ = other.fourthProperty_;
+      curUpgradeWeapon_ = other.curUpgradeWeapon_;
+      cSWeaponState_ = other.cSWeaponState_;
+      upgradeOrderId_ = other.upgradeOrderId_;
+      weaponInUseCS_ = other.weaponInUseCS_;
+      firstLogin_ = other.firstLogin_;
+      guideLVs_ = other.guideLVs_.Clone();
+      iapItem1_ = other.iapItem1_;
+      iapItem2_ = other.iapItem2_;
+      iapItem3_ = other.iapItem3_;
+      todayTime_ = other.todayTime_;
+      todayCount_ = other.todayCount_;
+      todayUpgradeAdCount_ = other.todayUpgradeAdCount_;
+      guide_ = other.guide_;
+      treasureStates_ = other.treasureStates_.Clone();
+      timestampOfGetBullet_ = other.timestampOfGetBullet_.Clone();
+      weaponsBullets_ = other.weaponsBullets_.Clone();
+      curMateSelect_ = other.curMateSelect_;
+      fragmentCollected_ = other.fragmentCollected_.Clone();
+      tempFragments_ = other.tempFragments_.Clone();
+      mateStates_ = other.mateStates_.Clone();
+      dungonRefreshTime_ = other.dungonRefreshTime_;
+      dungonRound_ = other.dungonRound_;
+      dungonMapID_ = other.dungonMapID_;
+      dungonStandInfoID_ = other.dungonStandInfoID_;
+      dungonUsedSniper_ = other.dungonUsedSniper_;
+      dungonUsedShootgun_ = other.dungonUsedShootgun_;
+      dungonPassedCells_ = other.dungonPassedCells_.Clone();
+      dungonBullets_ = other.dungonBullets_.Clone();
+      dungonBrokenCells_ = other.dungonBrokenCells_.Clone();
+      lastDungonLevelCellInfoID_ = other.lastDungonLevelCellInfoID_;
+      gunFactorys_ = other.gunFactorys_.Clone();
+      talentSkills_ = other.talentSkills_.Clone();
+      talentPoint_ = other.talentPoint_;
+      drawTalentCount_ = other.drawTalentCount_;
+      dungonAdCount_ = other.dungonAdCount_;
+      dungonCostSniperBulletCount_ = other.dungonCostSniperBulletCount_;
+      dungonCostShootgunBulletCount_ = other.dungonCostShootgunBulletCount_;
+      armID_ = other.armID_;
+      _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -441,7 +510,7 @@ namespace quarolio.data {
     /// <summary>Field number for the "guide" field.</summary>
     public const int GuideFieldNumber = 34;
     /// <summary>
-    /// Guide is null until set or read. Null means absent, and WriteTo skips it.
+    /// Guide is an enum (WeaponEnum.cs): None (0) means absent, and WriteTo skips it.
     /// </summary>
     private quarolio.data.Guide guide_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -766,7 +835,7 @@ namespace quarolio.data {
       if (Coins != other.Coins) return false;
       // The float is compared bit for bit. NaN therefore equals NaN with the same bits, while 0.0
       // and -0.0 differ.
-      if (!pb::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.Equals(ShotgunRangeRatio, other.ShotgunRangeRatio)) return false;
+      if (!pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.Equals(ShotgunRangeRatio, other.ShotgunRangeRatio)) return false;
       if (Dollars != other.Dollars) return false;
       if (Diamonds != other.Diamonds) return false;
       if (RewardAdViews != other.RewardAdViews) return false;
@@ -841,7 +910,7 @@ namespace quarolio.data {
       if (Blood != 0) hash ^= Blood.GetHashCode();
       if (Coins != 0) hash ^= Coins.GetHashCode();
       // The hash uses the same bitwise float comparer as Equals so the two agree on NaN and -0.0.
-      if (ShotgunRangeRatio != 0F) hash ^= pb::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.GetHashCode(ShotgunRangeRatio);
+      if (ShotgunRangeRatio != 0F) hash ^= pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.GetHashCode(ShotgunRangeRatio);
       if (Dollars != 0) hash ^= Dollars.GetHashCode();
       if (Diamonds != 0) hash ^= Diamonds.GetHashCode();
       if (RewardAdViews != 0) hash ^= RewardAdViews.GetHashCode();
@@ -868,7 +937,7 @@ namespace quarolio.data {
       if (TodayTime.Length != 0) hash ^= TodayTime.GetHashCode();
       if (TodayCount != 0) hash ^= TodayCount.GetHashCode();
       if (TodayUpgradeAdCount != 0) hash ^= TodayUpgradeAdCount.GetHashCode();
-      if (Guide != null) hash ^= Guide.GetHashCode();
+      if (Guide != 0) hash ^= Guide.GetHashCode();
       hash ^= TreasureStates.GetHashCode();
       hash ^= TimestampOfGetBullet.GetHashCode();
       hash ^= WeaponsBullets.GetHashCode();
@@ -1028,11 +1097,10 @@ namespace quarolio.data {
         output.WriteRawTag(136, 2);
         output.WriteInt32(TodayUpgradeAdCount);
       }
-      if (Guide != null) {
-        // Tag 274 (field 34, length-delimited) is sent as 146, 2 and is followed by the Guide's
-        // length and bytes.
-        output.WriteRawTag(146, 2);
-        output.WriteMessage(Guide);
+      if (Guide != 0) {
+        // Tag 272 (field 34, varint) is sent as 144, 2 and is followed by the Guide's value.
+        output.WriteRawTag(144, 2);
+        output.WriteEnum((int) Guide);
       }
       treasureStates_.WriteTo(output, _map_treasureStates_codec);
       timestampOfGetBullet_.WriteTo(output, _map_timestampOfGetBullet_codec);
@@ -1200,9 +1268,8 @@ namespace quarolio.data {
       if (TodayUpgradeAdCount != 0) {
         size += 2 + pb::CodedOutputStream.ComputeInt32Size(TodayUpgradeAdCount);
       }
-      if (Guide != null) {
-        // ComputeMessageSize includes the Guide's length prefix as well as its body.
-        size += 2 + pb::CodedOutputStream.ComputeMessageSize(Guide);
+      if (Guide != 0) {
+        size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Guide);
       }
       size += treasureStates_.CalculateSize(_map_treasureStates_codec);
       size += timestampOfGetBullet_.CalculateSize(_map_timestampOfGetBullet_codec);
@@ -1356,13 +1423,8 @@ namespace quarolio.data {
       if (other.TodayUpgradeAdCount != 0) {
         TodayUpgradeAdCount = other.TodayUpgradeAdCount;
       }
-      if (other.Guide != null) {
-        // A missing Guide is created first so the source's fields merge into it. Because of the
-        // merge, fields of this Guide that the source leaves at defaults are kept.
-        if (Guide == null) {
-          Guide = new quarolio.data.Guide();
-        }
-        Guide.MergeFrom(other.Guide);
+      if (other.Guide != 0) {
+        Guide = other.Guide;
       }
       treasureStates_.MergeFrom(other.treasureStates_);
       timestampOfGetBullet_.MergeFrom(other.timestampOfGetBullet_);
@@ -1575,15 +1637,8 @@ namespace quarolio.data {
             TodayUpgradeAdCount = input.ReadInt32();
             break;
           }
-          // A Guide that already exists is merged into rather than replaced. If the field appears
-          // twice in the input, the two occurrences combine field by field.
-          case 274: {
-            if (Guide == null) {
-              Guide = new quarolio.data.Guide();
-            }
-            // ReadMessage reads a length prefix and then parses exactly that many bytes into
-            // Guide.
-            input.ReadMessage(Guide);
+          case 272: {
+            Guide = (quarolio.data.Guide) input.ReadEnum();
             break;
           }
           case 282: {

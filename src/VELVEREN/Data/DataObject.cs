@@ -1,0 +1,7 @@
+namespace VELVEREN.Data
+{
+    // Base of the data kept in local files.
+    public class DataObject
+    {
+    }
+}

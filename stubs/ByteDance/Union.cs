@@ -1,0 +1,173 @@
+// Stand-in for the Pangle ad SDK (ByteDance.Union): no ad network here; a load succeeds at once and a shown ad plays through, reporting show, completion and reward.
+namespace ByteDance.Union
+{
+    public interface IRewardVideoAdListener
+    {
+        void OnRewardVideoAdLoad(RewardVideoAd ad);
+
+        void OnRewardVideoCached();
+    }
+
+    public interface IFullScreenVideoAdListener
+    {
+        void OnFullScreenVideoAdLoad(FullScreenVideoAd ad);
+
+        void OnFullScreenVideoCached();
+    }
+
+    public interface IRewardAdInteractionListener
+    {
+        void OnAdShow();
+
+        void OnVideoComplete();
+
+        void OnRewardVerify(bool rewardVerify, int rewardAmount, string rewardName);
+
+        void OnAdClose();
+    }
+
+    public interface IFullScreenVideoAdInteractionListener
+    {
+        void OnAdShow();
+
+        void OnVideoComplete();
+
+        void OnAdClose();
+    }
+
+    // Nothing is downloaded here, so no download events are raised.
+    public interface IAppDownloadListener
+    {
+    }
+
+    public interface IDislikeInteractionListener
+    {
+    }
+
+    public static class SDK
+    {
+        public static AdNative CreateAdNative()
+        {
+            return new AdNative();
+        }
+    }
+
+    public sealed class AdSlot
+    {
+        public string CodeId { get; private set; }
+
+        public string RewardName { get; private set; }
+
+        public int RewardAmount { get; private set; } = 1;
+
+        public sealed class Builder
+        {
+            private readonly AdSlot slot = new AdSlot();
+
+            public Builder SetCodeId(string codeId)
+            {
+                slot.CodeId = codeId;
+                return this;
+            }
+
+            public Builder SetRewardName(string rewardName)
+            {
+                slot.RewardName = rewardName;
+                return this;
+            }
+
+            public Builder SetRewardAmount(int rewardAmount)
+            {
+                slot.RewardAmount = rewardAmount;
+                return this;
+            }
+
+            public AdSlot Build()
+            {
+                return slot;
+            }
+        }
+    }
+
+    public sealed class AdNative
+    {
+        public void LoadRewardVideoAd(AdSlot adSlot, IRewardVideoAdListener listener)
+        {
+            listener.OnRewardVideoAdLoad(new RewardVideoAd(adSlot));
+            listener.OnRewardVideoCached();
+        }
+
+        public void LoadFullScreenVideoAd(AdSlot adSlot, IFullScreenVideoAdListener listener)
+        {
+            listener.OnFullScreenVideoAdLoad(new FullScreenVideoAd());
+            listener.OnFullScreenVideoCached();
+        }
+    }
+
+    public sealed class RewardVideoAd
+    {
+        private readonly AdSlot slot;
+        private IRewardAdInteractionListener listener;
+
+        internal RewardVideoAd(AdSlot slot)
+        {
+            this.slot = slot;
+        }
+
+        public void SetRewardAdInteractionListener(IRewardAdInteractionListener listener)
+        {
+            this.listener = listener;
+        }
+
+        public void SetDownloadListener(IAppDownloadListener listener)
+        {
+        }
+
+        public void ShowRewardVideoAd()
+        {
+            if (listener == null)
+            {
+                return;
+            }
+            listener.OnAdShow();
+            listener.OnVideoComplete();
+            listener.OnRewardVerify(true, slot.RewardAmount, slot.RewardName);
+            listener.OnAdClose();
+        }
+
+        public void Dispose()
+        {
+            listener = null;
+        }
+    }
+
+    public sealed class FullScreenVideoAd
+    {
+        private IFullScreenVideoAdInteractionListener listener;
+
+        public void SetFullScreenVideoAdInteractionListener(IFullScreenVideoAdInteractionListener listener)
+        {
+            this.listener = listener;
+        }
+
+        public void SetDownloadListener(IAppDownloadListener listener)
+        {
+        }
+
+        public void ShowFullScreenVideoAd()
+        {
+            if (listener == null)
+            {
+                return;
+            }
+            listener.OnAdShow();
+            listener.OnVideoComplete();
+            listener.OnAdClose();
+        }
+
+        public void Dispose()
+        {
+            listener = null;
+        }
+    }
+}

@@ -1,0 +1,111 @@
+// Stand-in for the IronSource ad SDK: no ad network here; a rewarded video or interstitial is always ready, shows at once and raises its events through to completion and reward.
+using System;
+
+// No ad fails here, so no error is ever raised.
+public class IronSourceError
+{
+}
+
+public class IronSourcePlacement
+{
+    private readonly string placementName;
+    private readonly string rewardName;
+    private readonly int rewardAmount;
+
+    public IronSourcePlacement(string placementName, string rewardName, int rewardAmount)
+    {
+        this.placementName = placementName;
+        this.rewardName = rewardName;
+        this.rewardAmount = rewardAmount;
+    }
+
+    public string getPlacementName()
+    {
+        return placementName;
+    }
+
+    public string getRewardName()
+    {
+        return rewardName;
+    }
+
+    public int getRewardAmount()
+    {
+        return rewardAmount;
+    }
+}
+
+public class IronSource
+{
+    public static IronSource Agent { get; } = new IronSource();
+
+    public void init(string appKey)
+    {
+        IronSourceEvents.RaiseRewardedVideoAvailability(true);
+    }
+
+    public bool isRewardedVideoAvailable()
+    {
+        return true;
+    }
+
+    public void showRewardedVideo(string placementName = "DefaultRewardedVideo")
+    {
+        IronSourceEvents.RaiseRewardedVideo(new IronSourcePlacement(placementName, "Reward", 1));
+    }
+
+    public void loadInterstitial()
+    {
+        IronSourceEvents.RaiseInterstitialReady();
+    }
+
+    public bool isInterstitialReady()
+    {
+        return true;
+    }
+
+    public void showInterstitial(string placementName = "DefaultInterstitial")
+    {
+        IronSourceEvents.RaiseInterstitial();
+    }
+}
+
+public static class IronSourceEvents
+{
+    public static event Action<bool> onRewardedVideoAvailabilityChangedEvent;
+    public static event Action onRewardedVideoAdOpenedEvent;
+    public static event Action onRewardedVideoAdStartedEvent;
+    public static event Action onRewardedVideoAdEndedEvent;
+    public static event Action<IronSourcePlacement> onRewardedVideoAdRewardedEvent;
+    public static event Action onRewardedVideoAdClosedEvent;
+    public static event Action onInterstitialAdReadyEvent;
+    public static event Action onInterstitialAdOpenedEvent;
+    public static event Action onInterstitialAdShowSucceededEvent;
+    public static event Action onInterstitialAdClosedEvent;
+
+    internal static void RaiseRewardedVideoAvailability(bool available)
+    {
+        onRewardedVideoAvailabilityChangedEvent?.Invoke(available);
+    }
+
+    internal static void RaiseRewardedVideo(IronSourcePlacement placement)
+    {
+        onRewardedVideoAdOpenedEvent?.Invoke();
+        onRewardedVideoAdStartedEvent?.Invoke();
+        onRewardedVideoAdEndedEvent?.Invoke();
+        onRewardedVideoAdRewardedEvent?.Invoke(placement);
+        onRewardedVideoAdClosedEvent?.Invoke();
+    }
+
+    internal static void RaiseInterstitialReady()
+    {
+        onInterstitialAdReadyEvent?.Invoke();
+    }
+
+    internal static void RaiseInterstitial()
+    {
+        onInterstitialAdOpenedEvent?.Invoke();
+        onInterstitialAdShowSucceededEvent?.Invoke();
+        onInterstitialAdClosedEvent?.Invoke();
+    }
+}

@@ -1,0 +1,81 @@
+// Stand-in for UnityEngine's AudioSource, AudioClip and AudioListener (engine not available): records what plays and for how long; nothing is heard.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class AudioListener : Behaviour
+    {
+    }
+
+    public class AudioSource : Behaviour, IFrameStep
+    {
+        readonly List<float> oneShots = new List<float>();
+        bool playing;
+        float time;
+
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool bypassEffects { get; set; }
+        public float panStereo { get; set; }
+        public float spatialBlend { get; set; }
+        public bool isPlaying { get { return playing || oneShots.Count > 0; } }
+
+        public void Play()
+        {
+            playing = clip != null;
+            time = 0f;
+        }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
+        {
+            if (clip != null)
+            {
+                oneShots.Add(clip.length);
+            }
+        }
+
+        public void Stop()
+        {
+            playing = false;
+            time = 0f;
+            oneShots.Clear();
+        }
+
+        void IFrameStep.FrameStep(float dt)
+        {
+            for (int i = oneShots.Count - 1; i >= 0; i--)
+            {
+                oneShots[i] -= dt;
+                if (oneShots[i] <= 0f)
+                {
+                    oneShots.RemoveAt(i);
+                }
+            }
+            if (!playing || clip == null)
+            {
+                playing = false;
+                return;
+            }
+            time += dt;
+            if (time >= clip.length)
+            {
+                if (loop && clip.length > 0f)
+                {
+                    time %= clip.length;
+                }
+                else
+                {
+                    playing = loop;
+                    time = 0f;
+                }
+            }
+        }
+    }
+}

@@ -9,7 +9,7 @@ public class ArmController : MonoBehaviour
 	{
 	}
 
-	public void InitWeaponInfo(int weaponID, global::PlayerInfo player)
+	public void InitWeaponInfo(int weaponID, quarolio.data.PlayerInfo player)
 	{
 	}
 

@@ -60,4 +60,17 @@ public class BaseShootView : MonoBehaviour {
     public virtual void OnPause(bool isPause) { }
 
     public virtual void ShowObstacleCue(string name, quarolio.TargetController targetCtrl, System.Action doJob) { }
+
+    // The slow-motion factor of the shot camera; 0 while the game runs at normal speed.
+    public static float Reducecoefficient;
+
+    // Plays an effect of the view: in slow motion its duration stretches by twice the factor.
+    public static void TimeScaleHandle(GameObject go, ParticleSystem ps) {
+        if (Reducecoefficient != 0f) {
+            ParticleSystem.MainModule main = ps.main;
+            main.duration *= Reducecoefficient * 2f;
+        }
+        go.SetActive(true);
+        ps.Play();
+    }
 }

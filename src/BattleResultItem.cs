@@ -46,6 +46,20 @@ public class BattleResultItem : MonoBehaviour
                 break;
         }
     }
+    // Shows the item of the reward at level on the progress path, complete once that level is passed.
+    public void SetUIInfo(SettleRewardType type, int level, int currLevel)
+    {
+        Init(level, type);
+        State(currLevel >= level);
+    }
+
+    // Shows the item as a box: state 1 for a box already reached, 0 for one still ahead.
+    public void SetBoxState(int state)
+    {
+        Box.SetActive(true);
+        State(state == 1);
+    }
+
     /// <summary>
     /// Both clip names must be clips on Anim.
     /// </summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System;
 using VELVEREN.Data;
 using Firebase.Analytics;
+using VELVEREN.Sound;
 
 public partial class BattleResultPanel : MonoBehaviour
 {
@@ -525,7 +526,7 @@ public partial class BattleResultPanel : MonoBehaviour
     {
         try
         {
-            quarolio.PlayerProxy player = GameSys.Instance._ModelMgr.GetModel<quarolio.PlayerProxy>();
+            PlayerProxy player = GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
             var obj = new quarolio.ItemUpdate
             {
                 index_id = (uint)quarolio.MiscItemType.KEY,
@@ -701,7 +702,7 @@ public partial class BattleResultPanel : MonoBehaviour
 
     public void SetCurrency()
     {
-        quarolio.PlayerProxy _myProxy = GameSys.Instance._ModelMgr.GetModel<quarolio.PlayerProxy>();
+        PlayerProxy _myProxy = GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
     }
 
     private void PlayParachuteAni(int level)
@@ -712,7 +713,7 @@ public partial class BattleResultPanel : MonoBehaviour
     {
         MagicUtil.StartEventTiming();
 
-        quarolio.PlayerProxy player = GameSys.Instance._ModelMgr.GetModel<quarolio.PlayerProxy>();
+        PlayerProxy player = GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
     }
 
     private void Replay()
@@ -793,18 +794,18 @@ public partial class BattleResultPanel : MonoBehaviour
         UserProxy _userProxy = (UserProxy)GameSys.Instance._ModelMgr.GetModel<UserProxy>();
         _userProxy.miscData.major_info.stage_id = level;
         
-        quarolio.PlayerProxy _myProxy = GameSys.Instance._ModelMgr.GetModel<quarolio.PlayerProxy>();
+        PlayerProxy _myProxy = GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
         // Pulls maxPassedStageId down to the target level when it is higher, so after this it is
         // never above level.
-        if (level < _myProxy.maxPassedStageId)
+        if (level < _myProxy.maxlevel)
         {
-            _myProxy.maxPassedStageId = level;//兼容回档bug
+            _myProxy.maxlevel = level;//兼容回档bug
         }
-        _myProxy.miscData.major_info.stage_id = level;         
+        _userProxy.miscData.major_info.stage_id = level;         
         // maxPassedStageId was just capped at level, so this is false only when level equals it.
         // For example, with maxPassed 5, level 5 gives 6 > 5 and ChangeFlag false, while level 7
         // gives ChangeFlag true.
-        if((_myProxy.maxPassedStageId + 1) > _myProxy.miscData.major_info.stage_id)
+        if((_myProxy.maxlevel + 1) > _userProxy.miscData.major_info.stage_id)
         {
             GlobalDataManager.Instance.ChangeFlag = false;
         }
@@ -814,7 +815,7 @@ public partial class BattleResultPanel : MonoBehaviour
         }
 
         GlobalDataManager.Instance.IsChangeLevelMask = false;
-        _myProxy.miscData.data_changed = true;
+        _userProxy.miscData.data_changed = true;
         GameSys.Instance._NetMgr.SendMessage<MsgID.StageEnterC_S_>();
 
         // Cancels the panel's tweens so no pending callback touches it. Destroy only takes effect
@@ -888,7 +889,7 @@ public partial class BattleResultPanel : MonoBehaviour
         }
         else
         {
-            GameSys.Instance._ModelMgr.GetModel<quarolio.PlayerProxy>();
+            GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
             GameSys.Instance._UIMgr.getUICanvas().popupBar("战胜敌人将获得宝箱、\n副武器等丰厚体力奖励！");
         }
     }
@@ -899,7 +900,7 @@ public partial class BattleResultPanel : MonoBehaviour
 
     private void CreatEnterPanel(int level)
     {
-        TowerType towerType = (TowerType)GlobalDataManager.Instance.BattleType;
+        TowerType towerType = (TowerType)GlobalDataManager.Instance.battleType;
         if (towerType == TowerType.DailyTower) //日挑
         {
             GameSys.Instance._UIMgr.getUICanvas().popupToast(string.Concat(new string[]{
@@ -943,16 +944,40 @@ public partial class BattleResultPanel : MonoBehaviour
         // Clears the pending reward and battle type before switching, so the next scene starts
         // without them.
         GlobalDataManager.Instance.levelCompleteReward = "0";
-        GlobalDataManager.Instance.BattleType = (int)TowerType.NoneTower;
+        GlobalDataManager.Instance.battleType = (int)TowerType.NoneTower;
         new StageLevelChange().switchScene(mStageID);
 
     }
 
     private void PlayMusic(bool win)
     {
+        Facade.Instance<MusicManager>().Play(win ? SoundEnum.Victory : SoundEnum.Defeat);
     }
 
     public void JumpToScene(int level)
     {
+        LevelSwitch(level);
+    }
+
+    // The reward of the next level can be claimed when the level was won and a box waits there.
+    private bool CanClaim()
+    {
+        return ShootParam.win && BoxRewardLevels.Contains(CurrLevel + 1);
+    }
+
+    // Flies a key from its dot into the key container, then calls back.
+    private void KeysContainerAnim(Transform key, Action done)
+    {
+        LeanTween.move(key.gameObject, KeyContainer.transform.position, .4f).setOnComplete(done);
+    }
+
+    // Plays the receive animation with the claim music; onReceived runs when the animation ends.
+    // Returns the time the longer of the two takes.
+    public float PalyReceiveAni(Action onReceived, Func<float> playMusic)
+    {
+        WinAnim.Play("Receive");
+        float length = WinAnim["Receive"].length;
+        LeanTween.delayedCall(gameObject, length, onReceived);
+        return Math.Max(length, playMusic());
     }
 }

@@ -1,4 +1,5 @@
 using VELVEREN.Data;
+using VELVEREN.Entity;
 using DG.Tweening;
 using System.Linq;
 using UnityEngine;

@@ -7,6 +7,7 @@ using VELVEREN.Data;
 using AW;
 using VELVEREN.Sound;
 using AW.Game;
+using VELVEREN.Util;
 
 /// <summary>
 /// 计时结算UI
@@ -369,7 +370,7 @@ public class CountdownSettlement : MonoBehaviour
         if (MoneySys.Instance.GameType == (int)GameType.TreasureShoot && dollars == 0 && diamonds == 0)
         {
             TipOfNoEnoughCoin();
-            Debuger.LogError("没有获取到泰坦币 异常");
+            DebugEx.LogError("没有获取到泰坦币 异常");
             return;
         }
         SetCurrency();
@@ -428,7 +429,7 @@ public class CountdownSettlement : MonoBehaviour
             if (MoneySys.Instance.GameType == (int)GameType.TreasureShoot && dollars == 0 && diamonds == 0)
             {
                 TipOfNoEnoughCoin();
-                Debuger.LogError("没有获取到泰坦币 异常2");
+                DebugEx.LogError("没有获取到泰坦币 异常2");
                 return;
             }
             // A first credit at twice the totals happens here, and a second at once the totals
@@ -468,7 +469,7 @@ public class CountdownSettlement : MonoBehaviour
             if (MoneySys.Instance.GameType == (int)GameType.TreasureShoot && dollars == 0 && diamonds == 0)
             {
                 TipOfNoEnoughCoin();
-                Debuger.LogError("没有获取到泰坦币 异常3");
+                DebugEx.LogError("没有获取到泰坦币 异常3");
                 return 0f;
             }
             SetCurrency(2);
@@ -545,6 +546,27 @@ public class CountdownSettlement : MonoBehaviour
             sys.SoldierSystem.SetCoin(MoneySys.Instance.ContributionNum);
             sys.SoldierSystem.AddSoldier(MoneySys.Instance.SoldierNum);
         }
+    }
+
+    // Counts the labels up to the dollars and diamonds of the settlement, at its multiple.
+    private void PlayMilkFlutter()
+    {
+        MutiRewardDatas datas = DataHelper.CurRewardDatas;
+        dollarText.GetComponent<CountNumber>().Play(datas.DollarChange * datas.Multiple);
+        diamondText.GetComponent<CountNumber>().Play(datas.DiamondChange * datas.Multiple);
+    }
+
+    // The tip of the reward's multiple once doubled (x2, or x4 for a reward already paid twice),
+    // in the narrow-screen or the wide-screen style.
+    private Sprite GetDoubleTipsSprite()
+    {
+        int multiple = DataHelper.CurRewardDatas != null ? DataHelper.CurRewardDatas.Multiple * 2 : 1;
+        bool narrow = Camera.main.aspect < CameraControl.ASPECT_RATIO_16TO9;
+        if (multiple >= 4)
+            return narrow ? buff_4 : buff_4_New;
+        if (multiple >= 2)
+            return narrow ? buff_2 : buff_2_New;
+        return narrow ? buff_1 : buff_1_New;
     }
 
     private void TipOfNoEnoughCoin()

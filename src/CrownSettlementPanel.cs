@@ -53,7 +53,7 @@ public partial class CrownSettlementPanel : MonoBehaviour
         gameObject.SetActive(true);
         YsSdkMgr.Instance.YSHuDongModuleTiming(YSAD.YSAdModuleSwitch.HU_DONG_CAI_DAI_SCORE_CHANGE);
         HuDongYSADLog.YsAdLogMgr.Instance.YSOPShowIncentivizeAd(1, ((int)YS_CaiDaiType.Victory).ToString());
-        SoundManager.getInstance().PlayEffect(SoundEnum.UI_ChallengeSettleOpen);
+        Facade.Instance<MusicManager>().Play(SoundEnum.UI_ChallengeSettleOpen);
 
         // Only this label is multiplied; the record above gets the raw score. For example, score
         // 120 with a multiplier of 2.5 shows "300".
@@ -147,6 +147,12 @@ public partial class CrownSettlementPanel : MonoBehaviour
 
         view.ctrl.Level.Set(ModelDefine.DataType.LevelStar, index - 2);
         view.model.sys.Add(dataType, 1);
+    }
+
+    // Plays the panel's settle animation, then calls back.
+    private void ani(Action done)
+    {
+        mAni.PlayAniAction(ActionType.Settle, done);
     }
 
     /// <summary>

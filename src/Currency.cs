@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 public class Currency
 {
+    public const Global.CurrencyType Dollars = Global.CurrencyType.Dollar;
+    public const Global.CurrencyType Diamond = Global.CurrencyType.Diamond;
+
     public Global.CurrencyType type;
     public int value;
 

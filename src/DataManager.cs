@@ -6,9 +6,11 @@ using quarolio;
 using tabtoy;
 using System.Collections.Generic;
 
-public class DataManager : Singleton<DataManager>
+public partial class DataManager : Singleton<DataManager>
 {
     public TableData csvData;
+    // The gold the gold-fight level being played awards.
+    public int mAwardNum;
     public float downloadProgress;
     private float downloadPercent = 0;
 

@@ -9,5 +9,10 @@ public enum GameType
 	[global::Il2CppDummyDll.Token(Token = "0x400101A")]
 	ActualCombat,
 	// Story mode keeps the gun parameters it starts with.
-	Story
+	Story,
+	// The coin-collecting modes whose settlement pays out treasure or gold.
+	TreasureShoot,
+	GoldShoot,
+	// The plain target game, lit as the classic scenes are.
+	Classic
 }

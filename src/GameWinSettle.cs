@@ -187,6 +187,7 @@ public class GameWinSettle : MonoBehaviour
             num++;
             yield return new WaitForSeconds(0.02f);
         }
+        callBack?.Invoke();
     }
 
     void winOrLoeseMuisic(string name, float delayTime)
@@ -267,5 +268,6 @@ public class GameWinSettle : MonoBehaviour
     //播放音效
     public void PlaySound(SoundEnum sound)
     {
+        Facade.Instance<MusicManager>().Play(sound);
     }
 }

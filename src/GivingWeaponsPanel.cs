@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
 using Common;
@@ -107,4 +108,8 @@ public class GivingWeaponsPanel : MonoBehaviour {
 
     [HideInInspector]
     public bool isPureFree = false;
+
+    // The weapons this panel gives; the settlement reads the first.
+    [HideInInspector]
+    public List<quarolio.AdWeaponInfo> weaponList = new List<quarolio.AdWeaponInfo>();
 }

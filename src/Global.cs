@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Debug = com.MT.Debug;
+using Debug = Engine.Debug;
 using Firebase;
 using Firebase.Analytics;
 using Com;
@@ -396,6 +396,15 @@ public partial class @Global : MonoBehaviour
         FB.LogAppEvent("flb_test");
     }
 
+    // Starts the analytics SDKs (Facebook, Firebase); the splash waits for Facebook before the login.
+    void InitAnaliticsSystem(bool enable)
+    {
+        if (enable) {
+            InitFacebook();
+            InitFirebase();
+        }
+    }
+
     void InitFacebook()
     {
         if (!FB.IsInitialized) {
@@ -464,4 +473,8 @@ public partial class @Global : MonoBehaviour
     public const string DUNGON_WIN = "DUNGON_WIN";
     public const string DUNGON_FAIL = "DUNGON_FAIL";
     public const string DUNGON_QUIT = "DUNGON_QUIT";
+
+    // Build indexes of the loading scene and of the main menu scene.
+    public const int SCENE_GAME_LOADING = 1;
+    public const int SCENE_TEST = 2;
 }

@@ -1,5 +1,7 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns.Mediator;
+using UnityEngine;
+using VELVEREN.Command;
 
 public class LoadingMediator : Mediator
 {
@@ -10,10 +12,17 @@ public class LoadingMediator : Mediator
 	/// </summary>
 	public override string[] ListNotificationInterests()
 	{
-		return null;
+		return new string[] { NotificationName.LoadingProgress };
 	}
 
+	// The loading progress goes to the view's bar.
 	public override void HandleNotification(INotification notification)
 	{
+		view.reportProgress((float)notification.Body);
+	}
+
+	public override void OnRegister()
+	{
+		view = Object.FindObjectOfType<LoadingView>();
 	}
 }

@@ -26,10 +26,21 @@ public class LoadingSlide : MonoBehaviour
 	/// </summary>
 	private IEnumerator RunRepeat()
 	{
-		return null;
+		while (flag)
+		{
+			progress = (progress + STEP) % 1f;
+			rt_slide.localPosition = localPos + new Vector3(width * progress, 0f, 0f);
+			yield return null;
+		}
 	}
 
+	// Starts the slide moving over its own width, STEP of it each frame, over and over.
 	public void jumpLoop()
 	{
+		width = rt_slide.rect.width;
+		localPos = rt_slide.localPosition;
+		progress = 0f;
+		flag = true;
+		StartCoroutine(RunRepeat());
 	}
 }

@@ -25,7 +25,9 @@ public class LoadingUI : MonoBehaviour
 	{
 	}
 
+	// Loading is over: the "tap to start" text shows.
 	public void OnLoaded()
 	{
+		tapToStart.gameObject.SetActive(true);
 	}
 }

@@ -1,5 +1,10 @@
+using System.Collections;
+using AWCore;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using VELVEREN;
+using VELVEREN.Command;
 
 public class LoadingView : MonoBehaviour
 {
@@ -7,7 +12,11 @@ public class LoadingView : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			if (_anim == null)
+			{
+				_anim = GetComponent<Animation>();
+			}
+			return _anim;
 		}
 	}
 
@@ -15,7 +24,11 @@ public class LoadingView : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			if (_audio == null)
+			{
+				_audio = GetComponent<AudioListener>();
+			}
+			return _audio;
 		}
 	}
 
@@ -43,17 +56,42 @@ public class LoadingView : MonoBehaviour
 
 	public void reportProgress(float v)
 	{
+		progress.fillAmount = v;
+		progress_highlight.fillAmount = v;
 	}
 
+	// Shows the loading screen with its animation of the given type, silent when muted.
 	public void showLoadingView(bool mute, string type)
 	{
+		goCanvas.SetActive(true);
+		setMute(mute);
+		anim.Play(type);
 	}
 
 	public void setMute(bool mute)
 	{
+		mAudio.enabled = !mute;
 	}
 
+	// The loading scene: loads the level SceneMgr stored under "LoadingLevel", its progress going to the view through the mediator.
 	private void Start()
 	{
+		UnityFacade.Instance.RegisterMediator(new LoadingMediator());
+		StartCoroutine(LoadLevel());
+	}
+
+	private IEnumerator LoadLevel()
+	{
+		AsyncOperation op = SceneManager.LoadSceneAsync((int)PlayerPrefs.GetFloat("LoadingLevel"));
+		while (!op.isDone)
+		{
+			CoreBase.SendNotification(NotificationName.LoadingProgress, op.progress);
+			yield return null;
+		}
+	}
+
+	private void OnDestroy()
+	{
+		UnityFacade.Instance.RemoveMediator(nameof(LoadingMediator));
 	}
 }

@@ -7,6 +7,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using VELVEREN.Sound;
 using UnityEngine.Sprites;
+using quarolio;
 
 /// <summary>
 /// Perform calculations on coins and show victory or failure
@@ -94,6 +95,29 @@ public partial class PraBattleResultPanel : MonoBehaviour
 
 	public void showWinOrLose(PlayerShootParam param)
 	{
+		// The round's coins: each enemy killed pays the level's bullet coins, each head shot its
+		// combo coins, each hp left one coin, and a won level its one-star coins.
+		LevelDefine level = LevelSys.Instance().GetLevelDefineById(param.currlevel);
+		int kill = param.killEnemeys * level.coinsBullet;
+		int head = param.headShot * level.coinsCombo;
+		int pass = gameView.isWin ? level.coinsStar1 : 0;
+		killCoins.text = kill.ToString();
+		headShotCoins.text = head.ToString();
+		hpCoins.text = param.residueHp.ToString();
+		levelCoins.text = pass.ToString();
+		currLevel.text = param.currlevel.ToString();
+		sumCoins = kill + head + param.residueHp + pass;
+		totalCoins.text = sumCoins.ToString();
+		go_Win.SetActive(gameView.isWin);
+		go_fail.SetActive(!gameView.isWin);
+		AniEventEnter(gameView.isWin ? SoundEnum.Victory : SoundEnum.Defeat);
+		PlaySettleFx();
+	}
+
+	// Whether the coins won earn the home panel's reward.
+	private bool CanRewards(int coins)
+	{
+		return coins > 0;
 	}
 
 	public void PlaySettleFx()

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -7,6 +8,63 @@ using UnityEngine;
 /// </summary>
 public class ShootData
 {
+	public enum WEAPON_EQUIP_TYPE
+	{
+		ARROW,
+		BULLET
+	}
+
+	// Where and when a flight landed.
+	public class HitInfo
+	{
+		public bool hited;
+		public float hitFlyingTime;
+		public Vector3 result_nowind;
+		public string tag;
+		public int layer;
+		public float dist2target;
+		public float CalcultatedFinalUsageTime;
+	}
+
+	public class Args
+	{
+		public Align align;
+	}
+
+	// Who shows the outline of what the shot killed.
+	public class DeadManager
+	{
+		public Action ShowOutlineFinish;
+	}
+
+	public Vector3 targetWPos;
+
+	public Vector3 fireStartPos;
+
+	public GameObject roleShot;
+
+	public int curr_weapon_id;
+
+	public Args args = new Args();
+
+	public HitInfo pps = new HitInfo();
+
+	public float shake_value = 0.1f;
+
+	public float shake_time = 0.3f;
+
+	public WEAPON_EQUIP_TYPE mEquipType;
+
+	public List<ShootResult> DelayedResult = new List<ShootResult>();
+
+	public int value;
+
+	public bool fire;
+
+	public GameObject arrowPath;
+
+	public DeadManager deadManager = new DeadManager();
+
 	public float hitTime;
 
 	public float totalTime;
@@ -62,7 +120,7 @@ public class ShootData
 
 	public bool getHited
 	{
-		get => default;
+		get => listResults != null && listResults.Count > 0;
 	}
 
 	public bool isFriutHitted
@@ -70,13 +128,49 @@ public class ShootData
 		get => default;
 	}
 
+	/// <summary>
+	/// Follows the shot's line from the fire point through the aimed point: each target collider it
+	/// crosses is a result, nearest first, and the first collider of no target (ground, wall) stops
+	/// it. Without penetration only the first target is taken.
+	/// </summary>
 	public void anaylise(TargetManager targetMgr)
 	{
+		listResults = new List<ShootResult>();
+		allResults = new List<ShootResult>();
+		Vector3 dir = fireDestPos - firePos;
+		RaycastHit[] hits = Physics.RaycastAll(firePos, dir, FieldManager.RAY_DISTANCE);
+		Array.Sort(hits, (a, b) => a.distance.CompareTo(b.distance));
+		foreach (RaycastHit hit in hits)
+		{
+			TargetObject to = hit.collider.GetComponentInParent<TargetObject>();
+			ShootResult sr = new ShootResult();
+			sr.targetObject = to;
+			sr._collider = hit.collider;
+			sr.hitTransform = hit.transform;
+			sr.targetPos = hit.point;
+			sr.hitIndex = listResults.Count;
+			sr.hitTiming = totalTime * hit.distance / Mathf.Max(dir.magnitude, 0.0001f);
+			sr.mHitTargetType = to != null ? ShootResult.HIT_TARGET_TYPE.TARGET : ShootResult.HIT_TARGET_TYPE.ENVIRONMENT;
+			allResults.Add(sr);
+			if (to == null)
+			{
+				collider = hit.collider;
+				fireDestPos = hit.point;
+				break;
+			}
+			listResults.Add(sr);
+			if (!containPenetrative)
+			{
+				break;
+			}
+		}
+		DelayedResult.AddRange(listResults);
+		value = listResults.Count;
 	}
 
 	public ShootResult getFinalHitTarget()
 	{
-		return null;
+		return getHited ? listResults[listResults.Count - 1] : null;
 	}
 
 	public ShootResult GetObstacleHitTarget()
@@ -91,6 +185,15 @@ public class ShootData
 
 	public static ShootData GetData(Vector3 fire_pos, Vector3 fire_direct_dest_pos, Vector3 fire_dest_pos, Vector3 mid_pos, float end_time, EnvMaterials hit_mat, HitObjectType type, int hit_round)
 	{
-		return null;
+		ShootData data = new ShootData();
+		data.firePos = fire_pos;
+		data.fireDirectDestPos = fire_direct_dest_pos;
+		data.fireDestPos = fire_dest_pos;
+		data.controlPos = mid_pos;
+		data.totalTime = end_time;
+		data.targetMat = hit_mat;
+		data.targetType = type;
+		data.round = hit_round;
+		return data;
 	}
 }

@@ -6,6 +6,7 @@ using FriendMgr;
 
 using UnityEngine;
 using quarolio;
+using quarolio.data;
 using VELVEREN.Data;
 using AW.Game;
 using DG.Tweening;

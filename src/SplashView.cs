@@ -9,6 +9,7 @@ using DG.Tweening;
 using Facebook.Unity;
 using  Com.MT;
 using Random = UnityEngine.Random;
+using AWCore;
 
 public class SplashView : MonoBehaviour
 {
@@ -24,12 +25,18 @@ public class SplashView : MonoBehaviour
     private bool supportsGyroscope;
     private const float overLength = 40f;
     private const float sensibility = 3f;
+    private SplashMediator mediator;
     void Awake()
     {
     }
 
+    // Registers the splash's mediator (which hands on the login) and waits for the boot's data.
     void Start()
     {
+        ShowLoading();
+        mediator = new SplashMediator();
+        UnityFacade.Instance.RegisterMediator(mediator);
+        StartCoroutine(WaitData());
     }
 
     // Update is called once per frame
@@ -39,6 +46,10 @@ public class SplashView : MonoBehaviour
 
     void OnDestroy()
     {
+        if (mediator != null)
+        {
+            UnityFacade.Instance.RemoveMediator(mediator.MediatorName);
+        }
     }
 
     void LoginBtn()
@@ -87,5 +98,7 @@ public class SplashView : MonoBehaviour
         yield return new WaitWhile(() => (!DataManager.instance.InitFinish  || !FB.IsInitialized));
         // CacheData must already hold a login response with PlayerInfo at this point.
         DataManager.instance.LoginPlayFabId = CacheData.instance.LoginDataResponse.PlayerInfo.PlayerID;
+        delayTakePlace();
+        showLogin();
     }
 }

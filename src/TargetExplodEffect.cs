@@ -2,7 +2,6 @@ using MLSpace;
 using UnityEngine;
 using Task;
 using ShootGesture;
-using Utils;
 public class TargetExplodEffect : AnimationPlayer
 {
 	public enum ObstacleAnimState

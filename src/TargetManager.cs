@@ -144,6 +144,48 @@ public class TargetManager : CachedManager
         sortRandomTargets();
     }
 
+    // Whether a node of the level's group shows in this game type: its "gameTypes" argument lists
+    // the types (numbers, comma separated); a node without it shows in every type.
+    private bool MatchShowPattern(TargetDataDefine node, GameType gameType)
+    {
+        if (node == null)
+            return false;
+        var types = List_String_Factory.Parse(node.getArg("gameTypes"));
+        return types == null || types.items.Count == 0 || types.items.Contains((int)gameType);
+    }
+
+    // Orders the rounds and gives every round from 0 to the last loaded one its list, so that the
+    // round queries, which count from round 0, find each earlier round.
+    private void SortDictionary()
+    {
+        int last = roundTargets.Count > 0 ? roundTargets.Keys.Max() : 0;
+        var sorted = new Dictionary<int, List<TargetObject>>();
+        foreach (int key in roundTargets.Keys.Union(Enumerable.Range(0, Math.Max(0, last + 1))).OrderBy(k => k))
+            sorted[key] = roundTargets.TryGetValue(key, out var list) ? list : new List<TargetObject>();
+        roundTargets = sorted;
+    }
+
+    // Starts the random targets over from the first.
+    private void initRandomGenerator()
+    {
+        mCurRandomIdx = 0;
+    }
+
+    // Loads the shown nodes (bShow 1) of the i-th child list of targetCfg, each under its mount
+    // node when the father's prefab has one.
+    private void LoadGroupString(TargetObject father, TargetDataDefine targetCfg, int i, Transform parent, int round, string markable)
+    {
+        var ids = List_String_Factory.Parse(targetCfg.StrTargets[i]);
+        if (ids == null)
+            return;
+        foreach (int id in ids.items)
+        {
+            var item = target.findNodeById(id);
+            if (item != null && item.bShow == 1)
+                LoadTree(father, item, parentTransNode(targetCfg, father, i) ?? parent, round, markable);
+        }
+    }
+
     int level_key = 0;
     public bool CheckLevelKey()
     {
@@ -351,8 +393,10 @@ public class TargetManager : CachedManager
         element_to.father = father;
 
         targets.Add(element_to);
-        // The list for this round must already exist; the indexer throws KeyNotFoundException
-        // otherwise. The target is registered before any behaviour setup.
+        // The round's list is made with its first target. The target is registered before any
+        // behaviour setup.
+        if (!roundTargets.ContainsKey(round))
+            roundTargets[round] = new List<TargetObject>();
         roundTargets[round].Add(element_to);
 
         Target te = element_to.NodeSelf.getTargetInfo();

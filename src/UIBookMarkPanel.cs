@@ -32,7 +32,11 @@ public class UIBookMarkPanel : MonoBehaviour
         /// Not a tab: its value 5 equals the number of tabs, so it can serve as a count or loop
         /// bound.
         /// </summary>
-        Max
+        Max,
+        /// <summary>
+        /// No tab chosen yet.
+        /// </summary>
+        Null = -1
     }
 
     [HideInInspector]
@@ -114,7 +118,11 @@ public class UIBookMarkPanel : MonoBehaviour
     {
         get
         {
-            return null;
+            if (_pProxy == null)
+            {
+                _pProxy = PlayerProxy.Instance;
+            }
+            return _pProxy;
         }
     }
 
@@ -122,49 +130,103 @@ public class UIBookMarkPanel : MonoBehaviour
     {
     }
 
+    // The menu opens on the combat (target practice) tab.
     private void Start()
     {
+        OnInit();
+        OnInitByType(UIBtnType.BtnTargetPractice);
     }
 
+    // One button a tab, made from goItem: its icon, its label and its click.
     public void OnInit()
     {
+        string[] labels = { BTN_MATE, BTN_WEAPON, BTN_TARGET, BTN_TALENT, BTN_LEADER_BOARD };
+        UnityAction[] clicks = { OnClickBtnMate, OnClickBtnWeapon, OnClickBtnTargetPractice, OnClickBtnTalent, OnClickLeaderboard };
+        for (int i = 0; i < (int)UIBtnType.Max; i++)
+        {
+            GameObject item = Instantiate(goItem, goItem.transform.parent);
+            item.name = ((UIBtnType)i).ToString();
+            item.SetActive(true);
+            item.GetComponentInChildren<Text>().text = labels[i];
+            if (i < mBtnSpriteList.Count)
+            {
+                item.transform.Find("Icon").GetComponent<Image>().sprite = mBtnSpriteList[i];
+            }
+            item.GetComponent<Button>().onClick.AddListener(clicks[i]);
+            UIBtnDic[(UIBtnType)i] = item;
+        }
+        goItem.SetActive(false);
+        SetLockState();
     }
 
+    // A locked tab cannot be chosen; a chosen one shows the selected background.
     public bool HandleBtnState(UIBtnType selectType)
     {
-        return default(bool);
+        bool[] open = { IsOpenMate, IsOpenWeaponShop, true, IsOpenTalent, IsOpenLeaderboard };
+        if (!open[(int)selectType])
+        {
+            return false;
+        }
+        preType = selectType;
+        foreach (KeyValuePair<UIBtnType, GameObject> btn in UIBtnDic)
+        {
+            btn.Value.GetComponent<Image>().sprite = btn.Key == selectType ? btnBgSelect : btnBg;
+        }
+        return true;
     }
 
     private void OnClickBtnMate()
     {
+        OnInitByType(UIBtnType.BtnMate);
     }
 
     private void OnClickBtnWeapon()
     {
+        OnInitByType(UIBtnType.BtnWeapon);
     }
 
     public void OnClickBtnTargetPractice()
     {
+        OnInitByType(UIBtnType.BtnTargetPractice);
     }
 
     private void OnClickBtnTalent()
     {
+        OnInitByType(UIBtnType.BtnTalent);
     }
 
     private void OnClickLeaderboard()
     {
+        OnInitByType(UIBtnType.BtnLeaderboard);
     }
 
+    // Shows the tab's content (the panel named after the tab beside this one) in place of the one shown before.
     private void CheckOfSceneXChange(UIBtnType curType)
     {
+        if (goPreContent != null)
+        {
+            goPreContent.SetActive(false);
+        }
+        goPreContent = transform.parent.Find(curType.ToString()).gameObject;
+        goPreContent.SetActive(true);
     }
 
     public void OnInitByType(UIBtnType type)
     {
+        if (HandleBtnState(type))
+        {
+            CheckOfSceneXChange(type);
+        }
     }
 
+    // Mate, talent and leaderboard open at their levels; the weapon shop once another weapon is unlocked.
     private void SetLockState()
     {
+        int level = pProxy.maxlevel;
+        IsOpenMate = level >= MATE_OPEN_LEVEL;
+        IsOpenTalent = level >= TALENT_OPEN_LEVEL;
+        IsOpenLeaderboard = level >= LEADERBOARD_OPEN_LEVEL;
+        IsOpenWeaponShop = UnLockOtherWeapon();
     }
 
     private bool UnLockOtherWeapon()

@@ -323,7 +323,31 @@ public class UIManager: MonoBehaviour
     /// </summary>
     public static Dictionary<int, int> RewardWeaponDic = new Dictionary<int, int>() { { 0, 1 }, { 1, 11 }, { 2, 21 }, { 3, 31 }, { 4, 41 }, { 5, 51 }, { 6, 61 }, { 7, 71 }, { 8, 81 }, { 9, 91 }, { 10, 111 }, { 11, 121 }, { 12, 131 }, { 13, 141 }, { 14, 151 }, { 15, 161 } };
     public static int AdRewardDollars = 5;
-    
+
+    // The panels opened by prefab path, in the order opened.
+    private readonly List<KeyValuePair<string, GameObject>> openedUIs = new List<KeyValuePair<string, GameObject>>();
+
+    // Opens the panel of a prefab path (under Resources) on this UI.
+    public void OpenUI(string path)
+    {
+        openedUIs.Add(new KeyValuePair<string, GameObject>(path, Instantiate(Resources.Load<GameObject>(path), transform)));
+    }
+
+    // Goes back to the panel of a path: the panels opened after it close, and it opens when it is
+    // not open.
+    public void BackUI(string path)
+    {
+        int index = openedUIs.FindIndex(ui => ui.Key == path);
+        for (int i = openedUIs.Count - 1; i > index; i--)
+        {
+            Destroy(openedUIs[i].Value);
+            openedUIs.RemoveAt(i);
+        }
+        if (index < 0)
+        {
+            OpenUI(path);
+        }
+    }
 }
 
 /// <summary>
@@ -333,31 +357,6 @@ public class AnonymousMediator : PureMVC.Patterns.Mediator.Mediator
 {
 
     public override void OnRegister()
-    {
-    }
-}
-
-public class SplashMediator : PureMVC.Patterns.Mediator.Mediator
-{
-    private SplashView splash;
-
-    private void JumpToBattle()
-    {
-    }
-
-
-    public override string[] ListNotificationInterests()
-    {
-        return null;
-    }
-
-
-    public override void OnRegister()
-    {
-    }
-
-
-    public override void HandleNotification(PureMVC.Interfaces.INotification notification)
     {
     }
 }

@@ -1,5 +1,6 @@
 using DG.Tweening;
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -178,5 +179,12 @@ public partial class UISettle : MonoBehaviour
 			break;
 		}
 		StartCoroutine(delayMethod());
+	}
+
+	// Shows the receive button once the gain animation has played.
+	private IEnumerator delayMethod()
+	{
+		yield return new WaitForSeconds(ani["GainGold"].length);
+		clickToReceive.gameObject.SetActive(true);
 	}
 }

@@ -5,6 +5,7 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
+using Velvero;
 
 /// <summary>
 /// Static helpers for UI hit tests, transform searches and sizing; the class holds no state.
@@ -164,7 +165,7 @@ public class UnityUtils
         child.transform.localScale = Vector3.one;
 
         if (inheritLayer) {
-            child.SetLayer(parent.gameObject.layer);
+            child.setLayer(parent.gameObject.layer);
         }
     }
 
@@ -299,6 +300,11 @@ public class UnityUtils
     }
 
 
+    /// <summary>
+    /// Tells the game play state machine the level changes from cur to target, then loads target.
+    /// </summary>
     public static void JumpToScene(VELVEREN.FSM.GamePlayFSM gameplay ,string cur, string target) {
+        gameplay.ChangeState(VELVEREN.FSM.GameState.LevelChanged, new VELVEREN.FSM.LevelChanged { curLevel = cur, targetLevel = target });
+        UnityEngine.SceneManagement.SceneManager.LoadScene(target);
     }
 }

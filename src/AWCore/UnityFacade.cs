@@ -5,7 +5,7 @@ using PureMVC.Patterns.Facade;
 
 namespace AWCore
 {
-    public class UnityFacade : Facade
+    public class UnityFacade : PureMVC.Patterns.Facade.Facade
     {
         /// <summary>
         /// A single shared instance. Initialize must run before ReadCfg or StartUp is sent, or no

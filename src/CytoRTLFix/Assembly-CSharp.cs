@@ -206,6 +206,12 @@ public enum SettleRewardType
   Key,
   Coin,
   Weapon,
+  Begin,
+  EquipmentStar1,
+  EquipmentStar2,
+  EquipmentStar3,
+  EquipmentStar4,
+  EquipmentStar5,
 }
 
 public enum Shadow_Feature
@@ -229,7 +235,7 @@ public enum Shoot_Res_Status
   All_Done = 7,
 }
 
-public class StageWrapperData
+public class StageWrapperData : WrapperData
 {
   public ChallengeDataDefine challengeData;
   public int stageID;

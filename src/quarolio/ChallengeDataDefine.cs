@@ -21,5 +21,8 @@ namespace quarolio
 		public List<int> Condition;
 
 		public int Reward_ID_1;
+
+		// 1 when finishing the crown round completes the challenge.
+		public int CrownRoundComplete;
 	}
 }

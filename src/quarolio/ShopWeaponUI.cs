@@ -22,6 +22,26 @@ namespace quarolio
 		{
 		}
 
+		private uint shownWeapon;
+
+		// Shows weaponId's sprite in the given shoot-effect state; refresh redraws the sprite even
+		// when that weapon is shown already.
+		public void ChangeWeaponTo(uint weaponId, int state, bool refresh = false)
+		{
+			if (refresh || shownWeapon != weaponId)
+			{
+				image.sprite = FindSprite(weaponId.ToString(), weaponSprites);
+				shownWeapon = weaponId;
+			}
+			updateShootEffectUIForSettlementForcedRefresh(state);
+		}
+
+		// The settlement shows the weapon's shoot effect unless its state is 0 (none).
+		public void updateShootEffectUIForSettlementForcedRefresh(int state)
+		{
+			image.enabled = state != 0;
+		}
+
 		private Sprite FindSprite(string weaponId, WeaponSpriteInfo[] sprites)
 		{
 			return null;
@@ -232,6 +252,8 @@ namespace quarolio
 	public class TargetInfo : MonoBehaviour
 	{
 		public Text[] scores;
+
+		public RewardData rewardData = new RewardData();
 
 		public void initScores(StageWrapperData wrapperData)
 		{

@@ -64,6 +64,11 @@ public class IronSource
         return true;
     }
 
+    // No banner is shown here, so there is none to hide.
+    public void hideBanner()
+    {
+    }
+
     public void showInterstitial(string placementName = "DefaultInterstitial")
     {
         IronSourceEvents.RaiseInterstitial();

@@ -23,6 +23,7 @@ public class LTDescr : ITweenStep
     private Action<float> onUpdateFloat;
     private Action<Vector3> onUpdateVector;
     private bool pingPong;
+    private bool ignoreTimeScale;
     private bool paused;
     private bool started;
     private bool done;
@@ -97,7 +98,13 @@ public class LTDescr : ITweenStep
 
     public LTDescr setEaseOutExpo()
     {
-        ease = t => t >= 1f ? 1f : 1f - Mathf.Pow(2f, -10f * t);
+        ease = t => 1f - Mathf.Pow(2f, -10f * t);
+        return this;
+    }
+
+    public LTDescr setIgnoreTimeScale(bool useUnscaledTime)
+    {
+        ignoreTimeScale = useUnscaledTime;
         return this;
     }
 
@@ -130,7 +137,7 @@ public class LTDescr : ITweenStep
         {
             return true;
         }
-        passed += Time.deltaTime;
+        passed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
         if (passed < delay)
         {
             return true;
@@ -165,7 +172,7 @@ public class LTDescr : ITweenStep
 
     private void Apply(float ratio)
     {
-        float k = curve != null ? curve.Evaluate(ratio) : ease(ratio);
+        float k = curve != null ? curve.Evaluate(ratio) : ratio >= 1f ? 1f : ease(ratio);
         Vector3 value = from + (to - from) * k;
         setter?.Invoke(value);
         onUpdateFloat?.Invoke(value.x);

@@ -85,6 +85,17 @@ public class LevelItem : BaseItem<int>
 
 	private void SetStyle()
 	{
+		// Levels past the base level (the next one to play) are locked: their button takes no click.
+		GetComponent<Button>().interactable = data <= LevelTypeTools.GetOrCreateLevel();
+	}
+
+	// Enters the level (its scene is loaded), when it is unlocked.
+	public void DoDelayClick()
+	{
+		if (GetComponent<Button>().interactable)
+		{
+			LevelsMaker.instance.DealyJumpToScene(data);
+		}
 	}
 
     
@@ -102,6 +113,10 @@ public class LevelItem : BaseItem<int>
 		
 		ScrollView.scrollView.ToIndex(new RealIndex(i));
 		LevelsMaker.instance.transform.GetComponent<ScrollRect>().velocity = Vector2.zero;
+		if (click)
+		{
+			DoDelayClick();
+		}
     }
 
     public static float GetLocation(int level)

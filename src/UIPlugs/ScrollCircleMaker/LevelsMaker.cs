@@ -45,6 +45,7 @@ namespace UIPlugs.ScrollCircleMaker
         public override void OnStart(Transform transform)
         {
             instance = this;
+            scrollRect = transform.GetComponent<ScrollRect>();
 			
             playerProxy = ScrollView.ServiceLocator.GetService<PlayerProxy>();
 			ScrollView.scrollView.center = (Transform trans) =>

@@ -3,9 +3,9 @@ using System;
 namespace UIPlugs.ScrollCircleMaker
 {
 	/// <summary>
-	/// Allowed only on constructors and properties; makerHandle defaults to CustomRectCircleHelper.
+	/// Marks the maker classes ScrollCircle may make (and constructors and properties); makerHandle defaults to CustomRectCircleHelper.
 	/// </summary>
-	[AttributeUsage(AttributeTargets.Constructor | AttributeTargets.Property)]
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Property)]
 	public class MakerHandleAttribute : Attribute
 	{
 		public MakerHandle makerHandle;

@@ -134,6 +134,28 @@ namespace VELVEREN.Data
 		public GameMode mode;
 		public GameType gameType;
 
+		// The level result: won or lost, the round played and the best round, the level's reward
+		// (type, count, box count), the money and accuracy of the round, and the coins and score
+		// with the base/extra split and the buff that multiplies them.
+		public bool win;
+		public int cur_round;
+		public int highest;
+		public int rewardType;
+		public int rewardCount;
+		public int box;
+		public int money;
+		public float accuracy_rate;
+		public int levelID;
+		public uint coins;
+		public int baseGold;
+		public int extraGold;
+		public ShootBuff buff;
+
+		// The player and the dollars and diamonds the round changed.
+		public int PlayerID;
+		public int DollarChange;
+		public int DiamondChange;
+
 		public static PlayerShootParam create()
 		{
 			PlayerShootParam param = new PlayerShootParam();

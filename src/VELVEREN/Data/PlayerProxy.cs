@@ -165,6 +165,18 @@ namespace VELVEREN.Data
 			}
 		}
 
+		// The player's level: the highest level passed.
+		public int Level
+		{
+			get { return maxlevel; }
+		}
+
+		// Stars won on a level: copper 1, silver 2, gold and crown 3, none for no medal or a fail.
+		public static int GetStarCountByLevelId(int levelID)
+		{
+			return Mathf.Clamp((int)Instance.getMedal(levelID) - 1, 0, 3);
+		}
+
 		// Token: 0x170003D0 RID: 976
 		// (get) Token: 0x06002A1F RID: 10783 RVA: 0x000C1620 File Offset: 0x000BF820
 		// (set) Token: 0x06002A20 RID: 10784 RVA: 0x000C1630 File Offset: 0x000BF830

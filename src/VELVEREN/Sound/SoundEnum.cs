@@ -418,6 +418,14 @@ namespace VELVEREN.Sound
 		// Token: 0x040022B1 RID: 8881
 		clip_sidefront,
 		// Token: 0x040022B2 RID: 8882
-		AMB_DUST
+		AMB_DUST,
+		// The settlement and result screens' sounds.
+		UI_CoinGain,
+		UI_StarGain,
+		UI_ChallengeWin,
+		UI_ChallengeSettleOpen,
+		Victory,
+		Defeat,
+		LEAVE
 	}
 }

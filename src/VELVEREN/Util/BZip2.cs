@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Text;
+using ICSharpCode.SharpZipLib.BZip2;
+
 namespace VELVEREN.Util
 {
 	public class BZip2
@@ -7,12 +12,22 @@ namespace VELVEREN.Util
 		/// </summary>
 		public static string Compress(string sBuffer)
 		{
-			return null;
+			MemoryStream output = new MemoryStream();
+			using (BZip2OutputStream bzip = new BZip2OutputStream(output))
+			{
+				byte[] bytes = Encoding.UTF8.GetBytes(sBuffer);
+				bzip.Write(bytes, 0, bytes.Length);
+			}
+			return Convert.ToBase64String(output.ToArray());
 		}
 
 		public static string Decompress(string compbytes)
 		{
-			return null;
+			using (BZip2InputStream bzip = new BZip2InputStream(new MemoryStream(Convert.FromBase64String(compbytes))))
+			using (StreamReader reader = new StreamReader(bzip, Encoding.UTF8))
+			{
+				return reader.ReadToEnd();
+			}
 		}
 	}
 }

@@ -11,9 +11,17 @@ namespace VELVEREN.Util
 		/// </summary>
 		private Vector3 p2;
 
+		public Bezier(Vector3 p0, Vector3 p1, Vector3 p2)
+		{
+			this.p0 = p0;
+			this.p1 = p1;
+			this.p2 = p2;
+		}
+
 		public Vector3 GetPointAtTime( float t )
 		{
-			return default(Vector3);
+			float u = 1f - t;
+			return u * u * p0 + 2f * u * t * p1 + t * t * p2;
 		}
 	}
 }

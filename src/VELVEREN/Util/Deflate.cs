@@ -7,7 +7,7 @@ namespace VELVEREN.Util
 		/// </summary>
 		public static string Decompress(string b64pressed )
 		{
-			return null;
+			return DeflateEx.Decompress(b64pressed);
 		}
 	}
 }

@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+
 namespace VELVEREN.Util
 {
     public sealed class DeflateEx
@@ -7,11 +12,21 @@ namespace VELVEREN.Util
         /// </summary>
         public static string Decompress(string b64pressed)
         {
-            return null;
+            using (DeflateStream deflate = new DeflateStream(new MemoryStream(Convert.FromBase64String(b64pressed)), CompressionMode.Decompress))
+            using (StreamReader reader = new StreamReader(deflate, Encoding.UTF8))
+            {
+                return reader.ReadToEnd();
+            }
         }
         public static string Compress(string sBuffer)
         {
-            return null;
+            MemoryStream output = new MemoryStream();
+            using (DeflateStream deflate = new DeflateStream(output, CompressionMode.Compress))
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(sBuffer);
+                deflate.Write(bytes, 0, bytes.Length);
+            }
+            return Convert.ToBase64String(output.ToArray());
         }
     }
 }

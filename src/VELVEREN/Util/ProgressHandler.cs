@@ -1,3 +1,5 @@
+using ICSharpCode.SharpZipLib.Core;
+
 namespace VELVEREN.Util
 {
 	// Token: 0x02000482 RID: 1154

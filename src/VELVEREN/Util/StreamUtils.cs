@@ -6,10 +6,21 @@ namespace VELVEREN.Util
 	{
 		public static void ReadFully(Stream stream, byte[] buffer)
 		{
+			ReadFully(stream, buffer, 0, buffer.Length);
 		}
 
 		public static void ReadFully(Stream stream, byte[] buffer, int offset, int count)
 		{
+			while (count > 0)
+			{
+				int read = stream.Read(buffer, offset, count);
+				if (read <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+				offset += read;
+				count -= read;
+			}
 		}
 
 		/// <summary>
@@ -17,6 +28,11 @@ namespace VELVEREN.Util
 		/// </summary>
 		public static void Copy(Stream source, Stream destination, byte[] buffer)
 		{
+			int read;
+			while ((read = source.Read(buffer, 0, buffer.Length)) > 0)
+			{
+				destination.Write(buffer, 0, read);
+			}
 		}
 
 		public static void Copy(Stream source, Stream destination, byte[] buffer, ProgressHandler progressHandler, System.TimeSpan updateInterval, object sender, string name)

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Runtime.InteropServices;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
@@ -11,7 +12,29 @@ namespace VELVEREN.Util
 		/// </summary>
 		public bool UnZip(string ZippedFile, string TargetFile, [Optional] string exclude)
 		{
-			return false;
+			if (!File.Exists(ZippedFile))
+			{
+				return false;
+			}
+			using (ZipInputStream zip = new ZipInputStream(File.OpenRead(ZippedFile)))
+			{
+				byte[] buffer = new byte[4096];
+				ZipEntry entry;
+				while ((entry = zip.GetNextEntry()) != null)
+				{
+					if (!entry.IsFile || (exclude != null && entry.Name.Contains(exclude)))
+					{
+						continue;
+					}
+					string path = Path.Combine(TargetFile, entry.Name);
+					Directory.CreateDirectory(Path.GetDirectoryName(path));
+					using (FileStream output = File.Create(path))
+					{
+						StreamUtils.Copy(zip, output, buffer);
+					}
+				}
+			}
+			return true;
 		}		
 	}
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
-using ICSharpCode.SharpZipLib.Checksums;
+using System.IO;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace VELVEREN.Util
@@ -8,6 +9,24 @@ namespace VELVEREN.Util
 	{
 		public void ZipFile(string FileToZip, string ZipedFile, int CompressionLevel, int BlockSize)
 		{
+			using (ZipOutputStream zip = new ZipOutputStream(File.Create(ZipedFile)))
+			{
+				zip.SetLevel(CompressionLevel);
+				AddFile(zip, FileToZip, Path.GetFileName(FileToZip), new byte[BlockSize]);
+			}
+		}
+
+		private static void AddFile(ZipOutputStream zip, string file, string entryName, byte[] buffer)
+		{
+			byte[] data = File.ReadAllBytes(file);
+			Crc32 crc = new Crc32();
+			crc.Update(data);
+			ZipEntry entry = new ZipEntry(entryName);
+			entry.Crc = crc.Value;
+			entry.Size = data.Length;
+			zip.PutNextEntry(entry);
+			StreamUtils.Copy(new MemoryStream(data), zip, buffer);
+			zip.CloseEntry();
 		}
 
 		/// <summary>
@@ -15,6 +34,19 @@ namespace VELVEREN.Util
 		/// </summary>
 		public void ZipDirectory(string folderToZip, string zippedFolder, int CompressionLevel, [System.Runtime.InteropServices.Optional] string exclude)
 		{
+			using (ZipOutputStream zip = new ZipOutputStream(File.Create(zippedFolder)))
+			{
+				zip.SetLevel(CompressionLevel);
+				byte[] buffer = new byte[4096];
+				foreach (string file in Directory.GetFiles(folderToZip, "*", SearchOption.AllDirectories))
+				{
+					string entryName = Path.GetRelativePath(folderToZip, file).Replace('\\', '/');
+					if (exclude == null || !entryName.Contains(exclude))
+					{
+						AddFile(zip, file, entryName, buffer);
+					}
+				}
+			}
 		}
 	}
 }

@@ -100,6 +100,9 @@ namespace quarolio.data {
       dungonCostSniperBulletCount_ = other.dungonCostSniperBulletCount_;
       dungonCostShootgunBulletCount_ = other.dungonCostShootgunBulletCount_;
       armID_ = other.armID_;
+      playerDungon_ = other.playerDungon_ != null ? other.playerDungon_.Clone() : null;
+      varLong_ = other.varLong_.Clone();
+      playerSystemDatas_ = other.playerSystemDatas_.Clone();
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -811,6 +814,40 @@ namespace quarolio.data {
       }
     }
 
+    /// <summary>Field number for the "PlayerDungon" field.</summary>
+    public const int PlayerDungonFieldNumber = 60;
+    private global::quarolio.data.PlayerDungon playerDungon_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public global::quarolio.data.PlayerDungon PlayerDungon {
+      get { return playerDungon_; }
+      set {
+        playerDungon_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "varLong" field.</summary>
+    public const int VarLongFieldNumber = 61;
+    private static readonly pb::FieldCodec<long> _repeated_varLong_codec
+        = pb::FieldCodec.ForInt64(490);
+    private readonly pbc::RepeatedField<long> varLong_ = new pbc::RepeatedField<long>();
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public pbc::RepeatedField<long> varLong {
+      get { return varLong_; }
+    }
+
+    /// <summary>Field number for the "PlayerSystemDatas" field.</summary>
+    public const int PlayerSystemDatasFieldNumber = 62;
+    private static readonly pbc::MapField<string, string>.Codec _map_playerSystemDatas_codec
+        = new pbc::MapField<string, string>.Codec(pb::FieldCodec.ForString(10), pb::FieldCodec.ForString(18), 498);
+    private readonly pbc::MapField<string, string> playerSystemDatas_ = new pbc::MapField<string, string>();
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public pbc::MapField<string, string> PlayerSystemDatas {
+      get { return playerSystemDatas_; }
+    }
+
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public override bool Equals(object other) {
@@ -894,6 +931,9 @@ namespace quarolio.data {
       if (DungonCostSniperBulletCount != other.DungonCostSniperBulletCount) return false;
       if (DungonCostShootgunBulletCount != other.DungonCostShootgunBulletCount) return false;
       if (ArmID != other.ArmID) return false;
+      if (!object.Equals(PlayerDungon, other.PlayerDungon)) return false;
+      if(!varLong_.Equals(other.varLong_)) return false;
+      if (!PlayerSystemDatas.Equals(other.PlayerSystemDatas)) return false;
       return true;
     }
 
@@ -963,6 +1003,9 @@ namespace quarolio.data {
       if (DungonCostSniperBulletCount != 0) hash ^= DungonCostSniperBulletCount.GetHashCode();
       if (DungonCostShootgunBulletCount != 0) hash ^= DungonCostShootgunBulletCount.GetHashCode();
       if (ArmID != 0) hash ^= ArmID.GetHashCode();
+      if (playerDungon_ != null) hash ^= PlayerDungon.GetHashCode();
+      hash ^= varLong_.GetHashCode();
+      hash ^= PlayerSystemDatas.GetHashCode();
       return hash;
     }
 
@@ -1169,6 +1212,12 @@ namespace quarolio.data {
         output.WriteRawTag(216, 3);
         output.WriteInt32(ArmID);
       }
+      if (playerDungon_ != null) {
+        output.WriteRawTag(226, 3);
+        output.WriteMessage(PlayerDungon);
+      }
+      varLong_.WriteTo(output, _repeated_varLong_codec);
+      playerSystemDatas_.WriteTo(output, _map_playerSystemDatas_codec);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1324,6 +1373,11 @@ namespace quarolio.data {
       if (ArmID != 0) {
         size += 2 + pb::CodedOutputStream.ComputeInt32Size(ArmID);
       }
+      if (playerDungon_ != null) {
+        size += 2 + pb::CodedOutputStream.ComputeMessageSize(PlayerDungon);
+      }
+      size += varLong_.CalculateSize(_repeated_varLong_codec);
+      size += playerSystemDatas_.CalculateSize(_map_playerSystemDatas_codec);
       return size;
     }
 
@@ -1479,6 +1533,14 @@ namespace quarolio.data {
       if (other.ArmID != 0) {
         ArmID = other.ArmID;
       }
+      if (other.playerDungon_ != null) {
+        if (playerDungon_ == null) {
+          PlayerDungon = new global::quarolio.data.PlayerDungon();
+        }
+        PlayerDungon.MergeFrom(other.PlayerDungon);
+      }
+      varLong_.Add(other.varLong_);
+      playerSystemDatas_.MergeFrom(other.playerSystemDatas_);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1745,6 +1807,22 @@ namespace quarolio.data {
           }
           case 472: {
             ArmID = input.ReadInt32();
+            break;
+          }
+          case 482: {
+            if (playerDungon_ == null) {
+              PlayerDungon = new global::quarolio.data.PlayerDungon();
+            }
+            input.ReadMessage(PlayerDungon);
+            break;
+          }
+          case 490:
+          case 488: {
+            varLong_.AddEntriesFrom(input, _repeated_varLong_codec);
+            break;
+          }
+          case 498: {
+            playerSystemDatas_.AddEntriesFrom(input, _map_playerSystemDatas_codec);
             break;
           }
         }

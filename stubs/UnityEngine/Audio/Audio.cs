@@ -15,7 +15,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour, IFrameStep
     {
         readonly List<float> oneShots = new List<float>();
-        bool playing;
+        bool playing, paused;
         float time;
 
         public AudioClip clip { get; set; }
@@ -31,6 +31,18 @@ namespace UnityEngine
         {
             playing = clip != null;
             time = 0f;
+        }
+
+        public void Pause()
+        {
+            paused = playing;
+            playing = false;
+        }
+
+        public void UnPause()
+        {
+            playing = paused;
+            paused = false;
         }
 
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)

@@ -50,7 +50,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-        internal Component AddComponent(Type type)
+        public Component AddComponent(Type type)
         {
             if (type == typeof(RectTransform) && !(_transform is RectTransform))
             {

@@ -48,6 +48,19 @@ namespace UnityEngine.SceneManagement
             sceneLoaded?.Invoke(loaded, mode);
         }
 
+        public static Scene GetActiveScene() => EngineLoop.scene;
+
+        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
+        {
+            LoadScene(sceneBuildIndex < EngineLoop.SceneNames.Count ? EngineLoop.SceneNames[sceneBuildIndex] : sceneBuildIndex.ToString(), mode);
+        }
+
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
+        {
+            EngineLoop.nextFrame.Add(() => LoadScene(sceneBuildIndex, mode));
+            return new AsyncOperation { readyFrame = Time.frameCount + 1 };
+        }
+
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
             EngineLoop.nextFrame.Add(() => LoadScene(sceneName, mode));

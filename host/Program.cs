@@ -1,0 +1,45 @@
+// The start: does Unity's part and no more. It makes the objects the boot scene holds (Global, SplashView with its
+// children, SceneMgr), starts the backend stand-in and runs the player loop for the frames given (default 300).
+// Usage: dotnet run --project host [-- FRAMES] [--no-backend]
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        int frames = args.Where(a => !a.StartsWith("--")).Select(int.Parse).DefaultIfEmpty(300).First();
+        EngineLoop.SceneNames = new List<string> { Scenes.BOOT, "GameLoading", "Test" };
+        EngineLoop.Reset();
+        BackendServer server = args.Contains("--no-backend") ? null : new BackendServer();
+        if (server != null && Environment.GetEnvironmentVariable("GAME_SERVER_URL") == null)
+        {
+            UrlManager.BaseUrl = server.BaseUrl;
+        }
+        Console.WriteLine("backend: " + (server == null ? "stopped" : UrlManager.BaseUrl));
+
+        new GameObject("Global").AddComponent<Global>();
+        GameObject splashObject = new GameObject("SplashView");
+        SplashView splash = splashObject.AddComponent<SplashView>();
+        splash.btn = Child(splashObject, "btn").AddComponent<Button>();
+        splash.enter = Child(splashObject, "enter").AddComponent<Image>();
+        splash.loading = Child(splashObject, "loading");
+        splash.FX = Child(splashObject, "FX");
+        splashObject.AddComponent<SceneMgr>();
+
+        EngineLoop.Run(frames);
+        Console.WriteLine("ran " + frames + " frames; scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        server?.Dispose();
+    }
+
+    private static GameObject Child(GameObject parent, string name)
+    {
+        GameObject child = new GameObject(name);
+        child.transform.SetParent(parent.transform, false);
+        return child;
+    }
+}

@@ -1,0 +1,5 @@
+// A challenge level as the settlement pays it: the base gold of the level.
+public class ChallengeLevel
+{
+    public int BasicGoldCoin;
+}

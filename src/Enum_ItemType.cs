@@ -1,0 +1,5 @@
+// Kinds of shop items.
+public enum Enum_ItemType
+{
+    weapon,
+}

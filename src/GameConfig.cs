@@ -1,0 +1,7 @@
+// The running game's configuration. First version by area F (enemies: the battle mediator);
+// other areas add their members.
+public class GameConfig
+{
+    public static readonly GameConfig Instance = new GameConfig();
+    public ShootMediator mMediator;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// Where the enemies of the scene walk to.
+public static class GameContext
+{
+    public static Vector3 NavTarget;
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using VELVEREN.Data;
+
+// The bridge to the page hosting the game: hands it the bonus box of a settlement. No page hosts
+// this build, so each call is written to the log and kept as the last one sent.
+public class JavaScriptInterface
+{
+    public static readonly JavaScriptInterface Inst = new JavaScriptInterface();
+
+    public string LastCall;
+
+    public void call_FF_BonusBox(PlayerShootParam? param, int itemId, bool isWin = false, bool isDouble = false)
+    {
+        LastCall = "call_FF_BonusBox(" + (param.HasValue ? param.Value.DollarChange + "," + param.Value.DiamondChange : "null") + "," + itemId + "," + isWin + "," + isDouble + ")";
+        Debug.Log(LastCall);
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine.AI;
+
+// The nav mesh agent a monster walks with.
+public class MonsterAgent : NavMeshAgent
+{
+}

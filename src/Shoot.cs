@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The battle view's shooting root.
+public class Shoot : MonoBehaviour
+{
+}

@@ -1,0 +1,28 @@
+using PureMVC.Patterns.Mediator;
+using UnityEngine;
+
+// The battle's mediator: where the player stands, the camera it sees through, the shots that
+// hit and the kills, and the battle's shot statistics.
+public class ShootMediator : Mediator
+{
+    public Camera mainCamera;
+    public Transform player;
+    public Statistic status = new Statistic();
+    public int hitCount;
+    public int killCount;
+
+    public Vector3 GetPlayerPos()
+    {
+        if (player != null)
+            return player.position;
+        return mainCamera != null ? mainCamera.transform.position : Vector3.zero;
+    }
+
+    // One more shot reached an enemy; killed tells whether it died of it.
+    public void ShootHitCountChange(bool killed)
+    {
+        hitCount++;
+        if (killed)
+            killCount++;
+    }
+}

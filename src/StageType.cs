@@ -1,0 +1,6 @@
+// The kinds of stage a level can be.
+public enum StageType
+{
+    Normal,
+    RedGreen
+}

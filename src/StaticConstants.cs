@@ -1,0 +1,7 @@
+// Switches of the build: whether entering the game is recorded (with its ad buttons), and
+// whether interstitials may show on this device.
+public static class StaticConstants
+{
+    public static bool RecordEnterGame;
+    public static bool CanShowInterstitalAND;
+}

@@ -1,0 +1,6 @@
+// The tower a battle belongs to, if any.
+public enum TowerType
+{
+    NoneTower,
+    DailyTower
+}

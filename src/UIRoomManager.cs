@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The battle view's room panel.
+public class UIRoomManager : MonoBehaviour
+{
+}

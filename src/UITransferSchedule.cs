@@ -1,0 +1,5 @@
+// The transfer schedule panel: whether it is open.
+public static class UITransferSchedule
+{
+    public static bool isOpen;
+}

@@ -32,7 +32,8 @@ public static class Program
         splashObject.AddComponent<SceneMgr>();
 
         EngineLoop.Run(frames);
-        Console.WriteLine("ran " + frames + " frames; scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Console.WriteLine("ran " + frames + " frames; scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name
+            + "; login: " + (DataManager.instance.LoginPlayFabId ?? "none"));
         server?.Dispose();
     }
 

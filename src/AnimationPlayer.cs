@@ -80,6 +80,27 @@ public class AnimationPlayer : MonoBehaviour
         return mPaused;
     }
 
+    // The target attacks: its animator's "Attack" flag is raised.
+    public void Attack()
+    {
+        Animator animator = GetComponent<Animator>();
+        if (animator != null)
+            animator.SetBool("Attack", true);
+    }
+
+    // Warns every player of the target (its hit marker shows).
+    public virtual void AlertToAllPlayer()
+    {
+        if (hitHuman != null)
+            hitHuman.SetActive(true);
+    }
+
+    // The target crashed into a wall hard enough to die of it.
+    public virtual void CrashBitByWall()
+    {
+        death(null, new ShootData());
+    }
+
     public virtual float MissAction()
     {
         return 0f;

@@ -4,22 +4,20 @@ using UnityEngine;
 // Helpers for a monster's animator: lighting, the clips and events it plays, cross-fades.
 public static class AnimationUtil
 {
-    // Monsters are lit by per-vertex light only.
+    // Monsters carry no pixel lights of their own: the lights under the animator are switched off.
     public static void DisblePixelLight(Animator animator)
     {
         if (animator == null)
             return;
-        foreach (Renderer renderer in animator.GetComponentsInChildren<Renderer>(true))
-            renderer.receiveShadows = false;
+        foreach (Light light in animator.GetComponentsInChildren<Light>(true))
+            light.enabled = false;
     }
 
-    // Calls visit for each layer of the animator with the state it is in.
+    // Calls visit with the state the animator's base layer is in.
     public static void TrimAnimatorClipIfNeed(Animator animator, Action<AnimatorStateInfo, int> visit)
     {
-        if (animator == null)
-            return;
-        for (int layer = 0; layer < animator.layerCount; layer++)
-            visit(animator.GetCurrentAnimatorStateInfo(layer), layer);
+        if (animator != null)
+            visit(animator.GetCurrentAnimatorStateInfo(0), 0);
     }
 
     public static void TrimClipAnimationEvt(AnimationClip clip, Action<AnimationEvent> visit)

@@ -7,7 +7,7 @@ public class AutoRotation : MonoBehaviour
 
     private void Update()
     {
-        transform.Rotate(0f, speed * Time.deltaTime, 0f);
+        transform.Rotate(new Vector3(0f, speed * Time.deltaTime, 0f));
     }
 
     public void PickUp()

@@ -795,14 +795,14 @@ public partial class BattleResultPanel : MonoBehaviour
         _userProxy.miscData.major_info.stage_id = level;
         
         PlayerProxy _myProxy = GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
-        // Pulls maxPassedStageId down to the target level when it is higher, so after this it is
+        // Pulls maxlevel down to the target level when it is higher, so after this it is
         // never above level.
         if (level < _myProxy.maxlevel)
         {
             _myProxy.maxlevel = level;//兼容回档bug
         }
         _userProxy.miscData.major_info.stage_id = level;         
-        // maxPassedStageId was just capped at level, so this is false only when level equals it.
+        // maxlevel was just capped at level, so this is false only when level equals it.
         // For example, with maxPassed 5, level 5 gives 6 > 5 and ChangeFlag false, while level 7
         // gives ChangeFlag true.
         if((_myProxy.maxlevel + 1) > _userProxy.miscData.major_info.stage_id)

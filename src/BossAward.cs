@@ -31,4 +31,14 @@ public class BossAward
 	[global::Il2CppDummyDll.Token(Token = "0x4000F56")]
 	[global::Il2CppDummyDll.FieldOffset(Offset = "0x24")]
 	public int gold;
+
+	// A reward of a currency (1: gold, else talent points) and its amount.
+	public int CurrencyType;
+
+	public int Amount;
+
+	// The weapons and equipment a boss gives.
+	public System.Collections.Generic.List<ProtoDefine.weaponAward> awardWeapon = new System.Collections.Generic.List<ProtoDefine.weaponAward>();
+
+	public System.Collections.Generic.List<ProtoDefine.equipAward> awardEquip = new System.Collections.Generic.List<ProtoDefine.equipAward>();
 }

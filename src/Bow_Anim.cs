@@ -28,5 +28,7 @@ public enum Bow_Anim
 	stand,
 	// Token: 0x0400108B RID: 4235
 	[global::Il2CppDummyDll.Token(Token = "0x400108B")]
-	fastShoot
+	fastShoot,
+	// The crosshair's resting state before its first transition.
+	PowerAtk
 }

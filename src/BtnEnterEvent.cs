@@ -9,6 +9,6 @@ public class BtnEnterEvent : MonoBehaviour
 	/// </summary>
 	public void OnBtnEnter()
 	{
-		gameEnterCtrl.OnEnterGame();
+		gameEnterCtrl.OnEnter();
 	}
 }

@@ -13,7 +13,7 @@ public class DelayDisable : MonoBehaviour
 
     public void Disable()
     {
-        CancelInvoke("Disable");
+        CancelInvoke();
         gameObject.SetActive(false);
     }
 

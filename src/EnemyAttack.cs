@@ -31,21 +31,45 @@ public class EnemyAttack : FSMStateBase
     private float mTime;
 
     /// <summary>
-    /// attackInterval, repeatCount, repeatIndex and intervalTime are not reset, so they keep their
-    /// values between entries.
+    /// 开始攻击：取敌人的攻击间隔和重复次数，按玩家所在的一侧播放攻击
     /// </summary>
     public override void OnEnter(Action callBack = null)
     {
-
+        attackInterval = enemyCtrl.attackInterval;
+        repeatCount = enemyCtrl.repeatCount;
+        repeatIndex = 0;
+        intervalTime = 0;
+        PlayAttack();
+        callBack?.Invoke();
     }
 
+    /// <summary>
+    /// 每隔 attackInterval 秒再攻击一次，共重复 repeatCount 次
+    /// </summary>
     public override void OnStay()
     {
-
+        if (repeatIndex >= repeatCount)
+            return;
+        intervalTime += Time.deltaTime;
+        if (intervalTime >= attackInterval)
+        {
+            intervalTime = 0;
+            repeatIndex++;
+            PlayAttack();
+        }
     }
 
     public override void OnExit()
     {
+        if (mAnimator != null)
+            mAnimator.SetBool("Attack", false);
+    }
 
+    private void PlayAttack()
+    {
+        if (mAnimator == null)
+            return;
+        mAnimator.SetBool("Attack", true);
+        mAnimator.SetInteger("AttackState", (int)enemyCtrl.GetAttack());
     }
 }

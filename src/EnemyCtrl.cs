@@ -139,6 +139,9 @@ public class EnemyCtrl : AnimationPlayer
 
     [SerializeField] private Transform parentTrans;
 
+    // The points the enemy walks before it attacks (none: it makes straight for the player).
+    public EnemyPathfinding pathfinding;
+
     public bool isRotate;
 
     Action doJob;
@@ -176,6 +179,8 @@ public class EnemyCtrl : AnimationPlayer
 
     private void InitData()
     {
+        navAgent = GetComponent<NavMeshAgent>();
+        pathIndex = 0;
         minDistance = 3.0f;
         isDie = false;
         walkSpeed = 1;
@@ -200,7 +205,7 @@ public class EnemyCtrl : AnimationPlayer
 
     void Update()
     {
-        fsmManager.Update();
+        fsmManager.OnStay();
 
         if (doJob != null)
             doJob();
@@ -225,13 +230,24 @@ public class EnemyCtrl : AnimationPlayer
     {
         if (!isDie)
         {
+            // The path points are walked in order, each left once the enemy is within minDistance
+            // of it; the enemy attacks from the last one (or from one marked attackNextPoint).
+            List<PathPointInfo> points = pathfinding != null ? pathfinding.GetAttackPoints : null;
+            bool hasPoints = points != null && pathIndex < points.Count;
+            bool atPoint = hasPoints && Vector3.Distance(navAgent.transform.position, points[pathIndex].postion) <= minDistance;
+            if (atPoint && !points[pathIndex].attackNextPoint && pathIndex < points.Count - 1)
+            {
+                pathIndex++;
+                atPoint = false;
+            }
             // Within attackRadius (3 units) the agent halts and isFindingPath is cleared, so the
-            // switch to Attack fires once rather than every frame.
-            if (Vector3.Distance(navAgent.transform.position, playerPos) <= attackRadius)
+            // switch to Attack fires once rather than every frame. The enemy then turns to the player.
+            if (atPoint || !hasPoints && Vector3.Distance(navAgent.transform.position, playerPos) <= attackRadius)
             {
                 navAgent.speed = 0;
                 isFindingPath = false;
-                fsmManager.SetState((int)EnemyCtrl.EnemyStateAni.Attack);
+                StartCoroutine(RotateToward(playerPos, navAgent.transform, true));
+                fsmManager.ChangeState((sbyte)EnemyCtrl.EnemyStateAni.Attack);
             }
             else
             {
@@ -239,7 +255,7 @@ public class EnemyCtrl : AnimationPlayer
                 navAgent.speed = walkSpeed;
                 // The agent only moves the enemy; facing is left to code such as RotateToward.
                 navAgent.updateRotation = false;
-                navAgent.SetDestination(playerPos);
+                navAgent.SetDestination(hasPoints ? points[pathIndex].postion : playerPos);
             }
         }
         else
@@ -300,7 +316,7 @@ public class EnemyCtrl : AnimationPlayer
     //简易版检测真正攻击范围
     private void EnterAttack()
     {
-        fsmManager.SetState((int)EnemyCtrl.EnemyStateAni.SpecialAction);
+        fsmManager.ChangeState((sbyte)EnemyCtrl.EnemyStateAni.SpecialAction);
     }
 
     private void LookAtPoint()

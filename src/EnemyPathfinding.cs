@@ -51,10 +51,9 @@ public class EnemyPathfinding : MonoBehaviour
     /// </summary>
     public List<PathPointInfo> GetAttackPoints
     {
-        // Also returns null, like GetAllPoints.
         get
         {
-            return null;
+            return attackPoints;
         }
     }
 

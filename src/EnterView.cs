@@ -77,7 +77,7 @@ public partial class EnterView : MonoBehaviour
             StageNum.text = isDefaultStage ? LevelHelper.getBaseLevel().ToString() : stageData.chapter.ToString("D3");
             if (!isDefaultStage)
             {
-                awardCount.transform.parent.CheckAddComponent<CanvasGroup>().alpha = 0;
+                awardCount.transform.parent.GetOrAddComponent<CanvasGroup>().alpha = 0;
                 // Children 1 and 2 of the award parent must already carry a CanvasGroup, since
                 // GetComponent returns null when none is attached.
                 awardCount.transform.parent.GetChild(1).GetComponent<CanvasGroup>().alpha = 1;
@@ -85,7 +85,7 @@ public partial class EnterView : MonoBehaviour
                 awardCount.text = GameDataService.Instance.CurrentPlayerData.SinglePlayerData.GetSinglePlayerDeaths().ToString();
                 // This equality is a one-shot guard. The animation below moves the stripe's parent
                 // to the award row's y, so a repeat call skips it unless that row also sits at 56.
-                if (horizontalStripe.transform.parent.CheckAddComponent<RectTransform>().anchoredPosition.y == 56)
+                if (horizontalStripe.transform.parent.GetOrAddComponent<RectTransform>().anchoredPosition.y == 56)
                 {
                     Action playStripeAnimation = () =>
                     {
@@ -167,8 +167,10 @@ public partial class EnterView : MonoBehaviour
         }
     }
 
+    // Plays the box's look animation for its level (1 or 2).
     private void EnterAniPlay(int level)
     {
+        ani.Play("Box_Look_Anim_0" + level);
     }
     private void OnClickAd()
     {

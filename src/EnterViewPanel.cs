@@ -398,7 +398,7 @@ public partial class EnterViewPanel : MonoBehaviour
             mLoadWoker(mWrapperData);
             if (SceneFacade.IS_ONLINE_COLLECT)
             {
-                SceneFacade.Instance.isone();
+                SceneFacade.instance.isone();
             }
         }, 1f);
         CoroutineManager.MCRStart(schedule.OnScheduleUpdateForCoroutine());

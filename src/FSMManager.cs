@@ -28,6 +28,25 @@ public class FSMManager
     /// </summary>
     private void OnInit(int stateCount)
     {
+        allState = new FSMStateBase[stateCount];
+        curStateCount = 0;
+        curStateIndex = -1;
+    }
+
+    /// <summary>
+    /// 敌人的状态：按 EnemyStateAni 的顺序添加，从移动开始
+    /// </summary>
+    public void OnInit(EnemyCtrl enemy)
+    {
+        OnInit((int)EnemyCtrl.EnemyStateAni.MaX);
+        FSMStateBase[] states = { new EnemyMove(), new EnemyAttack(), new EnemyAction(), new EnemyDie(), new EnemyInterimState() };
+        foreach (FSMStateBase state in states)
+        {
+            state.enemyCtrl = enemy;
+            state.mAnimator = enemy.GetComponent<Animator>();
+            AddState(state);
+        }
+        ChangeState((sbyte)EnemyCtrl.EnemyStateAni.Move);
     }
 
     /// <summary>
@@ -36,6 +55,8 @@ public class FSMManager
     /// <param name="fsmState"></param>
     public void AddState(FSMStateBase fsmState)
     {
+        fsmState.isInitialized = true;
+        allState[curStateCount++] = fsmState;
     }
 
     /// <summary>
@@ -45,6 +66,12 @@ public class FSMManager
     /// <param name="callBack"></param>
     public void ChangeState(sbyte index, Action callBack = null)
     {
+        if (index < 0 || index >= curStateCount || allState[index] == null)
+            return;
+        if (curStateIndex >= 0 && allState[curStateIndex] != null)
+            allState[curStateIndex].OnExit();
+        curStateIndex = index;
+        allState[index].OnEnter(callBack);
     }
 
     /// <summary>
@@ -52,6 +79,8 @@ public class FSMManager
     /// </summary>
     public void OnStay()
     {
+        if (curStateIndex >= 0 && allState[curStateIndex] != null)
+            allState[curStateIndex].OnStay();
     }
 
     /// <summary>
@@ -60,5 +89,13 @@ public class FSMManager
     /// <param name="index"></param>
     public void DeleteState(sbyte index)
     {
+        if (index < 0 || index >= curStateCount)
+            return;
+        if (curStateIndex == index)
+        {
+            allState[index].OnExit();
+            curStateIndex = -1;
+        }
+        allState[index] = null;
     }
 }

@@ -18,9 +18,6 @@ public class FieldManager : MonoBehaviour
     public GameObject ballSrc;
 
     private FieldDataDefine fieldCfg;
-    private Transform root;
-    private Camera mainCamera;
-    private Shooter shooter;
     private int posIndex;
     private Shoot_Res_Status attendStatus;
 
@@ -28,9 +25,7 @@ public class FieldManager : MonoBehaviour
     {
         fieldName = sceneFileName;
         this.fieldCfg = fieldCfg;
-        this.root = root;
-        this.mainCamera = mainCamera;
-        this.shooter = shooter;
+        Global.curFieldDefine = fieldCfg;
         posIndex = 0;
         if (windHalo == null && root != null)
         {

@@ -28,9 +28,10 @@ public class GameEnterCtrl : MonoBehaviour
     {
     }
 
+    // The enter button: enters the level shown.
     public void OnEnter()
     {
-        
+        OnLevelEnter();
     }
 
     /// <summary>
@@ -40,7 +41,7 @@ public class GameEnterCtrl : MonoBehaviour
     {
         // 取消选中
         UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
-        mAni.GetComponent<AnimationPlayer>().PauseAnimation(0f);
+        mAni.GetComponent<AnimationPlayer>().PauseAnimation();
         SoundCtrl.PlaySE("common1_7", 2);
     }
 

@@ -109,3 +109,11 @@ public class Schedule : ISchedule
         action();
     }
 }
+
+public static class StringEx
+{
+    public static T ToEnum<T>(this string name) where T : struct
+    {
+        return (T)Enum.Parse(typeof(T), name);
+    }
+}

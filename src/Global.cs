@@ -94,6 +94,11 @@ public partial class @Global : MonoBehaviour
         Machinegun = 3, // 机关枪
         Bow = 20000,
         Crossbow = 30000,
+        neo_bullet, // the enter view's award kinds
+        neo_range,
+        neo_time,
+        NORMAL_BOW = 20001, // the arrow's flight waits longer for bows
+        METEO_BOW = 20002,
     }
 
     public enum WeaponGrade

@@ -30,6 +30,19 @@ public class GlobalDataManager : Singleton<GlobalDataManager>
     public string levelCompleteReward = "0";
     public LevelItem CurLevelItem;
 
+    // The battle's gold and level, the fragments the player holds and the zone of the battle
+    // (the fragment config keys end with it).
+    public static int Gold;
+    public static int Level;
+    public static int fragment;
+    public static int battleZone;
+
+    // op "+" adds count fragments, "-" takes them off.
+    public static void SaveFragment(string op, int count)
+    {
+        fragment += op == "-" ? -count : count;
+    }
+
     // The id of the order-th level (from 1) in the level table; 0 past its end.
     public int GetLevelIdByOrder(BattleType type, int order)
     {

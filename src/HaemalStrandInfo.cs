@@ -106,6 +106,14 @@ public class HaemalStrandInfo : MonoBehaviour
         ani.clip.SampleAnimation(goFX, ani.clip.length);
     }
 
+    /// <summary>
+    /// 跟随目标：血条放在目标的屏幕位置
+    /// </summary>
+    public void SetTarget(Vector3 screenPos)
+    {
+        transform.position = screenPos;
+    }
+
     public void OnInitHaemalStrand(int count)
     {
         // A count of 0 has no segment to drain.

@@ -25,6 +25,11 @@ public class HornetController : MonoBehaviour
 	/// </summary>
 	public void InitData(TargetObject emitter, TargetManager targetMgr, int buffID, int round, int playerAttack)
 	{
+		mEmitter = emitter;
+		mTargetMgr = targetMgr;
+		mBuffID = buffID;
+		mRound = round;
+		mPlayerAttack = playerAttack;
 	}
 	private void AddBuff()
 	{

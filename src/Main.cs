@@ -4,7 +4,7 @@ using UnityEngine;
 
 // The game's main object: it runs the queued battle tasks (a target's report after its death
 // delay and the like).
-public class Main : MonoBehaviour
+public partial class Main : MonoBehaviour
 {
     private static Main sInstance;
     public readonly TaskProcess process = new TaskProcess();

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using LevelEditor;
 using UnityEngine.UI;
-using Common;
 
 public class MapPage : ScrollableCell
 {
@@ -29,10 +28,29 @@ public class MapPage : ScrollableCell
 
     private void Awake()
     {
+        itemPrefab = Resources.Load<GameObject>("Prefabs/UI/ChallengeItem");
     }
 
+    // Shows the page's road and one challenge item per stage, at its place; a chosen stage goes to the map.
     public override void ConfigureCellData()
     {
+        var page = (PageData)cellData;
+        Road.SetActive(page.ShowRoad);
+        for (int i = 0; i < page.ItemsData.Count; i++)
+        {
+            if (i == items.Count)
+            {
+                items.Add(Instantiate(itemPrefab, mContent[0]).GetOrAddComponent<ChallengeItem>());
+            }
+            items[i].gameObject.SetActive(true);
+            items[i].transform.localPosition = page.ItemsData[i].Pos;
+            items[i].itemworker = GetComponentInParent<MapView>().Choose;
+            items[i].ConfigureCellData(page.ItemsData[i].Cfg, myView);
+        }
+        for (int i = page.ItemsData.Count; i < items.Count; i++)
+        {
+            items[i].gameObject.SetActive(false);
+        }
     }
 
     private void ShowBoats(int bgIndex)

@@ -1,4 +1,3 @@
-using Common;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -6,12 +5,51 @@ using UnityEngine.UI;
 
 public class MapView : MonoBehaviour
 {
+    // Lays the stages out page by page, at the item places of the page layouts (used in turn); a stage chosen
+    // on a page is made the current challenge and handed to the worker.
     public void showChallenge(List<StageWrapperData> challenge, Action<StageWrapperData> worker)
     {
+        InitItemsPos();
+        mWorker = worker;
+        var pages = new List<MapPage.PageData>();
+        int next = 0;
+        for (int p = 0; next < challenge.Count; p++)
+        {
+            var page = new MapPage.PageData { BgIndex = p % itemsPos.Count, ItemsData = new List<MapPage.ItemData>() };
+            foreach (Vector2 pos in itemsPos[page.BgIndex])
+            {
+                if (next < challenge.Count)
+                {
+                    page.ItemsData.Add(new MapPage.ItemData { Pos = pos, Cfg = challenge[next++] });
+                }
+            }
+            // A road leads on to the next page.
+            page.ShowRoad = next < challenge.Count;
+            pages.Add(page);
+        }
+        contentHeight = pages.Count * PAGE_HEIGHT;
+        scroller.InitializeWithData(pages);
     }
 
+    public void Choose(StageWrapperData stage)
+    {
+        Global._CurChallengeData = new CurChallengeData(stage);
+        mWorker(stage);
+    }
+
+    // The page layouts: each child of MapItsmsPosRoot is a page whose children stand at its items' places.
     private void InitItemsPos()
     {
+        itemsPos = new List<List<Vector2>>();
+        foreach (Transform page in MapItsmsPosRoot)
+        {
+            var pos = new List<Vector2>();
+            foreach (Transform item in page)
+            {
+                pos.Add(item.localPosition);
+            }
+            itemsPos.Add(pos);
+        }
     }
 
     void Update()
@@ -43,6 +81,7 @@ public class MapView : MonoBehaviour
     private Image NextPageBg = null;
 
     private List<List<Vector2>> itemsPos;
+    private Action<StageWrapperData> mWorker;
     private float contentHeight  = 0;
 
     [SerializeField]

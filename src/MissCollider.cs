@@ -5,6 +5,12 @@ public partial class MissCollider : MonoBehaviour
 {
     private Transform trans;
 
+    // The statistics a miss is counted in, how the miss is detected (1: by distance) and the
+    // distance that counts as a near miss.
+    public Statistic missCalc;
+    public int trigger_type;
+    public float dist;
+
     private static GameObject _go;
 
     private void Awake()

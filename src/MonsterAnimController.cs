@@ -261,7 +261,7 @@ public class MonsterAnimController : MonoBehaviour
 		if (!flag)
 		{
 			soundName = soundName.ToLower();
-			Debuger.Log("Monster SkillSound " + soundName, "");
+			VELVEREN.Util.DebugEx.Log("Monster SkillSound " + soundName, "");
 			bool flag2 = soundName.Contains("xzhanshixiaoa");
 			if (flag2)
 			{

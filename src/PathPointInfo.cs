@@ -3,7 +3,7 @@ using Il2CppDummyDll;
 using UnityEngine;
 
 /// <summary>
-/// The position property has only a getter, so callers can read it but cannot assign it.
+/// A point of an enemy's path: postion is where the point stands (read only).
 /// </summary>
 [Token(Token = "0x200017F")]
 public class PathPointInfo : UnityEngine.MonoBehaviour
@@ -15,7 +15,7 @@ public class PathPointInfo : UnityEngine.MonoBehaviour
 		[Address(RVA = "0x18222E8", Offset = "0x18222E8", VA = "0x18222E8")]
 		get
 		{
-			return default(UnityEngine.Vector3);
+			return transform.position;
 		}
 	}
 

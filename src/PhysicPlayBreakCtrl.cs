@@ -69,27 +69,69 @@ public class PhysicPlayBreakCtrl : AnimationPlayer {
 	private void Start()
 	{
     }
+	// The block breaks at the shot: the pieces fly from where it was struck.
 	private void Crushing(ShootResult sr)
 	{
+		Vector3 pos = sr != null && sr.targetPos != Vector3.zero ? sr.targetPos : transform.position;
+		Crushing(pos, (transform.position - pos).normalized);
 	}
 
+	// The model gives way to its pieces (the children of partsModel): each gets a free rigidbody
+	// pushed from pos along dir by explosionForce plus up to explosionRandom, and goes after
+	// displayTime. The effect and the sound play where it broke.
 	private void Crushing(Vector3 pos, Vector3 dir)
 	{
+		if (parts != null)
+			return;
+		if (model != null)
+			model.SetActive(false);
+		Transform root = partsModel != null ? partsModel.transform : transform;
+		if (partsModel != null)
+			partsModel.SetActive(true);
+		List<Transform> pieces = new List<Transform>();
+		foreach (Transform child in root)
+			pieces.Add(child);
+		parts = pieces.ToArray();
+		mModelRigis = new Rigidbody[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
+		{
+			Rigidbody body = parts[i].GetComponent<Rigidbody>() ?? parts[i].gameObject.AddComponent<Rigidbody>();
+			body.isKinematic = false;
+			body.useGravity = true;
+			body.AddForce(dir * (explosionForce + Random.Range(0f, explosionRandom)));
+			mModelRigis[i] = body;
+			Destroy(parts[i].gameObject, displayTime);
+		}
+		PlayEffect(effect, pos);
+		if (mAudioSource != null)
+			mAudioSource.Play();
 	}
 
+    // A shot breaks the block and scores it; a broken block takes no more shots.
     protected override float hit(ShootResult sr, ShootData data, int life = 0)
     {
-        return 0;
+        if (parts != null)
+            return 0;
+        Crushing(sr);
+        AddScore(GetComponent<TargetObject>());
+        return displayTime;
     }
 
+    // Dying without a shot (a crash into a wall) breaks the block where it stands.
     protected override float death(ShootResult sr, ShootData data)
     {
-        return 0;
+        if (parts != null)
+            return 0;
+        DeathTarget(transform.position, Vector3.up);
+        return displayTime;
     }
 
     public void DeathTarget(Vector3 pos, Vector3 dir)
     {
-
+        if (parts != null)
+            return;
+        Crushing(pos, dir);
+        AddScore(GetComponent<TargetObject>());
     }
 
 	private Vector3 GetModelRigiPos()
@@ -102,6 +144,10 @@ public class PhysicPlayBreakCtrl : AnimationPlayer {
 	}
 	private void PlayEffect(GameObject prefab, Vector3 pos)
 	{
+		if (prefab == null)
+			return;
+		GameObject fx = Instantiate(prefab, pos, Quaternion.identity);
+		Destroy(fx, displayTime);
 	}
 
 	public List<TargetObject> GetRoundTargets()
@@ -115,9 +161,25 @@ public class PhysicPlayBreakCtrl : AnimationPlayer {
 	/// </summary>
 	public void OnOpenRigibody(List<int> openRigiList)
 	{
+		// Only a block whose row is among the opened ones lets its model fall.
+		TargetData data = GetComponent<TargetData>();
+		if (data == null || openRigiList == null || !openRigiList.Contains(data.targetDataID))
+			return;
+		foreach (Rigidbody body in (model != null ? model : gameObject).GetComponentsInChildren<Rigidbody>())
+		{
+			body.isKinematic = false;
+			body.useGravity = true;
+		}
 	}
+
+	// The crushed target is dead and counts as a kill of the battle.
 	private void AddScore(TargetObject to)
 	{
+		if (to != null)
+			to.End();
+		ShootMediator mediator = GameConfig.Instance.mMediator;
+		if (mediator != null)
+			mediator.ShootHitCountChange(true);
 	}
 
 	private void OnBoomDestroy(Vector3 boomPos, float powerRange, float power)

@@ -22,6 +22,13 @@ public class PhysicPlayDropBreakHandler : MonoBehaviour {
     private bool mFallDone = false;
     private void Awake()
     {
+        mRigi = GetComponent<Rigidbody>();
+        if (breakCtrl != null)
+        {
+            mPoundSpeed = breakCtrl.poundSpeed;
+            mFallOffHeight = breakCtrl.fallOffHeight;
+            mIsGroundBreak = breakCtrl.isGroundBreak;
+        }
     }
     private void OnDestroy()
     {
@@ -30,8 +37,20 @@ public class PhysicPlayDropBreakHandler : MonoBehaviour {
     {
     }
 
+    /// <summary>
+    /// A falling block breaks once, where it lands, when it lands at poundSpeed or faster; on the
+    /// ground only if it may break there.
+    /// </summary>
     private void OnCollisionEnter(Collision other)
 	{
+        if (mCollision || breakCtrl == null || mRigi == null)
+            return;
+        if (other.gameObject != null && other.gameObject.tag == "Ground" && !mIsGroundBreak)
+            return;
+        if (mRigi.velocity.magnitude < mPoundSpeed)
+            return;
+        mCollision = true;
+        breakCtrl.DeathTarget(transform.position, mRigi.velocity.normalized);
     }
 
     private void Update()

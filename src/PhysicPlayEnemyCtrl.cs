@@ -22,14 +22,31 @@ public class PhysicPlayEnemyCtrl : AnimationPlayer {
 	private void OnDestroy()
 	{
 	}
+	// A shot pushes the body away from where it struck; the shot that takes the last life kills.
 	protected override float hit(ShootResult sr, ShootData data, int life = 0)
     {
-        return 0;
+        if (mainRigi != null && sr != null)
+        {
+            mainRigi.isKinematic = false;
+            mainRigi.AddForce((transform.position - sr.targetPos).normalized * explosionForce);
+        }
+        return life <= 0 ? death(sr, data) : 0;
     }
 
+    // The body goes limp (no animator, free under gravity) and is gone after displayTime.
     protected override float death(ShootResult sr, ShootData data)
     {
-        return 0;
+        if (anim == null)
+            anim = GetComponentInChildren<Animator>();
+        if (anim != null)
+            anim.enabled = false;
+        if (mainRigi != null)
+        {
+            mainRigi.isKinematic = false;
+            mainRigi.useGravity = true;
+        }
+        Destroy(gameObject, displayTime);
+        return displayTime;
     }
 
 	public void OnCrashDeath()

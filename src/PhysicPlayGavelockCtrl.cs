@@ -32,9 +32,21 @@ public class PhysicPlayGavelockCtrl : AnimationPlayer {
 	{
 	}
 
+    // A shot swings the model round its hinge (pushed forward by hitForce where it was struck);
+    // the shot sound and the hit effect play.
     protected override float hit(ShootResult sr, ShootData data, int life = 0)
     {
-        return 0;
+        if (modelRigi != null)
+        {
+            modelRigi.isKinematic = false;
+            modelRigi.AddForceAtPosition(transform.forward * hitForce, sr != null ? sr.targetPos : modelRigi.position);
+        }
+        isRotate = true;
+        if (shootSound != null)
+            shootSound.Play();
+        if (hitEffect != null && sr != null)
+            Destroy(Instantiate(hitEffect, sr.targetPos, Quaternion.identity), displayTime);
+        return displayTime;
     }
 
     protected override float death(ShootResult sr, ShootData data)

@@ -72,6 +72,13 @@ public class PhysicPlayParabolaCtrl : MonoBehaviour {
     }
 
     /// <summary>
+    /// 弹飞的力：朝抛物线顶点推一下
+    /// </summary>
+    private void SetForce () {
+        mRigi.AddForce ( ( mBezier.P2 - transform.position ).normalized * explosionForce , ForceMode.Impulse );
+    }
+
+    /// <summary>
     /// 开始飞行
     /// </summary>
     private void BeginFly () {

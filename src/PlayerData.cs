@@ -10,6 +10,10 @@ public class PlayerData
 {
     public PlayerInfo Info;
 
+    // The running game's: the coins the level being entered rewards.
+    public static readonly PlayerData Instance = new PlayerData();
+    public int rewardCoin;
+
     // The string form is the player's protobuf bytes in base64.
     public static PlayerData ParseFrom(string str)
     {

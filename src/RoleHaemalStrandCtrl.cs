@@ -29,7 +29,7 @@ public class RoleHaemalStrandCtrl : MonoBehaviour
         transform.localPosition = new Vector3(0f, 0.2f, 0f);
         transform.localScale = new Vector3(1f, 1f, 1f);
         this.haemalStrandInfo = transform.gameObject.AddComponent<HaemalStrandInfo>();
-        this.haemalStrandInfo.Init(life);
+        this.haemalStrandInfo.OnInit(life);
     }
 
     private Transform LoadHaemalStrand(string path)
@@ -58,7 +58,7 @@ public class RoleHaemalStrandCtrl : MonoBehaviour
         {
             return;
         }
-        this.haemalStrandInfo.OnHitEvent(mCurrHp);
+        this.haemalStrandInfo.OnBeingHit(mCurrHp);
     }
 
     private void Update()

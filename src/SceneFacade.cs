@@ -5,6 +5,20 @@ public class SceneFacade
 
     public int delayEnterType;
 
+    // Whether the music is collected as soon as a level is entered, not only on leaving a game scene.
+    public static bool IS_ONLINE_COLLECT;
+
+    public void isone()
+    {
+        Collect(null);
+    }
+
+    // The weapon type a stage's weapon tab allows.
+    public static string GetWeaponName(int stageId, int tab)
+    {
+        return MapData.GetStage(stageId).Weapons[tab];
+    }
+
     public void Collect(System.Action onCollected)
     {
         AudioManager.getInstance().Pause();

@@ -106,6 +106,13 @@ public class ShootData
 
 	public int baseDamage;
 
+	// What dealt the damage, the bullet object of the shot and the item (bomb...) it carried.
+	public DamageType damageType;
+
+	public GameObject _curBullet;
+
+	public int itemID;
+
 	public float hitCrit;
 
 	public float hitAccuracy;

@@ -8,7 +8,14 @@ public static class SoundPlay
     {
         AudioClip clip = Resources.Load<AudioClip>("Sound/" + param.sound);
         if (clip != null)
-            AudioSource.PlayClipAtPoint(clip, param.position);
+        {
+            GameObject go = new GameObject("OneShot_" + param.sound);
+            go.transform.position = param.position;
+            AudioSource source = go.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.Play();
+            Object.Destroy(go, clip.length);
+        }
         done?.Invoke();
     }
 }

@@ -4,4 +4,6 @@ public static class StaticConstants
 {
     public static bool RecordEnterGame;
     public static bool CanShowInterstitalAND;
+    // The player's full health in battle.
+    public static float maxHp = 100f;
 }

@@ -4,6 +4,9 @@ using System.Linq;
 
 public class Statistic
 {
+    // The stages played so far in the session (fragment drops are doubled on every n-th one).
+    public static int stageCounterCount;
+
     private List<ShootData> roundShootResult = new List<ShootData>();
 
     public bool multiTarget { get; private set; }

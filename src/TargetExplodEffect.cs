@@ -128,6 +128,9 @@ public class TargetExplodEffect : AnimationPlayer
 
 	private bool IsDead;
 
+	[Tooltip("击中到死亡（销毁）的时间")]
+	public float HitDeathTime = 1f;
+
 	public bool IsAttackedByBee;
 
 	private float AnimMergeDuration;
@@ -385,6 +388,44 @@ public class TargetExplodEffect : AnimationPlayer
 			}, true, false, HitDeathTime);
 		}
 		return competeTime;
+	}
+
+	// Shows the hit on this target (its hit effect where the shot landed, its hit sound) and
+	// returns how long the reaction lasts.
+	private float SendShootResultToController(ShootResult sr, ShootData data, int life)
+	{
+		if (HitEffect != null && sr != null)
+			PlayHitEffect(HitEffect, sr.targetPos);
+		if (HitSound != null)
+			HitSound.Play();
+		return reaction();
+	}
+
+	// Whether the shot caught this target as one of the speed-up kinds (its type flags).
+	private bool isSpeedUpType(ShootResult sr, EnumTargetType type)
+	{
+		return sr != null && sr.targetObject != null
+			&& JudgeManager.Instance.target.existsAllTargetType(1 << (int)type, sr.targetObject.gameObject);
+	}
+
+	private bool isSpeedUpFork(ShootResult sr)
+	{
+		return isSpeedUpType(sr, EnumTargetType.SPEEDUP_FORK);
+	}
+
+	private bool isSpeedUpVehicle(ShootResult sr)
+	{
+		return isSpeedUpType(sr, EnumTargetType.SPEEDUP_VEHICLE);
+	}
+
+	private bool isSpeedUpStack(ShootResult sr)
+	{
+		return isSpeedUpType(sr, EnumTargetType.SPEEDUP_STACK);
+	}
+
+	private bool isSpeedUpStack2(ShootResult sr)
+	{
+		return isSpeedUpType(sr, EnumTargetType.SPEEDUP_STACK2);
 	}
 
 	void PlayHitEffect(GameObject effect, Vector3 hitPos)

@@ -140,6 +140,13 @@ public static class TargetExtensions
         return null;
     }
 
+    // The first object named name anywhere under root (null when there is none).
+    public static GameObject Search(this GameObject root, string name)
+    {
+        Transform found = root != null ? root.transform.FindDeep(name) : null;
+        return found != null ? found.gameObject : null;
+    }
+
     public static void DestroyChildByName(this Transform parent, string name)
     {
         Transform child = parent.FindDeep(name);

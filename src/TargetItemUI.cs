@@ -59,8 +59,13 @@ public class TargetItemUI : MonoBehaviour
 	{
 	}
 
+	// The marker takes obj and starts following it after delayTime.
 	public void OnTargetActive(float delayTime, TargetObject obj)
 	{
+		targetObj = obj;
+		targetTrans = obj.transform;
+		isPlaying = true;
+		ltdDelay = LeanTween.delayedCall(gameObject, delayTime, () => isEnable = true);
 	}
 
 	public void OnPlayAni(float delayTime, float endPos, TargetObject targetObjet)

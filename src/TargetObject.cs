@@ -122,7 +122,7 @@ public class TargetObject : MonoBehaviour
     {
         Animator animator = GetComponent<Animator>();
         if (animator != null)
-            animator.SetTrigger("attack");
+            animator.Play("attack", 0);
     }
 
     // Plays the monster's sound number index, the AudioSource child named "sound<index>".

@@ -54,6 +54,7 @@ public class TargetStateContrlUI : MonoBehaviour
 
 	public void OnWaveInit(TargetManager targetMgr, int currRound)
 	{
+		Init(targetMgr, currRound, targetMgr.GetRemainEnemys(currRound));
 	}
 
 	public void SetTargetCount(TargetManager targetMgr, int currRound)
@@ -73,8 +74,14 @@ public class TargetStateContrlUI : MonoBehaviour
 		return default;
 	}
 
+	// A new wave: all its targets are still to come and none has a marker yet.
 	private void Init(TargetManager targetMgr, int currRound, int targetCount_)
 	{
+		currRoundTargetCount = targetCount_;
+		residueTargetCount = targetCount_;
+		dicTargetSign = new Dictionary<TargetObject, TargetItemUI>();
+		if (targetCount != null)
+			targetCount.text = residueTargetCount.ToString();
 	}
 
 	public void OnTargetActive()

@@ -25,9 +25,10 @@ public class TimeBombTarget : AnimationPlayer
 
     private bool isStop = false;
 
+    // The countdown starts as soon as the bomb is in the scene with time on it.
     void Start()
     {
-        
+        isStop = time > 0;
     }
 
     protected override float hit(ShootResult sr, ShootData data, int life = 0)
@@ -37,6 +38,9 @@ public class TimeBombTarget : AnimationPlayer
         if (sr == ShootResult.killed || sr == ShootResult.Shocked)
         {
             isStop = false;
+            // The bomb blows up: its chunks fly and its particles play before it goes.
+            Crushing();
+            BombEff();
             Destroy(this.gameObject, 1f);
         }
         return 0f;

@@ -368,7 +368,7 @@ public class ZombieBeAttackContrl : AnimationPlayer
         {
             // When stageCounterCount is a multiple of SimpleFragment, including 0, the grant is
             // multiplied by SimpleFragmentMultiple.
-            if (Statistics.stageCounterCount % CsvParser.ParseInt(ConfigManager.GetConfig(ConfigManager.FRAGMENT_CONFIG)["SimpleFragment" + GlobalDataManager.battleZone]) == 0)
+            if (Statistic.stageCounterCount % CsvParser.ParseInt(ConfigManager.GetConfig(ConfigManager.FRAGMENT_CONFIG)["SimpleFragment" + GlobalDataManager.battleZone]) == 0)
             {
                 GlobalDataManager.SaveFragment("+", CsvParser.ParseInt(ConfigManager.GetConfig(ConfigManager.FRAGMENT_CONFIG)["SimpleFragment" + GlobalDataManager.battleZone]) * CsvParser.ParseInt(ConfigManager.GetConfig(ConfigManager.FRAGMENT_CONFIG)["SimpleFragmentMultiple" + GlobalDataManager.battleZone]));
 
@@ -527,8 +527,40 @@ public class ZombieBeAttackContrl : AnimationPlayer
     }
 
     //击中效果
+    // The struck piece of the outer shell falls off: it leaves the body, falls under gravity and
+    // is gone after 3 s. Pieces of the inner body stay.
     private void AttackedDropDown(Transform trans)
     {
+        if (trans == null || partsOuterRoot == null || trans == partsOuterRoot.transform)
+            return;
+        Transform parent = trans.parent;
+        while (parent != null && parent != partsOuterRoot.transform)
+            parent = parent.parent;
+        if (parent == null)
+            return;
+        trans.SetParent(null, true);
+        Rigidbody body = trans.GetComponent<Rigidbody>() ?? trans.gameObject.AddComponent<Rigidbody>();
+        body.isKinematic = false;
+        body.useGravity = true;
+        Destroy(trans.gameObject, 3f);
+    }
+
+    // One of the splash sounds, picked at random.
+    private void playHitAudio()
+    {
+        if (splashSounds != null && splashSounds.Length > 0)
+            PlaySound(splashSounds[UnityEngine.Random.Range(0, splashSounds.Length)]);
+    }
+
+    // The attacked sound: clip 0 normally, clip 1 when the enemy is already close (within 14).
+    private void _AttackedSound()
+    {
+        if (attackedSound == null || mAudioClips == null || mAudioClips.Length == 0)
+            return;
+        bool close = Control != null && Control.targetBG != null
+            && Vector3.Distance(Control.targetBG.transform.position, transform.position) <= 14f;
+        attackedSound.clip = mAudioClips[close && mAudioClips.Length > 1 ? 1 : 0];
+        PlaySound(attackedSound);
     }
 
     //播放声音

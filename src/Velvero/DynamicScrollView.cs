@@ -78,3 +78,20 @@ namespace Velvero
         }
     }
 }
+
+namespace Velvero
+{
+    // The dynamic scroll view's content grid: every cell is cellSize big.
+    public class DynamicGridLayout : MonoBehaviour
+    {
+        public Vector2 cellSize = new Vector2(100f, 100f);
+
+        private void LateUpdate()
+        {
+            foreach (RectTransform cell in transform)
+            {
+                cell.sizeDelta = cellSize;
+            }
+        }
+    }
+}

@@ -274,6 +274,23 @@ public class WeaponDefine
 	[FieldOffset(Offset = "0xC0")]
 	[Token(Token = "0x40025A8")]
 	public List<float> weaponRotate;
+
+	// Dungeon reward weapons: draw weight per boss level, points paid for a duplicate, fragments given.
+	public List<int> DungonProb;
+
+	public int ExPrice;
+
+	public int ExFragment;
+
+	// The dungeon reward tiers (by the player's best weapon grade).
+	public enum WeaponType
+	{
+		WT_DUNGON_ONE = 1,
+		WT_DUNGON_TWO,
+		WT_DUNGON_THREE,
+		WT_DUNGON_FOUR,
+		WT_DUNGON_FIVE
+	}
 }
 
 /// <summary>

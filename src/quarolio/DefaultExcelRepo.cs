@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace quarolio
 {
@@ -137,6 +138,30 @@ namespace quarolio
 		public List<string> moveRigiBody;
 
 		public List<string> collectFruit;
+
+		// Dungeon levels: 1 on the final boss level, the depths (GoldLevel) it ends and the boss
+		// cell (GoldLevelCon, same index) of each, the kind, the boss shop's hp refills and items.
+		public int KillReward;
+
+		public List<int> GoldLevel;
+
+		public List<int> GoldLevelCon;
+
+		public int DungonKind;
+
+		public List<int> Fixnum;
+
+		public List<int> Item;
+
+		// LevelType / 100 == 4 is a boss level.
+		public int LevelType;
+
+		public int TargetScore;
+
+		public string LevelAtlas;
+
+		// The battle rewards ("currency:amount") as awards.
+		public List<global::BossAward> Award => (dungonBattleRewards ?? new List<string>()).Select(r => r.Split(':')).Select(p => new global::BossAward { CurrencyType = int.Parse(p[0]), Amount = int.Parse(p[1]) }).ToList();
 	}
 	public class MateEquipmentDefine
 	{

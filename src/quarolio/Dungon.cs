@@ -23,6 +23,12 @@ namespace quarolio
 		public float posZ;
 
 		public int rowNum;
+
+		// 3 marks a gun-factory cell.
+		public int sort;
+
+		// z is the layer and x the place in it.
+		public Vector3 pos => new Vector3(posX, posY, posZ);
 	}
 
 	public class DungonKindsDefine
@@ -45,6 +51,13 @@ namespace quarolio
 		public int talentAward;
 
 		public int fixedGoldAward;
+
+		// The dungeon's depth number, its layer count and the map (DungonMap id) it is built on.
+		public int Num;
+
+		public int Layer;
+
+		public int dungonCategory;
 	}
 
 	public class DungonMapDefine

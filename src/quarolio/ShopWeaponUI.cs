@@ -18,6 +18,12 @@ namespace quarolio
 		[SerializeField]
 		private bool nativeSize;
 
+		// Shows the weapon's model.
+		public void UpdateView(WeaponModel weapon)
+		{
+			CreatModle(weapon.model.id.ToString());
+		}
+
 		public void CreatModle(string weaponId)
 		{
 		}

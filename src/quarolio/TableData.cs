@@ -514,6 +514,7 @@ namespace quarolio {
                     case 0x50005: ins.posY = reader.ReadFloat(); break;
                     case 0x50006: ins.posZ = reader.ReadFloat(); break;
                     case 0x10007: ins.rowNum = reader.ReadInt32(); break;
+                    case 0x10008: ins.sort = reader.ReadInt32(); break;
                 }
             }
         }
@@ -530,6 +531,9 @@ namespace quarolio {
                     case 0x60005: ins.equipAwards = reader.ReadList(reader.ReadString); break;
                     case 0x10006: ins.talentAward = reader.ReadInt32(); break;
                     case 0x10007: ins.fixedGoldAward = reader.ReadInt32(); break;
+                    case 0x10008: ins.Num = reader.ReadInt32(); break;
+                    case 0x10009: ins.Layer = reader.ReadInt32(); break;
+                    case 0x1000a: ins.dungonCategory = reader.ReadInt32(); break;
                 }
             }
         }
@@ -690,6 +694,15 @@ namespace quarolio {
                     case 0x6001f: ins.openRigiBody = reader.ReadList(reader.ReadString); break;
                     case 0x60020: ins.moveRigiBody = reader.ReadList(reader.ReadString); break;
                     case 0x60021: ins.collectFruit = reader.ReadList(reader.ReadString); break;
+                    case 0x10022: ins.KillReward = reader.ReadInt32(); break;
+                    case 0x10023: ins.GoldLevel = reader.ReadList(reader.ReadInt32); break;
+                    case 0x10024: ins.GoldLevelCon = reader.ReadList(reader.ReadInt32); break;
+                    case 0x10025: ins.DungonKind = reader.ReadInt32(); break;
+                    case 0x10026: ins.Fixnum = reader.ReadList(reader.ReadInt32); break;
+                    case 0x10027: ins.Item = reader.ReadList(reader.ReadInt32); break;
+                    case 0x10028: ins.LevelType = reader.ReadInt32(); break;
+                    case 0x10029: ins.TargetScore = reader.ReadInt32(); break;
+                    case 0x6002a: ins.LevelAtlas = reader.ReadString(); break;
                 }
             }
         }
@@ -924,6 +937,9 @@ namespace quarolio {
                     case 0x60022: ins.crosshair = reader.ReadString(); break;
                     case 0x50023: ins.weaponPos = reader.ReadList(reader.ReadFloat); break;
                     case 0x50024: ins.weaponRotate = reader.ReadList(reader.ReadFloat); break;
+                    case 0x10025: ins.DungonProb = reader.ReadList(reader.ReadInt32); break;
+                    case 0x10026: ins.ExPrice = reader.ReadInt32(); break;
+                    case 0x10027: ins.ExFragment = reader.ReadInt32(); break;
                 }
             }
         }

@@ -9,5 +9,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         {
             return PlayerPrefs.HasKey(key);
         }
+
+        public static int GetInt(string key, int defaultValue = 0)
+        {
+            return PlayerPrefs.GetInt(key, defaultValue);
+        }
     }
 }

@@ -24,7 +24,7 @@ namespace quarolio.data {
     static StatusMessageReflection() {
       byte[] descriptorData = global::System.Convert.FromBase64String(
           string.Concat(
-            "ChNTdGF0dXNNZXNzYWdlLnByb3RvEg1xdWFyb2xpby5kYXRhIt4WCgpQbGF5",
+            "ChNTdGF0dXNNZXNzYWdlLnByb3RvEg1xdWFyb2xpby5kYXRhIqkYCgpQbGF5",
             "ZXJJbmZvEkEKDHdlYXBvbnNJblVzZRgBIAMoCzIrLnF1YXJvbGlvLmRhdGEu",
             "UGxheWVySW5mby5XZWFwb25zSW5Vc2VFbnRyeRI3Cgd3ZWFwb25zGAIgAygL",
             "MiYucXVhcm9saW8uZGF0YS5QbGF5ZXJJbmZvLldlYXBvbnNFbnRyeRIKCgJo",
@@ -70,38 +70,48 @@ namespace quarolio.data {
             "EhMKC3RhbGVudFBvaW50GDYgASgFEhcKD2RyYXdUYWxlbnRDb3VudBg3IAEo",
             "BRIVCg1kdW5nb25BZENvdW50GDggASgFEiMKG2R1bmdvbkNvc3RTbmlwZXJC",
             "dWxsZXRDb3VudBg5IAEoBRIlCh1kdW5nb25Db3N0U2hvb3RndW5CdWxsZXRD",
-            "b3VudBg6IAEoBRINCgVhcm1JRBg7IAEoBRozChFXZWFwb25zSW5Vc2VFbnRy",
-            "eRILCgNrZXkYASABKAUSDQoFdmFsdWUYAiABKAU6AjgBGkoKDFdlYXBvbnNF",
-            "bnRyeRILCgNrZXkYASABKAUSKQoFdmFsdWUYAiABKA4yGi5xdWFyb2xpby5k",
-            "YXRhLldlYXBvblN0YXRlOgI4ARozChFMZXZlbFJld2FyZHNFbnRyeRILCgNr",
-            "ZXkYASABKAUSDQoFdmFsdWUYAiABKAU6AjgBGjYKFFdlYXBvbkZyYWdtZW50",
-            "c0VudHJ5EgsKA2tleRgBIAEoBRINCgV2YWx1ZRgCIAEoBToCOAEaMAoOTGV2",
-            "ZWxLZXlzRW50cnkSCwoDa2V5GAEgASgFEg0KBXZhbHVlGAIgASgFOgI4ARot",
-            "CgtEYXlBZHNFbnRyeRILCgNrZXkYASABKAkSDQoFdmFsdWUYAiABKAU6AjgB",
-            "GjUKE1RyZWFzdXJlU3RhdGVzRW50cnkSCwoDa2V5GAEgASgFEg0KBXZhbHVl",
-            "GAIgASgFOgI4ARo7ChlUaW1lc3RhbXBPZkdldEJ1bGxldEVudHJ5EgsKA2tl",
-            "eRgBIAEoBRINCgV2YWx1ZRgCIAEoBToCOAEaNQoTV2VhcG9uc0J1bGxldHNF",
-            "bnRyeRILCgNrZXkYASABKAUSDQoFdmFsdWUYAiABKAU6AjgBGjgKFkZyYWdt",
-            "ZW50Q29sbGVjdGVkRW50cnkSCwoDa2V5GAEgASgFEg0KBXZhbHVlGAIgASgF",
-            "OgI4ARo0ChJUZW1wRnJhZ21lbnRzRW50cnkSCwoDa2V5GAEgASgFEg0KBXZh",
-            "bHVlGAIgASgFOgI4ARpLCg9NYXRlU3RhdGVzRW50cnkSCwoDa2V5GAEgASgF",
-            "EicKBXZhbHVlGAIgASgOMhgucXVhcm9saW8uZGF0YS5NYXRlU3RhdGU6AjgB",
-            "GjQKEkR1bmdvbkJ1bGxldHNFbnRyeRILCgNrZXkYASABKAUSDQoFdmFsdWUY",
-            "AiABKAU6AjgBGjIKEEd1bkZhY3RvcnlzRW50cnkSCwoDa2V5GAEgASgFEg0K",
-            "BXZhbHVlGAIgASgJOgI4ARozChFUYWxlbnRTa2lsbHNFbnRyeRILCgNrZXkY",
-            "ASABKAUSDQoFdmFsdWUYAiABKAU6AjgBKjEKC1dlYXBvblN0YXRlEgwKCElu",
-            "YWN0aXZlEAASCwoHSW5TdG9jaxABEgcKA093bhACKiwKCU1hdGVTdGF0ZRIS",
-            "Cg5NYXRlQ29sbGVjdGluZxAAEgsKB01hdGVPd24QASo9Cg1Qcm9wZXJ0eU9y",
-            "ZGVyEgkKBUZpcnN0EAASCgoGU2Vjb25kEAESCQoFVGhpcmQQAhIKCgZGb3Vy",
-            "dGgQAyoiCgVHdWlkZRIICgROb25lEAASDwoLRmluZ2VyRW50ZXIQAUIQqgIN",
-            "cXVhcm9saW8uZGF0YWIGcHJvdG8z"));
+            "b3VudBg6IAEoBRINCgVhcm1JRBg7IAEoBRIxCgxQbGF5ZXJEdW5nb24YPCAB",
+            "KAsyGy5xdWFyb2xpby5kYXRhLlBsYXllckR1bmdvbhIPCgd2YXJMb25nGD0g",
+            "AygDEksKEVBsYXllclN5c3RlbURhdGFzGD4gAygLMjAucXVhcm9saW8uZGF0",
+            "YS5QbGF5ZXJJbmZvLlBsYXllclN5c3RlbURhdGFzRW50cnkaMwoRV2VhcG9u",
+            "c0luVXNlRW50cnkSCwoDa2V5GAEgASgFEg0KBXZhbHVlGAIgASgFOgI4ARpK",
+            "CgxXZWFwb25zRW50cnkSCwoDa2V5GAEgASgFEikKBXZhbHVlGAIgASgOMhou",
+            "cXVhcm9saW8uZGF0YS5XZWFwb25TdGF0ZToCOAEaMwoRTGV2ZWxSZXdhcmRz",
+            "RW50cnkSCwoDa2V5GAEgASgFEg0KBXZhbHVlGAIgASgFOgI4ARo2ChRXZWFw",
+            "b25GcmFnbWVudHNFbnRyeRILCgNrZXkYASABKAUSDQoFdmFsdWUYAiABKAU6",
+            "AjgBGjAKDkxldmVsS2V5c0VudHJ5EgsKA2tleRgBIAEoBRINCgV2YWx1ZRgC",
+            "IAEoBToCOAEaLQoLRGF5QWRzRW50cnkSCwoDa2V5GAEgASgJEg0KBXZhbHVl",
+            "GAIgASgFOgI4ARo1ChNUcmVhc3VyZVN0YXRlc0VudHJ5EgsKA2tleRgBIAEo",
+            "BRINCgV2YWx1ZRgCIAEoBToCOAEaOwoZVGltZXN0YW1wT2ZHZXRCdWxsZXRF",
+            "bnRyeRILCgNrZXkYASABKAUSDQoFdmFsdWUYAiABKAU6AjgBGjUKE1dlYXBv",
+            "bnNCdWxsZXRzRW50cnkSCwoDa2V5GAEgASgFEg0KBXZhbHVlGAIgASgFOgI4",
+            "ARo4ChZGcmFnbWVudENvbGxlY3RlZEVudHJ5EgsKA2tleRgBIAEoBRINCgV2",
+            "YWx1ZRgCIAEoBToCOAEaNAoSVGVtcEZyYWdtZW50c0VudHJ5EgsKA2tleRgB",
+            "IAEoBRINCgV2YWx1ZRgCIAEoBToCOAEaSwoPTWF0ZVN0YXRlc0VudHJ5EgsK",
+            "A2tleRgBIAEoBRInCgV2YWx1ZRgCIAEoDjIYLnF1YXJvbGlvLmRhdGEuTWF0",
+            "ZVN0YXRlOgI4ARo0ChJEdW5nb25CdWxsZXRzRW50cnkSCwoDa2V5GAEgASgF",
+            "Eg0KBXZhbHVlGAIgASgFOgI4ARoyChBHdW5GYWN0b3J5c0VudHJ5EgsKA2tl",
+            "eRgBIAEoBRINCgV2YWx1ZRgCIAEoCToCOAEaMwoRVGFsZW50U2tpbGxzRW50",
+            "cnkSCwoDa2V5GAEgASgFEg0KBXZhbHVlGAIgASgFOgI4ARo4ChZQbGF5ZXJT",
+            "eXN0ZW1EYXRhc0VudHJ5EgsKA2tleRgBIAEoCRINCgV2YWx1ZRgCIAEoCToC",
+            "OAEilAEKDFBsYXllckR1bmdvbhINCgVNYXBJRBgBIAEoBRISCgpQYXNzRHVu",
+            "Z29uGAIgAygFEhQKDEJyb2tlbkR1bmdvbhgDIAMoBRIVCg1wYXNzQ2VsbENv",
+            "dW50GAQgASgFEhMKC1dlYXBvbkxldmVsGAUgASgFEh8KF0N1clByaXplVGFs",
+            "ZW50VGltZXN0YW1wGAYgASgDKjEKC1dlYXBvblN0YXRlEgwKCEluYWN0aXZl",
+            "EAASCwoHSW5TdG9jaxABEgcKA093bhACKiwKCU1hdGVTdGF0ZRISCg5NYXRl",
+            "Q29sbGVjdGluZxAAEgsKB01hdGVPd24QASo9Cg1Qcm9wZXJ0eU9yZGVyEgkK",
+            "BUZpcnN0EAASCgoGU2Vjb25kEAESCQoFVGhpcmQQAhIKCgZGb3VydGgQAyoi",
+            "CgVHdWlkZRIICgROb25lEAASDwoLRmluZ2VyRW50ZXIQAUIQqgINcXVhcm9s",
+            "aW8uZGF0YWIGcHJvdG8z"));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
           new pbr::GeneratedClrTypeInfo(new[] {typeof(global::quarolio.data.WeaponState), typeof(global::quarolio.data.MateState), typeof(global::quarolio.data.PropertyOrder), typeof(global::quarolio.data.Guide), }, null, new pbr::GeneratedClrTypeInfo[] {
-            new pbr::GeneratedClrTypeInfo(typeof(global::quarolio.data.PlayerInfo), global::quarolio.data.PlayerInfo.Parser, new[]{ "WeaponsInUse", "Weapons", "Hp", "Blood", "Coins", "ShotgunRangeRatio", "Dollars", "Diamonds", "RewardAdViews", "LevelRewards", "WeaponFragments", "Keys", "LevelKeys", "WatchedAdCount", "DayAds", "CurRandomWeaponId", "FirstProperty", "SecondProperty", "ThirdProperty", "FourthProperty", "CurUpgradeWeapon", "CSWeaponState", "UpgradeOrderId", "WeaponInUseCS", "FirstLogin", "GuideLVs", "IapItem1", "IapItem2", "IapItem3", "TodayTime", "TodayCount", "TodayUpgradeAdCount", "Guide", "TreasureStates", "TimestampOfGetBullet", "WeaponsBullets", "CurMateSelect", "FragmentCollected", "TempFragments", "MateStates", "DungonRefreshTime", "DungonRound", "DungonMapID", "DungonStandInfoID", "DungonUsedSniper", "DungonUsedShootgun", "DungonPassedCells", "DungonBullets", "DungonBrokenCells", "LastDungonLevelCellInfoID", "GunFactorys", "TalentSkills", "TalentPoint", "DrawTalentCount", "DungonAdCount", "DungonCostSniperBulletCount", "DungonCostShootgunBulletCount", "ArmID" }, null, null, null, new pbr::GeneratedClrTypeInfo[] { null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, })
+            new pbr::GeneratedClrTypeInfo(typeof(global::quarolio.data.PlayerInfo), global::quarolio.data.PlayerInfo.Parser, new[]{ "WeaponsInUse", "Weapons", "Hp", "Blood", "Coins", "ShotgunRangeRatio", "Dollars", "Diamonds", "RewardAdViews", "LevelRewards", "WeaponFragments", "Keys", "LevelKeys", "WatchedAdCount", "DayAds", "CurRandomWeaponId", "FirstProperty", "SecondProperty", "ThirdProperty", "FourthProperty", "CurUpgradeWeapon", "CSWeaponState", "UpgradeOrderId", "WeaponInUseCS", "FirstLogin", "GuideLVs", "IapItem1", "IapItem2", "IapItem3", "TodayTime", "TodayCount", "TodayUpgradeAdCount", "Guide", "TreasureStates", "TimestampOfGetBullet", "WeaponsBullets", "CurMateSelect", "FragmentCollected", "TempFragments", "MateStates", "DungonRefreshTime", "DungonRound", "DungonMapID", "DungonStandInfoID", "DungonUsedSniper", "DungonUsedShootgun", "DungonPassedCells", "DungonBullets", "DungonBrokenCells", "LastDungonLevelCellInfoID", "GunFactorys", "TalentSkills", "TalentPoint", "DrawTalentCount", "DungonAdCount", "DungonCostSniperBulletCount", "DungonCostShootgunBulletCount", "ArmID", "PlayerDungon", "varLong", "PlayerSystemDatas" }, null, null, null, new pbr::GeneratedClrTypeInfo[] { null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, }),
+            new pbr::GeneratedClrTypeInfo(typeof(global::quarolio.data.PlayerDungon), global::quarolio.data.PlayerDungon.Parser, new[]{ "MapID", "PassDungon", "BrokenDungon", "passCellCount", "WeaponLevel", "CurPrizeTalentTimestamp" }, null, null, null, null)
           }));
     }
     #endregion
+
   }
 
 }

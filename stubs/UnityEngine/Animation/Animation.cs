@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         public float length { get; set; }
         public WrapMode wrapMode { get; set; }
+        public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
 
         public void SampleAnimation(GameObject go, float time)
         {

@@ -263,7 +263,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// </summary>
     private void SetLanguage()
     {
-        switch (Singleton<LanguageMgr>.Instance.currLanguage)
+        switch (LanguageMgr.currLanguage)
         {
             case Language.English:
                 {

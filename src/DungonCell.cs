@@ -8,7 +8,7 @@ using PureMVC.Interfaces;
 /// <summary>
 /// One map node. infoID is the config index and the key in DungonManager's dictionary.
 /// </summary>
-public class DungonCell
+public class DungonCell : System.IComparable<DungonCell>
 {
     /// <summary>
     /// 怪物种类
@@ -82,19 +82,19 @@ public class DungonCell
         state = DungonManager.DungonCellState.Other;
         levelID = 0;
         dungonType = DungonManager.DungonType.Born;
-        linkCellIndex = new List<int>(define.link);
+        linkCellIndex = new List<int>(define.openNumber);
 
         linkCellIndex = linkCellIndex.Where(x => DBManager.Instance.GetConfigById<DungonInfoDefine>(x) != null).ToList();
 
         linkCellIndex.Sort();
 
-        brokenCellIndex = new List<int>(define.free);
+        brokenCellIndex = new List<int>(define.brokenNumber);
 
         foreach (int linkIndex in linkCellIndex)
         {
             DungonInfoDefine linkDefine = DBManager.Instance.GetConfigById<DungonInfoDefine>(linkIndex);
 
-            foreach (int freeIndex in linkDefine.link)
+            foreach (int freeIndex in linkDefine.openNumber)
             {
                 // Only added ids are checked for duplicates; duplicates already in the config free
                 // list stay.
@@ -176,7 +176,7 @@ public class DungonCell
         int rand = UnityEngine.Random.Range(1, levels.Count + 1);
         levelID = rand;
         state = DungonManager.DungonCellState.Select;
-        dungonType = defineKindDefine.type;
+        dungonType = (DungonManager.DungonType)defineKindDefine.dungonType;
     }
 
     /// <summary>
@@ -189,5 +189,22 @@ public class DungonCell
         {
             state = DungonManager.DungonCellState.Passed;
         }
+    }
+
+    // A dead end: linked to one cell at most.
+    public bool IsEndPoint()
+    {
+        return linkCellIndex.Count <= 1;
+    }
+
+    public bool IsOneOfLink(int cellInfoID)
+    {
+        return linkCellIndex.Contains(cellInfoID);
+    }
+
+    // Cells sort by their info id.
+    public int CompareTo(DungonCell other)
+    {
+        return infoID.CompareTo(other.infoID);
     }
 }

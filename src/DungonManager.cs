@@ -7,6 +7,7 @@ using quarolio;
 using System.Text;
 using HedgehogTeam.EasyTouch;
 using VELVEREN.Data;
+using quarolio.data;
 
 /// <summary>
 /// Holds the map for the current dungeon kind as cells keyed by infoID, builds it from config, and
@@ -68,9 +69,38 @@ public class DungonManager : Singleton<DungonManager>
     int mSniperCount;
     int mShootgunCount;
 
+    // The UI id of the error message box.
+    public const int messageBoxID = 1001;
+
+    // While locked (an ad is playing for bullets) the map takes no taps.
+    public bool IsMapLocked;
+
     public Dictionary<int, DungonCell> GetDungonDict()
     {
         return dungonDict;
+    }
+
+    public T GetDataManager<T>() where T : class, new()
+    {
+        return DataManager.Manager<T>();
+    }
+
+    public void lockMap(bool isLock)
+    {
+        IsMapLocked = isLock;
+    }
+
+    /// <summary>
+    /// Records how the battle of the entered cell ended; a won battle finishes the cell.
+    /// </summary>
+    public void FailureStatistics(bool isWin)
+    {
+        int cellInfoID = DungonLevelManager.Instance.EnterCellID;
+        GameCenter.fcAnalysisMang.sendEvent(isWin ? "dungeon_win" : "dungeon_fail", kv => kv.set("map_no", bgHeight).set("infoID", cellInfoID));
+        if (isWin && dungonDict != null && dungonDict.ContainsKey(cellInfoID))
+        {
+            FinishBattleLevelCell(cellInfoID);
+        }
     }
 
     /// <summary>
@@ -112,7 +142,7 @@ public class DungonManager : Singleton<DungonManager>
         foreach (DungonInfoDefine define in dungonInfoDefineList)
         {
             DungonCell dungonCell = new DungonCell();
-            dungonCell.CreateCell(dungonKind.ID, define.index, hasAllWeapon);
+            dungonCell.CreateCell(dungonKind.ID, define.ID, hasAllWeapon);
             // Restores Passed from the saved PassDungon list, so progress survives a rebuild.
             dungonCell.SetPassCell(playerDungonTmp.PassDungon);
             dungonDict.Add(dungonCell.infoID, dungonCell);
@@ -126,7 +156,7 @@ public class DungonManager : Singleton<DungonManager>
 
         if (levelDefine != null)
         {
-            mFinalBossInfoID = levelDefine.GoldLevelCon[Array.IndexOf(levelDefine.GoldLevel, dungonKind.Num)];
+            mFinalBossInfoID = levelDefine.GoldLevelCon[levelDefine.GoldLevel.IndexOf(dungonKind.Num)];
         }
 
         // For Layer 5 the entry cell links only to the first sorted end point of kind 5 on the
@@ -192,7 +222,7 @@ public class DungonManager : Singleton<DungonManager>
         // On layouts other than Layer 5, the entry cell links to every layer-0 index.
         foreach (DungonInfoDefine define in dungonInfoDefineList.Where(x => x.pos.z == 0))
         {
-            startPoint.linkCellIndex.Add(define.index);
+            startPoint.linkCellIndex.Add(define.ID);
         }
         dungonDict.Add(startPoint.infoID, startPoint);
 
@@ -275,14 +305,14 @@ public class DungonManager : Singleton<DungonManager>
                 // kind Num 1 every other cell starts as a standing Born cell with level 0.
                 if (define.sort == 3)
                 {
-                    dungonCell.CreateCell(dungonKind.ID, define.index, false);
+                    dungonCell.CreateCell(dungonKind.ID, define.ID, false);
                     dungonCell.boxIndex = gunFactoryIndex;
                     gunFactoryIndex++;
                     dungonDict.Add(dungonCell.infoID, dungonCell);
                 }
                 else
                 {
-                    dungonCell.CreateCell(dungonKind.ID, define.index, false);
+                    dungonCell.CreateCell(dungonKind.ID, define.ID, false);
                     dungonCell.levelID = 0;
                     dungonCell.dungonType = DungonType.Born;
                     dungonCell.state = DungonCellState.Stand;
@@ -319,7 +349,7 @@ public class DungonManager : Singleton<DungonManager>
             foreach (DungonInfoDefine define in dungonInfoDefineList)
             {
                 DungonCell dungonCell = new DungonCell();
-                dungonCell.CreateCell(dungonKind.ID, define.index, false);
+                dungonCell.CreateCell(dungonKind.ID, define.ID, false);
                 if (define.sort == 3)
                 {
                     dungonCell.boxIndex = gunFactoryIndex;
@@ -411,7 +441,7 @@ public class DungonManager : Singleton<DungonManager>
             {
                 sp.dungonBossStore = new List<shopItem>();
                 sp.dungonBossStoreOriginID = new List<int>();
-                for (int i = 0; i < levelDefine.Item.Length; ++i)
+                for (int i = 0; i < levelDefine.Item.Count; ++i)
                 {
                     shopItem temp = new shopItem();
                     temp.ID = levelDefine.Item[i];
@@ -734,7 +764,7 @@ public class DungonManager : Singleton<DungonManager>
                     define.BottomValue = new int[] { 0, 0, 0 };
                 }
 
-                if (define.BottomValue[(int)dungonKind.type] != 0)
+                if (define.BottomValue[dungonKind.dungonType] != 0)
                 {
                     lst.Add(define);
                 }
@@ -760,7 +790,7 @@ public class DungonManager : Singleton<DungonManager>
         },
         (item) =>
         {
-            return item.BottomValue[(int)dungonKind.type];
+            return item.BottomValue[dungonKind.dungonType];
         });
     }
     /// <summary>
@@ -1012,7 +1042,7 @@ public class DungonManager : Singleton<DungonManager>
                 sbIDs.Append(",");
                 sbfragments.Append(",");
             }
-            sbIDs.Append(weaponList[i].ID);
+            sbIDs.Append(weaponList[i].id);
             sbfragments.Append(weaponList[i].ExFragment);
         }
 
@@ -1060,7 +1090,7 @@ public class DungonManager : Singleton<DungonManager>
         {
             double curProbValue = 0;
 
-            if (DataManager.Manager<BlackShopManager>().SeniorWeapon.Contains(define.ID))
+            if (DataManager.Manager<BlackShopManager>().SeniorWeapon.Contains(define.id))
             {
                 continue;
             }
@@ -1101,7 +1131,7 @@ public class DungonManager : Singleton<DungonManager>
                 {
                     if (!ls.Contains(candidates[j]))
                     {
-                        if (candidates[j].ID / 1000 == 801)
+                        if (candidates[j].id / 1000 == 801)
                         {
                             if (rd.NextDouble() < 0.2 * DataManager.Instance.mDungonWeaponMinus[(int)DataManager.Instance.DungonBossLV])
                             {

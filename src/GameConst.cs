@@ -8,4 +8,17 @@ public static class GameConst
     public const string RealVictoryKeepTimeKey = "RealVictoryKeepTime";
     public const string AddLuckyStarKey = "AddLuckyStar";
     public const string ShowPropGuidePanel = "ShowPropGuidePanel";
+
+    // The grade scales of the weapon properties (BackpackPanelMgr): grade i+1 covers
+    // [MIN + INTERVAL*i, MIN + INTERVAL*(i+1)).
+    public const float WEAPON_ATTRIBUTES_SPEED_MIN = 0.5f;
+    public const float WEAPON_ATTRIBUTES_SPEED_INTERVAL = 0.1f;
+    public const int WEAPON_ATTRIBUTES_BULLET_MIN = 50;
+    public const int WEAPON_ATTRIBUTES_BULLET_INTERVAL = 10;
+    public const int WEAPON_ATTRIBUTES_FOV_MIN = 10;
+    public const int WEAPON_ATTRIBUTES_FOV_INTERVAL = 3;
+    public const float WEAPON_ATTRIBUTES_RANGE_MIN = 10f;
+    public const float WEAPON_ATTRIBUTES_RANGE_INTERVAL = 3f;
+    public const int WEAPON_ATTRIBUTES_CAPACITY_MIN = 0;
+    public const int WEAPON_ATTRIBUTES_CAPACITY_INTERVAL = 4;
 }

@@ -9,4 +9,18 @@ public static class LanguageMgr
         string language = LanguageDefaultSetting.Instance.language ?? Application.systemLanguage.ToString();
         return language.StartsWith("Chinese") ? 0 : 1;
     }
+
+    // The current language among those laid out apart (Language), English for any other.
+    public static int currLanguage
+    {
+        get
+        {
+            string language = LanguageDefaultSetting.Instance.language ?? Application.systemLanguage.ToString();
+            if (language.StartsWith("Chinese"))
+            {
+                return Language.Chinese;
+            }
+            return language == "Portuguese" ? Language.Portuguese : language == "Arabic" ? Language.Arabic : Language.English;
+        }
+    }
 }

@@ -14,7 +14,7 @@ public static class SoundPlay
             AudioSource source = go.AddComponent<AudioSource>();
             source.clip = clip;
             source.Play();
-            Object.Destroy(go, clip.length);
+            UnityEngine.Object.Destroy(go, clip.length);
         }
         done?.Invoke();
     }

@@ -108,7 +108,7 @@ public class TargetGroupDefine
 /// never changes shooting behaviour, and the reverse also holds.
 /// </summary>
 [Token(Token = "0x2000523")]
-public class WeaponDefine
+public partial class WeaponDefine
 {
 	[FieldOffset(Offset = "0x10")]
 	[Token(Token = "0x4002584")]

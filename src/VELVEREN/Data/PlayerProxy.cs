@@ -28,6 +28,10 @@ namespace VELVEREN.Data
 
 		public static PlayerProxy Instance { get; private set; }
 
+		// The name the data facade finds this proxy by, and the sounds the player muted (MuteType flags).
+		public const string NAME = "PlayerProxy";
+		public int muteType;
+
 		private CustomButtonCore core
 		{
 			get { return CustomButtonCore.Instance; }

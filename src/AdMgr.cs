@@ -12,6 +12,17 @@ public class AdMgr : Singleton<AdMgr>
 
     public bool IsLoading;
 
+    // The positions where a rewarded video may be offered.
+    public System.Collections.Generic.HashSet<string> videoPositions = new System.Collections.Generic.HashSet<string>();
+
+    public void UnlockHasVedioAllPostions(BetterList<string> positions)
+    {
+        foreach (string position in positions)
+        {
+            videoPositions.Add(position);
+        }
+    }
+
     public void EnableLoading()
     {
         IsLoading = true;

@@ -102,9 +102,33 @@ public class ArmController : MonoBehaviour
 		return default(float);
 	}
 
+	// The arms fire the shot: the fire animation, the shot's sound and the muzzle flash.
 	public void OnShootGo(ShootData data, AimController aimCtrl)
 	{
+		if (armView != null)
+		{
+			armView.Fire();
+		}
+		if (emissionSound != null)
+		{
+			emissionSound.Play();
+		}
+		if (muzzleEffect != null)
+		{
+			muzzleEffect.SetActive(true);
+		}
 	}
+
+	// Holds the weapon in the other hand: the arm bones are mirrored for the left hand.
+	public void Switch_Hend_Bone(Hand hand)
+	{
+		curHand = hand;
+		Vector3 scale = transform.localScale;
+		scale.x = Mathf.Abs(scale.x) * (hand == Hand.LeftHand ? -1f : 1f);
+		transform.localScale = scale;
+	}
+
+	public Hand curHand;
 
 	public void OnBattleReset(AimController ctrl, Shooter.Shoot_Status prevStatus, bool isCancelShoot)
 	{

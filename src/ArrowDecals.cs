@@ -10,6 +10,10 @@ public class ArrowDecals : MonoBehaviour
     [SerializeField] private SpriteRenderer image;
     [SerializeField] [Header("射箭残留的贴花")] private List<Sprite> decals;
     public Color decalColor = Color.white;
+    // The decal's material and texture names, and its size on the hit surface.
+    public string mMaterial;
+    public string mTexture;
+    public float hitScale = 1f;
 
     private GameObject _jalbeRixObj;
     /// <summary>

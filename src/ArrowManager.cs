@@ -8,7 +8,7 @@ using Briravik.Framework;
 /// One shared pool of arrows. getInstance reconfigures it on every call, and ArrowLoaded fills it
 /// asynchronously.
 /// </summary>
-public class ArrowManager {
+public partial class ArrowManager {
 	Queue<ArrowObject> container = new Queue<ArrowObject>();
 	List <ArrowObject> used = new List<ArrowObject>();
 	int	totalArrowCount = 0;
@@ -34,8 +34,8 @@ public class ArrowManager {
 		arb.totalArrowCount = ArrowCount;
 		
 		// 화살 무기 변경됐다면 새로 로딩 한다.
-		if (arb.mArrowData == null || arb.mArrowData.protoData.ID != arrowID) {
-			quarolio.ArrowDefine mArrowData = quarolio.ArrowDefine.get(arrowID);
+		if (arb.mArrowData == null || arb.mArrowData.ID != arrowID) {
+			quarolio.ArrowDefine mArrowData = DataManager.Instance.csvData.GetArrowByID(arrowID);
 			if (mArrowData == null) {
 				LogUtil.LogError(String.Concat("ArrowManager getInstance Error. No Data on ArrowID : ", arrowID));
 				return null;
@@ -46,13 +46,13 @@ public class ArrowManager {
 			arb.ClearAll();		// 화살이 달라졌으니까 이전 것들을 다 파괴
 			
 			arb.mArrowData = mArrowData;
-			arb._loader._arrowNameToLoad = mArrowData.protoData.Prefab;
+			arb._loader._arrowNameToLoad = mArrowData.prefabName;
 		}
 
 		if (arb.ArrowGroup == null) {
 			GameObject agrp = new GameObject();
 			arb.ArrowGroup = agrp.transform;
-			arb.ArrowGroup.SetParent(TargetManager.getInstance().arrowGroup);
+			arb.ArrowGroup.SetParent(TargetManager.Instance(null).arrowGroup);
 			arb.ArrowGroup.localPosition = Vector3.zero;
 			arb.ArrowGroup.localRotation = Quaternion.identity;
 			arb.ArrowGroup.localScale = Vector3.one;
@@ -87,13 +87,14 @@ public class ArrowManager {
 	/// </summary>
 	void ArrowLoaded(UnityEngine.Object obj) {
 		for (int i = 0; i < totalArrowCount; i++) {
-			ArrowObject arrowObj = MonoBehaviour.Instantiate(obj) as ArrowObject;
+			ArrowObject arrowObj = (MonoBehaviour.Instantiate(obj) as GameObject).GetComponent<ArrowObject>();
 			if (arrowObj == null) {
 				LogUtil.LogError("ArrowManager Arrow Loaded Object Instance Error.");
 				return;
 			}
 
 			arrowObj.name = "Arrow_" + i;
+			arrowObj.mManager = this;
 			Transform tr = arrowObj.transform;
 			tr.SetParent(ArrowGroup);
 			arrowObj.gameObject.SetActive(false);
@@ -138,7 +139,7 @@ public class ArrowManager {
 		// Loads the prefab again. The fake arrow is never queued or tracked, so the caller owns it
 		// and it is already inactive when the callback runs.
 		_loader.LoadAsync(this.ArrowGroup, delegate(UnityEngine.Object obj) {
-			ArrowObject fakeArrow = MonoBehaviour.Instantiate(obj) as ArrowObject;
+			ArrowObject fakeArrow = (MonoBehaviour.Instantiate(obj) as GameObject).GetComponent<ArrowObject>();
 			fakeArrow.name = "fakeArrow";
 			fakeArrow.gameObject.SetActive(false);
 			if (callback != null)

@@ -352,7 +352,8 @@ public partial class ArrowObject : MonoBehaviour {
 		while(!bShootEnd) {
 			Vector3 fixPoint = arrowCenter.position;
 			
-			if(prevResult.targetObject != null) {
+			if(prevResult != null && prevResult.targetObject != null) {
+				hitted = prevResult.targetObject.mat;
 				// 주삼각형을 만든다 (현재 화살의 중심, 타겟의 방향패스를 대입한 화살의 기대 위치 - ex)주먹타겟이 있으면 주먹까지의 각도, 타겟 위치)
 				Vector3 arrowPos = arrowCenter.position;
 				
@@ -461,7 +462,7 @@ public partial class ArrowObject : MonoBehaviour {
 					// so the hit below is applied while the arrow is still moving.
 					DOVirtual.Float(0f, 1f, flyTime, v =>
                     {
-                        Vector3 pos = HandleUtility.PathMove(startPos, bezierPos, v);
+                        Vector3 pos = HandleUtility.PathMove(startPos, prevResult.targetPos, v);
                         _mTrans.SetPosition(pos, this);
                         updatePath();
                     })
@@ -503,6 +504,10 @@ public partial class ArrowObject : MonoBehaviour {
                 }
 				
 				// 멈춰서라~
+				bShootEnd = true;
+			} else {
+				// No target on the shot's line: a miss, the camera goes back.
+				if (mCam != null) mCam.OnMiss();
 				bShootEnd = true;
 			}
 			
@@ -578,7 +583,7 @@ public partial class ArrowObject : MonoBehaviour {
 	void tryPhysicalCollision(EnvMaterials hitted, HitObjectType objType, bool hitRealTarget, Vector3 endPos) {
         LogUtil.LogError("C2 physicall in objType : " + objType.ToString() + " : " + hitRealTarget);
 		// Nothing happens for a miss on material NONE.
-		if(hitRealTarget || hitted != EnvMaterials.NONE) {
+		if(hitRealTarget || hitted != EnvMaterials.None) {
 			// 타격시 이펙트 온시켜주자.
 			ShowArrowEffect();
 			

@@ -31,4 +31,35 @@ public class AudioManager : MonoSingleton<AudioManager>
     {
         music.UnPause();
     }
+
+    // Plays a sound effect once where the object is.
+    public void Play3dSe(string name, Transform at)
+    {
+        AudioSource.PlayClipAtPoint(Resources.Load<AudioClip>("Sound/" + name), at.position);
+    }
+
+    // The clip of a sound id of the sound table.
+    private AudioClip SoundClip(int id)
+    {
+        return Resources.Load<AudioClip>("Sound/" + quarolio.DBManager.Instance.GetConfigById<quarolio.SoundDefine>(id).name);
+    }
+
+    // Plays a sound id once, as an effect.
+    public void PlaySfx(int id)
+    {
+        music.PlayOneShot(SoundClip(id));
+    }
+
+    // Plays a sound id as the background music.
+    public void PlayMusic(int id)
+    {
+        music.clip = SoundClip(id);
+        music.Play();
+    }
+
+    // Plays a sound id once where the listener is.
+    public void PlayClipAtPoint(int id)
+    {
+        AudioSource.PlayClipAtPoint(SoundClip(id), transform.position);
+    }
 }

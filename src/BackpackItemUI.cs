@@ -20,6 +20,9 @@ public class BackpackItemUI : MonoBehaviour
 	[Address(RVA = "0x986C48", Offset = "0x986C48", VA = "0x986C48")]
 	private void Awake()
 	{
+		btn_Select.onClick.AddListener(OnSelectWeapon);
+		btn_Equip.onClick.AddListener(OnEquip);
+		btn_Purchase.onClick.AddListener(OnPurchase);
 	}
 
 	[Token(Token = "0x6000C6C")]
@@ -86,6 +89,7 @@ public class BackpackItemUI : MonoBehaviour
 	[Address(RVA = "0x987F0C", Offset = "0x987F0C", VA = "0x987F0C")]
 	public void OnSelectWeapon()
 	{
+		btnCallBack(weaponId.ToString());
 	}
 
 	[Token(Token = "0x6000C77")]
@@ -98,12 +102,32 @@ public class BackpackItemUI : MonoBehaviour
 	[Address(RVA = "0x988AE0", Offset = "0x988AE0", VA = "0x988AE0")]
 	private void OnEquip()
 	{
+		// Only a weapon the player has (now, bought since the item was made too) can be put in use;
+		// it becomes its type's current item.
+		isUnlock = Singleton<WeaponCenter>.Instance.GetWeaponUnlock(weaponItem);
+		if (!isUnlock)
+		{
+			return;
+		}
+		Singleton<WeaponCenter>.Instance.SetDefaultWeapon(weaponItem);
+		foreach (BackpackItemUI item in backpackPanel.itemDic.Values)
+		{
+			if (item.weaponType == weaponType)
+			{
+				item.isCurrent = item == this;
+				item.equipLogo.SetActive(item.isCurrent);
+			}
+		}
+		backpackPanel.curItemUI = this;
+		backpackPanel.curItemUiDic[weaponType] = this;
+		backpackPanel.SetCurWeaponProperty(this);
 	}
 
 	[Token(Token = "0x6000C79")]
 	[Address(RVA = "0x988D58", Offset = "0x988D58", VA = "0x988D58")]
 	private void OnPurchase()
 	{
+		backpackPanel.OnPurchase(weaponItem);
 	}
 
 	[Token(Token = "0x6000C7A")]
@@ -348,4 +372,62 @@ public class BackpackItemUI : MonoBehaviour
 	[Token(Token = "0x4000D67")]
 	[FieldOffset(Offset = "0x150")]
 	public GameObject watchVideo;
+
+	// The weapon shown (weaponItem), whether it is its type's weapon in use and whether the player has it.
+	public WeaponDefine weaponInfo
+	{
+		get { return weaponItem; }
+		set { weaponItem = value; }
+	}
+
+	[HideInInspector]
+	public bool isCurrent;
+
+	[HideInInspector]
+	public bool isUnlock;
+
+	// Told the weapon id (as text) when the item is picked.
+	public System.Action<string> btnCallBack;
+
+	[HideInInspector]
+	public GameObject WeaponModel;
+
+	public Button useWeaponBtn
+	{
+		get { return btn_Equip; }
+	}
+
+	// Shows the weapon on the item, which belongs to the backpack panel it was made under.
+	public void SetWeapon(WeaponDefine weapon)
+	{
+		weaponItem = weapon;
+		weaponId = weapon.id;
+		weaponType = weapon.type;
+		backpackPanel = GetComponentInParent<BackpackPanelMgr>();
+		text_weaponName.text = weapon.name;
+		price.text = weapon.price.ToString();
+		CreateModel(weapon.id);
+	}
+
+	// Makes the weapon's model anew on the item.
+	public void CreateModel(int id)
+	{
+		if (WeaponModel != null)
+		{
+			Destroy(WeaponModel);
+		}
+		WeaponModel = Instantiate(Resources.Load<GameObject>("weapon/" + Singleton<WeaponCenter>.Instance.weaponDic[id].srcName), transform);
+	}
+
+	public void StopPoint()
+	{
+		redPoint.SetActive(false);
+	}
+
+	// Picks the item again once what the player has changed (bought, given).
+	public void OnBtnClick()
+	{
+		isUnlock = Singleton<WeaponCenter>.Instance.GetWeaponUnlock(weaponItem);
+		OnSelectWeapon();
+	}
 }

@@ -76,7 +76,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// Keyed by weapon id. OnModelDisplay reaches it through the id parsed back from a string.
     /// </summary>
     [HideInInspector]
-    public Dictionary<int, BackpackItemUI> itemDic;
+    public Dictionary<int, BackpackItemUI> itemDic = new Dictionary<int, BackpackItemUI>();
 
     [HideInInspector]
     public GameObject currDispaly;
@@ -144,7 +144,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// means the type has no current item, and Refresh and GetWeapons both branch on that.
     /// </summary>
     [HideInInspector]
-    public Dictionary<global::Global.WeaponType, BackpackItemUI> curItemUiDic;
+    public Dictionary<global::Global.WeaponType, BackpackItemUI> curItemUiDic = new Dictionary<global::Global.WeaponType, BackpackItemUI>();
 
     public Button btnBack;
 
@@ -174,7 +174,12 @@ public class BackpackPanelMgr : MonoBehaviour
 
     private void Start()
     {
-       
+        // The panel's purchase panel and coin tip sit under it; it opens on the rifle tab.
+        purchaseSuss = GetComponentInChildren<PurchaseSuccess>(true);
+        NoEnoughCoin = GetComponentInChildren<PurchaseTip>(true).gameObject;
+        btn_Riflt.onClick.AddListener(OnChooseRiflt);
+        btn_Shotgun.onClick.AddListener(OnChooseShotGun);
+        OnInit(WeaponType.Rifle);
     }
 
     /// <summary>
@@ -240,12 +245,12 @@ public class BackpackPanelMgr : MonoBehaviour
                 item.Value[k].SetActive(value: false);
             }
         }
+        mCamera = UICamera.Instance.mCamera;
         // When the default weapon is not in the list, no model is put on display.
         if (key != null)
         {
             OnModelDisplay(key.GetComponent<BackpackItemUI>().weaponInfo.id.ToString());
         }
-        mCamera = UICamera.Instance.mCamera;
         // Rebuilt on every OnInit, so every type starts without a current item.
         curItemUiDic = new Dictionary<WeaponType, BackpackItemUI>();
         curItemUiDic.Add(WeaponType.Pistol, null);
@@ -358,6 +363,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// </summary>
     private void SetWeaponType(WeaponType type)
     {
+        preType = type;
         List<WeaponDefine> backpackWeaponList = Singleton<WeaponCenter>.Instance.backpackWeaponList;
         BackpackItemUI value = null;
         BackpackItemUI value2 = null;
@@ -516,7 +522,7 @@ public class BackpackPanelMgr : MonoBehaviour
         magnificationRatioText.text = GetScopeFOVRatio(mWeapon.weaponParameter.Scope).ToString();
         cartridgeCapacityTxt.text = GetCartridgeCapacity(mWeapon.weaponParameter.BulletCapacity).ToString();
         attackRangeTxt.text = GetAttackRange(mWeapon.weaponParameter.AttackRange).ToString();
-        curWeaponName.text = mWeapon.title;
+        curWeaponName.text = mWeapon.name;
         Image image = curWeaponGrade;
         // The grade sprite comes from Resources at "UI/<level>", so level 3 loads "UI/3". With no
         // such sprite, Resources.Load returns null and the image is left blank.
@@ -555,7 +561,7 @@ public class BackpackPanelMgr : MonoBehaviour
         magnificationRatioText.text = GetScopeFOVRatio(weaponInfo.weaponParameter.Scope).ToString();
         cartridgeCapacityTxt.text = GetCartridgeCapacity(weaponInfo.weaponParameter.BulletCapacity).ToString();
         attackRangeTxt.text = GetAttackRange(weaponInfo.weaponParameter.AttackRange).ToString();
-        curWeaponName.text = weaponInfo.title;
+        curWeaponName.text = weaponInfo.name;
         Image image = curWeaponGrade;
         image.sprite = Resources.Load<Sprite>("UI/" + LocalSaveModule.GetWeaponLevel(weaponInfo.id));
         prepareSlider.value = weaponInfo.weaponParameter.PrepareSpeed;
@@ -891,10 +897,10 @@ public class BackpackPanelMgr : MonoBehaviour
             text_Coins.text = num.ToString();
             S_AudioCenter.m_Instance.Play("Sfx_Win", AudioID.Ui, true, false, default(Vector3));
             Singleton<MessageListenerMgr>.Instance.SendMessage(RespondType.AddCoin);
-            Analytics.SendEvent("backpack_coin_BuyWeapon");
+            Tracking.Track("backpack_coin_BuyWeapon");
         }
         purchaseSuss.gunImg.sprite = Resources.Load<Sprite>("WeaponDefine/" + currWeapon.id);
-        purchaseSuss.gunNameTxt.text = currWeapon.title;
+        purchaseSuss.gunNameTxt.text = currWeapon.name;
         purchaseSuss.gunDescribeTxt.text = currWeapon.briefDescription;
         purchaseSuss.gameObject.SetActive(true);
         purchaseSuss.Init(currWeapon);
@@ -938,7 +944,7 @@ public class BackpackPanelMgr : MonoBehaviour
         WeaponDefine currWeapon = adWeapon;
         S_AudioCenter.m_Instance.Play("Sfx_Win", AudioID.Ui, true, false, default(Vector3));
         purchaseSuss.gunImg.sprite = Resources.Load<Sprite>("WeaponDefine/" + currWeapon.id);
-        purchaseSuss.gunNameTxt.text = currWeapon.title;
+        purchaseSuss.gunNameTxt.text = currWeapon.name;
         purchaseSuss.gunDescribeTxt.text = currWeapon.briefDescription;
         purchaseSuss.gameObject.SetActive(true);
         purchaseSuss.Init(currWeapon);

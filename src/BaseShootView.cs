@@ -25,6 +25,15 @@ public class BaseShootView : MonoBehaviour {
     public LifebarManager lifeBarManager;
     public UIRoomManager uiRoomMgr;
 
+    // Set while the pointer is on one of the view's buttons, which take the touch over the field.
+    public bool touchOnButton;
+
+    // Where the finger (or the mouse for finger 0) is on the screen.
+    public Vector3 GetTouchPoint(int index)
+    {
+        return FingerGestures.GetFingerPosition(index);
+    }
+
     /// <summary>
     /// Stores the mediator and the callback to run when camera tracking is done.
     /// </summary>

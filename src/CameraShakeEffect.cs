@@ -14,6 +14,30 @@ public class CameraShakeEffect : MonoBehaviour {
 	public Camera mainCamera;
 	
 	private bool mShakeUpdate;
+
+	// The range each axis of a shake is kept in.
+	public float shakeMinX;
+	public float shakeMaxX = 1f;
+	public float shakeMinY;
+	public float shakeMaxY = 1f;
+	
+	// Shakes by `value` (kept in the axis ranges) for `time` seconds.
+	public void StartShake(float value, float time)
+	{
+		shakeDir = new Vector3(Mathf.Clamp(value, shakeMinX, shakeMaxX), Mathf.Clamp(value, shakeMinY, shakeMaxY), 0f);
+		shakeTime = time;
+		Begin();
+	}
+
+	// Stops a shake and puts the camera back where it started.
+	public void Reset()
+	{
+		if (mShakeUpdate)
+		{
+			mainCamera.transform.position = originPos;
+		}
+		Stop();
+	}
 	
 	public void Begin()
 	{

@@ -3,9 +3,40 @@ using System.Collections.Generic;
 
 public class CrosshairObject : MonoBehaviour 
 {
+	// Normal while aiming freely, Lock (yellow) while held on a target.
+	public enum CrosshairState
+	{
+		Normal,
+		Lock
+	}
+
+	public static CrosshairObject Instance { get; private set; }
+	public CrosshairState state;
+
 	void Awake()
 	{
         m_anim = GetComponent<Animation>();
+        Instance = this;
+	}
+
+	public void Display(CrosshairState state)
+	{
+		this.state = state;
+		gameObject.SetActive(true);
+	}
+
+	public void Unlock()
+	{
+		state = CrosshairState.Normal;
+	}
+
+	// Follows the aim on screen.
+	public void UpdatePosition()
+	{
+		if (AimController.Instance != null)
+		{
+			transform.localPosition = AimController.Instance.position;
+		}
 	}
 
     [SerializeField]private Animation m_anim;

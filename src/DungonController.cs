@@ -13,6 +13,7 @@ using Framework.Audio;
 using UnityEngine.Assertions;
 using Logger = Framework.Common.Debug.Logger;
 using Http.Proto;
+using static DungonManager;
 
 /// <summary>
 /// Map screen. Dragging moves cellParent freely; once the drag ends, Update pulls it back to
@@ -44,7 +45,7 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
     public GameObject prefab; // dungon cell prefab
     public RectTransform cellParent;
 
-    private Dictionary<int, DungonCellController> cellDict;
+    private Dictionary<int, DungonCellController> cellDict = new Dictionary<int, DungonCellController>();
     private List<DungonCellController> cellList;
 
     RectTransform canvasRect;
@@ -131,14 +132,19 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
     {
         // Must be set before RefreshAllUI, because ResetOwnGunBullets writes its sizeDelta.
         mScrollContent = gunParent.GetComponent<RectTransform>();
+        canvasRect = GetComponent<RectTransform>();
+        ownGunPrefab = Resources.Load<GameObject>("UI/DungonOwnWeaponItem");
         RefreshAllUI();
         ListenerExtension.AddListener<int, int>(LevelChengeEvent.ON_REFRESH_DUNGON_CELL, OnRefreshDungonCell);
+        // The map is drawn again whenever the dungeon records a passed cell.
+        DEventSys.Instance.AddListener("BuildDungonMap", RefreshAllUI);
         
     }
 
     private void RefreshAllUI()
     {
         expiredTime.text = DungonLevelManager.Instance.GetExpiredTimeStr();
+        cellList = DungonLevelManager.Instance.GetCellList();
 
         DrawLine.Instance.Init(cellList);
         ClearCell();
@@ -224,12 +230,12 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
             for (int i = 0; i < hardCurrencies.Count; i++)
             {
                 HardCurrency hc = hardCurrencies[i];
-                if (hc.Name == (int)CurrencyType.GOLD)
+                if (hc.Name == (int)Global.CurrencyType.Coin)
                 {
                     int golds = (int)hc.Amount;
                     textGolds.text = golds.ToString();
                 }
-                if (hc.Name == (int)CurrencyType.TALENTPOINT)
+                if (hc.Name == (int)Global.CurrencyType.TalentPoint)
                 {
                     int tp = (int)hc.Amount;
                     textTalentPoint.text = tp.ToString();
@@ -361,7 +367,7 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
                     if (item.cellInfo.ID == preCellInfoID)
                     {
                         preCellCtrl = cellDict[cellList.IndexOf(item)];
-                        preCellCtrl.SetToSourceImage(DungonCellState.Reached);
+                        preCellCtrl.SetToSourceImage(DungonCellState.Passed);
                     }
                 }
 
@@ -372,7 +378,7 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
                     if (item.cellInfo.ID == gotoCellInfoID)
                     {
                         var gotoCellCtrl = cellDict[cellList.IndexOf(item)];
-                        gotoCellCtrl.SetToSourceImage(DungonCellState.Standing);
+                        gotoCellCtrl.SetToSourceImage(DungonCellState.Stand);
                     }
                 }
             }
@@ -390,7 +396,7 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
             {
                 if (item2.cellInfo.ID == item)
                 {
-                    cellDict[cellList.IndexOf(item2)].SetToSourceImage(DungonCellState.Reached);
+                    cellDict[cellList.IndexOf(item2)].SetToSourceImage(DungonCellState.Passed);
                 }
             }
         }
@@ -409,7 +415,7 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
                 {
                     if (cellDict.ContainsKey(cellList.IndexOf(item2)))
                     {
-                        cellDict[cellList.IndexOf(item2)].SetToSourceImage(DungonCellState.Broken);
+                        cellDict[cellList.IndexOf(item2)].SetToSourceImage(DungonCellState.Select);
                     }
                 }
             }
@@ -428,7 +434,7 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
                 if (item2.cellInfo.ID == item)
                 {
 					if (cellDict.ContainsKey (cellList.IndexOf (item2))) {
-						cellDict [cellList.IndexOf (item2)].SetToSourceImage (DungonCellState.See);
+						cellDict [cellList.IndexOf (item2)].SetToSourceImage (DungonCellState.CanSee);
 					}
                 }
             }
@@ -493,7 +499,7 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
         List<BossAward> lBossAwards = new List<BossAward>();
         // The boss award always fills the first slot. Rewards with Amount 0 or less are left out.
         BossAward lBA = new BossAward();
-        lBA.Count = DungonLevelManager.Instance.DungonInfo.BossAward.Count;
+        lBA.Amount = DungonLevelManager.Instance.DungonInfo.BossAward.Amount;
         lBA.CurrencyType = DungonLevelManager.Instance.DungonInfo.BossAward.CurrencyType;
         lBossAwards.Add(lBA);
         
@@ -579,5 +585,6 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
     {
         // Pairs with the AddListener in Start.
         ListenerExtension.RemoveListener<int, int>(LevelChengeEvent.ON_REFRESH_DUNGON_CELL, OnRefreshDungonCell);
+        DEventSys.Instance.RemoveListener("BuildDungonMap", RefreshAllUI);
     }
 }

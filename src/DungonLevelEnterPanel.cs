@@ -46,7 +46,7 @@ public partial class DungonLevelEnterPanel : MonoBehaviour
     {
         mCellIndex = cellIndex;
         this.levelId = levelId;
-        textTargetScore.text = LevelDefines.Instance[levelId].TargetScore.ToString();
+        textTargetScore.text = LevelSys.Instance().GetLevelDefineById(levelId).TargetScore.ToString();
         btnEnter.onClick.AddListener(OnClickEnter);
         btnClose.onClick.AddListener(() => {  // jump to upper cell panel
             // Cancels any earlier tween, plays the out animation, and destroys the panel after
@@ -65,16 +65,16 @@ public partial class DungonLevelEnterPanel : MonoBehaviour
 
         // The weapon sprite follows the level atlas name. If neither matches, the sprite from the
         // prefab stays.
-        if (LevelDefines.Instance[levelId].LevelAtlas.Contains("dun0021"))
+        if (LevelSys.Instance().GetLevelDefineById(levelId).LevelAtlas.Contains("dun0021"))
         {
             weaponShow.sprite = weapon_shotgun;
         }
-        else if (LevelDefines.Instance[levelId].LevelAtlas.Contains("dun0022"))
+        else if (LevelSys.Instance().GetLevelDefineById(levelId).LevelAtlas.Contains("dun0022"))
         {
             weaponShow.sprite = weapon_rifle;
         }
 
-        HandleRewardData(LevelDefines.Instance[levelId]);
+        HandleRewardData(LevelSys.Instance().GetLevelDefineById(levelId));
 
 		// The in-animation length is also the delay the close button waits before destroying.
 		aniLength = mAni.GetClip ("dungon_in_ani").length;

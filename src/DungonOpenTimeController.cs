@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using quarolio.data;
 
 public class DungonOpenTimeController : MonoBehaviour
 {

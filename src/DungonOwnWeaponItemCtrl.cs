@@ -47,7 +47,7 @@ public partial class DungonOwnWeaponItemCtrl : MonoBehaviour
 
         weaponIcon.sprite = GameTools.GetAtlasSpriteIcon(GameTools.GetWeaponDefine(weaponID));
 
-        SetWeaponLevel(Global.WeaponGrade.WG_ONE);
+        SetWeaponLevel(Global.WeaponGrade.C);
     }
 
     void SetWeaponLevel(Global.WeaponGrade weaponGrade)

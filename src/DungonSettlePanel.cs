@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using UnityEngine.U2D;
 using quarolio;
 using VELVEREN.Data;
+using quarolio.data;
 
 public partial class DungonSettlePanel : MonoBehaviour
 {

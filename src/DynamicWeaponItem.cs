@@ -72,7 +72,7 @@ public class DynamicWeaponItem : UIBehaviour, IDynamicScrollViewItem
 				bool useInDungon = IsDungonUsedWeapon();
 				
 				// In a dungeon the gun being used shows no text instead of the unlock label.
-				countDownText.text = useInDungon ? "" : TR.Value("unlock");
+				countDownText.text = useInDungon ? "" : AW.Module.Language.Get("unlock");
 				
 				GameLogic.Release.Weapon.unLockBulletBroxNumber(weaponId, useInDungon);
 
@@ -93,9 +93,9 @@ public class DynamicWeaponItem : UIBehaviour, IDynamicScrollViewItem
 		mWeapon = WeaponDefine.Get(index);
 
 		//武器ID取法
-		weaponId = mWeapon.Id;
+		weaponId = mWeapon.id;
 
-		SetWeaponLevel(mWeapon.grade);
+		SetWeaponLevel((Global.WeaponGrade)mWeapon.grade);
 
 		InitBulletsData(mWeapon); //设置弹夹数据
 	}
@@ -112,7 +112,7 @@ public class DynamicWeaponItem : UIBehaviour, IDynamicScrollViewItem
 		countDownText.text =
 			hasBullets
 				? CMDWeaponManager.Instance.bulletBoxNumberList[weaponId] + ""
-				: TR.Value("unlock");
+				: AW.Module.Language.Get("unlock");
 	}
 
 	public void OnBtnClick()
@@ -130,7 +130,7 @@ public class DynamicWeaponItem : UIBehaviour, IDynamicScrollViewItem
 	{
 		if (weaponId != EntityMgr.Instance.Player.NowGun)
 		{
-			TipsManager.Instance.showTipsErrorCenter(TR.Value("cantBuy"));
+			TipsManager.Instance.showTipsErrorCenter(AW.Module.Language.Get("cantBuy"));
 			return;
 		}
 

@@ -41,6 +41,14 @@ public enum EnvMaterials
 	// Token: 0x04000A02 RID: 2562
 	[global::Il2CppDummyDll.Token(Token = "0x4000A02")]
 	Zombie_Fire,
+	// Materials of the camera's hit effects: the default, the ground, a hit point, heads, eyes, coins.
+	Def,
+	Ground,
+	HitPoint,
+	Head,
+	PumpkinHead,
+	Eye,
+	Coin,
 	// Token: 0x04000A03 RID: 2563
 	[global::Il2CppDummyDll.Token(Token = "0x4000A03")]
 	Max

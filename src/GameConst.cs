@@ -8,6 +8,9 @@ public static class GameConst
     public const string RealVictoryKeepTimeKey = "RealVictoryKeepTime";
     public const string AddLuckyStarKey = "AddLuckyStar";
     public const string ShowPropGuidePanel = "ShowPropGuidePanel";
+    // The day of the year the gold box was last opened, and whether today's free box is still due.
+    public const string LastOpenBoxTicks = "LastOpenBoxTicks";
+    public const string IsNotGetFreeBox = "IsNotGetFreeBox";
 
     // The grade scales of the weapon properties (BackpackPanelMgr): grade i+1 covers
     // [MIN + INTERVAL*i, MIN + INTERVAL*(i+1)).

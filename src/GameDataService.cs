@@ -87,12 +87,6 @@ public class SinglePlayerData
     }
 }
 
-public class PayParam
-{
-    public Global.CurrencyType type;
-    public int AMOUNT;
-}
-
 public class BoxGainResponse
 {
     public int coins;

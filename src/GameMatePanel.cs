@@ -6,6 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.U2D;
 using quarolio;
+using neo;
+using EquipFragmentDefine = quarolio.MateEquipmentDefine;
 
 /// <summary>
 /// Companion collection panel. Slot 1 is fixed to mate 1, and slots 2 to 8 take their mates from
@@ -160,6 +162,7 @@ public class GameMatePanel : MonoBehaviour
         // Currency totals are set only here, so later changes do not show until Start runs again.
         textGolds.text = GameHelper.Instance.CoinNum.ToString();
         textTalentPoint.text = GameHelper.Instance.DiamondNum.ToString();
+        OnInitData();
     }
 
     /// <summary>
@@ -186,6 +189,8 @@ public class GameMatePanel : MonoBehaviour
         {
             parents[i] = content.Find("mate" + (i + 1));
         }
+        // The recorded selection, else slot 1.
+        preSelect = recorder.mateequip_panel ?? parents[0].Find("btn").gameObject;
 
         for (int i = 0; i < ITEM_COUNT; i++)
         {
@@ -282,8 +287,8 @@ public class GameMatePanel : MonoBehaviour
                 imageRole.sprite = null;
             }
             gameMateList.Add(goBtn2, gameMateInitial);
-            ButtonCustom btn = goBtn2.GetComponent<ButtonCustom>();
-            UnityEngine.Events.UnityAction action = delegate() {
+            ButtonCustom btn2 = goBtn2.GetComponent<ButtonCustom>();
+            UnityEngine.Events.UnityAction action2 = delegate() {
                 if (gameMateInitial != null)
                 {
                     OnClickBtn(mateEquipment2.gameObject);
@@ -300,12 +305,12 @@ public class GameMatePanel : MonoBehaviour
 
             if (goBtn2 == preSelect)
             {
-                action();
+                action2();
 				}
             else
             {
-                btn.onClick.RemoveAllListeners();
-                btn.onClick.AddListener(action);
+                btn2.onClick.RemoveAllListeners();
+                btn2.onClick.AddListener(action2);
             }
         }
 
@@ -422,8 +427,21 @@ public class GameMatePanel : MonoBehaviour
     }
 
 
+    /// <summary>
+    /// Fills the clicked mate's fragment item: the mate of a slot 2 to 8 button, else mate 1
+    /// (slot 1's item), with its equipment and the finished count.
+    /// </summary>
     void OnClickBtn(GameObject go)
     {
+        GameMateDefine gameMate;
+        if (!gameMateList.TryGetValue(go, out gameMate))
+        {
+            gameMate = GameTable.GameMate.GetData().Find(x => x.MateId == 1);
+        }
+        MateEquipmentItem item = go.GetComponent<MateEquipmentItem>();
+        EquipFragmentDefine equipment = GameTable.EquipFragment.GetData().Find(x => x.Id == gameMate.equipments[0]);
+        item.OnInit(equipment, neo.MessageRecorder.Instance.GetEquipCount(gameMate.MateId), gameMate, this);
+        tempFragments[equipment.Id] = item;
     }
 
     void OnClickBtnChange(GameObject goBtn)

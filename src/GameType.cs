@@ -14,5 +14,7 @@ public enum GameType
 	TreasureShoot,
 	GoldShoot,
 	// The plain target game, lit as the classic scenes are.
-	Classic
+	Classic,
+	// The light mode aims without the assistant.
+	LITE
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
-using Common;
+using static Common;
 
 /// <summary>
 /// The fields item, level, isWeapon and isPureFree are public but hidden from the Inspector, so
@@ -11,6 +11,7 @@ public class GivingWeaponsPanel : MonoBehaviour {
 
     private void Awake()
     {
+        btn.onClick.AddListener(OnClickGift);
     }
 
     private void Start()
@@ -22,17 +23,40 @@ public class GivingWeaponsPanel : MonoBehaviour {
     {
     }
 
+    // Offers the weapon as a gift: given at once when free, else for watching a video.
     public void OnGiveWeapon(int weaponID, bool isFree)
     {
-
+        this.weaponID = weaponID;
+        isWeapon = true;
+        isPureFree = isFree;
+        gun.sprite = weaponID == 16 ? weapon_16 : weapon_2;
+        img_weapon.SetActive(true);
+        img_box.SetActive(false);
+        go_panel.SetActive(true);
     }
 
    public void SetTheLanguage()
     {
     }
 
+    // Gives the gift (a free one at once, another once its video is watched): the weapon is the
+    // player's, saved, and the panel closes.
     private void OnClickGift()
     {
+        System.Action<bool> give = watched =>
+        {
+            if (watched)
+            {
+                Singleton<WeaponCenter>.Instance.UnlockWeapon(weaponID);
+                go_panel.SetActive(false);
+            }
+        };
+        if (isPureFree)
+        {
+            give(true);
+            return;
+        }
+        AppInit.Instance.mAppsFlyer.PlayVideo(VideoType.VideoSmall, give);
     }
 
     public void DoJob()

@@ -78,12 +78,16 @@ public partial class @Global : MonoBehaviour
 
     public static Dictionary<int, int> awardDic = new Dictionary<int, int>();
 
+    // The id of the equipment box (its rate and goods rows).
+    public const int EquipBox = 1;
+
     public enum CurrencyType
     {
         Coin,
         Dollar,
         Diamond,
-        RewardAdView // 获得一次观看激励类型，不用这个判断 是否要检测广告视频
+        RewardAdView, // 获得一次观看激励类型，不用这个判断 是否要检测广告视频
+        TalentPoint
     }
 
     public enum WeaponType
@@ -99,6 +103,11 @@ public partial class @Global : MonoBehaviour
         neo_time,
         NORMAL_BOW = 20001, // the arrow's flight waits longer for bows
         METEO_BOW = 20002,
+        Pistol = 4, // the backpack's names of the types (BackpackPanelMgr, WeaponTypeManager)
+        Rifle = Riflt,
+        ShotGun = Shotgun,
+        RIFLE = Riflt,
+        SHOTGUN = Shotgun,
     }
 
     public enum WeaponGrade
@@ -166,7 +175,14 @@ public partial class @Global : MonoBehaviour
     {
         Common,
         CS,
-        DungeonExpedition
+        DungeonExpedition,
+        // The challenge modes: single and two-player races, and the practice grounds.
+        Single,
+        Multi,
+        PractiseRush,
+        PractiseMelee,
+        PractiseJump,
+        PractiseRangeJump
     }
 
     // 地图掉落类型

@@ -14,9 +14,27 @@ public class GlobalData
 
     public static readonly GlobalData Ins = new GlobalData();
 
+    // Set when the level map must be built again; the kind of small game being played.
+    public static bool RefreshMap;
+    public static SmallGameType ChallengeType;
+
     public RepeatedField<Res_playerWeaponInfo> weaponInfo = new RepeatedField<Res_playerWeaponInfo>();
 
     public PlayerBrief player = new PlayerBrief();
+}
+
+public partial class Global
+{
+    // The weapon classes (as Global.WeaponType).
+    public enum WeaponClass
+    {
+        Riflt = 0,
+        Sniper = 1,
+        Shotgun = 2,
+        Machinegun = 3,
+        Bow = 20000,
+        Crossbow = 30000
+    }
 }
 
 // One of the player's weapons as the server sends it.

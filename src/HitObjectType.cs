@@ -14,6 +14,9 @@ public enum HitObjectType
 	// Token: 0x04000A08 RID: 2568
 	[global::Il2CppDummyDll.Token(Token = "0x4000A08")]
 	Target,
+	// A target of the player's side or of the enemy's.
+	ALLY,
+	ENEMY,
 	// Token: 0x04000A09 RID: 2569
 	[global::Il2CppDummyDll.Token(Token = "0x4000A09")]
 	Max

@@ -18,9 +18,20 @@ public class IapUIController : MonoBehaviour
 	public Animation nonOpenAni;
 	private PracticeMainPanel mMainPanel;
 
-	private void Start() {}
-	public void Show(PracticeMainPanel panel) {}
-	public void OnClickBack() {}
+	private void Start()
+	{
+		btn_Back.onClick.AddListener(OnClickBack);
+	}
+	public void Show(PracticeMainPanel panel)
+	{
+		mMainPanel = panel;
+		gameObject.SetActive(true);
+	}
+
+	public void OnClickBack()
+	{
+		gameObject.SetActive(false);
+	}
 	public void SetCoinText(int coins) {}
 	/// <summary>
 	/// Android success is private, while the iOS one is public; both take a list of purchased bag
@@ -28,10 +39,19 @@ public class IapUIController : MonoBehaviour
 	/// </summary>
 	private void OnPurchaseSuccessAndroid(List<string> bagNames) 
 	{
+		// Each pack named (by its reward id) is given.
+		foreach (IapUIItemController pack in new[] { packCtrl_1, packCtrl_2, packCtrl_3 })
+		{
+			if (bagNames.Contains(pack.rewardID.ToString()))
+			{
+				pack.OnPurchaseSuccess();
+			}
+		}
 	}
 
 	public void OnPurchaseSuccessIOS(List<string> bagNames)
 	{
+		OnPurchaseSuccessAndroid(bagNames);
 	}
 
 	public void OnInChinese()

@@ -21,16 +21,29 @@ public class IapUIItemController : MonoBehaviour
 	private void OnPurchase()
 	{
 	}
+	// The pack is paid: its coins are the player's (saved) and it shows as got.
 	public void OnPurchaseSuccess()
 	{
+		LocalSaveModule.CurrentGlod += rewardCoins;
+		getIt.SetActive(true);
+		purchaseText.SetActive(false);
 	}
 	/// <summary>
 	/// The sku string names the store product to buy.
 	/// </summary>
 	public void OnClickPurchase(string sku)
 	{
+		// Bought in the store through the game's purchase path: paid, the pack is given; unpaid,
+		// the tip plays and nothing is given.
+		OnBuy buy = new OnBuy();
+		buy.iap_name = sku;
+		buy.quantity = rewardCoins;
+		buy.payCallback = OnPurchaseSuccess;
+		buy.payfailCallback = () => tipAni.Play();
+		Singleton<OnBuy>.Instance.BuyThingsForProps(buy);
 	}
 	private void OnIOSClickPurchase(string sku)
 	{
+		OnClickPurchase(sku);
 	}
 }

@@ -1,8 +1,15 @@
-// The languages the UI lays out differently (LanguageMgr.currLanguage); Chinese is 0 as in GetLanguageId.
+using CodeStage.AntiCheat.ObscuredTypes;
+
+// The game's languages by number, and the player's saved choice read back from the protected prefs.
 public static class Language
 {
-    public const int Chinese = 0;
-    public const int English = 1;
+    public const int English = 0;
+    public const int Chinese = 1;
     public const int Portuguese = 2;
     public const int Arabic = 3;
+
+    public static int GetIntValue(string key)
+    {
+        return ObscuredPrefs.GetInt(key);
+    }
 }

@@ -20,4 +20,10 @@ public class LocalDataManager
         }
         DataManager.Manager<PlayerManager>().Save();
     }
+
+    // The id a log gives the panel a video was cast from: its kind, or "none".
+    public string GetCastId(UnityEngine.MonoBehaviour panel)
+    {
+        return panel == null ? "none" : panel.GetType().Name;
+    }
 }

@@ -57,6 +57,7 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
     private void Awake()
     {
         CameraTrackFinished = null;
+        m_camera = GetComponent<Camera>();
     }
 
     /// <summary>
@@ -170,15 +171,22 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
     {
         if (m_trackMethod == TrackMethod.Invalid && curStatus == status.None)
         {
-            quarolio.GoalDataDefine goal = targetMgr.GetGoalConfig(target.m_nGoalID);
+            quarolio.GoalDataDefine goal = target != null ? targetMgr.GetGoalConfig(target.m_nGoalID) : null;
             _followActive = followActive;
+            m_arrowHeadTrans = arrowHeadTrans;
+            m_targetPos = m_windPos = data.fireDestPos;
+            m_moveTime = 0;
+            m_trackTime = GetMiddleGround(arrowHeadTrans.position, m_targetPos);
+            curStatus = status.Track;
 
             if (goal != null && (goal.goalTargetSize >= GoalTargetSize.Small))
             {
+                m_trackMethod = TrackMethod.Follow;
                 CorTrack = StartCoroutine(coMoveUpdateFollow());
             }
             else
             {
+                m_trackMethod = TrackMethod.FollowHalf;
                 CorTrack = StartCoroutine(coMoveUpdateFollowHalf());
             }
 
@@ -710,7 +718,7 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
         //========================= 大爆炸也會提升攝影機高度，只有命中球體會提升
         Vector3 final_pos;
 
-        Vector3 destPos = data.destPos;
+        Vector3 destPos = data.fireDestPos;
 
         //=========== 需要提升的高度
         float destHeight = 0;
@@ -723,7 +731,7 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
         float ground_height = 0;
         if (m_camera.transform.position.z < max_distance_target)
         {
-            ground_height = ShootUtility.GetGroundHeight(data.dir, m_arrowHeadTrans.position, max_distance_target);
+            ground_height = ShootUtility.GetGroundHeight(data.fireDestPos - data.firePos, m_arrowHeadTrans.position, max_distance_target);
         }
 
         // The camera is never raised less than g_PingHeight plus 0.5.
@@ -994,7 +1002,7 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
 
         // Maps z from the g_MinZ..g_MaxZ range onto 0..1 without clamping. Example: MinZ 10, MaxZ
         // 50, z 30 gives 0.5.
-        Board.m_curBoard.bgInfo.m_fSpeed = (sd.z - GameMngr.g_MinZ) / (GameMngr.g_MaxZ - GameMngr.g_MinZ);
+        Board.m_curBoard.bgInfo.m_fSpeed = (sd.fireDestPos.z - GameMngr.g_MinZ) / (GameMngr.g_MaxZ - GameMngr.g_MinZ);
         Board.m_curBoard.bgInfo.GetSpeed();
     }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using quarolio;
+using neo;
 
 /// <summary>
 /// 碎片Item

@@ -9,6 +9,8 @@ using static Global;
 public class ObjectPool
 {
 	private static ObjectPool instance;
+	// The pooled decal an arrow leaves where it hits.
+	public const string ArrowDecalObj = "Effect/ArrowDecal";
 	
 	/// <summary>
 	/// Separate item list for each currency type.

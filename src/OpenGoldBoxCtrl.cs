@@ -141,6 +141,21 @@ public partial class OpenGoldBoxCtrl : MonoBehaviour
         Facade.Instance<MusicManager>().Play(sound);
     }
 
+    // Plays the box's animation; when it ends, runs onComplete and, with close, hides the panel.
+    void PlayVideoAni(Action onComplete, bool close = true)
+    {
+        mAnimation.Play();
+        float length = mAnimation.clip != null ? mAnimation.clip.length : 0f;
+        ltdDelay = LeanTween.delayedCall(length, () =>
+        {
+            onComplete?.Invoke();
+            if (close)
+            {
+                gameObject.SetActive(false);
+            }
+        });
+    }
+
     void OnDestroy()
     {
         if (ltdDelay != null)

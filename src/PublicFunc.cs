@@ -16,7 +16,7 @@ public static class PublicFunc
     public static Vector3 GetReflect(GameObject bullet, Control control)
     {
         if (bullet == null || control == null)
-            return Vector3.forward;
+            return Vector3.up;
         Vector3 inDir = control.transform.position - bullet.transform.position;
         return new Vector3(inDir.x, inDir.z, 0f).normalized;
     }

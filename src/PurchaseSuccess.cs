@@ -98,10 +98,27 @@ public class PurchaseSuccess : MonoBehaviour
 
     private void Start()
     {
+        BtnPurchase.onClick.AddListener(OnPurchase);
     }
 
+    // Shows the weapon got (or, from the shop, offered at its price): its image, name, properties
+    // and the property panel of its gun type.
     public void OnShow(WeaponDefine curr_Weapon, WeaponUnlockType type = WeaponUnlockType.Normal, bool isLevel10 = false)
     {
+        mWeapon = curr_Weapon;
+        gameObject.SetActive(true);
+        currWeapon.sprite = Resources.Load<Sprite>("WeaponDefine/" + curr_Weapon.id);
+        weaponName.text = curr_Weapon.name;
+        WeaponParameter parameter = curr_Weapon.weaponParameter;
+        prepareSpeedRatioText.text = parameter.PrepareSpeed.ToString();
+        bulletSpeedRatioText.text = parameter.BulletSpeed.ToString();
+        magnificationRatioText.text = parameter.Scope.ToString();
+        chamberCapacityText.text = parameter.BulletCapacity.ToString();
+        attackRangeText.text = parameter.AttackRange.ToString();
+        goPropertyRiflt.SetActive(curr_Weapon.type != WeaponType.ShotGun);
+        goPropertyShotGun.SetActive(curr_Weapon.type == WeaponType.ShotGun);
+        BtnPurchase.gameObject.SetActive(type == WeaponUnlockType.Shop);
+        TxtPurchase.text = curr_Weapon.price.ToString();
     }
 
     private void PlaySettleFx()
@@ -136,11 +153,32 @@ public class PurchaseSuccess : MonoBehaviour
     {
     }
 
+    // Buys the weapon shown in the shop, in its currency, through the shop panel.
     private void OnPurchase()
     {
+        shopPanel.OnClickPurchase((CurrencyType)mWeapon.currentcyType);
     }
 
     private void OnClose()
     {
+    }
+
+    // The weapon's image, name and description, as the backpack fills them (currWeapon and weaponName).
+    public Image gunImg
+    {
+        get { return currWeapon; }
+    }
+
+    public Text gunNameTxt
+    {
+        get { return weaponName; }
+    }
+
+    public Text gunDescribeTxt;
+
+    // Shows the weapon the backpack just got.
+    public void Init(WeaponDefine weapon)
+    {
+        OnShow(weapon);
     }
 }

@@ -26,8 +26,12 @@ public class PurchaseTip : MonoBehaviour
     {
     }
 
+    // Shows that the balance of this currency is too small.
     public void OnCoinInsufficient(CurrencyType type)
     {
+        gameObject.SetActive(true);
+        tips.text = "Not enough " + type;
+        ani.Play();
     }
 
     public void TipsOfNoAd()

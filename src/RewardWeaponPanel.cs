@@ -132,6 +132,7 @@ public class RewardWeaponPanel : MonoBehaviour {
     /// </summary>
     public void OnInit (int weaponId , [System.Runtime.InteropServices.Optional] RewardBoxViwe  rewardBoxView ) {
         this.rewardBoxView = rewardBoxView;
+        this.weaponId = weaponId;
         var rank = Global.Instance.RankLogic;
 
         // Throws InvalidCastException unless RankLogic is a VillasLevelRankLogic.
@@ -286,7 +287,7 @@ public class RewardWeaponPanel : MonoBehaviour {
                 btn.onClick.AddListener ( delegate {
                     //判断是否可以购买
                     int num = Global.Instance.PropManager.GetPropInfoCtrl ().GetPropNums ( PropConst.FruitIds.first ) -
-                                quaroLio.ShopWeaponUI.curWeaponPropNum;
+                                quarolio.ShopWeaponUI.curWeaponPropNum;
                     var _buyCost = 15;
                     // num is owned fruit minus what this weapon needs. For example, 3 owned and 5
                     // needed gives -2, which opens the gold purchase.
@@ -317,7 +318,13 @@ public class RewardWeaponPanel : MonoBehaviour {
 
     }
 
+    // The purchase went through: the weapon is the player's, so the buy buttons go and the model
+    // shows.
     public void OnClickBuy () {
+        DataManager.Manager<WeaponCenter> ().UnlockWeapon ( weaponId );
+        go_Buy.SetActive ( false );
+        btn.gameObject.SetActive ( false );
+        CreatWeaponModel ();
     }
 
     private void SetCardInfo () {
@@ -327,12 +334,21 @@ public class RewardWeaponPanel : MonoBehaviour {
     }
 
     private void ReloadMap () {
+        GlobalData.RefreshMap = true;
     }
 
+    // Shows the weapon's model at the model point, in place of the one shown before.
     private void CreatWeaponModel () {
+        if ( goWeapon != null ) {
+            Destroy ( goWeapon );
+        }
+        WeaponResDefine res = DBManager.Instance.Tables.GetWeaponResByid ( weaponId );
+        goWeapon = Instantiate ( Resources.Load<GameObject> ( res != null ? res.prefabName : "weapon/" + weaponId ) , point_Model.transform );
     }
 
     private void PlaySettleFx () {
+        go_fx_left.SetActive ( true );
+        go_fx_right.SetActive ( true );
     }
 
     private void OnDestroy () {

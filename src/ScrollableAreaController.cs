@@ -9,6 +9,7 @@ public class ScrollableAreaController : MonoBehaviour
 
     public ScrollableCell cellPrefab;
 
+    // The frame hook of the scroll views built on this one (the base has no per-frame work).
     public virtual void Update()
     {
     }

@@ -144,6 +144,7 @@ public partial class Shooter : MonoBehaviour
     //prealloc raycast result to avoid allocate memory repeat
     private RaycastHit[] preAlloc = new RaycastHit[64];
 
+    [SerializeField]
     private ArrowObject mArrowObj;
 
     /// <summary>
@@ -223,8 +224,6 @@ public partial class Shooter : MonoBehaviour
 
     void Awake()
     {
-#if UNITY_EDITOR || FORCE_EDITOR
-
         {
             input.IsImmediateMove = true;
             input.OnStart = OnInput;
@@ -233,8 +232,6 @@ public partial class Shooter : MonoBehaviour
             input.OnCanExecute = CheckBulletCount;
             input.OnCancelExecute = CancelDrawBowAnim;
         }
-
-#endif
 
     }
 
@@ -316,7 +313,7 @@ public partial class Shooter : MonoBehaviour
             //第二次移动点击的话，射箭状态转换成瞄准状态
             this.Status = Shoot_Status.Aiming;
             this.aimStatus = Aiming_Status.Aim_Start;
-            OnTouchStart(baseView.GetTouchPoint(0));
+            OnTouchStart?.Invoke(baseView.GetTouchPoint(0));
         }
 
         if (this.Status != Shoot_Status.Aiming)
@@ -362,8 +359,8 @@ public partial class Shooter : MonoBehaviour
             hited = true,
             result_nowind = rayHit.point,
             result_wind = rayHit.point,
-            tag = rayHit.collider.gameObject.tag,
-            layer = rayHit.collider.gameObject.layer
+            tag = rayHit.collider != null ? rayHit.collider.gameObject.tag : null,
+            layer = rayHit.collider != null ? rayHit.collider.gameObject.layer : 0
         };
         return raycast;
     }
@@ -409,11 +406,11 @@ public partial class Shooter : MonoBehaviour
     /// </summary>
     private MoveEndStatus CancelDrawBowAnim()
     {
-        return MoveEndStatus.IsCancel;
+        return MoveEndStatus.Canceling;
     }
     private MoveEndStatus CancelDrawBowAnim1()
     {
-        return MoveEndStatus.IsCancel;
+        return MoveEndStatus.Canceling;
     }
 
     private bool CheckBulletCount()
@@ -575,8 +572,14 @@ public partial class Shooter : MonoBehaviour
         this.cameraShakeEffect.StartShake(5f, 1f);
     }
 
+    // The cancel button: a drawn or aimed shot goes back to idle without firing.
     public void UICancelAiming()
     {
+        if (this.Status == Shoot_Status.Drawing || this.Status == Shoot_Status.Aiming)
+        {
+            SetStatusIdle();
+            OnAimCancel?.Invoke(true);
+        }
     }
 
     private void Aiming(Vector3 pos)
@@ -615,7 +618,7 @@ public partial class Shooter : MonoBehaviour
         cameraShakeEffect.shakeMaxX = cameraShakeEffect.shakeMaxY;
 
         if (gameType != GameType.LITE)
-            OnAssistant((1000 / dragSpeed));
+            OnAssistant?.Invoke((1000 / dragSpeed));
     }
 
     /// <summary>
@@ -691,7 +694,7 @@ public partial class Shooter : MonoBehaviour
         RaycastHit rayHit = new RaycastHit();
 
         rayHit = mFm.GetRayCastHit(prev_pos, curr_pos - prev_pos);
-        if (rayHit.transform)
+        if (rayHit.transform && rayHit.distance <= Vector3.Distance(prev_pos, curr_pos))
         {
             LayerMask layer = rayHit.transform.gameObject.layer;
             var LayerMaskTag = Global.GetLayerMaskTag(layer);
@@ -712,9 +715,8 @@ public partial class Shooter : MonoBehaviour
                 sdata.pps.layer = go.layer;
                 sdata.pps.dist2target = 0;
 
-                ShootResult sret = sdata.roleShot.GetComponent<ShootResult>();
-                if (sret == null)
-                    sret = sdata.roleShot.AddComponent<ShootResult>();
+                ShootResult sret = new ShootResult();
+                sdata.DelayedResult.Add(sret);
 
                 sret.Setup(sret: sdata.pps, showMiss: false, showDamage: false, fieldDefine: Global.GetFieldDefine(),
                     weaponDef: Global.GetWeaponDefine(sdata.curr_weapon_id), soundMgr: soundMgr, OnExecuted: null);
@@ -789,9 +791,8 @@ public partial class Shooter : MonoBehaviour
                     oa.CalDefence();
 
                     // 应该immediately show fly effect.
-                    ShootResult sret = sdata.roleShot.GetComponent<ShootResult>();
-                    if (sret == null)
-                        sret = sdata.roleShot.AddComponent<ShootResult>();
+                    ShootResult sret = new ShootResult();
+                    sdata.DelayedResult.Add(sret);
 
                     sret.Setup(sret: sdata.pps, showMiss: false, showDamage: false, fieldDefine: Global.GetFieldDefine(),
                         weaponDef: Global.GetWeaponDefine(sdata.curr_weapon_id), soundMgr: soundMgr, OnExecuted: null);
@@ -813,7 +814,7 @@ public partial class Shooter : MonoBehaviour
     /// <param name="weaponType">弓箭类型</param>
     IEnumerator Fire(Vector3 fireStartPos, Global.WeaponType weaponType, Action<ShootData> postFire)
     {
-        armCtrl.Switch_Hend_Bone(Hand.Right);
+        armCtrl.Switch_Hend_Bone(Hand.RightHand);
         bulletFlying = true;
         if (aimCtrl.isPlayersTarget == false || aimCtrl.pointcrossTarget == null || aimCtrl.HoldEnough == false)
         {
@@ -842,6 +843,7 @@ public partial class Shooter : MonoBehaviour
         sdata.roleShot.transform.position = sdata.fireStartPos;
         sdata.curr_weapon_id = mCurPlayer.weaponID;
         sdata.args.align = Align.PLAYER;
+        armCtrl.OnShootGo(sdata, aimCtrl);
 
         int in_flying_bullet_count = 0;
 
@@ -866,7 +868,7 @@ public partial class Shooter : MonoBehaviour
             // Calc shooting offset with power, weapon1 will be 0
             Vector3 deltaOffset = CalcShootingOffset();
 
-            Vector3 dir_offset = new Vector3(sdata.targetWPos.x + deltaOffset.x, sdata.targetWPos.y + deltaOffset.y, deltaOffset.z);
+            Vector3 dir_offset = new Vector3(sdata.targetWPos.x + deltaOffset.x, sdata.targetWPos.y + deltaOffset.y, sdata.targetWPos.z + deltaOffset.z);
 
             IEnumerator hit_ie = FlyingObject_BezierEllipse.RequestShoot(sdata, WPos, MIN_FLIGHTIME, MAX_FLIGHTIME, dir_offset, deltaOffset, () =>
                 {
@@ -908,6 +910,10 @@ public partial class Shooter : MonoBehaviour
         bulletFlying = false;
 
         this.PostFire(sdata);
+        if (postFire != null)
+        {
+            postFire(sdata);
+        }
     }
 
     private void PostFire(ShootData data)
@@ -932,7 +938,7 @@ public partial class Shooter : MonoBehaviour
     /// </summary>
     public Vector3 GetPlayerTargetPos()
     {
-        return mCurPlayer.pTarget.transform.position + new Vector3(0, TargetManager.Instance.yOffset, 0);
+        return mCurPlayer.pTarget.transform.position + new Vector3(0, TargetManager.Instance(null).yOffset, 0);
     }
 
     /// <param name="fireStartPos">拉弓起始位置  俯视实际上是相机的位置 换算方式为相机位置+相机.forward*距离 黄汉升可以认为是他弓箭进行拉弓时箭来的位置</param>
@@ -1093,7 +1099,7 @@ public partial class Shooter : MonoBehaviour
                 Debug.LogError("ResetAvatarPose: Why ArmController is null?");
                 return;
             }
-            armCtrl.Switch_Hend_Bone(Hand.Left);
+            armCtrl.Switch_Hend_Bone(Hand.LeftHand);
         }));
     }
 
@@ -1160,6 +1166,13 @@ public partial class Shooter : MonoBehaviour
         {
             WeaponMgr.Instance.ArrowStatus(true);
             skillView.SetSkillReady(mCurPlayer);
+        }
+
+        Action ready = FinalReady;
+        FinalReady = null;
+        if (ready != null)
+        {
+            ready();
         }
     }
 
@@ -1435,8 +1448,9 @@ public partial class Shooter : MonoBehaviour
     public void SetPlayer(GameType gameType, PlayerInfo player, FieldManager fm, BaseShootView view, Action done)
     {
         FinalReady += done;
+        this.gameType = gameType;
         mCurPlayer = player;
-        _targetMgr = TargetManager.Instance;
+        _targetMgr = TargetManager.Instance(null);
         mFm = fm;
         //set enable
         gameObject.SetActive(true);
@@ -1447,6 +1461,7 @@ public partial class Shooter : MonoBehaviour
             SeedObject.Instance.LoadSeedData();
         }
 
+        PlayerOnReady(true, true);
     }
 
     /// <summary>
@@ -1455,7 +1470,7 @@ public partial class Shooter : MonoBehaviour
     private void HandLike(Hand hand)
     {
         // 右手有问题，暂时关闭
-        if (hand == Hand.Right)
+        if (hand == Hand.RightHand)
             return;
 
         if (armCtrl == null)
@@ -1470,7 +1485,7 @@ public partial class Shooter : MonoBehaviour
         }
         else
         {
-            armCtrl.Switch_Hend_Bone(Hand.Left);
+            armCtrl.Switch_Hend_Bone(Hand.LeftHand);
         }
     }
 
@@ -1490,6 +1505,7 @@ public partial class Shooter : MonoBehaviour
 
         aimCtrl.gameObject.SetActive(IsTouchScreenShoot == false);
 
+        crosshairCtrl = CrosshairObject.Instance;
         CrosshairObject.Instance.Display(CrosshairObject.CrosshairState.Normal);
 
         switchHand(Global.DefaultHand);
@@ -1662,6 +1678,70 @@ public partial class Shooter
     /// 动画列表
     /// </summary>
     private static Dictionary<Bow_Anim, BOW_ANI_META> BOW_ANI = new Dictionary<Bow_Anim, BOW_ANI_META>();
+
+    private const string sBool_isCombo = "isCombo";
+    private const string sInt_iWeaponID = "iWeaponID";
+
+    // The scene's parts of the shooter: the shot object, the arcade weapon, the bow's animator and
+    // the views it drives.
+    public RoleAttack mRoleAttack;
+    public ArcadeWeaponBase mArcadeWeaponBase;
+    public Animator BowAnimator;
+    public WeaponSwitch weaponSwitch;
+    public SniperScreenView base_sniperScreenView;
+    public BattleView base_battleView;
+    public SkillView skillView;
+
+    // Every shot fired, round after round.
+    public Statistic statistic = new Statistic();
+
+    private GameType gameType;
+    private bool mCanShowTwoMonster;
+    private bool moster;
+    private bool isNewRound;
+    private Vector3 preFingerPosition;
+    private float distanceLen;
+
+    // Called once when the shooter is first ready to shoot.
+    private event Action FinalReady;
+
+    private IEnumerator UtilDelayedCall(float delay, Action action)
+    {
+        yield return new WaitForSeconds(delay);
+        action();
+    }
+
+    /// <summary>
+    /// The release: a drawn or aimed shot takes a bullet and fires, and the shooter is ready again
+    /// once the shot is over; anything else is a cancel.
+    /// </summary>
+    private MoveEndStatus AnimpationEventShootTrigger()
+    {
+        if (this.Status != Shoot_Status.Drawing && this.Status != Shoot_Status.Aiming)
+        {
+            return MoveEndStatus.Canceling;
+        }
+        this.Status = Shoot_Status.Loosing;
+        mCurPlayer.WeaponsBullets[mCurPlayer.weaponID]--;
+        StartCoroutine(Fire(this.mArrowObj.transform.position, Global.WeaponType.Bow, data =>
+        {
+            statistic.addRound(data);
+            OnShootReady();
+        }));
+        return MoveEndStatus.Loosing;
+    }
+
+    // A random drift of the aim, as wide as the shooter is unsteady.
+    private Vector3 GetShootingOffest()
+    {
+        return UnityEngine.Random.insideUnitCircle * shootingStability;
+    }
+
+    // The drift left after drawing: a fully drawn shot (one second or more) goes straight.
+    private Vector3 CalcShootingOffset()
+    {
+        return GetShootingOffest() * (1f - PullSpeed);
+    }
 
     #region SubStruct
     /// <summary>

@@ -18,13 +18,6 @@ public interface StageCustomerDataDefine
     int chapter { get; }
 }
 
-// The challenge constraints that call for a spraying gun.
-public static class ConstraintType
-{
-    public const Global.Enum_ConstraintType neo_bullet = Global.Enum_ConstraintType.Count;
-    public const Global.Enum_ConstraintType neo_baozi = Global.Enum_ConstraintType.TimeFruit;
-}
-
 // The challenge being entered: the stage chosen on the map, with its challenge row and level.
 public class CurChallengeData
 {
@@ -45,17 +38,6 @@ public partial class Global
 {
     // Set by the map when a stage is chosen.
     public static CurChallengeData _CurChallengeData;
-
-    // The weapon classes (as Global.WeaponType).
-    public enum WeaponClass
-    {
-        Riflt = 0,
-        Sniper = 1,
-        Shotgun = 2,
-        Machinegun = 3,
-        Bow = 20000,
-        Crossbow = 30000
-    }
 }
 
 public static class ChallengeDataDefineEx

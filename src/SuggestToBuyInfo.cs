@@ -45,14 +45,45 @@ public class SuggestToBuyInfo : MonoBehaviour
 
 	private void Start()
 	{
+		btn.onClick.AddListener(OnClickPurchaseWeapon);
+		ExhibitionPurchasable();
 	}
 
+	// Offers a weapon the player lacks: the first sold for dollars, else the first for diamonds.
 	public void ExhibitionPurchasable()
 	{
+		weaponIdDollar = new List<int>();
+		weaponIdDiamond = new List<int>();
+		foreach (WeaponDefine weapon in Singleton<WeaponCenter>.Instance.weaponList)
+		{
+			if (!Singleton<WeaponCenter>.Instance.GetWeaponUnlock(weapon))
+			{
+				if (weapon.currentcyType == (int)Global.CurrencyType.Dollar)
+				{
+					weaponIdDollar.Add(weapon.id);
+				}
+				else if (weapon.currentcyType == (int)Global.CurrencyType.Diamond)
+				{
+					weaponIdDiamond.Add(weapon.id);
+				}
+			}
+		}
+		type = weaponIdDollar.Count > 0 ? Global.CurrencyType.Dollar : Global.CurrencyType.Diamond;
+		List<int> offered = weaponIdDollar.Count > 0 ? weaponIdDollar : weaponIdDiamond;
+		gameObject.SetActive(offered.Count > 0);
+		if (offered.Count > 0)
+		{
+			SetWeaponInfo(offered[0]);
+		}
 	}
 
 	private void SetWeaponInfo(int weaponID)
 	{
+		this.weaponID = weaponID;
+		WeaponDefine weapon = Singleton<WeaponCenter>.Instance.weaponDic[weaponID];
+		weaponImg.sprite = Resources.Load<Sprite>("WeaponDefine/" + weaponID);
+		currency.sprite = type == Global.CurrencyType.Dollar ? dollar : diamond;
+		price.text = weapon.price.ToString();
 	}
 
 	private List<int> OrderByValue(Dictionary<int, int> dic)
@@ -60,8 +91,25 @@ public class SuggestToBuyInfo : MonoBehaviour
 		return default;
 	}
 
+	// Bought in the offer's currency; too small a balance buys nothing.
 	private void OnClickPurchaseWeapon()
 	{
+		WeaponDefine weapon = Singleton<WeaponCenter>.Instance.weaponDic[weaponID];
+		quarolio.data.PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
+		if (type == Global.CurrencyType.Dollar ? player.Dollars < weapon.price : player.Diamonds < weapon.price)
+		{
+			return;
+		}
+		if (type == Global.CurrencyType.Dollar)
+		{
+			player.Dollars -= weapon.price;
+		}
+		else
+		{
+			player.Diamonds -= weapon.price;
+		}
+		Singleton<WeaponCenter>.Instance.UnlockWeapon(weaponID);
+		gameObject.SetActive(false);
 	}
 
 	private Sprite LoadSprite(string name, string path)

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using quarolio;
 using System;
+using static Config.TalentConfig;
 
 public class TalentController : MonoBehaviour
 {
@@ -56,6 +57,16 @@ public class TalentController : MonoBehaviour
 
     private void Start()
     {
+        // The slots show the talent table in order, each at the player's level of that talent.
+        for (int i = 0; i < skills.Length; i++)
+        {
+            TalentDefine talent = i < TalentDefineProvider.SkillCount ? DBManager.Instance.Tables.Talent[i] : null;
+            int level;
+            skills[i].level = talent != null && DataManager.Manager<PlayerManager>().GetCurPlayer().TalentSkills.TryGetValue(talent.ID, out level) ? level : 0;
+            skills[i].InitData(talent);
+        }
+        RefreshUI();
+
         if (WeaponNode.IsCashNotEnough())
         {
             cashIcon.SetActive(true);
@@ -113,10 +124,10 @@ public class TalentController : MonoBehaviour
 
             skills[mUpdateIndex].ShowSelectEffect(!skills[mUpdateIndex].IsSelect());
 
-            // The spin stops once the wait since the previous step reaches Config.TalentCountTime.
+            // The spin stops once the wait since the previous step reaches TalentCountTime.
             // The wait grows by mDuring each step (0, 0.1, 0.2 s and so on), so the highlight
             // slows down before it stops.
-            if (mLastUpdateTime + Config.TalentCountTime <= Time.time)
+            if (mLastUpdateTime + TalentCountTime <= Time.time)
             {
                 mIsUpdate = false;
                 mLastUpdateTime = float.MaxValue;
@@ -186,12 +197,13 @@ public class TalentController : MonoBehaviour
 
     private void OnPressBtn()
     {
-        // A press is ignored during a spin, once every talent is owned, or when stamina or cash is
-        // below mCostPoint.
+        // A press is ignored during a spin, once every talent is at its top level, or when stamina
+        // or cash is below the draw's cost.
+        GetCostPoint();
         if (mIsUpdate || TalentDefineProvider.SkillCount <= Player.Talent.skillList.Count || !WeaponNode.IsEnough(WeaponNode.Type.Tili, mCostPoint) || !WeaponNode.IsEnough(WeaponNode.Type.Cash, mCostPoint)) return;
-        // The integer Random.Range excludes its upper bound, so cur is 0 to Count-1. mCurDrawID is
-        // the 1-based slot.
-        int cur = UnityEngine.Random.Range(0, Config.TalentSkillRates.Count);
+        // The slot is drawn by its chance (in percent, so the roll is 1 to 100). GetRandomTalent
+        // gives the 1-based slot, so cur is 0 to Count-1.
+        int cur = GetRandomTalent(TalentSkillRates, 101) - 1;
         mCurDrawID = cur + 1;
         mIsUpdate = true;
         mLastUpdateTime = Time.time;
@@ -205,12 +217,13 @@ public class TalentController : MonoBehaviour
 
         // The result is decided here, before the spin animation plays.
         TalentOperation.Instance.Draw(1, cur);
+        RefreshUI();
     }
 
     private void GetCostPoint()
     {
         // Cost grows linearly with draws, e.g. base 10, step 5, 3 draws gives 25.
-        mCostPoint = Config.CostPoint + (Player.Talent.GetDrawCount() * Config.AddPointPerLevel);
+        mCostPoint = CostPoint + (Player.Talent.GetDrawCount() * AddPointPerLevel);
     }
 
     private int GetRandomTalent(Dictionary<int, int> talentRates, int maxRate)

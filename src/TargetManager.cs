@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using quarolio;
 
-public class TargetManager : CachedManager
+public partial class TargetManager : CachedManager
 {
     //================================== Single Instance ==================
     private TargetManager(ShootMediator mediator)

@@ -4,7 +4,7 @@ using VELVEREN.Entity;
 // One target of a level (enemy, prop, obstacle): the node its table row loaded, its shooting flag,
 // its round and life, and what happens when an arrow or bullet reaches it. The reaction itself is
 // played by the AnimationPlayer on the same object.
-public class TargetObject : MonoBehaviour
+public partial class TargetObject : MonoBehaviour
 {
     public TargetNode NodeSelf;
     public TargetFlag flag;

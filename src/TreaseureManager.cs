@@ -1,4 +1,5 @@
 using ixdato;
+using AW.Game;
 using quarolio;
 using System;
 using System.Collections.Generic;
@@ -61,6 +62,7 @@ public class TreaseureManager : IxdatoSingleton<TreaseureManager>
             }
             // Flushes once after every flag has been written.
             PlayerPrefsManager.Save();
+            this.CaculateCount();
         }
     }
 

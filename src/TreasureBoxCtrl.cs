@@ -1,3 +1,4 @@
+using AW.Game;
 using quarolio;
 using System;
 using System.Collections.Generic;

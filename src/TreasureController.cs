@@ -76,6 +76,7 @@ public class TreasureController : MonoBehaviour
     private void Start()
     {
         openBtn.onClick.AddListener(new UnityEngine.Events.UnityAction(OnClickOpenBtn));
+        TreaseureManager.Instance.Init();
         RefreshBoxInfo();
         RefreshRedSign();
     }

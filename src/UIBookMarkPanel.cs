@@ -112,6 +112,42 @@ public class UIBookMarkPanel : MonoBehaviour
     [HideInInspector]
     public bool canPlayeEnterAni;
 
+    // The bookmark of the mates and talent pages: its three tabs, the two bookmark images and the titles, whether clicks are held off, and the page it points at.
+    public Button bookmarkLeft;
+
+    public Button bookmarkCenter;
+
+    public Button bookmarkRight;
+
+    public Image img1New;
+
+    public Image img2New;
+
+    public Text textTitle;
+
+    public Text textTitleDown;
+
+    public bool IsPreventClick;
+
+    public int index;
+
+    // Listeners of the guide's quiz steps on the talent page.
+    public static UnityAction<int> onQuizEvent;
+
+    public static void SendQuizEvent(int step)
+    {
+        if (onQuizEvent != null)
+        {
+            onQuizEvent(step);
+        }
+    }
+
+    // Back to the chapter (level) list: the combat tab.
+    public void ChapteListOpen()
+    {
+        OnInitByType(UIBtnType.BtnTargetPractice);
+    }
+
     private PlayerProxy _pProxy;
 
     public PlayerProxy pProxy

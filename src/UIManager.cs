@@ -12,6 +12,16 @@ using com.peltano.neo.tool;
 /// </summary>
 public class UIManager: MonoBehaviour
 {
+    // The scene's UI manager, the font of edited texts and the scene canvases (front and back).
+    public static UIManager instance
+    {
+        get { return FindObjectOfType<UIManager>(); }
+    }
+
+    public Font editFont;
+    public Canvas mSceneCanvas;
+    public Canvas mSceneCanvasBack;
+
     public static bool IsAdRewardCd;
     /// <summary>
     /// A const is copied into calling code when it is compiled, so changing this or mFT only takes

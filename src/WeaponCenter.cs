@@ -5,7 +5,7 @@ using quarolio.data;
 
 // The weapons as the backpack sees them: every weapon of the table (in shop order, by id, and by
 // the level that unlocks it for the ad rewards), which ones the player has, and the one in use of
-// each type (PlayerInfo.WeaponsInUse, else the type's first weapon).
+// each type (PlayerInfo.WeaponsInUse, else the type's first weapon the player has, else its first).
 public class WeaponCenter
 {
     // A weapon's place in the unlock list that WebUnlockMgr records, by weapon id.
@@ -55,7 +55,7 @@ public class WeaponCenter
         get
         {
             Dictionary<global::Global.WeaponType, WeaponDefine> inUse = new Dictionary<global::Global.WeaponType, WeaponDefine>();
-            foreach (WeaponDefine weapon in weaponList)
+            foreach (WeaponDefine weapon in weaponList.OrderBy(w => GetWeaponUnlock(w) ? 0 : 1))
             {
                 int id;
                 if (Player.WeaponsInUse.TryGetValue(weapon.weaponType, out id) ? id == weapon.id : !inUse.ContainsKey(weapon.type))
@@ -83,6 +83,7 @@ public class WeaponCenter
     public void SetDefaultWeapon(WeaponDefine weapon)
     {
         Player.WeaponsInUse[weapon.weaponType] = weapon.id;
+        Singleton<WeaponManager>.Instance.curWeapon = weapon;
         DataManager.Manager<PlayerManager>().Save();
     }
 }

@@ -104,7 +104,10 @@ public class WeaponItemUI : MonoBehaviour
     {
     }
 
+    // Picks this weapon in the shop.
     public void OnClick()
     {
+        weaponShop.mWeapon = this;
+        weaponShop.OnModelDisplay(weaponId.ToString());
     }
 }

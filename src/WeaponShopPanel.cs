@@ -12,10 +12,20 @@ public class WeaponShopPanel : MonoBehaviour
 {
 	private void Start()
 	{
+		Init();
 	}
 
+	// Finds the shop's purchase panel and coin tip, wires the buy/equip button and opens on the
+	// weapon type chosen.
 	private void Init()
 	{
+		purchaseSuss = GetComponentInChildren<PurchaseSuccess>(true);
+		purchaseSuss.shopPanel = this;
+		NoEnoughCoin = GetComponentInChildren<PurchaseTip>(true).gameObject;
+		currEquiped = new Dictionary<Global.WeaponType, WeaponItemUI>();
+		equip_purchase.onClick.AddListener(OnClikEquipOrPurchase);
+		typeManager.shopPanel = this;
+		typeManager.WeaponShopInit(weaponType);
 	}
 
 	public void WeaponPropertiesSet(WeaponItemUI mWeapon, quarolio.WeaponDefine currWeaponInfo)
@@ -81,7 +91,8 @@ public class WeaponShopPanel : MonoBehaviour
 
 	public void OnClikEquipOrPurchase()
 	{
-		
+		S_AudioCenter.m_Instance.Play("Sfx_UIClick", AudioID.Ui, true, false, default(Vector3));
+		OnEquipOrPurchase();
 	}
 
 	public void OnClikEquipOrPurchaseTest()
@@ -93,14 +104,53 @@ public class WeaponShopPanel : MonoBehaviour
 		
 	}
 
+	// Paid from the balance of the currency: too small a balance shows the tip and changes
+	// nothing. A weapon given for an ad is got by watching it.
 	public void OnClickPurchase(Global.CurrencyType currencyType)
 	{
-		
+		quarolio.data.PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
+		switch (currencyType)
+		{
+			case Global.CurrencyType.Coin:
+				if (player.Coins >= price)
+				{
+					player.Coins -= price;
+					PurchaseComplete(player.Coins, null, false);
+					return;
+				}
+				break;
+			case Global.CurrencyType.Dollar:
+				if (player.Dollars >= price)
+				{
+					player.Dollars -= price;
+					PurchaseComplete(player.Dollars, dollarTxt, true);
+					return;
+				}
+				break;
+			case Global.CurrencyType.Diamond:
+				if (player.Diamonds >= price)
+				{
+					player.Diamonds -= price;
+					PurchaseComplete(player.Diamonds, diamondTxt, false);
+					return;
+				}
+				break;
+			default:
+				PlayRewardAd();
+				return;
+		}
+		NoEnoughCoin.GetComponent<PurchaseTip>().OnCoinInsufficient(currencyType);
 	}
 
 	private void PlayRewardAd()
 	{
-		
+		AppInit.Instance.mAppsFlyer.PlayVideo(VideoType.VideoSmall, watched =>
+		{
+			if (watched)
+			{
+				PurchaseComplete(0, null, false);
+			}
+		});
 	}
 
 	private void OnDestroy()
@@ -112,21 +162,53 @@ public class WeaponShopPanel : MonoBehaviour
 		
 	}
 
+	// The weapon is the player's (saved with the balance left, which txt shows when the panel shows
+	// that currency), and the purchase panel shows it.
 	private void PurchaseComplete(int currency, Text txt, bool isDollar)
 	{
-		
+		if (txt != null)
+		{
+			txt.text = currency.ToString();
+		}
+		Singleton<WeaponCenter>.Instance.UnlockWeapon(currWeapon.id);
+		mWeapon.isOwend = true;
+		goPurchase.SetActive(false);
+		Tracking.Track(isDollar ? "shop_dollar_BuyWeapon" : "shop_BuyWeapon");
+		purchaseSuss.OnShow(currWeapon);
 	}
 
+	// A weapon the player has is put in use (its type's equipped item); another is bought in its
+	// currency.
 	public void OnEquipOrPurchase()
 	{
+		if (!Singleton<WeaponCenter>.Instance.GetWeaponUnlock(currWeapon))
+		{
+			OnClickPurchase((Global.CurrencyType)currWeapon.currentcyType);
+			return;
+		}
+		Singleton<WeaponCenter>.Instance.SetDefaultWeapon(currWeapon);
+		WeaponItemUI equiped;
+		if (currEquiped.TryGetValue(currWeapon.type, out equiped))
+		{
+			equiped.isEquip = false;
+		}
+		mWeapon.isEquip = true;
+		currEquiped[currWeapon.type] = mWeapon;
+		equipedImage.SetActive(true);
 	}
 
 	private void EquipedStateContrl()
 	{
 	}
 
+	// Shows the weapon picked (by id): its price on the buy button, shown while the player lacks it.
 	public void OnModelDisplay(string currID)
 	{
+		currWeaponID = currID;
+		currWeapon = Singleton<WeaponCenter>.Instance.weaponDic[int.Parse(currID)];
+		price = currWeapon.price;
+		purchaseTxt.text = price.ToString();
+		goPurchase.SetActive(!Singleton<WeaponCenter>.Instance.GetWeaponUnlock(currWeapon));
 	}
 
 	private void SetBgColor()

@@ -69,7 +69,7 @@ public class WeaponTypeManager : MonoBehaviour
     //初始化属性图标
     private void SetLanguage()
     {
-        if (LanguageTool.Instance.Language == Global.LanguageType.CN)
+        if (LanguageMgr.currLanguage == Language.Chinese)
         {
 
         }

@@ -324,9 +324,10 @@ public class WeaponResDefine
 // and layers.
 public static class DataDefine
 {
-	// Targets standing in every round, and the enemies loaded apart from the numbered rounds.
+	// Targets standing in every round, and the round the level's enemies are loaded into (the
+	// first one, from which the round queries count).
 	public const int STABLE_ROUND = 0;
-	public const int ENEMY_ROUND = -1;
+	public const int ENEMY_ROUND = 0;
 
 	// Index of the ground plane height among a target's transform-effect properties.
 	public const int TRANSEFFECT_TYPE_PLANE = 0;

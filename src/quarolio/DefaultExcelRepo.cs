@@ -64,6 +64,9 @@ namespace quarolio
 		public string idn;
 
 		public string vi;
+
+		// The text in the device's language (Chinese or English), as the UI shows it.
+		public string Content => UnityEngine.Application.systemLanguage.ToString().StartsWith("Chinese") ? cnzh : en;
 	}
 	public class LevelDefine
 	{
@@ -180,6 +183,17 @@ namespace quarolio
 		public int rewardFragmentCount;
 
 		public string originDescription;
+
+		// The names the mates page reads; MateId is the mate whose equipment list holds this one.
+		public int Id => ID;
+
+		public string Icon => iconName;
+
+		public string EquipIcon => iconName;
+
+		public int NumMax => maxFragmentCount;
+
+		public int MateId => DBManager.Instance.Tables.GameMate.Find(m => m.equipments.Contains(ID))?.ID ?? 0;
 	}
 	public class PhysicPlayShapeDefine
 	{
@@ -280,6 +294,11 @@ namespace quarolio
 		public int increaseParam;
 
 		public int maxLevel;
+
+		// The icon type, and the description at each level (0 to maxLevel): talentInfo with the level's raise ({0}).
+		public int type => talentType;
+
+		public List<string> dirs => Enumerable.Range(1, maxLevel + 1).Select(l => string.Format(talentInfo, increaseParam * l)).ToList();
 	}
 	public class TalentNumDefine
 	{

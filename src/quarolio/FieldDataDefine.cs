@@ -17,5 +17,10 @@ namespace quarolio
 		public List<int> DefaultPlayerPos;
 
 		public string Mark;
+
+		// Set by the level, not the table: the field's damage areas and the size the system gave it.
+		public List<Vector3> damageArea = new List<Vector3>();
+
+		public Vector3 settedBySystemSize;
 	}
 }

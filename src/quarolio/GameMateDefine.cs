@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace quarolio
@@ -25,5 +26,14 @@ namespace quarolio
 		public string skillDescription;
 
 		public string resourceName;
+
+		// The names the mates page reads: the id, the head icon, its frame sprite, and the fragments of all its equipment (the mate's full "experience").
+		public int MateId => ID;
+
+		public string HeadIcon_CN => iconName;
+
+		public string HeadFrame => iconName + "_frame";
+
+		public int hMaxExp => equipments.Sum(id => DBManager.Instance.GetConfigById<MateEquipmentDefine>(id).maxFragmentCount);
 	}
 }

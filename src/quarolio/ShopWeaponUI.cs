@@ -24,8 +24,14 @@ namespace quarolio
 			CreatModle(weapon.model.id.ToString());
 		}
 
+		// Shows the weapon's icon (at its own size when nativeSize is set).
 		public void CreatModle(string weaponId)
 		{
+			image.sprite = FindSprite(weaponId, weaponSprites);
+			if (nativeSize)
+			{
+				image.SetNativeSize();
+			}
 		}
 
 		private uint shownWeapon;
@@ -48,8 +54,34 @@ namespace quarolio
 			image.enabled = state != 0;
 		}
 
+		// The fruit props the weapon on show needs.
+		public static int curWeaponPropNum;
+
+		// The weapon list's selected entry.
+		public class ItemLayout
+		{
+			public int m_selectIdx;
+		}
+
+		public ItemLayout itemLayout = new ItemLayout();
+
+		public Text title;
+
+		// Shows the text of this language id as the title.
+		public void SetTitle(int languageId)
+		{
+			title.text = global::Global.GetLanguage(languageId);
+		}
+
 		private Sprite FindSprite(string weaponId, WeaponSpriteInfo[] sprites)
 		{
+			foreach (WeaponSpriteInfo info in sprites)
+			{
+				if (info.id == weaponId)
+				{
+					return info.sprite;
+				}
+			}
 			return null;
 		}
 	}
@@ -234,8 +266,10 @@ namespace quarolio
 		{
 		}
 
+		// Plays a rewarded video toward the ad weapon; OnPlayAd is told how it went.
 		public void OnClickAd()
 		{
+			AppInit.Instance.mAppsFlyer.PlayVideo(VideoType.VideoSmall, watched => OnPlayAd(watched, weaponType.ToString(), 1));
 		}
 
 		private void OnPlayAd(bool success, string s, int i)

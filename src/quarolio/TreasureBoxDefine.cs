@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Il2CppDummyDll;
 
 namespace quarolio
@@ -58,5 +60,77 @@ namespace quarolio
         [Token(Token = "0x4002583")]
         [FieldOffset(Offset = "0x3C")]
         public int treasureDropType;
+
+        public enum FragmentRewardType
+        {
+            None,
+            StarReward,
+            CrownReward,
+            CrownStarReward
+        }
+
+        // Worked out from the row when the list is made: the rewards (the exchange kind, then the
+        // gun), the cost as {kind, amount} where kind 1 means free, the gun's fragments to unlock
+        // it, and which of star (bit 0) and crown (bit 0) the box is exchanged for.
+        public int[] rewardArray;
+
+        public string[] cost;
+
+        public string[] preCost;
+
+        public int maxFragmentNum;
+
+        public int starCondition;
+
+        public int crownCondition;
+
+        private static List<TreasureBoxDefine> list;
+
+        // The bonus fragments of the star tier, the crown tier, both, or (None) all three tiers.
+        public int GetFragmentRewardByType(FragmentRewardType type)
+        {
+            switch (type)
+            {
+                case FragmentRewardType.StarReward:
+                    return fragmentCount1;
+                case FragmentRewardType.CrownReward:
+                    return fragmentCount2;
+                case FragmentRewardType.CrownStarReward:
+                    return fragmentCount3;
+                default:
+                    return fragmentCount1 + fragmentCount2 + fragmentCount3;
+            }
+        }
+
+        // The boxes of the table in their order, each call a new list over the same rows.
+        public static List<TreasureBoxDefine> GetList()
+        {
+            if (list == null)
+            {
+                list = DBManager.Instance.Tables.TreasureBox.OrderBy(b => b.orderIndex).ToList();
+                foreach (TreasureBoxDefine box in list)
+                {
+                    WeaponDefine gun = DBManager.Instance.Tables.GetWeaponByid(box.gunID);
+                    box.rewardArray = new int[] { box.exchangeType, box.gunID };
+                    box.cost = new string[] { "0", box.exchangeCount1.ToString() };
+                    box.preCost = new string[] { box.oldexchanageCount == 0 ? "1" : "0", box.oldexchanageCount.ToString() };
+                    box.maxFragmentNum = gun != null ? gun.maxFragmentCount : 0;
+                    box.starCondition = box.exchangeType == (int)global::Global.TreasureExchangeType.Star ? 1 : 0;
+                    box.crownCondition = box.exchangeType == (int)global::Global.TreasureExchangeType.Crown ? 1 : 0;
+                }
+            }
+            return new List<TreasureBoxDefine>(list);
+        }
+
+        public static TreasureBoxDefine GetValue(int id)
+        {
+            return GetList().FirstOrDefault(b => b.id == id);
+        }
+
+        // Drops the built list, so the next GetList reads the table again.
+        public static void Reset()
+        {
+            list = null;
+        }
     }
 }

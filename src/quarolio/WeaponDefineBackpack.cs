@@ -55,7 +55,7 @@ public partial class WeaponDefine
 		return clipCapcity;
 	}
 
-	// The ammo of one clip, up to the ammo the weapon can hold.
+	// The ammo of one clip, up to the ammo the weapon can hold: a clip loaded and its reserve.
 	public int GetBulletMin()
 	{
 		return clip;
@@ -63,7 +63,7 @@ public partial class WeaponDefine
 
 	public int GetMaxAmmo()
 	{
-		return bulletLimit;
+		return clip + bulletLimit;
 	}
 
 	// The weapon at this place in the weapon table.

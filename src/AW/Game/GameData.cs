@@ -32,6 +32,13 @@ namespace AW.Game
         public LoadMode loadMode = LoadMode.Normal;
         public Vector3 targetWindPos;
 
+        public PlayerProp PlayerProp = new PlayerProp();
+
+        public bool checkHaveWeapon(int weaponId)
+        {
+            return PlayerProp.GunStatusData.MyGuns.Contains(weaponId);
+        }
+
         // Screen width over height: a wide screen leaves room for the fire button beside the field.
         public float ScreenRate
         {

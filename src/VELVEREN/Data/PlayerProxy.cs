@@ -31,6 +31,12 @@ namespace VELVEREN.Data
 		// The name the data facade finds this proxy by, and the sounds the player muted (MuteType flags).
 		public const string NAME = "PlayerProxy";
 		public int muteType;
+		// The coins are kept on this device (no server): the shooter then reloads the local seed.
+		public bool LocalForCoin;
+		// Set while a lost dungeon battle is to be counted as passed (the player watched the ad for it).
+		public bool ReThink;
+		// How many reward weapons a dungeon boss gives, per boss level.
+		public int[] rewardNum = { 2, 3, 3, 4, 5 };
 
 		private CustomButtonCore core
 		{

@@ -426,6 +426,8 @@ namespace VELVEREN.Sound
 		UI_ChallengeSettleOpen,
 		Victory,
 		Defeat,
-		LEAVE
+		LEAVE,
+		// The common button click.
+		COMMONBUTTON
 	}
 }

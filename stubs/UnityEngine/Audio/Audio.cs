@@ -45,6 +45,16 @@ namespace UnityEngine
             paused = false;
         }
 
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f)
+        {
+            GameObject go = new GameObject("One shot audio");
+            go.transform.position = position;
+            AudioSource source = go.AddComponent<AudioSource>();
+            source.volume = volume;
+            source.PlayOneShot(clip);
+            Object.Destroy(go, clip != null ? clip.length : 0f);
+        }
+
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
             if (clip != null)

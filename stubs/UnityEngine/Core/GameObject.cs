@@ -94,6 +94,8 @@ namespace UnityEngine
             return default;
         }
 
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)

@@ -47,6 +47,8 @@ namespace UnityEngine
             get { return value; }
             set { this.value = Mathf.Clamp01(value); }
         }
+
+        public bool interactable = true;
     }
 
     public static class RectTransformUtility

@@ -1,0 +1,6 @@
+// The channels S_AudioCenter plays on: one source each.
+public enum AudioID
+{
+    Ui,
+    Sfx
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// One weapon entry of the backpack view (BackPackPanelView).
+public class BackPackItemView : MonoBehaviour
+{
+}

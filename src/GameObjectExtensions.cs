@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// Sizes an effect object: the object is scaled to its size class.
+public static class GameObjectExtensions
+{
+    public static void RendererCenter(this GameObject go, ObjectSize size)
+    {
+        go.transform.localScale = Vector3.one * (0.25f + 0.25f * (int)size);
+    }
+}

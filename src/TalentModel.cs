@@ -1,0 +1,33 @@
+// The player's talents (talent id -> level, in the player's data) and draws.
+using System.Collections.Generic;
+using System.Linq;
+using quarolio;
+using quarolio.data;
+
+public class TalentModel : Singleton<TalentModel>
+{
+    // The talents picked on another player's talent page.
+    public List<int> AnotherPlayerTalent = new List<int>();
+
+    private static PlayerInfo CurPlayer
+    {
+        get { return DataManager.Manager<PlayerManager>().GetCurPlayer(); }
+    }
+
+    // The talents at their top level: nothing more to draw for them.
+    public List<int> skillList
+    {
+        get { return CurPlayer.TalentSkills.Where(t => t.Value >= DBManager.Instance.GetConfigById<TalentDefine>(t.Key).maxLevel).Select(t => t.Key).ToList(); }
+    }
+
+    public int GetDrawCount()
+    {
+        return CurPlayer.DrawTalentCount;
+    }
+
+    // Whether the player has the talent already, so a draw of it raises its level.
+    public bool CheckIsUpgradeByID(int id)
+    {
+        return CurPlayer.TalentSkills.ContainsKey(id);
+    }
+}

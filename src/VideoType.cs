@@ -1,0 +1,5 @@
+// The kinds of rewarded video the game offers.
+public enum VideoType
+{
+    VideoSmall
+}

@@ -658,7 +658,13 @@ public partial class ArrowObject : MonoBehaviour {
 		mCam.SetTarget(null);
 	}
 
+	// The flight animation plays on every fake arrow that is shown.
 	void PlayArrowFlight() {
+		foreach(var aObj in this.fakeArrows) {
+			if(aObj.gameObject.activeSelf && aObj.arrowAnim != null) {
+				aObj.arrowAnim.Play();
+			}
+		}
 	}
 	
 	void HideFakeArrow() {

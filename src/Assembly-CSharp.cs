@@ -292,7 +292,12 @@ public enum LotteryResults
 	[Token(Token = "0x400047B")]
 	RewardWeapon,
 	[Token(Token = "0x400047C")]
-	RewardBuff
+	RewardBuff,
+	// The slot machine's stage draws: None is no reward, Change12 to Change14 a changed reward.
+	None = RewardNone,
+	Change12,
+	Change13,
+	Change14
 }
 
 /// <summary>
@@ -311,7 +316,12 @@ public enum LotteryStatus
 	[Token(Token = "0x400084E")]
 	SlowDown,
 	[Token(Token = "0x400084F")]
-	FindTarget
+	FindTarget,
+	// The slot machine's names: over (idle), begin (accelerating), turn, check (slowing to a stop).
+	LTY_OVER = None,
+	LTY_BEGIN = Accelerate,
+	LTY_TURN = UniformSpeed,
+	LTY_CHECK = SlowDown
 }
 
 [Token(Token = "0x20000E2")]
@@ -324,7 +334,13 @@ public enum LotteryType
 	[Token(Token = "0x4000853")]
 	Ad,
 	[Token(Token = "0x4000854")]
-	Over
+	Over,
+	// The draw button's states: a plain draw (the default), a draw again through an ad, and the
+	// ad draws of the two Chinese platforms.
+	LTY_DRAW = None,
+	LTY_DRAW_AGAIN = Ad,
+	LTY_DRAW_QQ = Over + 1,
+	LTY_DRAW_WX
 }
 
 [Token(Token = "0x2000282")]

@@ -10,6 +10,17 @@ public class AudioManager : MonoSingleton<AudioManager>
         return Instance;
     }
 
+    public static AudioManager instance
+    {
+        get { return Instance; }
+    }
+
+    // Plays a sound effect clip once, by its name.
+    public void PlaySound(string name)
+    {
+        music.PlayOneShot(Resources.Load<AudioClip>("Sound/" + name));
+    }
+
     protected override void OnAwake()
     {
         music = gameObject.AddComponent<AudioSource>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sound hooks called by audio name; these bodies play nothing.
+/// Sound hooks called by audio name; PlayBGM starts the lobby music, the effect hooks play nothing.
 /// </summary>
 public class AudioPlayer : MonoBehaviour {
 
@@ -12,5 +12,6 @@ public class AudioPlayer : MonoBehaviour {
     }
 
     public void PlayBGM() {
+        VELVEREN.Sound.SoundManager.GetInstance().PlayBGM((int)VELVEREN.Sound.SoundEnum.BGM_LOBBY);
     }
 }

@@ -22,6 +22,8 @@ public class BaseField : MonoBehaviour, IBaseField {
     {
         // Requires a child named "mainLight" with a Light component, otherwise Awake throws.
         sun = transform.Find("mainLight").GetComponent<Light>();
+        // Turns the sun to this map's light.
+        sun.transform.eulerAngles = Default_Main_Light;
 
         // Without a skybox, sky_mat stays null and windTakeEffect does nothing.
         if (RenderSettings.skybox != null)

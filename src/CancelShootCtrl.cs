@@ -35,7 +35,14 @@ public class CancelShootCtrl : MonoBehaviour, IPointerEnterHandler, IEventSystem
 	{
 	}
 
+	// Released on the cancel button: the shot being drawn or aimed is dropped.
 	public void OnPointerUp(PointerEventData eventData)
 	{
+		cancelTips.SetActive(false);
+		Shooter shooter = FindObjectOfType<Shooter>();
+		if (shooter != null)
+		{
+			shooter.UICancelAiming();
+		}
 	}
 }

@@ -1095,7 +1095,7 @@ public class DungonManager : Singleton<DungonManager>
                 continue;
             }
 
-            for (int index = 0; index < define.DungonProb.Length; index++)
+            for (int index = 0; index < define.DungonProb.Count; index++)
             {
                 curProbValue += define.DungonProb[index];
             }

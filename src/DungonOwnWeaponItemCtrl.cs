@@ -57,7 +57,7 @@ public partial class DungonOwnWeaponItemCtrl : MonoBehaviour
 
     void SetWeaponIcon()
     {
-        weaponName.text = GameTools.GetWeaponDefine(mWeaponID).WeaponName;
+        weaponName.text = GameTools.GetWeaponDefine(mWeaponID).name;
         weaponIcon.sprite = GameTools.GetAtlasSpriteIcon(GameTools.GetWeaponDefine(mWeaponID));
     }
 

@@ -1,4 +1,7 @@
+using System;
+using System.Collections;
 using Http.Proto;
+using UnityEngine;
 
 public partial class DungonOwnWeaponItemCtrl
 {
@@ -7,5 +10,12 @@ public partial class DungonOwnWeaponItemCtrl
     {
         InitData(kit.Id);
         ResetBullets();
+    }
+
+    // Keeps the ad mark up for a while after the ad, then runs the rest.
+    private IEnumerator AdHide(float seconds, Action done)
+    {
+        yield return new WaitForSeconds(seconds);
+        done();
     }
 }

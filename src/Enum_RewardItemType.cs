@@ -13,5 +13,7 @@ internal enum Enum_RewardItemType
 	Bullet,
 	// Token: 0x0400043E RID: 1086
 	[global::Il2CppDummyDll.Token(Token = "0x400043E")]
-	AttackRange
+	AttackRange,
+	// A weapon.
+	weapon
 }

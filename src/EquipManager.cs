@@ -30,7 +30,7 @@ public class EquipManager
         return DBManager.Instance.GetConfigById<MateEquipmentDefine>(equipID) != null && (IsHad(equipID) ? 1 : 0) <= level;
     }
 
-    private bool IsHad(int equipID)
+    public bool IsHad(int equipID)
     {
         PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
         MateEquipmentDefine equip = DBManager.Instance.GetConfigById<MateEquipmentDefine>(equipID);

@@ -19,6 +19,18 @@ public class EquipmentOriginInfo : MonoBehaviour
 	[Address(RVA = "0x1851584", Offset = "0x1851584", VA = "0x1851584")]
 	public void OnInit(int Id)
 	{
+		// The mate equipment's name, icon and where it comes from, with its fragments collected of
+		// the number needed.
+		quarolio.MateEquipmentDefine equipment = quarolio.DBManager.Instance.Tables.GetMateEquipmentByID(Id);
+		int collected;
+		DataManager.Manager<PlayerManager>().GetCurPlayer().FragmentCollected.TryGetValue(Id, out collected);
+		equipmentName.text = equipment.name;
+		icon.sprite = Resources.Load<Sprite>(equipment.iconName);
+		text_cur.text = collected.ToString();
+		text_all.text = equipment.maxFragmentCount.ToString();
+		mSlider.value = (float)collected / equipment.maxFragmentCount;
+		descriptionText.text = equipment.originDescription;
+		gameObject.SetActive(true);
 	}
 
 	// Token: 0x0600042F RID: 1071

@@ -36,25 +36,25 @@ public class EventListener : EventTrigger
     public BaseEventDelegate onDragBegin;
     public BaseEventDelegate onDragEnd;
 
-    public static new EventListener Get(GameObject go) { return null; }
+    public static new EventListener Get(GameObject go) { return go.GetComponent<EventListener>() ?? go.AddComponent<EventListener>(); }
 
-    public override void OnPointerClick(PointerEventData eventData) { }
+    public override void OnPointerClick(PointerEventData eventData) { onClick?.Invoke(gameObject, eventData); }
 
-    public override void OnPointerUp(PointerEventData eventData) { }
+    public override void OnPointerUp(PointerEventData eventData) { onUp?.Invoke(gameObject, eventData); }
 
-    public override void OnPointerDown(PointerEventData eventData) { }
+    public override void OnPointerDown(PointerEventData eventData) { onDown?.Invoke(gameObject, eventData); }
 
-    public override void OnPointerEnter(PointerEventData eventData) { }
+    public override void OnPointerEnter(PointerEventData eventData) { onEnter?.Invoke(gameObject, eventData); }
 
-    public override void OnPointerExit(PointerEventData eventData) { }
+    public override void OnPointerExit(PointerEventData eventData) { onExit?.Invoke(gameObject, eventData); }
 
-    public override void OnSelect(BaseEventData eventData) { }
+    public override void OnSelect(BaseEventData eventData) { onSelect?.Invoke(gameObject, eventData); }
 
-    public override void OnUpdateSelected(BaseEventData eventData) { }
+    public override void OnUpdateSelected(BaseEventData eventData) { onUpdateSelect?.Invoke(gameObject, eventData); }
 
-    public override void OnDrag(PointerEventData eventData) { }
+    public override void OnDrag(PointerEventData eventData) { onDrag?.Invoke(gameObject, eventData); }
 
-    public override void OnBeginDrag(PointerEventData eventData) { }
+    public override void OnBeginDrag(PointerEventData eventData) { onDragBegin?.Invoke(gameObject, eventData); }
 
-    public override void OnEndDrag(PointerEventData eventData) { }
+    public override void OnEndDrag(PointerEventData eventData) { onDragEnd?.Invoke(gameObject, eventData); }
 }

@@ -9,8 +9,12 @@ public class GameMateCtrl : MonoBehaviour
 	{
 	}
 
+	// The model shows the mate of this id; its data is correct once the mate is in the table.
 	public void OnInit(int mateId)
 	{
+		id = mateId;
+		curGameMate = DBManager.Instance.GetConfigById<GameMateDefine>(mateId);
+		isDataCorrect = curGameMate != null;
 	}
 
 	public void SetMateEquipmentInfo(int id, bool isComplete)

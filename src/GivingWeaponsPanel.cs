@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
-using static Common;
 
 /// <summary>
 /// The fields item, level, isWeapon and isPureFree are public but hidden from the Inspector, so

@@ -117,7 +117,13 @@ public partial class @Global : MonoBehaviour
         A,
         S,
         SS,
-        SSS
+        SSS,
+        // The reward tiles' colour names of the grades.
+        WHITE = C,
+        GREEN = B,
+        BLUE = A,
+        PURPLE = S,
+        GOLD = SS
     }
 
     public enum MonsterType
@@ -471,11 +477,14 @@ public partial class @Global : MonoBehaviour
 
     public static string GetLanguage(int id)
     {
-        // 判断阿拉伯语
+        if (DataManager.instance.StringsConfigsFileHelper.GetData(id) == null) {
+            return "";
+        }
+        // 判断阿拉伯语 (shaped and reversed for display)
         if (DataManager.instance.StringsConfigsFileHelper.GetData(id).ContainsKey("IdsArabic")) {
             string str = DataManager.instance.StringsConfigsFileHelper.GetData(id)["IdsArabic"];
             if (!string.IsNullOrEmpty(str)) {
-                return str;
+                return CytoRTLFix.ArabicFixer.Fix(str);
             }
         }
 
@@ -484,9 +493,6 @@ public partial class @Global : MonoBehaviour
         // 其他语言缺省显示英语，之前为葡萄牙语
         if (!DataManager.instance.StringsConfigsFileHelper.GetData(id).ContainsKey("Languages_" + (int)localId)) {
             localId = (int)DataManager.Language.English;
-        }
-        if (DataManager.instance.StringsConfigsFileHelper.GetData(id) == null) {
-            return "";
         }
         return DataManager.instance.StringsConfigsFileHelper.GetData(id)["Languages_" + (int)localId];
     }

@@ -36,7 +36,7 @@ public class ItemTipsController : MonoBehaviour
     /// </summary>
     public static void ShowItemTips(int itemID, Transform parentTrans, Vector3 pos, ItemBuffController itemBuff)
     {
-        if (mConfigManager.GetConfig<ItemConfig>().GetDataById(itemID, out ItemData item))
+        if (mConfigManager.GetConfig<ItemConfig>().GetDataById(itemID, out Config.ItemData item))
         {
             GameObject obj = Object.Instantiate(Resources.Load("prefabs/ui/panels/ab_ShowItemTips")) as GameObject;
             ItemTipsController itemTips = obj.GetComponent<ItemTipsController>();
@@ -47,7 +47,7 @@ public class ItemTipsController : MonoBehaviour
         }
         else
         {
-            Debuger.LogError("sh==You need to configure a neonatal item key to display this string content=itemID=" + itemID);
+            VELVEREN.Util.DebugEx.LogError("sh==You need to configure a neonatal item key to display this string content=itemID=" + itemID);
         }
     }
 

@@ -37,27 +37,45 @@ public class MateSkillContrl : MonoBehaviour
 
 	void Start()
 	{
+		HandleMateSkill();
 	}
 	private void OnDestroy()
 	{
 	}
+	// The skill of the mate the player fights beside, once that mate is collected: its info item
+	// in the list, and the remove-wind button when that is its skill.
 	private void HandleMateSkill()
 	{
+		int mateId = DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect;
+		hasSkill = IsCollected(mateId);
+		if (!hasSkill)
+		{
+			return;
+		}
+		GameObject item = Instantiate(goPrefab, content);
+		item.name = BTN_NAME;
+		item.GetComponent<MateSkillInfo>().OnInit(mateId);
+		ShowRemoveWindBtn();
 	}
 	
 	/// <summary>
-	/// Yields false whenever reached, since default(bool) is false.
+	/// Whether the player has the mate (all its fragments collected and claimed).
 	/// </summary>
 	private bool IsCollected(int mateId)
 	{
-		return default(bool);
+		return neo.MessageRecorder.Instance.GetMateIsHave(mateId);
 	}
 	private void ShowRemoveWindBtn()
 	{
+		quarolio.GameMateDefine mate = quarolio.DBManager.Instance.GetConfigById<quarolio.GameMateDefine>(DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect);
+		btn_removeWind.gameObject.SetActive(mate.mateSkillType == (int)MateSkillType.RemoveWindNextRound);
 	}
 	
+	// The skill is spent: the next round has no wind.
 	private void OnClickRemoveWind()
 	{
+		WindManager.Instance.OnOpenOrCloseWind(true);
+		btn_removeWind.gameObject.SetActive(false);
 	}
 	void OnShowSkillInfo()
 	{

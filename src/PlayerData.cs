@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Google.Protobuf;
 using UnityEngine;
 using System;
@@ -13,6 +15,12 @@ public class PlayerData
     // The running game's: the coins the level being entered rewards.
     public static readonly PlayerData Instance = new PlayerData();
     public int rewardCoin;
+
+    // The mate equipment the player has, by id.
+    public List<int> EquipmentState
+    {
+        get { return quarolio.DBManager.Instance.Tables.MateEquipment.Select(e => e.ID).Where(DataManager.Manager<EquipManager>().IsHad).ToList(); }
+    }
 
     // The string form is the player's protobuf bytes in base64.
     public static PlayerData ParseFrom(string str)

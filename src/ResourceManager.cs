@@ -9,6 +9,11 @@ public class ResourceManager : Singleton<ResourceManager>
         return Resources.Load<T>(Path.ChangeExtension(path.Replace("Assets/GameAssets/", ""), null));
     }
 
+    public Object GetResource(string path, System.Type type)
+    {
+        return Resources.Load(Path.ChangeExtension(path.Replace("Assets/GameAssets/", ""), null), type);
+    }
+
     public void Recycle(Object asset)
     {
         Resources.UnloadAsset(asset);

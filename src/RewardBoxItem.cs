@@ -11,6 +11,14 @@ public struct RewardItemData
     public int Id;
     public RewardItemType Type;
 
+    // The slot's place and object on the reward screens, and the item as the slot machine deals
+    // it: its kind (Global.ItemType), id and count.
+    public int index;
+    public GameObject GameObject;
+    public int itemType;
+    public int itemid;
+    public int count;
+
     public void Init(RewardItemType type, int count, int id)
     {
         this.Type = type;
@@ -22,6 +30,10 @@ public struct RewardItemData
 
 public class RewardBoxItem : MonoBehaviour
 {
+    // The reward box slot this item stands for, and its kind.
+    public int itemIndex;
+    public RewardItemType rewardItemType;
+
     [SerializeField] private GameObject LevelBack;
     [SerializeField] private GameObject LevelImg;
     

@@ -93,7 +93,7 @@ public class RewardBoxViwe : MonoBehaviour {
 
     /// <summary>
     /// ItemList and Datas share one flat index: 0-1 top items, 2-7 custom items, 8-10 bottom items.
-    /// Datas holds null for 2-7, so code reading Datas by index must avoid that range.
+    /// Datas holds empty entries for 2-7, so code reading Datas by index must avoid that range.
     /// </summary>
     void InitRewardItem() {
         AudioManager.instance.PlaySound(SoundConst.UI_pop);
@@ -135,8 +135,8 @@ public class RewardBoxViwe : MonoBehaviour {
             go.GetOrAddComponent<Button>().onClick.AddListener(() => HandleRewardData(RewardItemType.CustomItem, index));
 
             ItemList.Add(go);
-            // Null placeholder keeps Datas the same length and order as ItemList.
-            Datas.Add(null);
+            // Empty placeholder keeps Datas the same length and order as ItemList.
+            Datas.Add(default);
         }
 
         //底部3个item 及 父节点
@@ -162,6 +162,26 @@ public class RewardBoxViwe : MonoBehaviour {
         }
 
         InitData();
+    }
+
+    /// <summary>
+    /// Rolls the box's rewards: coins as the level rewards them, a box, the cash drawn by weight
+    /// (twice), and the weapon on offer (the first not had yet) with where its model sits.
+    /// </summary>
+    private void InitData() {
+        DollarNum = new List<float> { 10f, 5f, 3f, 2f, 1f };
+        DollarWei = new List<float> { 0.001f, 0.009f, 0.03f, 0.06f, 0.9f };
+        DollarWeightNum = new WeightNum(DollarNum, DollarWei);
+
+        var level = quarolio.DBManager.Instance.Tables.GetLevelByID(StageModel.I.GetPlayerLevel());
+        var coins = new RewardedItem();
+        coins.CreateReward(level != null ? level.rewardedItems : string.Empty);
+        var weapon = mWeaponList.Find(w => !WeaponModel.I.FetchWeaponFromHeap(w.Id).HasWeapon()) ?? mWeaponList[0];
+
+        MaxRewardWeapon = new List<int> { weapon.Id };
+        rewardCount = new List<int> { coins.num, 1, (int)DollarWeightNum.GetData(), weapon.Id, 0, (int)DollarWeightNum.GetData() };
+        PositDic = new Dictionary<int, List<int>> { { weapon.Id, new List<int> { 0, 0, 0 } } };
+        ScaleDic = new List<float> { 1f, 1f, 1f, 1f };
     }
 
     /// <summary>
@@ -623,7 +643,7 @@ public class RewardBoxViwe : MonoBehaviour {
         LeanTween.delayedCall(3, () => {
             var newMateId = mEquipmentList.Find(p => p.AwardWeaponId == weaponData.Id).mateId;
             Debug.Log("Show MateDetailUI: " + newMateId);
-            var playerProxy = Facade.Instance.RetrieveProxy(AW.Const.PlayerProxy.PROXY_NAME) as VELVEREN.Data.PlayerProxy;
+            var playerProxy = VELVEREN.Data.Facade.Instance.RetrieveProxy(AW.Const.PlayerProxy.PROXY_NAME) as VELVEREN.Data.PlayerProxy;
             UIManager.instance.Open(UIName.MateDetailUI, newMateId, playerProxy.mateInfoDatas[newMateId][0].Level.Int(), weaponData.Id, (Action)(() => {
                 var weaponIndexInCategory = WeaponModel.I.GetWeaponIndexInCategory(weaponData.Id);
                 var nextWeaponIndex = playerProxy.weaponDatas[weaponData.Id][0].Rest;
@@ -790,7 +810,7 @@ public class RewardBoxViwe : MonoBehaviour {
             Destroy(treasureWindow.gameObject);
 
 
-            var playerProxy = Facade.Instance.RetrieveProxy(AW.Const.PlayerProxy.PROXY_NAME) as VELVEREN.Data.PlayerProxy;
+            var playerProxy = VELVEREN.Data.Facade.Instance.RetrieveProxy(AW.Const.PlayerProxy.PROXY_NAME) as VELVEREN.Data.PlayerProxy;
 
             playerProxy.subtractLife = false;
 
@@ -807,7 +827,7 @@ public class RewardBoxViwe : MonoBehaviour {
 
                 BattleMapManager.instance.ClearMapDatas();
 
-                DebugEx.LogWarning("NextLevelData");
+                VELVEREN.Util.DebugEx.LogWarning("NextLevelData");
                 Destroy(treasureWindow.gameObject);
             }, 1);
 
@@ -840,7 +860,7 @@ public class RewardBoxViwe : MonoBehaviour {
                             ClawController.reversFingerprint = false;
                             UIManager.instance.Open(UIName.UnlockWeaponView, newMateId, unlockQueue, (Action)(() => {
                                 LeanTween.cancel(ltd.id);
-                                var playerProxy1 = Facade.Instance.RetrieveProxy(AW.Const.PlayerProxy.PROXY_NAME) as VELVEREN.Data.PlayerProxy;
+                                var playerProxy1 = VELVEREN.Data.Facade.Instance.RetrieveProxy(AW.Const.PlayerProxy.PROXY_NAME) as VELVEREN.Data.PlayerProxy;
                                 // 添加一个武器
                                 var weaponIndexInCategory = WeaponModel.I.GetWeaponIndexInCategory(curWeapon.name.Int());
                                 playerProxy1.weaponDatas[weaponIndexInCategory][0].Rest = 0;

@@ -137,8 +137,12 @@ public partial class RewardRandomInfo
         return result;
     }
 
+    // Stores a level's draw: the reward id the level gives (read back as "HasReward" + level) and
+    // the lottery result.
     public static void SetRewardID(LotteryResults type, int level, int rewardId)
     {
+        LocalSave.SetInt("HasReward" + level, rewardId);
+        LocalSave.SetInt(lotteryNumber, (int)type);
     }
 
     public static void SetRewardID_stage(int level, int rewardId)

@@ -9,9 +9,18 @@ public class RewardedItem
     public int subType;
     public int num;
 
+    // Reads a reward written "type:num" or "type:subType:num" (type a Global.RewardedItemType);
+    // an empty text leaves it empty.
     public void CreateReward(string str)
     {
-
+        if (string.IsNullOrEmpty(str))
+        {
+            return;
+        }
+        string[] parts = str.Split(':');
+        type = (Global.RewardedItemType)int.Parse(parts[0]);
+        subType = parts.Length > 2 ? int.Parse(parts[1]) : 0;
+        num = int.Parse(parts[parts.Length - 1]);
     }
 
     /// <summary>

@@ -821,7 +821,7 @@ public partial class Shooter : MonoBehaviour
             CrosshairObject.Instance.Unlock(); // 解除紅心(瞄準中)的狀態（黄色）
         }
 
-        Vector3 WPos = GameData.Instance.targetWindPos;
+        Vector3 WPos = WindManager.Instance.WindWithRotation(transform);
 
         //init ShootData
 

@@ -12,7 +12,7 @@ public class SlotMachineItem : MonoBehaviour
     [HideInInspector]
     public int Id = 0;
     [HideInInspector]
-    public RewardItemData Data = null;
+    public RewardItemData Data = default;
 
     [SerializeField]
     private GameObject IconB;//默认白色底图
@@ -52,6 +52,50 @@ public class SlotMachineItem : MonoBehaviour
     private Text StateImgTxt_Txt;
 
     SpriteAtlas m_spriteAtlas;
+
+    // The prize of this slot (its kind and amount) and how fast the machine stops on it.
+    public RewardItemType RewardType;
+    public int Index;
+    public float Velocity = 1f;
+
+    public void Init(SlotMachineView view)
+    {
+        ClearState();
+        ResetScale();
+    }
+
+    // The turning light reaches this slot; the target slot shows a little larger.
+    public void SelectIn(bool isTarget)
+    {
+        UpdateSelect(true);
+        transform.localScale = isTarget ? Vector3.one * 1.1f : Vector3.one;
+    }
+
+    public void SelectOut()
+    {
+        UpdateSelect(false);
+        ResetScale();
+    }
+
+    // The machine stopped on this slot.
+    public void SelectOver()
+    {
+        UpdateSelect(false);
+        UpdateComplete(true);
+        CompleteMask.SetActive(true);
+    }
+
+    public void ClearState()
+    {
+        UpdateSelect(false);
+        UpdateComplete(false);
+        CompleteMask.SetActive(false);
+    }
+
+    public void ResetScale()
+    {
+        transform.localScale = Vector3.one;
+    }
 
     //物品属性初始化
     public void InitState(RewardItemData data, int id)

@@ -130,7 +130,7 @@ public class SlotMachineReward : MonoBehaviour
                     Datas[j].itemid,
                     Datas[j].count,
                     true);
-        item1.transform.FindDeepChild("StateTxt").gameObject.SetActive(false);
+        item1.transform.FindDeep("StateTxt").gameObject.SetActive(false);
 
         OnPurchaseClose();
     }

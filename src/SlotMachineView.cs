@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
+using ixdato;
 using LuaFramework;
 using quarolio;
 using neo_push;
@@ -25,6 +26,7 @@ public class SlotMachineView : MonoBehaviour
     [SerializeField] private GameObject BtnStateClose;
     [SerializeField] private Transform KeyAnimEndPos;
     [SerializeField] private Animation Anims;
+    [SerializeField] private SlotMachineReward RewardPanel;  //奖励界面
     
     private LTDescr Machineltd = null;
     private LTDescr Delayltd = null;
@@ -51,6 +53,7 @@ public class SlotMachineView : MonoBehaviour
     private float SpeedNum;                  //当前转动间隔  
     private float DisFrame;                  //转动计数
     private float SumFrame;                  //到目标矿车的总帧数
+    private float StepTime;                  //距上一步的时间
 
     private int MaxCount;                    //最大转动次数
     private int PrevId;                      //上一次停的格子
@@ -103,6 +106,20 @@ public class SlotMachineView : MonoBehaviour
 
     private void Update()
     {
+        // Turns the ring one item every SpeedNum seconds; a full turn counts one play. SelectOver
+        // starts the stop once the turning has been checked and the plays reach MaxCount.
+        if (LtyStatus == LotteryStatus.LTY_TURN || (LtyStatus == LotteryStatus.LTY_CHECK && PlayCount < MaxCount))
+        {
+            StepTime += Time.deltaTime;
+            if (StepTime >= SpeedNum)
+            {
+                StepTime = 0f;
+                SelectNext();
+                if (CurrId == 0) PlayCount++;
+                SelectOver();
+            }
+        }
+
         if (DrawBtnEnabled)
         {
             // While the draw button is enabled and this check returns false, a reward ad load is
@@ -232,6 +249,7 @@ public class SlotMachineView : MonoBehaviour
                 var curId = ResList[0];
                 ResList.RemoveAt(0);
                 TipMessage();
+                RewardPanel.OnShow(new List<RewardItemData> { Items[curId].Data });
                 HandleRewardData(Items[curId].RewardType, Items[curId].Index);
                 PlayMachine();
             });
@@ -247,6 +265,8 @@ public class SlotMachineView : MonoBehaviour
                 if (BtnStatus == LotteryType.LTY_DRAW)
                 {
                     PlayMachine();
+                    // The prize of a draw that started, given when the machine stops.
+                    if (LtyStatus == LotteryStatus.LTY_BEGIN && ResList.Count == 0) ResList.Add(TargId);
                 }
                 else
                 {
@@ -314,6 +334,7 @@ public class SlotMachineView : MonoBehaviour
         }
         // TargId lies in 1..MaxCount inclusive because the int upper bound is exclusive.
         TargId = Random.Range(1, MaxCount + 1);
+        Item = Items[TargId];
 
         if (ResList.Count > 0)
         {

@@ -12,21 +12,40 @@ public class SoundController : MonoBehaviour {
     public Dictionary<string, AudioSource> sounds;
     private static SoundController _instance;
 
-    void Awake() { }
+    void Awake()
+    {
+        sounds = new Dictionary<string, AudioSource>();
+        foreach (AudioSource source in GetComponentsInChildren<AudioSource>())
+            if (source != bgm && source.clip != null)
+                sounds[source.clip.name] = source;
+    }
 
     void Start() { }
 
     void Update() { }
 
-    public void Play(string soundName) { }
+    public void Play(string soundName)
+    {
+        if (IsSoundOn())
+            sounds[soundName].Play();
+    }
 
-    public void Play(string soundName, float delaySecs) { }
+    public void Play(string soundName, float delaySecs)
+    {
+        StartCoroutine(PlayAfter(soundName, delaySecs));
+    }
+
+    private System.Collections.IEnumerator PlayAfter(string soundName, float delaySecs)
+    {
+        yield return new WaitForSeconds(delaySecs);
+        Play(soundName);
+    }
 
     public void Stop(string soundName) { }
 
     public bool IsSoundOn()
     {
-        bool result = false;
+        bool result = VELVEREN.Sound.SoundManager.GetInstance().IsSoundOn();
         return result;
     }
 

@@ -343,6 +343,29 @@ public class UIManager: MonoBehaviour
         openedUIs.Add(new KeyValuePair<string, GameObject>(path, Instantiate(Resources.Load<GameObject>(path), transform)));
     }
 
+    // The arguments each panel opened by name was given (its data and what to do on closing).
+    public readonly Dictionary<string, object[]> openArgs = new Dictionary<string, object[]>();
+
+    // Opens the panel of a name (its prefab is Resources/UI/<name>) with its arguments.
+    public void Open(string name, params object[] args)
+    {
+        openArgs[name] = args;
+        OpenUI("UI/" + name);
+    }
+
+    // The UI of the scene.
+    public static UIManager Manager
+    {
+        get { return FindObjectOfType<UIManager>(); }
+    }
+
+    // Opens the panel of a UI id (its prefab is Resources/UI/<id>) and gives its T.
+    public T OpenUI<T>(int id) where T : Component
+    {
+        OpenUI("UI/" + id);
+        return openedUIs[openedUIs.Count - 1].Value.GetComponent<T>();
+    }
+
     // Goes back to the panel of a path: the panels opened after it close, and it opens when it is
     // not open.
     public void BackUI(string path)

@@ -53,8 +53,25 @@ public class UIShootResult : MonoBehaviour
     [SerializeField]
     private Text txt_Miss_Result;
 
+    /// <summary>
+    /// Shows the ring scored, or the combo when the shot hit several targets, with the grade for a
+    /// new achievement (great, wonderful from 8, perfect at 10). Returns how long it stays.
+    /// </summary>
     public float ShowRingNum(int num, int countOfHit, bool isMakeAchievement, Global.WeaponType type)
     {
+        common.SetActive(countOfHit <= 1);
+        combo.SetActive(countOfHit > 1);
+        txt_Result_Common.text = num.ToString();
+        comboCount.text = countOfHit.ToString();
+        comboScore.text = (num * countOfHit).ToString();
+        achievement.gameObject.SetActive(isMakeAchievement);
+        if (num >= 10)
+            achievement.sprite = Global.isCnVersion ? perfect_cn : perfect;
+        else if (num >= 8)
+            achievement.sprite = Global.isCnVersion ? Wonderful_cn : Wonderful;
+        else
+            achievement.sprite = Global.isCnVersion ? great_cn : great;
+        animCtrl.Play();
         return 1.0f;
     }
 

@@ -1,19 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using quarolio;
-using quarolio.data;
 
 // The rank mode of the villas levels: its weapons by id, which of them the player has, the
-// chapter and good being played, and the mode's money (the player's dollars).
+// chapter and good being played, and the mode's money.
 public class VillasLevelRankLogic
 {
     public int CurChapterID;
     public int CurGoodID;
-
-    private static PlayerInfo Player
-    {
-        get { return DataManager.Manager<PlayerManager>().GetCurPlayer(); }
-    }
 
     public Dictionary<int, RankWeaponInfoItem> WeaponTable
     {
@@ -26,14 +20,13 @@ public class VillasLevelRankLogic
         return weapon != null && (weapon.isCommon == 1 || WeaponManager.IsOwned(weapon));
     }
 
-    // Adds change (when given) to the money, saving it, and returns the money now held.
+    // Adds change (when given) to the money, the player's dollars, and returns the dollars held.
     public int GetOneMoney(int change = 0)
     {
         if (change != 0)
         {
-            Player.Dollars += change;
-            DataManager.Manager<PlayerManager>().Save();
+            MoneySys.Instance.AddContribution(change);
         }
-        return Player.Dollars;
+        return MoneySys.Instance.ContributionNum;
     }
 }

@@ -11,7 +11,7 @@ public class WeaponCenter
     // A weapon's place in the unlock list that WebUnlockMgr records, by weapon id.
     public static Dictionary<int, int> WeaponC2WUnlockIndex = new Dictionary<int, int>();
 
-    // The weapon given after this many watched ads.
+    // The weapon given after this many watched ads: the first one unlocked at that level.
     public static Dictionary<int, int> adRewardWeapon = new Dictionary<int, int>();
 
     public List<WeaponDefine> weaponList;

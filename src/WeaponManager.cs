@@ -26,6 +26,19 @@ public static class ConstraintType
 public class WeaponData : WeaponDefine
 {
     public int[] attributes;
+
+    // The config of a weapon id (its table row), null for an unknown id.
+    public static WeaponDataConfig getDataById(int id)
+    {
+        WeaponDefine row = DBManager.Instance.Tables.GetWeaponByid(id);
+        return row == null ? null : new WeaponDataConfig { define = row };
+    }
+}
+
+// A weapon's config: its table row.
+public class WeaponDataConfig
+{
+    public WeaponDefine define;
 }
 
 public static class WeaponDefineEx

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using quarolio;
 using UnityEngine;
 
-// A weapon as the shop shows it: its row and whether the player has it.
+// A weapon as the shop shows it: its row and whether the player has it; and the shop's weapons.
 public class WeaponModel
 {
     public enum WeaponState
@@ -16,6 +17,28 @@ public class WeaponModel
     public WeaponDefine model;
 
     public WeaponState state;
+
+    // The shop's weapons as a whole.
+    public static readonly WeaponModel I = new WeaponModel();
+
+    // A weapon's place among the weapons of its type, in shop order.
+    public int GetWeaponIndexInCategory(int weaponId)
+    {
+        WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponId);
+        return DBManager.Instance.Tables.Weapon.Where(w => w.weaponType == weapon.weaponType).OrderBy(w => w.orderNum).ToList().IndexOf(weapon);
+    }
+
+    // The weapon of an id as the shop shows it.
+    public WeaponModel FetchWeaponFromHeap(int weaponId)
+    {
+        WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponId);
+        return new WeaponModel { model = weapon, state = weapon.isCommon == 1 || WeaponManager.IsOwned(weapon) ? WeaponState.Bought : WeaponState.NotBuy };
+    }
+
+    public bool HasWeapon()
+    {
+        return state != WeaponState.NotBuy;
+    }
 }
 
 // What the client keeps between views: the weapon won last.

@@ -24,7 +24,9 @@ public class WindBuffChangeAni : MonoBehaviour
         OnAniComplete();
     }
 
+    // Back to the start point, ready for the next change.
     private void OnAniComplete()
     {
+        transform.position = initPos.position;
     }
 }

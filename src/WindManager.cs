@@ -21,17 +21,38 @@ public class WindManager
     /// </summary>
     public float currPlayRate { private get; set;}
 
+    // Wind above this force blows strong.
+    public const float STRONG_WIND = 5f;
+
+    private static WindManager instance;
+    private bool windClosed;
+
     public static WindManager Instance
     {
-        get { return null; }
+        get
+        {
+            if (instance == null)
+            {
+                instance = new WindManager();
+            }
+            return instance;
+        }
     }
 
+    // A closed wind (a mate's skill) no longer pushes shots until it is opened again.
     public void OnOpenOrCloseWind(bool close)
     {
+        windClosed = close;
     }
 
+    // A new battle: calm, its winds drawn from the seed `count`.
     public void Init(int count)
     {
+        scriptRandom = new RandomGenerator(count);
+        m_activatedWindForce = Vector3.zero;
+        curWindPower = WindPower.None;
+        lastWindPower = WindPower.None;
+        windClosed = false;
     }
 
     public void Clear()
@@ -41,11 +62,29 @@ public class WindManager
     private WindPower getWindPower(Vector3 wind)
     {
         var currentPower = WindPower.None;
+        if (wind.magnitude > STRONG_WIND)
+            currentPower = WindPower.Strong;
+        else if (wind.magnitude > 0)
+            currentPower = WindPower.Weak;
         return currentPower;
     }
 
+    /// <summary>
+    /// The round's wind: it blows in WindRate percent of the rounds, with a force from
+    /// MinWindPower to MaxWindPower, from any side over the ground; a direction of 0 blows toward
+    /// the player (0,0,-1).
+    /// </summary>
     public void CalcWind(RoundFactorGCfg round_factor)
     {
+        m_activatedWindForce = Vector3.zero;
+        if (scriptRandom.next(100) < round_factor.WindRate)
+        {
+            float power = scriptRandom.next(round_factor.MinWindPower, round_factor.MaxWindPower + 1);
+            float angle = scriptRandom.next(360) * Mathf.Deg2Rad;
+            m_activatedWindForce = new Vector3(Mathf.Sin(angle), 0, -Mathf.Cos(angle)) * power;
+        }
+        lastWindPower = curWindPower;
+        curWindPower = getWindPower(m_activatedWindForce);
     }
 
     void UpdateWind()
@@ -70,8 +109,9 @@ public class WindManager
         }
     }
 
-    public Vector3 realWind { get{ return Vector3.zero; } }
-    public Vector3 realWindWithBuff { get { return Vector3.zero; } }
+    public Vector3 realWind { get{ return windClosed ? Vector3.zero : m_activatedWindForce; } }
+    // The wind a shot feels: what the player's wind resistance leaves of it.
+    public Vector3 realWindWithBuff { get { return realWind * (1f - windResistance); } }
 
     public Vector3 WindWithRotation(Transform transform)
     {

@@ -142,6 +142,13 @@ internal enum RewardBoxType
   Normal,
   Ad,
   Level5or10,
+  // What the reward box opens into.
+  Other,
+  Coin,
+  OpenBox,
+  Cash,
+  Weapon,
+  Wei,
 }
 
 /// <summary>
@@ -151,6 +158,10 @@ internal enum RewardBoxType
 public class RewardInfo
 {
   public Dictionary<RewardType, RewardItem> rewardInfoDic;
+  // A row of the in-battle reward tables: what it gives, the reward it changes to, its weight.
+  internal Enum_RewardItemType RewardType;
+  public int rewardChange;
+  public int WeightInfo;
 }
 
 public class RewardItem
@@ -165,6 +176,18 @@ public enum RewardItemType
   Dollars,
   WeaponFagments,
   MateFragments,
+  // The reward box's and the slot machine's names for these, and their other rewards.
+  DOLLAR = Dollars,
+  WEAPON_FRAGMENT = WeaponFagments,
+  EQUIPMENT_FRAGMENT = MateFragments,
+  CustomItem = MateFragments + 1,
+  Weapon,
+  WEAPON_FOREVER,
+  WEAPON_THREEDAYS,
+  Rewarditem_Jewel,
+  Rewarditem_Key,
+  Rewarditem_Coin,
+  Rewarditem_MEquipBox,
 }
 
 public enum RewardType
@@ -175,6 +198,11 @@ public enum RewardType
   LowWeapon,
   HighCurrency,
   LowCurrency,
+  // The in-battle buffs.
+  ChangeBulletRange,
+  ChangeAttackRange,
+  ReduceFirePeriod,
+  FastReload,
 }
 
 public class RoundFactorGCfg

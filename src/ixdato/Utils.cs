@@ -5,6 +5,12 @@ using TMPro;
 
 namespace ixdato {
     public class Utils {
+        // Shows the tip of a language id over the scene's canvas.
+        public static void ShowTipPanel(int tipId) {
+            Canvas canvas = Object.FindObjectOfType<Canvas>();
+            Common.ShowTips(GameLanguage.GetText(tipId.ToString()), canvas != null ? canvas.transform : null);
+        }
+
         /// <summary>
         /// A GraphicRaycaster is added only together with a new Canvas, so an object that already
         /// has a Canvas keeps its own raycaster setup. On a nested canvas, sortingOrder takes

@@ -22,22 +22,43 @@ namespace ixdato
 
 		private void Awake()
 		{
+			rectTrans = transform as RectTransform;
+			if (playOnAwake)
+				Play();
 		}
 
+		// Moves the anchored position from -> to over during seconds after delay; forever repeats it.
 		public void Play()
 		{
+			mReverse = false;
+			mDoUpdate = true;
+			mLastUpdateTime = Time.time + delay;
 		}
 
 		public void PlayReverse()
 		{
+			mReverse = true;
+			mDoUpdate = true;
+			mLastUpdateTime = Time.time + delay;
 		}
 
 		public void Stop()
 		{
+			mDoUpdate = false;
 		}
 
 		private void Update()
 		{
+			if (!mDoUpdate || Time.time < mLastUpdateTime)
+				return;
+			float t = during > 0f ? Mathf.Clamp01((Time.time - mLastUpdateTime) / during) : 1f;
+			mPos = Vector2.LerpUnclamped(from, to, animationCurve.Evaluate(mReverse ? 1f - t : t));
+			rectTrans.anchoredPosition = mPos;
+			if (t >= 1f)
+			{
+				mDoUpdate = forever;
+				mLastUpdateTime = Time.time;
+			}
 		}
 	}
 }

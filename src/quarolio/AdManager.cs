@@ -18,6 +18,24 @@ namespace quarolio
         /// without a null check, so this object must have woken before they fire.
         /// </summary>
         public static AdManager instance { get; private set; }
+
+        public static AdManager Instance { get { return instance; } }
+
+        // The rewarded ad of a place in the game (pos): whether one is loaded, loading one, and
+        // showing it (false when none is loaded).
+        public bool IsLoadedRewardAd(string pos) { return HasLoadedRewardedAd; }
+
+        public void LoadRewardAd(string pos) { LoadRewardedAd(); }
+
+        public bool ShowRewardAd(string pos)
+        {
+            if (!HasLoadedRewardedAd)
+            {
+                return false;
+            }
+            LoadAndShowRewardedAd((success, rewardId, rewardNum) => Debug.Log("Reward ad at " + pos + ": " + success));
+            return true;
+        }
         public static bool IsInitialized {
             get {
                 // Reflects only whether the ad configuration is valid, not whether any network SDK

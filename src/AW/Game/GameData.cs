@@ -2,8 +2,7 @@ using UnityEngine;
 
 namespace AW.Game
 {
-    // The run's shooting settings: screen shape, touch-to-shoot, indoor field, load mode and the
-    // wind point the current target is read against.
+    // The run's shooting settings: screen shape, touch-to-shoot, indoor field and load mode.
     public class GameData
     {
         public enum LoadMode
@@ -30,7 +29,6 @@ namespace AW.Game
         public bool mIndoor;
         public bool IsCardboard840;
         public LoadMode loadMode = LoadMode.Normal;
-        public Vector3 targetWindPos;
 
         public PlayerProp PlayerProp = new PlayerProp();
 

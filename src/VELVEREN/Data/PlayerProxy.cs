@@ -8,7 +8,7 @@ namespace VELVEREN.Data
 {
 	// Token: 0x020004CE RID: 1230
 	[Modle(type = DataSource.FromLocal)]
-	public class PlayerProxy : IModelNetwork
+	public partial class PlayerProxy : IModelNetwork
 	{
 		private LocalUserManager local;
 

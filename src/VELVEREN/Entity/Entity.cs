@@ -51,7 +51,7 @@ namespace VELVEREN.Entity
 	{
 		public MediatorPlug()
 		{
-			mEntityType = EntityType.Mediator;
+			mEntityType = EntityType.Entity_MediatorPlug;
 		}
 		#region  AOP::PreDefine  
 		/// <summary>

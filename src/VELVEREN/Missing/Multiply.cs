@@ -5,6 +5,7 @@ namespace VELVEREN.Missing
 	/// </summary>
 	public class Multiply : IEnvironment_Missing_Rebuild
 	{
-		public MissingFieldSuit[] getMissing() => default;
+		// The environment object itself, with the multiplying particle shader.
+		public MissingFieldSuit[] getMissing() => new[] { new MissingFieldSuit { GoInHierarchy = "", ShaderName = "Mobile/Particles/Multiply" } };
 	}
 }

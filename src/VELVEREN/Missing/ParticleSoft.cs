@@ -7,7 +7,8 @@ namespace VELVEREN.Missing
 	{
 		public MissingFieldSuit[] getMissing()
 		{
-			return null;
+			// The environment object itself, with the soft additive particle shader.
+			return new[] { new MissingFieldSuit { GoInHierarchy = "", ShaderName = "Particles/Additive (Soft)" } };
 		}
 	}
 }

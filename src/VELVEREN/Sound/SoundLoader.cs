@@ -17,7 +17,14 @@ namespace VELVEREN.Sound
         private const string SoundFolder = "Sound";//声音资源目录
         public AudioClip Load(string name, Loader.ResCacheMode mode)
         {
-            return null;
+            AudioClip clip;
+            if (!container.TryGetValue(name, out clip))
+            {
+                clip = Resources.Load<AudioClip>(SoundFolder + "/" + name);
+                if ((mode & Loader.ResCacheMode.Cache) != 0)
+                    container[name] = clip;
+            }
+            return clip;
         }
 
         /// <summary>
@@ -26,11 +33,17 @@ namespace VELVEREN.Sound
         /// </summary>
         public void LoadAsync(string name, Loader.ResCacheMode mode, Action<AudioClip, string> jobdone)
         {
+            SoundEngine.Instance.StartCoroutine(asyncLoad(SoundFolder + "/" + name, name, mode, jobdone));
         }
 
         private IEnumerator asyncLoad(string path, string name, Loader.ResCacheMode mode, Action<AudioClip, string> jobdone)
         {
-            yield break;
+            ResourceRequest request = Resources.LoadAsync<AudioClip>(path);
+            yield return request;
+            AudioClip clip = request.asset as AudioClip;
+            if ((mode & Loader.ResCacheMode.Cache) != 0)
+                container[name] = clip;
+            jobdone(clip, name);
         }
 
     }

@@ -14,6 +14,12 @@ namespace VELVEREN.Sound
     {
         Sound_Music = 1 << 0,    //背景音乐
         Sound_SoundFx = 1 << 1,  //音效
+        // The names the settings screens use for the same bits.
+        BGM = Sound_Music,
+        MUSIC = Sound_Music,
+        Sound = Sound_SoundFx,
+        SOUND = Sound_SoundFx,
+        All = Sound_Music | Sound_SoundFx,
     }
 
     public static class MuteTypeCls
@@ -35,6 +41,11 @@ namespace VELVEREN.Sound
         public static MuteType clear(this MuteType flags, MuteType totest) {
             return flags & totest;
         }
+
+        // The same test on a table row's LayerType bits.
+        public static bool check(this int flags, int totest) {
+            return (flags & totest) == totest;
+        }
     }
 
     /// <summary>
@@ -46,11 +57,12 @@ namespace VELVEREN.Sound
         private const int AUDIO_BGM_MUSK = 1;
         private const int AUDIO_FX_MUSK = 254;
 
-        VELVEREN.Data.PlayerProxy playerProxy;
         SoundLoader loader = new SoundLoader();
 
         ///由于需要控制多个声音同时播放，这里会创建一个层级的抽象成一个SoundEngine
-        SoundEngine engine;
+        SoundEngine engine { get { return SoundEngine.Instance; } }
+
+        private static SoundManager instance;
 
         /// <summary>
         /// Read from player info on every access, so a change to the stored setting applies from
@@ -58,7 +70,7 @@ namespace VELVEREN.Sound
         /// </summary>
         private MuteType muteType
         {
-            get { return (MuteType)playerProxy.Player_info.Sound; }
+            get { return LocalDB.Instance.PlayerData.Sound; }
         }
 
 
@@ -68,6 +80,13 @@ namespace VELVEREN.Sound
             {
                 return instance;
             }
+        }
+
+        public static SoundManager GetInstance()
+        {
+            if (instance == null)
+                instance = new SoundManager();
+            return instance;
         }
 
 
@@ -234,6 +253,43 @@ namespace VELVEREN.Sound
         public void StopAll()
         {
             engine.StopAll();
+        }
+
+        /// <summary>
+        /// Plays the effect; onEnd runs once it has played its length (at once when the table lacks it).
+        /// </summary>
+        public void PlaySound(SoundEnum se, Action onEnd = null)
+        {
+            float length = PlaySoundfx(se) < 0 ? 0 : getSoundTime((int)se);
+            if (onEnd != null)
+                engine.StartCoroutine(AfterSeconds(length, onEnd));
+        }
+
+        private static System.Collections.IEnumerator AfterSeconds(float seconds, Action action)
+        {
+            yield return new WaitForSeconds(seconds);
+            action();
+        }
+
+        /// <summary>
+        /// Silences the breath of the shot being prepared (while the guide talks) and brings it back.
+        /// </summary>
+        public void MutePrepareShootSound(bool mute)
+        {
+            var soundData = AWTableOP.Instance.Sound((int)SoundEnum.SE_READYBREATH);
+            engine.SetVolume(loader.Load(soundData.path, Loader.ResCacheMode.Cache), mute ? 0 : soundData.volume * 0.01f);
+        }
+
+        /// <summary>
+        /// The settings' switch: flips the mute of music or effects, saves it, tells the IGameState
+        /// listeners and returns the new flags.
+        /// </summary>
+        public MuteType SwitchMute(MuteType type)
+        {
+            LocalDB.Instance.PlayerData.SetMute(type, !muteType.check(type));
+            if (AWCore.Core.GameFSM != null)
+                AWCore.Core.GameFSM.ChangeState(VELVEREN.FSM.GameState.MuteChanged);
+            return muteType;
         }
 
     }

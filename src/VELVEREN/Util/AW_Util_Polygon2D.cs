@@ -5,6 +5,10 @@ namespace VELVEREN.Util {
 		public Vector2[] Vects => _verticles;
 		protected readonly Vector2[] _verticles;
 
+		public Polygon2D(Vector2[] verticles) {
+			_verticles = verticles;
+		}
+
 		/// <summary>
 		/// Even-odd rule: each edge crossing to the left of the point flips the result, so an odd
 		/// count means inside. Null or empty arrays give false.
@@ -31,6 +35,10 @@ namespace VELVEREN.Util {
 		}
 	}
 	public partial class Inverse_Polygon2D : Polygon2D {
+		// The polygon with a hole: everything inside the outer square and outside the given vertices.
+		public Inverse_Polygon2D(Vector2[] verticles) : base(verticles) {
+		}
+
 		public static Inverse_Polygon2D create(Vector2[] vertices) {
 			// Layout: square corners, the first corner again, the vertices, then that corner
 			// again. For example, 3 vertices give 9 entries.

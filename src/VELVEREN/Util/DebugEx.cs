@@ -16,6 +16,7 @@ namespace VELVEREN.Util
         [Conditional("DEBUG")]
         public static void Log(string message, string color = GREEN)
         {
+            Debug.Log(message);
         }
 
         [Conditional("UNITY_EDITOR")]
@@ -28,6 +29,7 @@ namespace VELVEREN.Util
         [Conditional("DEBUG")]
         public static void LogWarning(string message, string color = YELLOW)
         {
+            Debug.LogWarning(message);
         }
 
         [Conditional("UNITY_EDITOR")]
@@ -40,6 +42,7 @@ namespace VELVEREN.Util
         [Conditional("DEBUG")]
         public static void LogError(string message, string color = RED)
         {
+            Debug.LogError(message);
         }
 
         [Conditional("UNITY_EDITOR")]

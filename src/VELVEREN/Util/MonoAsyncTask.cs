@@ -24,6 +24,10 @@ namespace VELVEREN.Util
 		/// </summary>
 		public void QueueOnMainThread(Action action)
 		{
+			lock (_actions)
+			{
+				_actions.Add(action);
+			}
 		}
 
 		public CoroutineNode addCoroutine(IEnumerator fiber)
@@ -33,6 +37,10 @@ namespace VELVEREN.Util
 
 		public void QueueOnMainThread(Action action, float time)
 		{
+			lock (_delayed)
+			{
+				_delayed.Add(new DelayedQueueItem { time = Time.time + time, action = action });
+			}
 		}
 
 		public void RemoveQueueOnMainThread(Action action)
@@ -49,16 +57,32 @@ namespace VELVEREN.Util
 			public Action action;
 		}
 
-		private List<DelayedQueueItem> _delayed;
-		private List<DelayedQueueItem> _currentDelayed;
-		private List<Action> _actions;
-		private List<Action> _currentActions;
+		private List<DelayedQueueItem> _delayed = new List<DelayedQueueItem>();
+		private List<DelayedQueueItem> _currentDelayed = new List<DelayedQueueItem>();
+		private List<Action> _actions = new List<Action>();
+		private List<Action> _currentActions = new List<Action>();
 
 		/// <summary>
 		/// Unity calls this once per frame, only while the component is enabled.
 		/// </summary>
 		private void Update()
 		{
+			lock (_actions)
+			{
+				_currentActions.AddRange(_actions);
+				_actions.Clear();
+			}
+			foreach (Action a in _currentActions)
+				a();
+			_currentActions.Clear();
+			lock (_delayed)
+			{
+				_currentDelayed.AddRange(_delayed.FindAll(d => d.time <= Time.time));
+				_delayed.RemoveAll(d => d.time <= Time.time);
+			}
+			foreach (DelayedQueueItem d in _currentDelayed)
+				d.action();
+			_currentDelayed.Clear();
 		}
 	}
 }

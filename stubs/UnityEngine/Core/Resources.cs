@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
-        static Object Load(string path, Type type)
+        public static Object Load(string path, Type type)
         {
             if (EngineLoop.assets.TryGetValue((path, type), out Object cached) && cached)
                 return cached;

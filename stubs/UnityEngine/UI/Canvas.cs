@@ -49,6 +49,7 @@ namespace UnityEngine
         }
 
         public bool interactable = true;
+        public bool blocksRaycasts = true;
     }
 
     public static class RectTransformUtility

@@ -5,7 +5,8 @@ using quarolio;
 using UnityEngine;
 
 // The running Global, and the services the weapon reward panel asks it for: tasks, the rank
-// mode's weapons and money, texts, the beginner guide, props and the gold shop.
+// mode's weapons and money, texts, the beginner guide, props and the gold shop; item kinds, and
+// the rows the reward tiles show.
 public partial class Global
 {
     // The tasks now open in the rank mode, and whether the task view is showing.
@@ -103,6 +104,62 @@ public partial class Global
             goldNeeded = needed;
             UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/ui/panels/GoldBuy"));
         }
+    }
+
+    // The kinds of things an item can be.
+    public enum ItemType
+    {
+        Weapon,
+        Equipment
+    }
+
+    // A config row as the reward tiles read it: name, grade, fragments to unlock, text key.
+    public class ConfigRow
+    {
+        public string Name;
+        public WeaponGrade Grade;
+        public int UnlockPart;
+        public string StringGet;
+    }
+
+    public static readonly string[] WeaponGradeNames = { "C", "B", "A", "S", "SS", "SSS" };
+    public static readonly Color[] WeaponGradeColors = { Color.white, Color.green, Color.blue, new Color(0.6f, 0.2f, 0.8f), Color.yellow, Color.red };
+
+    public static ConfigRow GetConfig_Weapon_First(int id)
+    {
+        WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(id);
+        return new ConfigRow { Name = weapon.name, Grade = (WeaponGrade)weapon.grade, UnlockPart = weapon.maxFragmentCount };
+    }
+
+    // A weapon's fragments share the weapon's row.
+    public static ConfigRow GetConfig_WeaponFragment(int id)
+    {
+        return GetConfig_Weapon_First(id);
+    }
+
+    // Equipment rows have no grade: every piece is of the lowest. Ids may carry a kind offset
+    // (a multiple of 1000000).
+    public static ConfigRow GetConfig_Equipment_Atk_First(int id)
+    {
+        MateEquipmentDefine equip = DBManager.Instance.Tables.GetMateEquipmentByID(id % 1000000);
+        return new ConfigRow { Name = equip.name, Grade = WeaponGrade.C, UnlockPart = equip.maxFragmentCount };
+    }
+
+    public static ConfigRow GetConfig_EquipmentFragment(int id)
+    {
+        return GetConfig_Equipment_Atk_First(id);
+    }
+
+    // An action's text is the language text of its id.
+    public static ConfigRow GetConfig_Action(int id)
+    {
+        return new ConfigRow { StringGet = id.ToString() };
+    }
+
+    // The prefab named name in an asset folder (its last part lies under Resources).
+    public static GameObject FindAsset(string folder, string name)
+    {
+        return Resources.Load<GameObject>(folder.Substring(folder.LastIndexOf('/') + 1) + "/" + name);
     }
 
     private static Global instance;

@@ -1,0 +1,5 @@
+// The claw: whether its fingerprint check runs reversed.
+public static class ClawController
+{
+    public static bool reversFingerprint;
+}

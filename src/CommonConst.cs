@@ -1,0 +1,5 @@
+// Names shared by the screens.
+public static class CommonConst
+{
+    public const string CommonFont = "CommonFont";
+}

@@ -1,0 +1,6 @@
+// The names of the interface's events.
+public static class EventKey
+{
+    public const string OnClickButton = "OnClickButton";
+    public const string HandleLotteryData = "HandleLotteryData";
+}

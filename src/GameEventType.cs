@@ -1,0 +1,5 @@
+// The game's events.
+public enum GameEventType
+{
+    PlayAnimationByName
+}

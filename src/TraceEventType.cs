@@ -1,0 +1,5 @@
+// The activities traced.
+public enum TraceEventType
+{
+    Activity_Slot_Machine
+}

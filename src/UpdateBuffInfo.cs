@@ -1,0 +1,5 @@
+// A buff of the battle, by its type.
+public class UpdateBuffInfo
+{
+    public int type;
+}

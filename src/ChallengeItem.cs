@@ -145,18 +145,18 @@ public partial class ChallengeItem : MonoBehaviour, IPointerDownHandler, IEventS
 
         switch (GameConfig.currentGameMode)
         {
-            case GAMEMODE.DEFAULT:
-            case GAMEMODE.FINAL:
+            case GameMode.DEFAULT:
+            case GameMode.FINAL:
                 go_Gun.SetActive(true);
                 break;
-            case GAMEMODE.TIME_LIMIT:
+            case GameMode.TIME_LIMIT:
                 go_Time.SetActive(true);
                 text_Time.text = num.ToString();
                 break;
             // SPECIAL shows no mode badge.
-            case GAMEMODE.SPECIAL:
+            case GameMode.SPECIAL:
                 break;
-            case GAMEMODE.CROWN_HUNT:
+            case GameMode.CROWN_HUNT:
                 go_Crown.SetActive(true);
                 text_Crown.text = num.ToString();
                 break;
@@ -254,7 +254,7 @@ public partial class ChallengeItem : MonoBehaviour, IPointerDownHandler, IEventS
                     string.Concat(new object[]
                     {
                         "奖励领取 id ",
-                        challengeCfg.index,
+                        challengeCfg.ID,
                         " starLvl ",
                         challengeInfo.Starlevel,
                         " computeLvl ",
@@ -279,7 +279,7 @@ public partial class ChallengeItem : MonoBehaviour, IPointerDownHandler, IEventS
                     string.Concat(new object[]
                     {
                         "奖励领取 id ",
-                        challengeCfg.index,
+                        challengeCfg.ID,
                         " starLvl ",
                         challengeInfo.Starlevel,
                         " computeLvl ",
@@ -303,7 +303,7 @@ public partial class ChallengeItem : MonoBehaviour, IPointerDownHandler, IEventS
     {
         // Fresh stage data is fetched by mode and config index instead of reusing the cached
         // wrapperData.
-        var wData = DataManager.Instance.GetStageData(wrapperData.mode, challengeCfg.index);
+        var wData = DataManager.Instance.GetStageData(wrapperData.mode, challengeCfg.ID);
         var itemworker = this.itemworker;
         if (itemworker != null)
         {
@@ -325,7 +325,7 @@ public partial class ChallengeItem : MonoBehaviour, IPointerDownHandler, IEventS
         var wData =
             Singleton<GameWrapperData>.IntanceExist(gwd =>
             {
-                return gwd.GetStageInfo(challengeCfg.mode, challengeCfg.index);
+                return gwd.GetStageInfo(challengeCfg.mode, challengeCfg.ID);
             }, new StageWrapperData());
         ConfigureCellData(wData, null);
     }

@@ -15,7 +15,7 @@ public partial class ChallengeManager
     public static ChallengeManager instance {
         get {
             if (_instance == null)
-                _instance = new ChallengeManager();
+                _instance = Singleton<ChallengeManager>.Instance;
             return _instance;
         }
     }

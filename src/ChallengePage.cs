@@ -40,15 +40,15 @@ public class ChallengePage : ScrollableCell
         // DEFAULT, SPECIAL and CROWN_HUNT share one data list.
         switch (GameConfig.currentGameMode)
         {
-            case GAMEMODE.DEFAULT:
-            case GAMEMODE.SPECIAL:
-            case GAMEMODE.CROWN_HUNT:
+            case GameMode.DEFAULT:
+            case GameMode.SPECIAL:
+            case GameMode.CROWN_HUNT:
                 setCell(DataManager.Instance.gameWrapperData.DefaultGameDataList);
                 break;
-            case GAMEMODE.TIME_LIMIT:
+            case GameMode.TIME_LIMIT:
                 setCell(DataManager.Instance.gameWrapperData.TimeLimitGameDataList);
                 break;
-            case GAMEMODE.FINAL:
+            case GameMode.FINAL:
                 setCell(DataManager.Instance.gameWrapperData.FinalDefaultDataList);
                 break;
         }

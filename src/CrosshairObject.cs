@@ -11,6 +11,9 @@ public class CrosshairObject : MonoBehaviour
 	}
 
 	public static CrosshairObject Instance { get; private set; }
+	// The crosshair's ring and centre dot images.
+	public GameObject crosshair;
+	public GameObject dot;
 	public CrosshairState state;
 
 	void Awake()

@@ -124,4 +124,10 @@ public class CurrencyAniCtrl : MonoBehaviour
 	[SerializeField]
 	[FieldOffset(Offset = "0x70")]
 	private Animation aniRoot;
+
+	// Plays the light over the challenge items when a new mode unlocks.
+	public void ShowLight()
+	{
+		aniRoot.Play();
+	}
 }

@@ -71,6 +71,8 @@ public class EvaluateController : MonoBehaviour
 		string appPackage = Application.identifier;
 		string value = "market://details?id=" + appPackage;
 		Application.OpenURL(value);
+		if (clickYes != null)
+			clickYes();
 		CloseUI();
 	}
 
@@ -101,9 +103,16 @@ public class EvaluateController : MonoBehaviour
 		GameObject.Destroy(gameObject);
 	}
 
+	/// <summary>
+	/// Shows the prompt that the scene holds (its Awake built the panel); false when there is none.
+	/// </summary>
 	public static bool DoEvaluate(OnClicked cbYes, OnClicked cbNo)
 	{
-		return false;
+		EvaluateController controller = FindObjectOfType<EvaluateController>();
+		if (controller == null)
+			return false;
+		controller.Show(cbYes, cbNo);
+		return true;
 	}
 
 	/// <summary>

@@ -4,4 +4,6 @@ public class GameConfig
 {
     public static readonly GameConfig Instance = new GameConfig();
     public ShootMediator mMediator;
+    // The mode the challenge list shows.
+    public static GameMode currentGameMode = GameMode.DEFAULT;
 }

@@ -7,5 +7,11 @@ public enum GameMode
 	Watch,
 	// Token: 0x04001017 RID: 4119
 	[global::Il2CppDummyDll.Token(Token = "0x4001017")]
-	Play
+	Play,
+	// The challenge list's modes.
+	DEFAULT,
+	FINAL,
+	TIME_LIMIT,
+	SPECIAL,
+	CROWN_HUNT
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using VELVEREN.Sound;
 
-// The settings kept on this device: the sounds the player muted (MuteType flags), in PlayerPrefs so that
+// The settings kept on this device: the sounds the player muted (MuteType bits), in PlayerPrefs so that
 // they stay after a restart.
 public class LocalDB : Singleton<LocalDB>
 {
@@ -11,24 +11,24 @@ public class LocalDB : Singleton<LocalDB>
     {
         private const string KEY = "MuteType";
 
-        public MuteType Sound
+        public int Sound
         {
-            get { return (MuteType)PlayerPrefs.GetInt(KEY, 0); }
+            get { return PlayerPrefs.GetInt(KEY, 0); }
         }
 
         public void SetMuteMusic(bool mute)
         {
-            SetMute(MuteType.Sound_Music, mute);
+            SetMute((int)MuteType.Sound_Music, mute);
         }
 
         public void SetMuteSound(bool mute)
         {
-            SetMute(MuteType.Sound_SoundFx, mute);
+            SetMute((int)MuteType.Sound_SoundFx, mute);
         }
 
-        public void SetMute(MuteType type, bool mute)
+        public void SetMute(int bits, bool mute)
         {
-            PlayerPrefs.SetInt(KEY, (int)(mute ? Sound | type : Sound & ~type));
+            PlayerPrefs.SetInt(KEY, mute ? Sound | bits : Sound & ~bits);
             PlayerPrefs.Save();
         }
     }

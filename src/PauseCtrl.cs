@@ -6,6 +6,10 @@ public class PauseCtrl : MonoBehaviour
 	[SerializeField]
 	private ShootView view;
 
+	// The back button and the pause panel (shown while paused).
+	public GameObject backBtn;
+	public GameObject pauseObj;
+
 	private bool Pause = false;
 	/// <summary>
 	/// Not serialized, so the Inspector cannot set it; it stays null until code assigns it.

@@ -468,6 +468,28 @@ public partial class RewardInfoContrl : MonoBehaviour
 		});
 	}
 
+	// The kind of this level's reward: none, a buff (10 and 14 to 17, or a buff row) or a weapon.
+	private LotteryResults GetChangeReward()
+	{
+		if (this.rewardID <= 0)
+		{
+			return LotteryResults.None;
+		}
+		if (this.rewardID == 10 || (this.rewardID >= 14 && this.rewardID <= 17))
+		{
+			return LotteryResults.RewardBuff;
+		}
+		Dictionary<int, RewardInfo> table = Globe.player.Level % 5 == 0 ? RewardRandomInfo.RandomInfoShotGun : RewardRandomInfo.RandomInfoRifle;
+		return table != null && table.TryGetValue(this.rewardID, out RewardInfo info) && info.RewardType == Enum_RewardItemType.weapon ? LotteryResults.RewardWeapon : LotteryResults.RewardBuff;
+	}
+
+	// Shows the buff got, with its animation.
+	private void OnShowBuff()
+	{
+		this.buff.gameObject.SetActive(true);
+		this.rewardAni.Play();
+	}
+
 	private void OnRewardBuff()
 	{
 		UpdateBuffInfo findBuffInfo = Globe.player.playerControl.findBuffInfo;

@@ -44,6 +44,15 @@ public class SettingPanel : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // The same wiring as SettingView's.
+        btnBgm.onClick.AddListener(BgmSwitch);
+        btnSoundeff.onClick.AddListener(SoundSwitch);
+        btnQuit.onClick.AddListener(QuitGame);
+        if (SwitchBGM == null)
+            SwitchBGM = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.MUSIC);
+        if (SwitchSound == null)
+            SwitchSound = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.SOUND);
+        Init((short)LocalDB.Instance.PlayerData.Sound);
     }
 
     // Update is called once per frame

@@ -52,7 +52,18 @@ public class SettingView : MonoBehaviour
 
     void Start()
     {
-       
+        // The buttons of the panel, and the sound switches handed to the sound manager unless the
+        // opener set them; the icons start from the saved mute flags.
+        btn.onClick.AddListener(switchFullSetting);
+        btnBgm.onClick.AddListener(BgmSwitch);
+        btnSoundeff.onClick.AddListener(SoundSwitch);
+        btnQuit.onClick.AddListener(QuitGame);
+        btn_evaluate.onClick.AddListener(ToEvaluate);
+        if (SwitchBGM == null)
+            SwitchBGM = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.BGM);
+        if (SwitchSound == null)
+            SwitchSound = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.Sound);
+        Init((short)LocalDB.Instance.PlayerData.Sound);
     }
     /// <summary>
     /// This flag picks the direction only when OnEnter starts from None. Its initial false makes

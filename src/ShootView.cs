@@ -79,6 +79,16 @@ public class ShootView : MonoBehaviour
         MoneySys.Instance.ChangeSoldierNum = 0;
     }
 
+    // The battle screen's canvas, and the guide's finger, hidden when the guide closes.
+    public Canvas MCanvas;
+    public GameObject fingerGuide;
+
+    public void EndGuide()
+    {
+        if (fingerGuide != null)
+            fingerGuide.SetActive(false);
+    }
+
     public int GetTreasure()
     {
         return treasure;

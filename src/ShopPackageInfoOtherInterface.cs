@@ -1,21 +1,20 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// The shop's display objects, one per item kind, each carrying an Item.
-public class ShopPackageInfoOtherInterface
+// The shop package's showcase object of each item kind (Resources/Prefab/UI/Shop/<kind>), made
+// once, with the skin that shows the item.
+public class ShopPackageInfoOtherInterface : Singleton<ShopPackageInfoOtherInterface>
 {
-    public static readonly ShopPackageInfoOtherInterface Instance = new ShopPackageInfoOtherInterface();
-    private readonly Dictionary<Enum_ItemType, GameObject> mObjects = new Dictionary<Enum_ItemType, GameObject>();
+    private readonly Dictionary<Enum_ItemType, GameObject> objects = new Dictionary<Enum_ItemType, GameObject>();
 
     public GameObject GetObject(Enum_ItemType type)
     {
-        GameObject obj;
-        if (!mObjects.TryGetValue(type, out obj) || obj == null)
+        if (!objects.TryGetValue(type, out GameObject showcase) || showcase == null)
         {
-            obj = new GameObject(type.ToString());
-            obj.AddComponent<Item>();
-            mObjects[type] = obj;
+            showcase = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/Shop/" + type));
+            showcase.GetOrAddComponent<ItemSkin>();
+            objects[type] = showcase;
         }
-        return obj;
+        return showcase;
     }
 }

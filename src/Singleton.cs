@@ -36,8 +36,8 @@ public class Singleton<T> where T : class, new()
         }
     }
 
-    public static R IntanceExist<R>(Func<T, R> func)
+    public static R IntanceExist<R>(Func<T, R> func, R fallback = default(R))
     {
-        return _instance != null ? func(_instance) : default(R);
+        return _instance != null ? func(_instance) : fallback;
     }
 }

@@ -244,7 +244,7 @@ public partial class UIGetTips : MonoBehaviour
 
 	private Sprite GetWeaponIcon(int id)
 	{
-		return null;
+		return mSpriteAtlas.GetSprite(id.ToString());
 	}
 
 	private Sprite GetMateEquipmentOIcon(int id)

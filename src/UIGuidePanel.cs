@@ -84,6 +84,8 @@ public partial class UIGuidePanel : MonoBehaviour {
 
     void Awake()
     {
+        // The text the scene gives is the one to type; TypewriterEffect clears the label first.
+        MWords = words.text;
     }
 
     void Start() {
@@ -165,11 +167,13 @@ public partial class UIGuidePanel : MonoBehaviour {
     }
 
     /// <summary>
-    /// Starting at 9 s against the 10 s threshold leaves about 1 s of FixedUpdate time before the
-    /// close.
+    /// The callback OnInit took hears that the guide is done. Starting at 9 s against the 10 s
+    /// threshold leaves about 1 s of FixedUpdate time before the close.
     /// </summary>
     public void OnComplete()
     {
+        if (done != null)
+            done();
         playSound = true;
         delayTime = 9f;
         isInDelayTime = true;
@@ -182,19 +186,18 @@ public partial class UIGuidePanel : MonoBehaviour {
 
         Timer = 0;
 
-        MWords = words.text;
-
         if (ltd != null)
         {
             LeanTween.cancel(ltd.uniqueId);
             ltd = null;
         }
 
-        // A zero-length tween. Its completion shows the finger guide and plays the voice line.
+        // A tween as long as the typing. Its completion shows the whole text and the finger guide and plays the voice line.
         // When the line ends, OnComplete starts the close countdown.
-        ltd = LeanTween.value(0, 0, 0f).setOnComplete(() =>
+        ltd = LeanTween.value(0, 0, MWords.Length * 0.1f).setOnComplete(() =>
         {
             isFinish = true;
+            words.text = MWords;
             goFingerGuide.SetActive(true);
             if (wordOrder == 0)
             {
@@ -266,6 +269,14 @@ public partial class UIGuidePanel : MonoBehaviour {
         posWord = new Vector3(posChar.x + localPos.x, posChar.y + localPos.y, 0);
 
         return posWord;
+    }
+
+    // The middle of a character in the text's local space: one line from the rect's left edge, each
+    // character a font size wide.
+    private Vector3 GetPosAtCharMiddle(Text text, int charIndex)
+    {
+        Rect rect = text.rectTransform.rect;
+        return new Vector3(rect.x + (charIndex + 0.5f) * text.fontSize, rect.y + rect.height / 2, 0);
     }
 
     /// <summary>

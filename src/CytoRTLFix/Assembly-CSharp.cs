@@ -268,6 +268,10 @@ public class StageWrapperData : WrapperData
   public ChallengeDataDefine challengeData;
   public int stageID;
   public int stageInsertIndex;
+  // The player's challenge progress per mode, the mode's level count, and the mode of the stage.
+  public List<ChallengeInfo> challengeInfo;
+  public int maxLevel;
+  public GameMode mode;
 }
 
 /// <summary>

@@ -15,7 +15,7 @@ namespace quarolio
     /// </summary>
     public class AdPerception : MonoBehaviour
     {
-        private static VELVEREN.Data.PlayerProxy pProxy = VELVEREN.Data.PlayerProxy.GetInstance();
+        private static VELVEREN.Data.PlayerProxy pProxy = VELVEREN.Data.PlayerProxy.Instance;
         private int frameCount = 0;
         private Coroutine cor;
 
@@ -185,7 +185,7 @@ namespace quarolio
         {
             get
             {
-                string configValStr = ConfigManager.GetInstance().GetConfig(ConfigConst.Battle_NoAd).strVal;
+                string configValStr; ConfigManager.GetConfig("GameConfig").TryGetValue(ConfigConst.Battle_NoAd, out configValStr);
                 int noBannerChapterIndex;
 
                 if(int.TryParse(configValStr, out noBannerChapterIndex)==false) {

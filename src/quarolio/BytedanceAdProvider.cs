@@ -32,10 +32,10 @@ namespace quarolio
 			this._isSdkInitialized = false;
 			this._adNative = null;
 			this.fullScreenVideoAd = null;
-			this.interstitialAdState = AdState.unload;
+			this.interstitialAdState = AdState.Nil;
 			this.OnInterstitialAdClose = null;
 			this.rewardedAd = null;
-			this.rewardedAdState = AdState.unload;
+			this.rewardedAdState = AdState.Nil;
 			this.rewardedAdCor = null;
 			this.rewardedAdCallback = null;
 		}

@@ -24,5 +24,20 @@ namespace quarolio
 
 		// 1 when finishing the crown round completes the challenge.
 		public int CrownRoundComplete;
+
+		// A challenge level as the challenge list shows it: its level, its targets by challenge
+		// type, its name, its key (the level info shown when set), whether it is played with the
+		// sprayer, and its game mode.
+		public int level;
+
+		public Dictionary<int, int> contants;
+
+		public string cnName;
+
+		public string key;
+
+		public bool useSpray;
+
+		public GameMode mode;
 	}
 }

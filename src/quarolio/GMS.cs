@@ -93,6 +93,7 @@ namespace quarolio
 
         public void LogEvent(int evtCode, string evtData, Action<bool> Respond)
         {
+            LogEvent((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), evtCode, evtData, Respond);
         }
 
         /// <summary>
@@ -100,18 +101,41 @@ namespace quarolio
         /// </summary>
         public void LogEvent(int timestamp, int evtCode, string evtData, Action<bool> Respond)
         {
+            GMSEvent evt = new GMSEvent { uid = UID, ad_id = ADID, abtest_id = ABTestId, game_ver = Application.version, evt_code = evtCode, evt_data = evtData, addtime = timestamp, gms_ver = GMS_VER };
+            LogEvent(evt, Respond);
         }
 
         public void LogEvent(GMSEvent evt, Action<bool> Respond)
         {
+            StartCoroutine(Send(evt, Respond));
+        }
+
+        // Posts the event as JSON; on a network failure it waits in the resend queue.
+        private System.Collections.IEnumerator Send(GMSEvent evt, Action<bool> Respond)
+        {
+            UnityEngine.Networking.UnityWebRequest req = UnityEngine.Networking.UnityWebRequest.Post(URI, JsonUtility.ToJson(evt));
+            yield return req.SendWebRequest();
+            bool ok = req.result == UnityEngine.Networking.UnityWebRequest.Result.Success;
+            if (!ok)
+            {
+                PushResendEvt(evt);
+            }
+            Respond?.Invoke(ok);
         }
 
         public void ResendEvent()
         {
+            lastResendTime = Time.time;
+            GMSEvent evt;
+            if (TryPopResendEvt(out evt))
+            {
+                LogEvent(evt, null);
+            }
         }
 
         private void PushResendEvt(GMSEvent evt)
         {
+            PushLine(RESEND_EVTS_KEY, JsonUtility.ToJson(evt));
         }
 
         /// <summary>
@@ -120,8 +144,14 @@ namespace quarolio
         /// </summary>
         private bool TryPopResendEvt(out GMSEvent evt)
         {
-            evt = null;
-            return false;
+            evt = default(GMSEvent);
+            string line;
+            if (!TryPopLine(RESEND_EVTS_KEY, out line))
+            {
+                return false;
+            }
+            evt = JsonUtility.FromJson<GMSEvent>(line);
+            return true;
         }
 
         private void ReportAdImp()
@@ -130,6 +160,8 @@ namespace quarolio
 
         private void PushLine(string key, string line, char delimiter = '\n')
         {
+            string lines = PlayerPrefs.GetString(key, string.Empty);
+            PlayerPrefs.SetString(key, lines.Length == 0 ? line : lines + delimiter + line);
         }
 
         /// <summary>
@@ -139,7 +171,15 @@ namespace quarolio
         private bool TryPopLine(string key, out string line, char delimiter = '\n')
         {
             line = null;
-            return false;
+            string lines = PlayerPrefs.GetString(key, string.Empty);
+            if (lines.Length == 0)
+            {
+                return false;
+            }
+            int end = lines.IndexOf(delimiter);
+            line = end < 0 ? lines : lines.Substring(0, end);
+            PlayerPrefs.SetString(key, end < 0 ? string.Empty : lines.Substring(end + 1));
+            return true;
         }
 
         private void OnNetworkStateChanged(NetworkReachability prev, NetworkReachability curr)
@@ -148,12 +188,19 @@ namespace quarolio
 
         private string ADID
         {
-            get { return null; }
+            get { return PlayerPrefs.GetString(ADID_KEY, string.Empty); }
         }
 
         public string UID
         {
-            get { return null; }
+            get
+            {
+                if (!PlayerPrefs.HasKey(UID_KEY))
+                {
+                    PlayerPrefs.SetString(UID_KEY, Guid.NewGuid().ToString("N"));
+                }
+                return PlayerPrefs.GetString(UID_KEY);
+            }
         }
 
         private int ABTestId

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Config;
 
 
 namespace quarolio
@@ -8,33 +9,36 @@ namespace quarolio
     {
         public const string APP_KEY = "YOUR_IRONSOURCE_APP_KEY";
 
-        /// <summary>
-        /// Each ad state starts at None and is assigned nowhere in this class, so the matching
-        /// Get...State method keeps returning None.
-        /// </summary>
         private bool initDone = false;
-        private AdState bannerState = AdState.None;
-        private AdState interstitialState = AdState.None;
+        private AdState bannerState = AdState.Nil;
+        private AdState interstitialState = AdState.Nil;
         private Coroutine interstitialCor;
         private Action<bool> interstitialCallback;
         private Action OnInterstitialAdClose;
-        private AdState rewardedState = AdState.None;
+        private AdState rewardedState = AdState.Nil;
         private Coroutine rewardedCor;
         private Action<bool, string, int> rewardedCallback;
 
         #region Common
-        /// <summary>
-        /// Always reports false, so callers that gate ad loading or showing on initialization will
-        /// skip this provider.
-        /// </summary>
         public override bool IsSdkInitialized {
             get {
-                return false;
+                return initDone;
             }
         }
 
         public void ListenEvents()
         {
+            if (initDone)
+            {
+                return;
+            }
+            initDone = true;
+            IronSourceEvents.onRewardedVideoAvailabilityChangedEvent += RewardedVideoAvailabilityChangedEvent;
+            IronSourceEvents.onRewardedVideoAdRewardedEvent += RewardedVideoAdRewardedEvent;
+            IronSourceEvents.onRewardedVideoAdClosedEvent += RewardedVideoAdClosedEvent;
+            IronSourceEvents.onInterstitialAdReadyEvent += InterstitialAdReadyEvent;
+            IronSourceEvents.onInterstitialAdClosedEvent += InterstitialAdClosedEvent;
+            IronSource.Agent.init(APP_KEY);
         }
 
         #region Banner
@@ -92,6 +96,11 @@ namespace quarolio
         #region Interstitial
         private void InterstitialAdClosedEvent()
         {
+            interstitialState = AdState.Close;
+            LastAdClosedTime = Time.realtimeSinceStartup;
+            Action onClose = OnInterstitialAdClose;
+            OnInterstitialAdClose = null;
+            onClose?.Invoke();
         }
 
         private void InterstitialAdOpenedEvent()
@@ -108,6 +117,7 @@ namespace quarolio
 
         private void InterstitialAdReadyEvent()
         {
+            interstitialState = AdState.Loaded;
         }
 
         private void InterstitialAdLoadFailedEvent(IronSourceError err)
@@ -128,10 +138,20 @@ namespace quarolio
 
         public override void LoadInterstitialAd()
         {
+            ListenEvents();
+            interstitialState = AdState.Request;
+            IronSource.Agent.loadInterstitial();
         }
 
         public override void ShowInterstitialAd(Action OnClose = null)
         {
+            if (!IronSource.Agent.isInterstitialReady())
+            {
+                return;
+            }
+            OnInterstitialAdClose = OnClose;
+            interstitialState = AdState.Shown;
+            IronSource.Agent.showInterstitial();
         }
 
         #endregion Interstitial
@@ -143,6 +163,9 @@ namespace quarolio
 
         private void RewardedVideoAdRewardedEvent(IronSourcePlacement placement)
         {
+            Action<bool, string, int> callback = rewardedCallback;
+            rewardedCallback = null;
+            callback?.Invoke(true, placement.getPlacementName(), placement.getRewardAmount());
         }
 
         private void RewardedVideoAdEndedEvent()
@@ -155,10 +178,16 @@ namespace quarolio
 
         private void RewardedVideoAvailabilityChangedEvent(bool available)
         {
+            rewardedState = available ? AdState.Loaded : AdState.Failure;
         }
 
         private void RewardedVideoAdClosedEvent()
         {
+            rewardedState = AdState.Close;
+            LastAdClosedTime = Time.realtimeSinceStartup;
+            Action<bool, string, int> callback = rewardedCallback;
+            rewardedCallback = null;
+            callback?.Invoke(false, string.Empty, 0);
         }
 
         private void RewardedVideoAdClickedEvent(IronSourcePlacement placement)
@@ -171,15 +200,16 @@ namespace quarolio
 
         public override void LoadRewardedAd()
         {
+            ListenEvents();
+            if (IronSource.Agent.isRewardedVideoAvailable())
+            {
+                rewardedState = AdState.Loaded;
+            }
         }
 
-        /// <summary>
-        /// Always false, so callers polling for a ready rewarded ad from this provider never see
-        /// one.
-        /// </summary>
         public override bool HasLoadedRewardedAd()
         {
-            return false;
+            return initDone && IronSource.Agent.isRewardedVideoAvailable();
         }
 
         /// <summary>
@@ -188,10 +218,20 @@ namespace quarolio
         /// </summary>
         public override void LoadAndShowRewardedAd(Action<bool, string, int> rewardCallback, float timeout = 15f)
         {
+            LoadRewardedAd();
+            if (!HasLoadedRewardedAd())
+            {
+                rewardCallback(false, string.Empty, 0);
+                return;
+            }
+            rewardedCallback = rewardCallback;
+            rewardedState = AdState.Shown;
+            IronSource.Agent.showRewardedVideo(AdHelper.rewardID);
         }
 
         public override void CancelRewardedAdLoadAndPlay()
         {
+            rewardedCallback = null;
         }
 
         /// <summary>

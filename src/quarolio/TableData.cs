@@ -487,6 +487,9 @@ namespace quarolio {
                     case 0x10004: ins.ConstraintValue = reader.ReadInt32(); break;
                     case 0x10005: ins.Condition = reader.ReadList(reader.ReadInt32); break;
                     case 0x10006: ins.Reward_ID_1 = reader.ReadInt32(); break;
+                    case 0x10008: ins.level = reader.ReadInt32(); break;
+                    case 0x60009: ins.cnName = reader.ReadString(); break;
+                    case 0x6000a: ins.key = reader.ReadString(); break;
                 }
             }
         }

@@ -8,7 +8,7 @@ namespace VELVEREN.Sound {
     /// Eight AudioSources live on this GameObject. Channel i indexes sources and the four fade
     /// arrays alike.
     /// </summary>
-    public class SoundEngine : MonoSingleton<SoundEngine> {
+    public partial class SoundEngine : MonoSingleton<SoundEngine> {
         public const int AUDIO_SOURCE_MAX_COUNT = 8;
         /// 오디오 소스
         AudioSource[] sources;
@@ -253,46 +253,6 @@ namespace VELVEREN.Sound {
                 StopChannel(i);
             }
         }
-        // SoundManager's calls. flag holds the mute bits that apply to the clip: a muted clip plays silent.
-        public int Play(AudioClip c, bool loop, MuteType flag, float volumn)
-        {
-            int i = PlayClip(c, (int)flag, loop, volumn);
-            if (i >= 0)
-                sources[i].mute = flag != 0;
-            return i;
-        }
-
-        public bool IsClipPlaying(AudioClip c, MuteType flag)
-        {
-            foreach (AudioSource source in sources)
-                if (source.isPlaying && source.clip == c)
-                    return true;
-            return false;
-        }
-
-        public void Stop(string clipName, MuteType flag)
-        {
-            Stop(clipName);
-        }
-
-        // The channel mask: bit i is channel i.
-        public void Stop(MuteType mask)
-        {
-            StopAllExcept(~(int)mask);
-        }
-
-        public void SetVolume(MuteType mask, float newVol, float time)
-        {
-            for (int i = 0; i < AUDIO_SOURCE_MAX_COUNT; i++)
-                if (((1 << i) & (int)mask) != 0)
-                    SetVolume(i, newVol, time);
-        }
-
-        public void StopAll()
-        {
-            StopAllExcept(0);
-        }
-
         /// <summary>
         /// 씬이 로드되었을 때
         /// </summary>

@@ -70,7 +70,7 @@ namespace VELVEREN.Sound
         /// </summary>
         private MuteType muteType
         {
-            get { return LocalDB.Instance.PlayerData.Sound; }
+            get { return (MuteType)LocalDB.Instance.PlayerData.Sound; }
         }
 
 
@@ -286,11 +286,57 @@ namespace VELVEREN.Sound
         /// </summary>
         public MuteType SwitchMute(MuteType type)
         {
-            LocalDB.Instance.PlayerData.SetMute(type, !muteType.check(type));
-            if (AWCore.Core.GameFSM != null)
-                AWCore.Core.GameFSM.ChangeState(VELVEREN.FSM.GameState.MuteChanged);
+            LocalDB.Instance.PlayerData.SetMute((int)type, !muteType.check(type));
+            // The listeners hear it through a play-state machine of its own: the game's state stays as it is.
+            new VELVEREN.FSM.GamePlayFSM().ChangeState(VELVEREN.FSM.GameState.MuteChanged);
             return muteType;
         }
 
+    }
+
+    /// <summary>
+    /// SoundEngine's calls from SoundManager, in MuteType terms. flag holds the mute bits that apply to
+    /// the clip: a muted clip plays silent.
+    /// </summary>
+    public partial class SoundEngine
+    {
+        public int Play(AudioClip c, bool loop, MuteType flag, float volumn)
+        {
+            int i = PlayClip(c, (int)flag, loop, volumn);
+            if (i >= 0)
+                sources[i].mute = flag != 0;
+            return i;
+        }
+
+        public bool IsClipPlaying(AudioClip c, MuteType flag)
+        {
+            foreach (AudioSource source in sources)
+                if (source.isPlaying && source.clip == c)
+                    return true;
+            return false;
+        }
+
+        public void Stop(string clipName, MuteType flag)
+        {
+            Stop(clipName);
+        }
+
+        // The channel mask: bit i is channel i.
+        public void Stop(MuteType mask)
+        {
+            StopAllExcept(~(int)mask);
+        }
+
+        public void SetVolume(MuteType mask, float newVol, float time)
+        {
+            for (int i = 0; i < AUDIO_SOURCE_MAX_COUNT; i++)
+                if (((1 << i) & (int)mask) != 0)
+                    SetVolume(i, newVol, time);
+        }
+
+        public void StopAll()
+        {
+            StopAllExcept(0);
+        }
     }
 }

@@ -93,6 +93,7 @@ namespace UnityEngine
     {
         public static RuntimePlatform platform => OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : RuntimePlatform.LinuxPlayer;
         public static string identifier => "com.example.game";
+        public static string version => "1.0";
         public static bool isEditor => false;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string streamingAssetsPath => EngineLoop.ResourcesPath;

@@ -99,5 +99,7 @@ namespace UnityEngine
     public static class JsonUtility
     {
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
+
+        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions { IncludeFields = true });
     }
 }

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
+using quarolio;
+using UnityEngine;
+
+public partial class ChallengeManager
+{
+    // The player's progress per challenge mode, by the mode's number.
+    public List<ChallengeInfo> ChallengeInfos = System.Enum.GetValues(typeof(GameMode)).Cast<GameMode>()
+        .Select(mode => new ChallengeInfo { Mode = (int)mode }).ToList();
+
+    // A level's challenge file (Config/Challenge/<level>): its base mode, then its sub-mode.
+    public List<string> GetChallengeFileData(int level)
+    {
+        return Resources.Load<TextAsset>("Config/Challenge/" + level).text.Trim().Split(',').ToList();
+    }
+
+    // The challenge of a chapter of the mode shown.
+    public ChallengeDataDefine GetChallengeLevelConfig(int chapterID)
+    {
+        return DataManager.Instance.gameWrapperData.GetStageList(GameConfig.currentGameMode)[chapterID].challengeData;
+    }
+}

@@ -1,0 +1,5 @@
+// Analytics event names.
+public static class CleverTapEventName
+{
+    public const string RewardWinActivated = "RewardWinActivated";
+}

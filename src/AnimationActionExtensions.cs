@@ -10,6 +10,20 @@ public static class AnimationActionExtensions
         return LeanTween.delayedCall(ani.gameObject, ani.GetAniLength(action), callback);
     }
 
+    public static void PlayAction(this Animation ani, ActionType action)
+    {
+        ani.Play(action.ToString());
+    }
+
+    // Every clip of the Animation plays at this speed (0 holds it).
+    public static void SetAnimatorSpeed(this Animation ani, float speed)
+    {
+        foreach (AnimationState state in ani)
+        {
+            state.speed = speed;
+        }
+    }
+
     // The clip's length at its play speed; 0 when the Animation has no such clip.
     public static float GetAniLength(this Animation ani, ActionType action)
     {

@@ -1,18 +1,75 @@
-// The application's entry: its modules; the launcher holds what the game was launched with.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+// The game's modules as the battle views reach them: the account's conditions (listeners run
+// when a condition of a state is executed), the buffs and their items, and the launcher's game
+// settings (none until the launcher has its data).
 public class AppEntry
 {
-    public static AppEntry Instance = new AppEntry();
+    public static AppEntry Instance { get; } = new AppEntry();
 
-    public LauncherModule LauncherModule = new LauncherModule();
-}
+    public Account AccountModule = new Account();
+    public Buff BuffModule = new Buff();
+    public Launcher LauncherModule = new Launcher();
 
-public class LauncherModule
-{
-    public LaunchData data = new LaunchData();
+    public class Account
+    {
+        // What the condition being executed hands to its listeners.
+        public object params_;
+        private readonly Dictionary<string, List<Action>> events = new Dictionary<string, List<Action>>();
 
-    // The stage the game was launched into.
+        public void addEvent(string condition, string state, Action action)
+        {
+            string key = state + "/" + condition;
+            if (!events.ContainsKey(key))
+                events[key] = new List<Action>();
+            events[key].Add(action);
+        }
+
+        public void ExecuteCondition(string condition, string state)
+        {
+            List<Action> actions;
+            if (events.TryGetValue(state + "/" + condition, out actions))
+                foreach (Action action in actions.ToArray())
+                    action();
+        }
+    }
+
+    public class Buff
+    {
+        public List<ConfProxy.ItemInfo> items = new List<ConfProxy.ItemInfo>();
+        private readonly Dictionary<string, List<Action<int>>> listeners = new Dictionary<string, List<Action<int>>>();
+
+        public void AddBuffListener(string condition, string state, Action<int> action)
+        {
+            string key = state + "/" + condition;
+            if (!listeners.ContainsKey(key))
+                listeners[key] = new List<Action<int>>();
+            listeners[key].Add(action);
+        }
+
+        public List<ConfProxy.ItemInfo> GetAllItemsByType(DataUpdateConst.kItemTypeConst type)
+        {
+            return items.Where(i => i.type == type).ToList();
+        }
+    }
+
+    public class Launcher
+    {
+        public LaunchData data;
+    }
+
     public class LaunchData
     {
-        public StageWrapperData stage;
+        public GameSetting game;
+    }
+
+    // How hard the enemies press: tightnessChance is the percent chance that tightness more
+    // enemies are let loose at once.
+    public class GameSetting
+    {
+        public int tightness;
+        public int tightnessChance;
     }
 }

@@ -10,24 +10,31 @@ internal class ArabicTable
 	private static ArabicTable arabicMapper;
 
 	// Each Arabic letter (U+0621..U+064A and the Persian letters) and its isolated presentation form; the final,
-	// initial and medial forms follow it in Unicode (isolated + 1, + 2, + 3). The forms are IsolatedArabicLetters' values.
-	private static readonly int[,] letters =
+	// initial and medial forms follow it in Unicode (isolated + 1, + 2, + 3).
+	private static readonly (int from, IsolatedArabicLetters to)[] letters =
 	{
-		{ 0x0621, 0xFE80 }, { 0x0622, 0xFE81 }, { 0x0623, 0xFE83 }, { 0x0624, 0xFE85 }, { 0x0625, 0xFE87 }, { 0x0626, 0xFE89 },
-		{ 0x0627, 0xFE8D }, { 0x0628, 0xFE8F }, { 0x0629, 0xFE93 }, { 0x062A, 0xFE95 }, { 0x062B, 0xFE99 }, { 0x062C, 0xFE9D },
-		{ 0x062D, 0xFEA1 }, { 0x062E, 0xFEA5 }, { 0x062F, 0xFEA9 }, { 0x0630, 0xFEAB }, { 0x0631, 0xFEAD }, { 0x0632, 0xFEAF },
-		{ 0x0633, 0xFEB1 }, { 0x0634, 0xFEB5 }, { 0x0635, 0xFEB9 }, { 0x0636, 0xFEBD }, { 0x0637, 0xFEC1 }, { 0x0638, 0xFEC5 },
-		{ 0x0639, 0xFEC9 }, { 0x063A, 0xFECD }, { 0x0641, 0xFED1 }, { 0x0642, 0xFED5 }, { 0x0643, 0xFED9 }, { 0x0644, 0xFEDD },
-		{ 0x0645, 0xFEE1 }, { 0x0646, 0xFEE5 }, { 0x0647, 0xFEE9 }, { 0x0648, 0xFEED }, { 0x0649, 0xFBFC }, { 0x064A, 0xFEF1 },
-		{ 0x067E, 0xFB56 }, { 0x0686, 0xFB7A }, { 0x0698, 0xFB8A }, { 0x06AF, 0xFB92 }, { 0x06A9, 0xFB8E }
+		(0x0621, IsolatedArabicLetters.Hamza), (0x0622, IsolatedArabicLetters.AlefMad), (0x0623, IsolatedArabicLetters.AlefHamza),
+		(0x0624, IsolatedArabicLetters.WawHamza), (0x0625, IsolatedArabicLetters.AlefMaksoor), (0x0626, IsolatedArabicLetters.HamzaNabera),
+		(0x0627, IsolatedArabicLetters.Alef), (0x0628, IsolatedArabicLetters.Ba), (0x0629, IsolatedArabicLetters.TaMarboota),
+		(0x062A, IsolatedArabicLetters.Ta), (0x062B, IsolatedArabicLetters.Tha2), (0x062C, IsolatedArabicLetters.Jeem),
+		(0x062D, IsolatedArabicLetters.H7aa), (0x062E, IsolatedArabicLetters.Khaa2), (0x062F, IsolatedArabicLetters.Dal),
+		(0x0630, IsolatedArabicLetters.Thal), (0x0631, IsolatedArabicLetters.Ra2), (0x0632, IsolatedArabicLetters.Zeen),
+		(0x0633, IsolatedArabicLetters.Seen), (0x0634, IsolatedArabicLetters.Sheen), (0x0635, IsolatedArabicLetters.S9a),
+		(0x0636, IsolatedArabicLetters.Dha), (0x0637, IsolatedArabicLetters.T6a), (0x0638, IsolatedArabicLetters.T6ha),
+		(0x0639, IsolatedArabicLetters.Ain), (0x063A, IsolatedArabicLetters.Gain), (0x0641, IsolatedArabicLetters.Fa),
+		(0x0642, IsolatedArabicLetters.Gaf), (0x0643, IsolatedArabicLetters.Kaf), (0x0644, IsolatedArabicLetters.Lam),
+		(0x0645, IsolatedArabicLetters.Meem), (0x0646, IsolatedArabicLetters.Noon), (0x0647, IsolatedArabicLetters.Ha),
+		(0x0648, IsolatedArabicLetters.Waw), (0x0649, IsolatedArabicLetters.AlefMaksora), (0x064A, IsolatedArabicLetters.Ya),
+		(0x067E, IsolatedArabicLetters.PersianPe), (0x0686, IsolatedArabicLetters.PersianChe), (0x0698, IsolatedArabicLetters.PersianZe),
+		(0x06AF, IsolatedArabicLetters.PersianGaf), (0x06A9, IsolatedArabicLetters.PersianGaf2)
 	};
 
 	private ArabicTable()
 	{
 		mapList = new List<ArabicMapping>();
-		for (int i = 0; i < letters.GetLength(0); i++)
+		foreach (var letter in letters)
 		{
-			mapList.Add(new ArabicMapping { from = letters[i, 0], to = letters[i, 1] });
+			mapList.Add(new ArabicMapping { from = letter.from, to = (int)letter.to });
 		}
 	}
 

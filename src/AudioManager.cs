@@ -21,6 +21,22 @@ public class AudioManager : MonoSingleton<AudioManager>
         music.PlayOneShot(Resources.Load<AudioClip>("Sound/" + name));
     }
 
+    // The UI's sounds: a button's click, and an effect by name.
+    public static void OnClickButton()
+    {
+        Instance.PlaySound("click");
+    }
+
+    public static void PlayBtnSound()
+    {
+        OnClickButton();
+    }
+
+    public static void OnPlayFx(string name)
+    {
+        Instance.PlaySound(name);
+    }
+
     protected override void OnAwake()
     {
         music = gameObject.AddComponent<AudioSource>();

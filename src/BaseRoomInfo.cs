@@ -82,13 +82,13 @@ public class BaseRoomInfo : MonoBehaviour {
         // Groups routes by type; pathTypeMax tracks the largest type and stays 0 when there are
         // none.
         foreach (var p in all) {
-            if (!allPaths.ContainsKey(p.type)) {
-                allPaths.Add(p.type, new List<EnemyPathfinding>());
+            if (!allPaths.ContainsKey(p.pathType)) {
+                allPaths.Add(p.pathType, new List<EnemyPathfinding>());
             }
-            allPaths[p.type].Add(p);
+            allPaths[p.pathType].Add(p);
 
-            if (p.type > pathTypeMax)
-                pathTypeMax = p.type;
+            if (p.pathType > pathTypeMax)
+                pathTypeMax = p.pathType;
         }
 
         //======================= 產生禮盒路徑容器

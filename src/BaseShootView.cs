@@ -1,7 +1,49 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class BaseShootView : MonoBehaviour {
     protected bool readyForRoundStart;
+
+    // The slow motion of the settlement effects: 0 while time runs normally.
+    public static float Reducecoefficient;
+    // Set while a touch is on one of the view's buttons, so the shooter does not take it for aiming.
+    [HideInInspector]
+    public bool touchOnButton;
+
+    // The scene the view loads and the parts of it the battle uses, as the scene sets them.
+    public string ab_sceneFileName;
+    public GameObject mainRoot;
+    public Transform ball;
+    public Transform target;
+    public Camera mainCamera;
+    public List<Transform> monsterBornList = new List<Transform>();
+    public MonsterMgr monsterMgr;
+    public TargetSpawnMgr targetSpawnMgr;
+    public AftercareMgr aftercareMgr;
+    public ThousandScoreArea th;
+    public Animation roundAni;
+    public Text roundText;
+
+    protected quarolio.ChallengeDataDefine challengeCfg;
+    protected PlayerPro playerPro;
+    protected AudioSource audioscource;
+    // The resource path of the level's background; a level without one leaves it empty.
+    protected string _path;
+    protected int bulletCostCount = 1;
+    protected bool enableInput;
+    protected int currentRound = 1;
+    // Enemies of the round still standing.
+    protected int pureEnemyCount;
+    protected UITaskList uiTasks = new UITaskList();
+    protected GameResult gameResult = new GameResult();
+    protected ConditionFsm _fsm = new ConditionFsm();
+    private ScoreManager scoreMgr = new ScoreManager();
+
+    public class GameResult {
+        public bool isAllMonsterClearFlag;
+    }
 
 
     [HideInInspector]
@@ -25,15 +67,6 @@ public class BaseShootView : MonoBehaviour {
     public LifebarManager lifeBarManager;
     public UIRoomManager uiRoomMgr;
 
-    // Set while the pointer is on one of the view's buttons, which take the touch over the field.
-    public bool touchOnButton;
-
-    // Where the finger (or the mouse for finger 0) is on the screen.
-    public Vector3 GetTouchPoint(int index)
-    {
-        return FingerGestures.GetFingerPosition(index);
-    }
-
     /// <summary>
     /// Stores the mediator and the callback to run when camera tracking is done.
     /// </summary>
@@ -43,17 +76,38 @@ public class BaseShootView : MonoBehaviour {
     }
 
     /// <summary>
-    /// The base body does nothing, so finished is invoked only if an override calls it.
+    /// Keeps the challenge, loads the UI and the scene with its field, prepares the start of the
+    /// practice (full health, the weapon's clip), then calls finished.
     /// </summary>
     public virtual void StartLoad(
         System.Action finished,
             quarolio.ChallengeDataDefine challengeCfg,
             quarolio.FieldDataDefine fieldCfg,
-            quarolio.FieldShapeDataDefine fieldShapeCfg) { }
+            quarolio.FieldShapeDataDefine fieldShapeCfg) {
+        this.challengeCfg = challengeCfg;
+        if (fieldMgr == null)
+            fieldMgr = gameObject.AddComponent<FieldManager>();
+        quarolio.WeaponDefine weapon = quarolio.DBManager.Instance.Tables.GetWeaponByid(DataManager.Manager<PlayerManager>().GetCurPlayer().WeaponInUseCS);
+        _fsm.startParams = new DataUpdateConst.PracticeStartStruct {
+            hp = (int)StaticConstants.maxHp,
+            bullet = weapon != null ? weapon.clipCapcity : 0,
+            schemeID = challengeCfg.ID
+        };
+        InitPlayerPro(_fsm.startParams.hp, _fsm.startParams.bullet);
+        loadUI(challengeCfg);
+        RegisterUI();
+        LoadScene(ab_sceneFileName, fieldCfg, fieldShapeCfg);
+        finished();
+    }
     protected virtual void loadUI(quarolio.ChallengeDataDefine challengeCfg) { }
     protected virtual void LoadScene(string ab_SceneFileName, quarolio.FieldDataDefine fieldCfg, quarolio.FieldShapeDataDefine fieldShapeCfg) { }
     protected virtual void RegisterUI() { }
-    protected virtual void RoundStart() { }
+    // Starts the current round: its enemies are all standing again.
+    protected virtual void RoundStart() {
+        CurRoundCfg.RoundID = currentRound;
+        pureEnemyCount = monsterMgr.getActive_MonsterCount();
+        gameResult.isAllMonsterClearFlag = false;
+    }
 
     public virtual void NewRoundStart() { }
 
@@ -81,5 +135,87 @@ public class BaseShootView : MonoBehaviour {
         }
         go.SetActive(true);
         ps.Play();
+    }
+
+    // The settlement effects follow the slow motion: their particle systems last longer by it.
+    public static void TimeScaleHandle(GameObject fx, ParticleSystem ps) {
+        if (Reducecoefficient == 0f)
+            return;
+        foreach (ParticleSystem p in fx.GetComponentsInChildren<ParticleSystem>()) {
+            ParticleSystem.MainModule main = p.main;
+            main.duration = main.duration * Reducecoefficient * 2f;
+        }
+    }
+
+    // The screen point of a touch: the touch of that index, else the mouse.
+    public Vector3 GetTouchPoint(int index) {
+        Touch[] touches = Input.touches;
+        return index < touches.Length ? (Vector3)touches[index].position : Input.mousePosition;
+    }
+
+    public int getCurrentRound() { return currentRound; }
+
+    public int getMaxRound() { return GetMaxRound(challengeCfg != null ? challengeCfg.ID : 0); }
+
+    public bool IsPracticeMode { get { return this is PracticeShootView; } }
+
+    public ScoreManager getScoreManager() { return scoreMgr; }
+
+    protected void InitPlayerPro(int hp, int bullet) {
+        playerPro = new PlayerPro(hp, bullet);
+    }
+
+    // An enemy fewer in the round; the round is cleared when none is left.
+    protected void DecreasePureEnemy(int count) {
+        pureEnemyCount = Mathf.Max(0, pureEnemyCount - count);
+        gameResult.isAllMonsterClearFlag = pureEnemyCount == 0;
+    }
+
+    // The enemies come again from the start of their scheme.
+    protected void InitMonster() {
+        monsterMgr.repeatSchemesScenesChangeScheme();
+        monsterMgr.enabled = true;
+        pureEnemyCount = monsterMgr.getActive_MonsterCount();
+    }
+
+    protected void loadLevelBg(string path) {
+        if (!string.IsNullOrEmpty(path))
+            Instantiate(Resources.Load<GameObject>(path), mainRoot.transform);
+    }
+
+    // The head shots of the level start from none.
+    protected void InitHeadList() {
+        ShootStatics.SetCriticalTimes(false);
+    }
+
+    // The round's objects that tick with the battle: the shooter and the player.
+    protected void tick() {
+        TickMachine tm = TickMachineManager.GetDefaultTM();
+        tm.AddTickTask(shooter);
+        tm.AddTickTask(playerPro);
+    }
+
+    // The scene transitions (fades) running now.
+    protected int sceneTransitions;
+
+    protected int SceneTs() { return sceneTransitions; }
+
+    // A full magazine.
+    protected void ChangeClip() {
+        playerPro.bullets = playerPro.maxBullets;
+        OnFillBulletsEnd();
+    }
+
+    // Fires count shots, each costing the round's bullets, then calls done.
+    protected void FireBall(int count, Action done) {
+        for (int i = 0; i < count && playerPro.CostBullet(bulletCostCount); i++)
+            ShootStatics.ShootTimes++;
+        OnFillBulletsEnd();
+        if (done != null)
+            done();
+    }
+
+    protected virtual void OnDestroy() {
+        Time.timeScale = 1f;
     }
 }

@@ -31,27 +31,74 @@ public class BattleRoomDoorCtrl : MonoBehaviour
 	[SerializeField]
 	private float mDoorOpenDuring;
 
+	// The door's id in the room's door times.
+	[SerializeField]
+	private int mDoorID;
+
 	private const string mDoorSoundName = "tiemen";
 
 	private void Awake()
 	{
+		if (mAnim == null)
+		{
+			mAnim = GetComponent<Animation>();
+		}
 	}
 
+	// A closed door waiting for its time opens when the time is up; the opening plays the clip,
+	// after which the door stands open.
 	private void Update()
 	{
+		if (mDoorState == DoorState.Closed && mDoorOpenDuring > 0f)
+		{
+			mCloseDoorTimeDelta += Time.deltaTime;
+			if (mCloseDoorTimeDelta >= mDoorOpenDuring)
+			{
+				mDoorOpenDuring = 0f;
+				mCloseDoorTimeDelta = 0f;
+				mDoorState = DoorState.Playing;
+				if (mAnim != null && mClip != null)
+				{
+					mAnim.Play(mClip.name);
+				}
+				PlaySound();
+			}
+		}
+		else if (mDoorState == DoorState.Playing)
+		{
+			mCloseDoorTimeDelta += Time.deltaTime;
+			if (mClip == null || mCloseDoorTimeDelta >= mClip.length)
+			{
+				mDoorState = DoorState.Opened;
+			}
+		}
 	}
 
+	/// <summary>
+	/// The door opens after the round's time for it in the current room (at once when it has
+	/// none); returns that time.
+	/// </summary>
 	public float OnOpenTheDoor(int round)
 	{
-		float result = default(float);
-		return result;
+		float during = BattleRoomManager.Instance.GetDoorDuring(round, mDoorID);
+		mDoorState = DoorState.Closed;
+		mCloseDoorTimeDelta = 0f;
+		mDoorOpenDuring = Mathf.Max(during, Mathf.Epsilon);
+		return during;
 	}
 
 	public void OnCloseTheDoor()
 	{
+		mDoorState = DoorState.Closed;
+		mDoorOpenDuring = 0f;
+		if (mAnim != null)
+		{
+			mAnim.Stop();
+		}
 	}
 
 	private void PlaySound()
 	{
+		AudioManager.Instance.PlaySound(mDoorSoundName);
 	}
 }

@@ -10,25 +10,36 @@ public class BattleRoomInfo
 	/// </summary>
 	private Dictionary<int, Dictionary<int, float>> mAllWaveDoorTimes;
 
-	public List<int> GetTargets(int waveIndex)
+	public BattleRoomInfo(Dictionary<int, List<int>> waveEnemys, Dictionary<int, Dictionary<int, float>> waveDoorTimes)
 	{
-		return null;
+		mAllWaveEnemys = waveEnemys;
+		mAllWaveDoorTimes = waveDoorTimes;
 	}
 
+	public List<int> GetTargets(int waveIndex)
+	{
+		List<int> targets;
+		return mAllWaveEnemys.TryGetValue(waveIndex, out targets) ? targets : null;
+	}
+
+	// 0 when the round or the door has no time.
 	public float GetDoorDuring(int round, int doorID)
 	{
-		float result = default(float);
-		return result;
+		if (mAllWaveDoorTimes.ContainsKey(round) && mAllWaveDoorTimes[round].ContainsKey(doorID))
+		{
+			return mAllWaveDoorTimes[round][doorID];
+		}
+		return 0f;
 	}
 
 	public Dictionary<int, List<int>> GetAllWaveEnemys()
 	{
-		return null;
+		return mAllWaveEnemys;
 	}
 
+	// One round per wave.
 	public int GetMaxRound()
 	{
-		int result = default(int);
-		return result;
+		return mAllWaveEnemys.Count;
 	}
 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using Google.Protobuf.Collections;
+using ixdato;
 using UnityEngine;
 
 public class BattleRoomManager
@@ -25,25 +27,62 @@ public class BattleRoomManager
 	/// </summary>
 	public AsyncOperation operation;
 
-	public static BattleRoomManager Instance { get; }
+	public static BattleRoomManager Instance
+	{
+		get { return _Instance ?? (_Instance = new BattleRoomManager()); }
+	}
+
+	/// <summary>
+	/// The rooms of a level from the room table (Resources Config/RoomBuid): each row is one wave,
+	/// roomID its room, templateNum its round, monsterIDs its enemies and block its door times
+	/// ("doorID:seconds" joined by &amp;). Rooms come in roomID order; the first room is current.
+	/// </summary>
+	public void LoadRooms(string complexName)
+	{
+		Dictionary<int, RoomBuid> rows = CSVHelper.GetTableData<RoomBuid>(Resources.Load<TextAsset>("Config/RoomBuid").text);
+		mRoomInfoList = new List<BattleRoomInfo>();
+		foreach (IGrouping<int, RoomBuid> room in rows.Values.Where(r => r.complexName == complexName).GroupBy(r => r.roomID).OrderBy(g => g.Key))
+		{
+			Dictionary<int, List<int>> waves = new Dictionary<int, List<int>>();
+			Dictionary<int, Dictionary<int, float>> doorTimes = new Dictionary<int, Dictionary<int, float>>();
+			foreach (RoomBuid wave in room)
+			{
+				waves[wave.templateNum] = new List<int>(wave.monsterIDs ?? new int[0]);
+				doorTimes[wave.templateNum] = string.IsNullOrEmpty(wave.block) ? new Dictionary<int, float>()
+					: wave.block.Split('&').Select(d => d.Split(':')).ToDictionary(d => CSVHelper.GetInt(d[0]), d => CSVHelper.GetFloat(d[1]));
+			}
+			mRoomInfoList.Add(new BattleRoomInfo(waves, doorTimes));
+		}
+		mCurRoomIndex = 0;
+	}
 
 	public BattleRoomInfo GetCurRoomData()
 	{
-		return null;
+		return mRoomInfoList != null && mCurRoomIndex < mRoomInfoList.Count ? mRoomInfoList[mCurRoomIndex] : null;
 	}
 
-	public List<BattleRoomInfo> roomList { get; }
+	public List<BattleRoomInfo> roomList
+	{
+		get { return mRoomInfoList; }
+	}
 
-	public int curRoomIndex { get; }
+	public int curRoomIndex
+	{
+		get { return mCurRoomIndex; }
+	}
 
+	// True in the last room (or with no rooms): there is no room to change to.
 	public bool isFinishAllRoom()
 	{
-		bool result = default(bool);
-		return result;
+		return mRoomInfoList == null || mCurRoomIndex >= mRoomInfoList.Count - 1;
 	}
 
 	public void ChangeRoom()
 	{
+		if (!isFinishAllRoom())
+		{
+			mCurRoomIndex++;
+		}
 	}
 
 	public void MatchPathForEnemy()
@@ -55,8 +94,8 @@ public class BattleRoomManager
 	/// </summary>
 	public float GetDoorDuring(int round, int doorID)
 	{
-		float result = default(float);
-		return result;
+		BattleRoomInfo room = GetCurRoomData();
+		return room != null ? room.GetDoorDuring(round, doorID) : 0f;
 	}
 
 	private void RandomInsert(List<int> mainList, List<int> list, int rangeCount)
@@ -65,11 +104,21 @@ public class BattleRoomManager
 
 	/// <summary>
 	/// Static and public, so other classes can call it without going through the singleton.
+	/// Picks a key of the map at random, each as likely as its weight (the value); 0 when the
+	/// weights add up to nothing.
 	/// </summary>
 	public static int GetRandomValue(MapField<int, int> map)
 	{
-		int result = default(int);
-		return result;
+		int roll = Random.Range(0, map.Values.Sum());
+		foreach (KeyValuePair<int, int> pair in map)
+		{
+			roll -= pair.Value;
+			if (roll < 0)
+			{
+				return pair.Key;
+			}
+		}
+		return 0;
 	}
 
 	private List<int> GetRoomList(int maxRoomCount, RepeatedField<int> rooms)
@@ -79,23 +128,26 @@ public class BattleRoomManager
 
 	private List<int> GetTargets(int roomIndex, int waveIndex)
 	{
-		return null;
+		return mRoomInfoList != null && roomIndex < mRoomInfoList.Count ? mRoomInfoList[roomIndex].GetTargets(waveIndex) : null;
 	}
 
+	// The enemies of the current room's wave for the round; null when it has none.
 	public List<int> GetCurTargets(int round)
 	{
-		return null;
+		List<int> targets = GetTargets(mCurRoomIndex, round);
+		mWaveEnemyCount = targets != null ? targets.Count : 0;
+		return targets;
 	}
 
 	public int GetMaxRound()
 	{
-		int result = default(int);
-		return result;
+		BattleRoomInfo room = GetCurRoomData();
+		return room != null ? room.GetMaxRound() : 0;
 	}
 
+	// "x,y,z"
 	public static Vector3 GetVecterFromStr(string info)
 	{
-		Vector3 result = default(Vector3);
-		return result;
+		return CSVHelper.GetVecter3(info);
 	}
 }

@@ -38,9 +38,14 @@ public class CameraMoveController : MonoBehaviour {
 
     private LevelDefine mLevelData;
 
-    // Use this for initialization
+    // Use this for initialization: the scene's shooter and its targets, and the level being edited.
     void Start()
     {
+        mShooter = FindObjectOfType<Shooter>();
+        mTargetMgr = GetTargetManager();
+        mTargetGroup = GM.trans_target;
+        mLevelID = GameMenuInst.m_iChallengelID;
+        mLevelData = DBManager.Instance.Tables.GetLevelByID(mLevelID);
     }
 
     // Update is called once per frame
@@ -65,7 +70,7 @@ public class CameraMoveController : MonoBehaviour {
 
     TargetManager GetTargetManager()
     {
-        return null;
+        return mShooter != null ? mShooter.targetMgr : null;
     }
 
     /// <summary>

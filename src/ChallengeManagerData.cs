@@ -15,6 +15,12 @@ public partial class ChallengeManager
         return Resources.Load<TextAsset>("Config/Challenge/" + level).text.Trim().Split(',').ToList();
     }
 
+    // The challenges of a mode's stages, in stage order.
+    public List<ChallengeDataDefine> GetChallengeConfig(GameMode mode)
+    {
+        return DataManager.Instance.gameWrapperData.GetStageList(mode).Select(stage => stage.challengeData).ToList();
+    }
+
     // The challenge of a chapter of the mode shown.
     public ChallengeDataDefine GetChallengeLevelConfig(int chapterID)
     {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -28,8 +29,17 @@ public class ChallengeView : MonoBehaviour
 		}
 	}
 
+	// Lays the stages out on the pages of the page view, a page's items at a time.
 	public void showChallenge<T>(List<T> challenge, Action<StageWrapperData> worker) where T : StageWrapperData
 	{
+		scrollMgr = GetComponentInChildren<PageView>();
+		int perPage = ((ChallengePage)scrollMgr.cellPrefab).NUMBER_OF_COLUMNS;
+		List<List<T>> pages = new List<List<T>>();
+		for (int i = 0; i < challenge.Count; i += perPage)
+		{
+			pages.Add(challenge.Skip(i).Take(perPage).ToList());
+		}
+		scrollMgr.InitializeWithData(pages);
 	}
 
 	private void goToNext()

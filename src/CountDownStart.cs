@@ -40,7 +40,7 @@ public class CountDownStart : MonoBehaviour
     {
         // The text set in the scene serves as the LanguageMgr key and is replaced once, when the
         // object starts.
-        timeOut.text = LanguageMgr.GetText(timeOut.text);
+        timeOut.text = GameLanguage.GetText(timeOut.text);
     }
 
     #endregion
@@ -54,7 +54,7 @@ public class CountDownStart : MonoBehaviour
     {
         // Any running animation is stopped first, so the countdown always restarts from its
         // beginning.
-        StopPlayerAni();
+        ani.Stop();
         ani.PlayAction(ActionType.GuideCountdown);
         //快速播放
         GameApplication.Instance.PreciseDelayInvoke(delayTime, () =>
@@ -110,7 +110,7 @@ public class CountDownStart : MonoBehaviour
     /// </summary>
     public void PlaySound(SoundEnum sound)
     {
-        AudioManager.Inst.PlaySound(sound);
+        AudioManager.Instance.PlaySound(sound.ToString());
     }
 
     #endregion

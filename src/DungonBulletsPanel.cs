@@ -17,6 +17,10 @@ public class DungonBulletsPanel : MonoBehaviour
 	// Token: 0x06000DA2 RID: 3490 RVA: 0x001A0124C File Offset: 0x001A0124C
 	public void OnInitBySupply(int cellIndex)
 	{
+		type = BulletPanleType.RewardSupply;
+		mCellIndex = cellIndex;
+		btnGet.onClick.AddListener(OnClickBtn);
+		btnClose.onClick.AddListener(OnClickClose);
 	}
 
 	// Token: 0x06000DA3 RID: 3491 RVA: 0x001A013A8 File Offset: 0x001A013A8
@@ -27,16 +31,55 @@ public class DungonBulletsPanel : MonoBehaviour
 	// Token: 0x06000DA4 RID: 3492 RVA: 0x001A01558 File Offset: 0x001A01558
 	private void OnClickBtn()
 	{
+		// A supply cell gives its bullets at once; bullets for a battle come after an ad.
+		if (type == BulletPanleType.RewardSupply)
+		{
+			foreach (ProtoDefine.PlayerItemValue weapon in DataManager.Instance.lorryItemsCheck.Values)
+			{
+				weapon.count += addCount;
+			}
+			DataManager.Instance.UpdatePlayerDataTimely();
+			int standInfoID = DungonLevelManager.Instance.GetStandIndex();
+			DungonManager.Instance.FinishBulletCell(mCellIndex);
+			ListenerExtension.Broadcast(LevelChengeEvent.ON_REFRESH_DUNGON_CELL, mCellIndex, standInfoID);
+			if (OnComplete != null)
+			{
+				OnComplete();
+			}
+			Destroy(gameObject);
+			return;
+		}
+		BtnLoading.SetActive(true);
+		GameTools.playCommonAd((success, reward, amount) =>
+		{
+			BtnLoading.SetActive(false);
+			if (success)
+			{
+				OnAdPalyComplete();
+			}
+		});
 	}
 
 	// Token: 0x06000DA5 RID: 3493 RVA: 0x001A01988 File Offset: 0x001A01988
 	private void OnAdPalyComplete()
 	{
+		DataManager.Instance.lorryItemsCheck[curUseWeapon].count += addCount;
+		DataManager.Instance.UpdatePlayerDataTimely();
+		if (OnComplete != null)
+		{
+			OnComplete();
+		}
+		Destroy(gameObject);
 	}
 
 	// Token: 0x06000DA6 RID: 3494 RVA: 0x001A01D00 File Offset: 0x001A01D00
 	private void OnClickClose()
 	{
+		if (OnGiveup != null)
+		{
+			OnGiveup();
+		}
+		Destroy(gameObject);
 	}
 
 	// Token: 0x04000EE1 RID: 3809

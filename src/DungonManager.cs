@@ -135,6 +135,8 @@ public class DungonManager : Singleton<DungonManager>
         if (refresh)
         {
             RefreshDungon();
+            // RefreshDungon fills the map itself; it is built afresh below, or every cell would be added twice.
+            dungonDict = new Dictionary<int, DungonCell>();
         }
 
         bool hasAllWeapon = DataManager.Manager<BlackShopManager>().HasAllWeapon();
@@ -372,6 +374,8 @@ public class DungonManager : Singleton<DungonManager>
         }
         // Saved so that later lookups through GetDungonKindDefineByMapID resolve to this kind.
         player.PlayerDungon.MapID = dungonKind.ID;
+        // The refresh period (DungonRefreshTime) counts from now.
+        player.PlayerDungon.CurPrizeTalentTimestamp = DataManager.Manager<ServerTimeSync>().CurServerTimestamp;
         DataManager.Instance.OnlySendUpdatePlayersInfo(player);
         GameCenter.fcData.Manager<BlackShopManager>().RecordPlayerDungon();
     }

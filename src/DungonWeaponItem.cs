@@ -28,14 +28,21 @@ public class DungonWeaponItem : MonoBehaviour
 
 	private void Start()
 	{
-		
+		btn.onClick.AddListener(() => dungonWeaponPanel.OnSelectWeapon(this));
 	}
 
 	public void SelectWeapon(bool select)
 	{
+		selectBg.SetActive(select);
+		normalBg.SetActive(!select);
+		ok.SetActive(select);
 	}
 
 	public void InitData(quarolio.WeaponDefine weapon)
 	{
+		weaponID = weapon.id;
+		gunIcon.sprite = GameTools.GetAtlasSpriteIcon(weapon);
+		gunName.text = weapon.name;
+		bulletCountTxt.text = DungonManager.DungonBulletPerGun.ToString();
 	}
 }

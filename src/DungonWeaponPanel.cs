@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using AW.General;
 using AW.Game.Mediator;
 using UnityEngine;
@@ -51,23 +52,58 @@ public class DungonWeaponPanel : MonoBehaviour
 	/// </summary>
 	private int columnCount = 4;
 
+	// The gun factory offers the first weapons of the dungeon shop, one to take.
 	public void OnInitData(int cellIndex)
 	{
+		mCellIndex = cellIndex;
+		BlackShopManager.InitShopWeapon();
+		foreach (int weaponID in BlackShopManager.BlackShopWeaponDic.Keys.Take(DungonManager.DungonGunFactoryShowCount))
+		{
+			DungonWeaponItem item = Instantiate(goItem, mTransContent).GetComponent<DungonWeaponItem>();
+			item.dungonWeaponPanel = this;
+			item.InitData(GameTools.GetWeaponDefine(weaponID));
+			rewardItems.Add(item);
+		}
+		InitPos(rewardItems.Count);
+		btnGet.onClick.AddListener(OnClickGet);
+		btnClose.onClick.AddListener(OnClose);
 	}
 
 	public void OnSelectWeapon(DungonWeaponItem item)
 	{
+		if (curSelectItem != null)
+		{
+			curSelectItem.SelectWeapon(false);
+		}
+		curSelectItem = item;
+		item.SelectWeapon(true);
 	}
 
 	private void OnClose()
 	{
+		Destroy(gameObject);
 	}
 
+	// Takes the selected weapon: the gun factory cell is passed.
 	private void OnClickGet()
 	{
+		if (curSelectItem == null)
+		{
+			return;
+		}
+		int standInfoID = DungonLevelManager.Instance.GetStandIndex();
+		DungonManager.Instance.FinishGunFactoryCell(curSelectItem.weaponID, mCellIndex);
+		ListenerExtension.Broadcast(LevelChengeEvent.ON_REFRESH_DUNGON_CELL, mCellIndex, standInfoID);
+		Destroy(gameObject);
 	}
 
+	// Lays the items out in rows of columnCount, each row under the one before.
 	private void InitPos(int count)
 	{
+		for (int i = 0; i < count; i++)
+		{
+			RectTransform rect = rewardItems[i].GetComponent<RectTransform>();
+			rect.anchoredPosition = new Vector2(offsetX + (i % columnCount) * (itemWidth + spacingX), -(i / columnCount) * (heightY + spacingY));
+		}
 	}
 }

@@ -6,4 +6,6 @@ public class GameConfig
     public ShootMediator mMediator;
     // The mode the challenge list shows.
     public static GameMode currentGameMode = GameMode.DEFAULT;
+    // The store page where the player rates the game.
+    public static string urlComment = "market://details?id=" + UnityEngine.Application.identifier;
 }

@@ -30,10 +30,11 @@ public class GameView : MonoBehaviour
         instance = this;
     }
 
-    // Whether the map has a box at this step (steps count the boxes from 1).
+    // Whether the map places this step: the steps the box ids map to count from 1; 0 is a box id
+    // the map does not place.
     public Task<bool> GetMapValueByStep(int step)
     {
-        return System.Threading.Tasks.Task.FromResult(step >= 1 && step <= TreaseureManager.Instance.treasureList.Count);
+        return System.Threading.Tasks.Task.FromResult(step > 0);
     }
 
     // Opens the award panel on the box of the current step for this gun's fragments.

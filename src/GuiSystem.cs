@@ -17,4 +17,31 @@ public static class GuiSystem
         }
         return entity;
     }
+
+    // The system mask: a dark screen over the UI that takes the touches while it is open.
+    private static GameObject systemMask;
+
+    public static GameObject CreateSystemMask(float alpha)
+    {
+        GameObject mask = new GameObject("SystemMask");
+        mask.AddComponent<UnityEngine.UI.Image>().color = new Color(0f, 0f, 0f, alpha);
+        mask.SetActive(false);
+        return mask;
+    }
+
+    // Shows the mask for the given seconds (replacing one already open).
+    public static void OpenSystemMask(GameObject mask, float seconds)
+    {
+        CloseSystemMask();
+        systemMask = mask;
+        mask.SetActive(true);
+        LeanTween.delayedCall(mask, seconds, () => { if (systemMask == mask) CloseSystemMask(); });
+    }
+
+    public static void CloseSystemMask()
+    {
+        if (systemMask != null)
+            Object.Destroy(systemMask);
+        systemMask = null;
+    }
 }

@@ -9,4 +9,6 @@ public static class MyConfig
     public const string LoadAllition = "LoadAllition";
     // 0 turns the banner off.
     public const string HasAd = "HasAd";
+    // The pause panel's animation that closes it (home or replay).
+    public const string HOMEPANEL = "Home";
 }

@@ -8,20 +8,24 @@ public class NewGuidance : MonoBehaviour
 
     private void Start()
     {
-        
+        btnClose.onClick.AddListener(Close);
     }
 
     private void Update()
     {
     }
 
+    // Shows the guide and plays its animation (the one on this object).
     public void PlayAni()
     {
-
+        gameObject.SetActive(true);
+        ani = GetComponent<Animation>();
+        ani.Play();
     }
 
     private void Close()
     {
+        gameObject.SetActive(false);
     }
 
     [SerializeField]

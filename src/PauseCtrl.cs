@@ -22,8 +22,11 @@ public class PauseCtrl : MonoBehaviour
 	void Update()
 	{
 	}
+	// Stops the game's time and shows the pause panel while paused; start hides it and lets time run.
 	public void PauseOrStart(bool isPause)
 	{
-
+		Pause = isPause;
+		Time.timeScale = isPause ? 0 : 1;
+		pauseObj.SetActive(isPause);
 	}
 }

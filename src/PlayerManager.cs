@@ -13,6 +13,18 @@ public class PlayerManager
         if (curPlayer == null)
         {
             curPlayer = PlayerData.ParseFrom(PlayerPrefs.GetString(SaveKey, "")).Info;
+            // A new player's dungeon run starts at weapon level 1, with a zero in every counter slot
+            // and no reward weapons rolled yet.
+            if (curPlayer.PlayerDungon == null)
+            {
+                curPlayer.PlayerDungon = new PlayerDungon { WeaponLevel = 1 };
+                curPlayer.PlayerSystemDatas["sDungonWeapon"] = "";
+                curPlayer.PlayerSystemDatas["hDungonWeapon"] = "";
+            }
+            while (curPlayer.varLong.Count < (int)ProtoDefine.PlayerSystemInfo.PlayerInfoLong.Count)
+            {
+                curPlayer.varLong.Add(0);
+            }
         }
         return curPlayer;
     }

@@ -102,7 +102,12 @@ public class PracticeShootView : BaseShootView
 	public GameObject pawPrint;
 	public const string btnName = "btnChange";
 
-	private bool isPause;
+	// Set by the pause panel while paused; the don't-aim button is switched off with the joysticks.
+	public bool isPause;
+	public Button btnDontAim;
+
+	// The relive offer shown when the player dies.
+	public ReliveAdController reliveAd;
 
 	private void Awake()
 	{
@@ -124,7 +129,7 @@ public class PracticeShootView : BaseShootView
 			{
 				this.monsterMgr.enabled = false;
 			}
-			if (ThousandScoreArea.isNeedShow(this.challengeCfg.ChallengeID))
+			if (ThousandScoreArea.isNeedShow(this.challengeCfg.ID))
 			{
 				ThousandScoreArea.DestroyFromGame();
 			}
@@ -238,6 +243,7 @@ public class PracticeShootView : BaseShootView
         // that Update consumes.
         if(!isPause)  canShakeCamera = true;
 		timer = 30;
+		playerPro.incHP(-damage);
 		playHp.PlayerHPChange(damage);
 		base.DecreasePureEnemy(1);
 		// The sound and animation play only for zombie hits. The animation is rewound so repeated
@@ -445,17 +451,17 @@ public class PracticeShootView : BaseShootView
 				
                 // tightnessChance is compared against a roll from getRandomInt(0, 100), so it acts
                 // as a percentage chance to unleash.
-                if(AW.Common.getRandomInt(0, 100) < tmp) {
-		   			Debug.LogProto("to realtight.........");
+                if(UnityEngine.Random.Range(0, 100) < tmp) {
+		   			Debug.Log("to realtight.........");
 		   			monsterMgr.unleash(tight);
 		   }
             }
             else {
-                Debug.LogProto("AppEntry.Instance.LauncherModule.data.game exist = ", 
+                Debug.Log(string.Concat("AppEntry.Instance.LauncherModule.data.game exist = ", 
                     (AppEntry.Instance != null),
                     "LauncherModule", (AppEntry.Instance != null && AppEntry.Instance.LauncherModule != null),
                     "data", (AppEntry.Instance != null && AppEntry.Instance.LauncherModule != null && AppEntry.Instance.LauncherModule.data != null),
-                    "game", (AppEntry.Instance != null && AppEntry.Instance.LauncherModule != null && AppEntry.Instance.LauncherModule.data != null && AppEntry.Instance.LauncherModule.data.game != null));
+                    "game", (AppEntry.Instance != null && AppEntry.Instance.LauncherModule != null && AppEntry.Instance.LauncherModule.data != null && AppEntry.Instance.LauncherModule.data.game != null)));
                 
             }
 		   // Monsters are enabled whether or not launcher data was present.
@@ -557,7 +563,7 @@ public class PracticeShootView : BaseShootView
 			"=====",
 			getCurrentRound().ToString(),
 			" ===CID=",
-			challengeCfg.ChallengeID.ToString(),
+			challengeCfg.ID.ToString(),
 			" CurRoundCfg =",
 			CurRoundCfg.RoundID.ToString()
 		}));
@@ -606,6 +612,7 @@ public class PracticeShootView : BaseShootView
 
 	public void ShowCurHp()
 	{
+		playHp.SetPlayerHp(playerPro.hp);
 	}
 
 	public void EnterRoomAnimAndSound()
@@ -629,9 +636,10 @@ public class PracticeShootView : BaseShootView
 		pausePanelMgr.gameObject.SetActive(true);
         shooter.enabled = false;
 		monsterMgr.enabled = false;
+		pausePanelMgr.praShootView = this;
 		pausePanelMgr.OpenPanel(base.IsPracticeMode);
 
-        EventDispatcher.Instance.DispatchEvent(DataUpdateConst.kEventKey.CLOSE_TASK_TIP.ToString(), null);
+        EventCenter.DispatchEvent(DataUpdateConst.kEventKey.CLOSE_TASK_TIP.ToString());
 	}
 
 	private PausePanelManager CreatPausePanel()
@@ -715,6 +723,7 @@ public class PracticeShootView : BaseShootView
 			// alph is applied after the 1-second tween completes and before doJob runs. An
 			// exception runs doJob immediately so the caller still continues.
 			Color alph = new Color(0f, 0f, 0f, (!isBlack) ? 0f : 1f);
+			sceneTransitions++;
 			Tweener t;
 			if (!isBlack)
 			{
@@ -734,6 +743,7 @@ public class PracticeShootView : BaseShootView
 			t.OnComplete(delegate
 			{
 				this.mask.color = alph;
+				sceneTransitions--;
 				doJob();
 			});
 		}
@@ -756,12 +766,55 @@ public class PracticeShootView : BaseShootView
 	{
 	}
 
+	// A dead player is offered a relive (once for each death); the battle waits behind it.
 	private void OnCheckMatchend()
 	{
+		if (playerPro.isDead() && !mIsMatching)
+		{
+			mIsMatching = true;
+			mainRoot.GetComponent<AudioSource>().PlayOneShot(playerDeadSound);
+			reliveAd.gameObject.SetActive(true);
+			reliveAd.Show(this);
+		}
 	}
 
+	// The battle stops behind a panel over it.
+	public void Close()
+	{
+		isPause = true;
+		shooter.enabled = false;
+		monsterMgr.enabled = false;
+	}
+
+	// The battle goes on when the panel over it closes; a player still dead there ends it.
+	public void Open(bool playAnim, bool resetRound)
+	{
+		isPause = false;
+		mIsMatching = false;
+		if (playAnim)
+		{
+			mainAnimation.Play();
+		}
+		if (resetRound)
+		{
+			ResetPlayerRound();
+		}
+		if (playerPro.isDead())
+		{
+			ShootFinished();
+		}
+	}
+
+	// To the level's next room through a fade: it starts with the current round.
 	public void OnChangeRoom()
 	{
+		mChangingRoom = true;
+		TransitionFx(false, delegate
+		{
+			BattleRoomManager.Instance.ChangeRoom();
+			monsterMgr.init(getCurrentRound());
+			TransitionFx(true, RoundStart);
+		});
 	}
 
 	private void ResetPlayerRound()

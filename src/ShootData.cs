@@ -135,11 +135,9 @@ public class ShootData
 		get => default;
 	}
 
-	/// <summary>
-	/// Follows the shot's line from the fire point through the aimed point: each target collider it
-	/// crosses is a result, nearest first, and the first collider of no target (ground, wall) stops
-	/// it. Without penetration only the first target is taken.
-	/// </summary>
+	// Follows the shot's line from the fire point through the aimed point: each target collider it
+	// crosses is a result, nearest first, and the first collider of no target (ground, wall) stops
+	// it. Without penetration only the first target is taken.
 	public void anaylise(TargetManager targetMgr)
 	{
 		listResults = new List<ShootResult>();

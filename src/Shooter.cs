@@ -1711,10 +1711,8 @@ public partial class Shooter
         action();
     }
 
-    /// <summary>
-    /// The release: a drawn or aimed shot takes a bullet and fires, and the shooter is ready again
-    /// once the shot is over; anything else is a cancel.
-    /// </summary>
+    // The release: a drawn or aimed shot takes a bullet and fires, and the shooter is ready again
+    // once the shot is over; anything else is a cancel.
     private MoveEndStatus AnimpationEventShootTrigger()
     {
         if (this.Status != Shoot_Status.Drawing && this.Status != Shoot_Status.Aiming)

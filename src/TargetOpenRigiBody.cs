@@ -1,31 +1,33 @@
 using System.Collections.Generic;
+using System.Linq;
 
+// Which rigid bodies of each target the physics play opens, one entry a target: "targetID:rigiID,rigiID".
 public class TargetOpenRigiBody
 {
     public static Dictionary<int, List<int>> GetTargetRigiBodyDict(List<string> roundStr)
     {
-
-        // Returns null for any input list, including an empty one.
-        return null;
+        Dictionary<int, List<int>> dict = new Dictionary<int, List<int>>();
+        foreach (string entry in roundStr)
+        {
+            string[] parts = entry.Split(':');
+            dict[int.Parse(parts[0])] = parts[1].Split(',').Where(id => id != "").Select(id => int.Parse(id)).ToList();
+        }
+        return dict;
     }
 
     public static List<string> GetTargetRigiBodyList(Dictionary<int, List<int>> dict)
     {
-        // Returns null, so the result cannot be iterated without a check.
-        return null;
+        return dict.Select(kvp => GetTargetRigiBodyStr(kvp.Key, kvp.Value)).ToList();
     }
 
 
     public static string GetTargetRigiBodyStr(int targetID, List<int> openRigis)
     {
-
-        // Returns null rather than an empty string, so concatenating or writing it needs a check.
-        return null;
+        return targetID + ":" + string.Join(",", openRigis);
     }
 
     public static List<string> GetRemoveOpenRigiBody(int targetID, List<string> openRigis)
     {
-        // Returns null rather than a filtered copy, so callers must null-check it.
-        return null;
+        return openRigis.Where(entry => entry.Split(':')[0] != targetID.ToString()).ToList();
     }
 }

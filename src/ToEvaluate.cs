@@ -53,9 +53,9 @@ public class ToEvaluate : MonoBehaviour
     /// </summary>
     public void SetTheLanguage()
     {
-        inviteLanguage.text = languageInfo.Invitation_to_Rate;
-        later.text = languageInfo.Later;
-        btn_go.GetComponentInChildren<Text>().text = languageInfo.Rate_it;
+        inviteLanguage.text = languageInfo.inviteLanguage;
+        later.text = languageInfo.laterHints;
+        btn_go.GetComponentInChildren<Text>().text = languageInfo.toEvaluate;
     }
 
     private void OnClickGo()

@@ -10,10 +10,13 @@ public class TouchTipsManager : MonoBehaviour
     private RectTransform touchTipsRect = null;
     [SerializeField]
     private Text txtTips = null;
+    // The tips object is the one the tips rect stands on.
     private GameObject goTips
     {
         get
         {
+            if (_goTips == null)
+                _goTips = touchTipsRect.gameObject;
             return _goTips;
         }
     }

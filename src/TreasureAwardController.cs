@@ -34,7 +34,7 @@ public class TreasureAwardController : MonoBehaviour
 
     private int mCurFragmentNum;
 
-    private int mMaxFragmentNum;
+    private int mMaxFragmentNum = -1;
 
     private int mBoxIndex;
 

@@ -33,12 +33,17 @@ public class UIRoom : MonoBehaviour
 	private Image roomTypeImg;
 
 	// Token: 0x06000D94 RID: 3476 RVA: 0x001896268 File Offset: 0x001896268
+	// The player is out of the room: the mark goes and the next room's kind is shown.
 	public void LeaveRoom()
 	{
+		inRoom.SetActive(false);
+		SetRoomTypeInfo();
 	}
 
 	// Token: 0x06000D95 RID: 3477 RVA: 0x00189626C File Offset: 0x00189626C
+	// The last room of the level holds the boss; the others are common rooms.
 	private void SetRoomTypeInfo()
 	{
+		roomTypeImg.sprite = BattleRoomManager.Instance.isFinishAllRoom() ? bossRoom : commRoom;
 	}
 }

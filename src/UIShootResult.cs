@@ -53,10 +53,8 @@ public class UIShootResult : MonoBehaviour
     [SerializeField]
     private Text txt_Miss_Result;
 
-    /// <summary>
-    /// Shows the ring scored, or the combo when the shot hit several targets, with the grade for a
-    /// new achievement (great, wonderful from 8, perfect at 10). Returns how long it stays.
-    /// </summary>
+    // Shows the ring scored, or the combo when the shot hit several targets, with the grade for a
+    // new achievement (great, wonderful from 8, perfect at 10). Returns how long it stays.
     public float ShowRingNum(int num, int countOfHit, bool isMakeAchievement, Global.WeaponType type)
     {
         common.SetActive(countOfHit <= 1);

@@ -69,11 +69,9 @@ public class WindManager
         return currentPower;
     }
 
-    /// <summary>
-    /// The round's wind: it blows in WindRate percent of the rounds, with a force from
-    /// MinWindPower to MaxWindPower, from any side over the ground; a direction of 0 blows toward
-    /// the player (0,0,-1).
-    /// </summary>
+    // The round's wind: it blows in WindRate percent of the rounds, with a force from
+    // MinWindPower to MaxWindPower, from any side over the ground; a direction of 0 blows toward
+    // the player (0,0,-1).
     public void CalcWind(RoundFactorGCfg round_factor)
     {
         m_activatedWindForce = Vector3.zero;

@@ -3,25 +3,28 @@ using System.Text;
 
 namespace CytoRTLFix
 {
-    // Readies Arabic text for a left-to-right text renderer: the harakat are taken out, each letter
+    // Readies Arabic text for a left-to-right text renderer: the harakat are taken out (TashkeelLocation), each letter
     // gets its contextual presentation form (ArabicTable's isolated form + 1 final, + 2 initial, + 3 medial), Lam-Alef
     // becomes its ligature, the harakat go back, and the line is reversed with runs of Latin letters and digits kept in
     // their own order. Text without Arabic letters comes back unchanged.
     internal static class ArabicFixer
     {
-        // Isolated forms (IsolatedArabicLetters' values): Hamza joins to no letter, Lam to both sides.
-        const int Hamza = 0xFE80, Lam = 0xFEDD;
+        const int Hamza = (int)IsolatedArabicLetters.Hamza, Lam = (int)IsolatedArabicLetters.Lam;
 
-        // Letters that join only to the letter before them: the Alefs, Waw, Ta Marbuta, Dal, Thal, Ra, Zain, Zhe.
+        // Letters that join only to the letter before them (Hamza joins to none).
         static readonly HashSet<int> rightJoining = new HashSet<int>
         {
-            0xFE8D, 0xFE83, 0xFE87, 0xFE81, 0xFE85, 0xFE93, 0xFEA9, 0xFEAB, 0xFEAD, 0xFEAF, 0xFEED, 0xFB8A
+            (int)IsolatedArabicLetters.Alef, (int)IsolatedArabicLetters.AlefHamza, (int)IsolatedArabicLetters.AlefMaksoor,
+            (int)IsolatedArabicLetters.AlefMad, (int)IsolatedArabicLetters.WawHamza, (int)IsolatedArabicLetters.TaMarboota,
+            (int)IsolatedArabicLetters.Dal, (int)IsolatedArabicLetters.Thal, (int)IsolatedArabicLetters.Ra2,
+            (int)IsolatedArabicLetters.Zeen, (int)IsolatedArabicLetters.Waw, (int)IsolatedArabicLetters.PersianZe
         };
 
-        // The isolated Lam-Alef ligature for each Alef (Mad, Hamza above, Hamza below, plain); the final form follows it.
+        // The isolated Lam-Alef ligature for each Alef (the final form follows it).
         static readonly Dictionary<int, char> lamAlef = new Dictionary<int, char>
         {
-            { 0xFE81, '\uFEF5' }, { 0xFE83, '\uFEF7' }, { 0xFE87, '\uFEF9' }, { 0xFE8D, '\uFEFB' }
+            { (int)IsolatedArabicLetters.AlefMad, '\uFEF5' }, { (int)IsolatedArabicLetters.AlefHamza, '\uFEF7' },
+            { (int)IsolatedArabicLetters.AlefMaksoor, '\uFEF9' }, { (int)IsolatedArabicLetters.Alef, '\uFEFB' }
         };
 
         const char Dropped = '\uFFFF';
@@ -38,12 +41,12 @@ namespace CytoRTLFix
 
         internal static string Fix(string text)
         {
-            List<(char tashkeel, int position)> marks = new List<(char, int)>();
+            List<TashkeelLocation> marks = new List<TashkeelLocation>();
             StringBuilder plain = new StringBuilder();
             for (int i = 0; i < text.Length; i++)
             {
                 if (IsTashkeel(text[i]))
-                    marks.Add((text[i], i));
+                    marks.Add(new TashkeelLocation { tashkeel = text[i], position = i });
                 else
                     plain.Append(text[i]);
             }
@@ -82,7 +85,7 @@ namespace CytoRTLFix
                 shaped.Add((char)(iso[i] + (prev && next ? 3 : next ? 2 : prev ? 1 : 0)));
             }
 
-            foreach (var mark in marks)
+            foreach (TashkeelLocation mark in marks)
                 shaped.Insert(mark.position, mark.tashkeel);
             shaped.RemoveAll(c => c == Dropped);
 

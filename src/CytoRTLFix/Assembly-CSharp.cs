@@ -297,7 +297,7 @@ public enum TargetAttribs
   AutoPlay = 128,
 }
 
-public class TargetData : MonoBehaviour
+public partial class TargetData : MonoBehaviour
 {
   public TargetShapeData shape;
   public int targetDataID;

@@ -1,4 +1,5 @@
 using VELVEREN.Data;
+using AW.Game;
 using UnityEngine;
 
 namespace ixdato {

@@ -9,7 +9,7 @@ namespace quarolio
 /// until something assigns them.
 /// </summary>
 [Token(Token = "0x2000520")]
-public class TargetDataDefine
+public partial class TargetDataDefine
 {
 	[FieldOffset(Offset = "0x10")]
 	[Token(Token = "0x4002564")]
@@ -88,7 +88,7 @@ public class TargetDataDefine
 /// GroupID pairs are unique.
 /// </summary>
 [Token(Token = "0x2000521")]
-public class TargetGroupDefine
+public partial class TargetGroupDefine
 {
 	[FieldOffset(Offset = "0x10")]
 	[Token(Token = "0x4002575")]

@@ -65,10 +65,10 @@ namespace quarolio
 
 		public string vi;
 
-		// The text in the device's language (Chinese or English), as the UI shows it.
-		public string Content => UnityEngine.Application.systemLanguage.ToString().StartsWith("Chinese") ? cnzh : en;
+		// The text in the current language (Chinese or English), as the UI shows it.
+		public string Content => LanguageMgr.GetLanguageId() == 0 ? cnzh : en;
 	}
-	public class LevelDefine
+	public partial class LevelDefine
 	{
 		public int ID;
 

@@ -70,8 +70,10 @@ namespace quarolio
         }
 
         // Worked out from the row when the list is made: the rewards (the exchange kind, then the
-        // gun), the cost as {kind, amount} where kind 1 means free, the gun's fragments to unlock
-        // it, and which of star (bit 0) and crown (bit 0) the box is exchanged for.
+        // gun as a treasure gun id: weapon id * 100000 + weapon id), the costs as {kind, amount}
+        // (kind 1: paid in the box's stars or crowns, which the fragment bar leaves out), the
+        // gun's fragments to unlock it, and whether the box is exchanged for stars or for crowns
+        // (bit 0 of starCondition or of crownCondition).
         public int[] rewardArray;
 
         public string[] cost;
@@ -111,9 +113,9 @@ namespace quarolio
                 foreach (TreasureBoxDefine box in list)
                 {
                     WeaponDefine gun = DBManager.Instance.Tables.GetWeaponByid(box.gunID);
-                    box.rewardArray = new int[] { box.exchangeType, box.gunID };
-                    box.cost = new string[] { "0", box.exchangeCount1.ToString() };
-                    box.preCost = new string[] { box.oldexchanageCount == 0 ? "1" : "0", box.oldexchanageCount.ToString() };
+                    box.rewardArray = new int[] { box.exchangeType, box.gunID * 100000 + box.gunID };
+                    box.cost = new string[] { "1", box.exchangeCount1.ToString() };
+                    box.preCost = new string[] { "1", box.oldexchanageCount.ToString() };
                     box.maxFragmentNum = gun != null ? gun.maxFragmentCount : 0;
                     box.starCondition = box.exchangeType == (int)global::Global.TreasureExchangeType.Star ? 1 : 0;
                     box.crownCondition = box.exchangeType == (int)global::Global.TreasureExchangeType.Crown ? 1 : 0;

@@ -32,9 +32,18 @@ namespace AW.Game
 
         public PlayerProp PlayerProp = new PlayerProp();
 
+        // The player's ad state: the unlocked level, ads watched today (and when) and for level-ups, the shop gate and whether purchases are over.
+        public int unlockLevel;
+        public int levelUpWithAD;
+        public int dayWithAD;
+        public long dayWithADTime;
+        public int showShop;
+        public bool isOverIAP;
+
         public bool checkHaveWeapon(int weaponId)
         {
-            return PlayerProp.GunStatusData.MyGuns.Contains(weaponId);
+            quarolio.WeaponDefine weapon = quarolio.DBManager.Instance.Tables.GetWeaponByid(weaponId);
+            return weapon != null && GunStatusData.IsHad(weapon);
         }
 
         // Screen width over height: a wide screen leaves room for the fire button beside the field.

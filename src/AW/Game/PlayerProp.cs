@@ -46,9 +46,15 @@ namespace AW.Game
             get { return DataManager.Manager<PlayerManager>().GetCurPlayer(); }
         }
 
+        // The guns had, as treasure gun ids (weapon id * 100000 + weapon id).
         public List<int> MyGuns
         {
-            get { return DBManager.Instance.Tables.Weapon.Where(w => w.isCommon == 1 || WeaponManager.IsOwned(w)).Select(w => w.id).ToList(); }
+            get { return DBManager.Instance.Tables.Weapon.Where(IsHad).Select(w => w.id * 100000 + w.id).ToList(); }
+        }
+
+        public static bool IsHad(WeaponDefine weapon)
+        {
+            return weapon.isCommon == 1 || WeaponManager.IsOwned(weapon);
         }
 
         public int UnLockCount
@@ -72,7 +78,7 @@ namespace AW.Game
         {
             foreach (WeaponDefine weapon in DBManager.Instance.Tables.Weapon)
             {
-                if (weapon.maxFragmentCount > 0 && FragmentDic[weapon.id] >= weapon.maxFragmentCount && !WeaponManager.IsOwned(weapon))
+                if (weapon.maxFragmentCount > 0 && FragmentDic[weapon.id] >= weapon.maxFragmentCount && !IsHad(weapon))
                 {
                     Player.Weapons[weapon.id] = WeaponState.Own;
                     DataManager.Manager<PlayerManager>().Save();

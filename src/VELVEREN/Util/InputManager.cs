@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 namespace VELVEREN.Util
 {
-    /// <summary>
-    /// The touch panel over the field: a press starts the owner's input (unless the owner refuses
-    /// it), a drag moves it and the release ends it.
-    /// </summary>
+    // The touch panel over the field: a press starts the owner's input (unless the owner refuses
+    // it), a drag moves it and the release ends it.
     public class InputManager : DragProcessor, IPointerDownHandler, IDragHandler, IPointerUpHandler
     {
         #region Field

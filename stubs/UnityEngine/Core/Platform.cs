@@ -186,5 +186,7 @@ namespace UnityEngine
         }
 
         public T CallStatic<T>(string methodName, params object[] args) => default;
+
+        public T GetStatic<T>(string fieldName) => default;
     }
 }

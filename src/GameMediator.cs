@@ -1,0 +1,6 @@
+using PureMVC.Patterns.Mediator;
+
+// The mediator of the game view.
+public class GameMediator : Mediator
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The head-shot effect of the battle view.
+public class HeadShotCtrl : MonoBehaviour
+{
+}

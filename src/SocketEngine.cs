@@ -1,0 +1,4 @@
+// The socket connection of the game video receiver.
+public class SocketEngine
+{
+}

@@ -1,0 +1,17 @@
+// A UI step of the battle's end (a panel to show), by name, with what it shows.
+public class UITask
+{
+    private readonly string name;
+    public readonly object param;
+
+    public UITask(string name, object param)
+    {
+        this.name = name;
+        this.param = param;
+    }
+
+    public string GetUITaskName()
+    {
+        return name;
+    }
+}

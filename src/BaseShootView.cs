@@ -124,9 +124,6 @@ public class BaseShootView : MonoBehaviour {
 
     public virtual void ShowObstacleCue(string name, quarolio.TargetController targetCtrl, System.Action doJob) { }
 
-    // The slow-motion factor of the shot camera; 0 while the game runs at normal speed.
-    public static float Reducecoefficient;
-
     // Plays an effect of the view: in slow motion its duration stretches by twice the factor.
     public static void TimeScaleHandle(GameObject go, ParticleSystem ps) {
         if (Reducecoefficient != 0f) {
@@ -135,16 +132,6 @@ public class BaseShootView : MonoBehaviour {
         }
         go.SetActive(true);
         ps.Play();
-    }
-
-    // The settlement effects follow the slow motion: their particle systems last longer by it.
-    public static void TimeScaleHandle(GameObject fx, ParticleSystem ps) {
-        if (Reducecoefficient == 0f)
-            return;
-        foreach (ParticleSystem p in fx.GetComponentsInChildren<ParticleSystem>()) {
-            ParticleSystem.MainModule main = p.main;
-            main.duration = main.duration * Reducecoefficient * 2f;
-        }
     }
 
     // The screen point of a touch: the touch of that index, else the mouse.

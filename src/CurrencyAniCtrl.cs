@@ -20,7 +20,17 @@ public class CurrencyAniCtrl : MonoBehaviour
 	[Address(RVA = "0x1A12800", Offset = "0x1A12800", VA = "0x1A12800")]
 	private IEnumerator OnFly(List<GameObject> mImage, Vector3 endPos, int currencyCount, Global.CurrencyType type)
 	{
-		return null;
+		// Each icon flies to the counter a tenth of a second after the one before and hides there;
+		// once the last has landed the counter shows the new amount.
+		foreach (GameObject image in mImage)
+		{
+			image.SetActive(true);
+			LeanTween.move(image, endPos, 0.5f).setOnComplete(() => image.SetActive(false));
+			yield return new WaitForSeconds(0.1f);
+		}
+		yield return new WaitForSeconds(0.5f);
+		Text counter = type == Global.CurrencyType.Diamond ? diamondsTxt : coinsTxt;
+		counter.text = currencyCount.ToString();
 	}
 
 	// Token: 0x06000426 RID: 1062

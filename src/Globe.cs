@@ -2,9 +2,10 @@ using System.Collections.Generic;
 using quarolio;
 using UnityEngine;
 
-// The battle's player as the in-battle screens reach it: its camera, the level played, the
-// weapons it carries, the weapon in its hand and the buff it found; the controller (the weapon
-// id in use) and the shooter (whether the boss shows).
+// The battle's shared objects. First version by area F (the player and the camera it sees
+// through); other areas add theirs: the level played, the weapons the player carries, the weapon
+// in its hand and the buff it found; the controller (the weapon id in use) and the shooter
+// (whether the boss shows).
 public static class Globe
 {
     public static GlobePlayer player;

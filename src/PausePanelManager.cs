@@ -30,6 +30,13 @@ public class PausePanelManager : MonoBehaviour
         });
 	}
 
+	// Shown over the battle (practice or not), which pauses behind it.
+	public void OpenPanel(bool isPracticeMode)
+	{
+		gameObject.SetActive(true);
+		OnPause();
+	}
+
 	void OnClickBtnMain()
 	{
 		if (StaticConstants.RecordEnterGame)

@@ -22,6 +22,18 @@ public class PlayerHpBarCtrl : MonoBehaviour
 		playerHpSlider.value = curHp / StaticConstants.maxHp;
 	}
 
+	// A hit: the bar drops by the damage, not below empty.
+	public void PlayerHPChange(int damage)
+	{
+		SetPlayerHp(Mathf.Max(0f, playerHpSlider.value * StaticConstants.maxHp - damage));
+	}
+
+	public void PlayerRelive()
+	{
+		SetPlayerHp(StaticConstants.maxHp);
+		interiorSlider.value = playerHpSlider.value;
+	}
+
 	private void OnValueChange()
 	{
 		float timeSinceStarted = Time.time - _timeStartedLerping;

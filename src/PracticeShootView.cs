@@ -106,7 +106,7 @@ public class PracticeShootView : BaseShootView
 	public bool isPause;
 	public Button btnDontAim;
 
-	// The relive offer shown when the player dies.
+	// The relive offer (an inactive template) shown when the player dies.
 	public ReliveAdController reliveAd;
 
 	private void Awake()
@@ -773,8 +773,9 @@ public class PracticeShootView : BaseShootView
 		{
 			mIsMatching = true;
 			mainRoot.GetComponent<AudioSource>().PlayOneShot(playerDeadSound);
-			reliveAd.gameObject.SetActive(true);
-			reliveAd.Show(this);
+			ReliveAdController offer = Instantiate(reliveAd, reliveAd.transform.parent);
+			offer.gameObject.SetActive(true);
+			offer.Show(this);
 		}
 	}
 

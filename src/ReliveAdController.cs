@@ -2,6 +2,7 @@ using BluePrint;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using VELVEREN.Util;
 
 public class ReliveAdController : MonoBehaviour
 {
@@ -17,8 +18,11 @@ public class ReliveAdController : MonoBehaviour
     private bool isUpdate;
 
 
+    // Relive plays the ad; close gives the relive up.
     private void Awake()
     {
+        mBtnRelive.onClick.AddListener(PlayMotivationalAds);
+        btnClose.onClick.AddListener(OnClose);
     }
 
     public void Show(PracticeShootView v)
@@ -39,9 +43,10 @@ public class ReliveAdController : MonoBehaviour
         goPlay.SetActive(false);
         Action<bool> callback = delegate (bool success)
         {
-            Debuger.LogError("sh====huode guanggao chenggong---success=" + success);
+            DebugEx.LogError("sh====huode guanggao chenggong---success=" + success);
             if (success)
             {               
+                mView.PlayerRelive();
                 OnClose();
                 return;
             }
@@ -58,10 +63,25 @@ public class ReliveAdController : MonoBehaviour
 	public void OnClose()
 	{
         mView.Open(false,false);
-		gameObject.Destroy<GameObject>();
+		Destroy(gameObject);
 	}
 
+	// The offer counts down each second of real time (the battle's time stands still behind it)
+	// while no ad is coming; at 0 it is given up.
 	private void Update()
 	{
+        if (!isUpdate || goLoading.activeSelf)
+            return;
+        mLastUpdate += Time.unscaledDeltaTime;
+        if (mLastUpdate < 1f)
+            return;
+        mLastUpdate -= 1f;
+        countDownTime--;
+        countDown.text = countDownTime.ToString();
+        if (countDownTime <= 0)
+        {
+            isUpdate = false;
+            OnClose();
+        }
     }
 }

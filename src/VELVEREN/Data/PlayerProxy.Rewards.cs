@@ -33,8 +33,21 @@ namespace VELVEREN.Data
 
         public OceanInfo info = new OceanInfo();
 
-        public Dictionary<int, List<MateInfoData>> mateInfoDatas = DBManager.Instance.Tables.GameMate.ToDictionary(m => m.ID, m => new List<MateInfoData> { new MateInfoData { Level = DataManager.Manager<PlayerManager>().GetCurPlayer().MateStates.TryGetValue(m.ID, out quarolio.data.MateState state) && state == quarolio.data.MateState.MateOwn ? "1" : "0" } });
+        private Dictionary<int, List<MateInfoData>> mates;
+        private Dictionary<int, List<WeaponInfoData>> weapons;
 
-        public Dictionary<int, List<WeaponInfoData>> weaponDatas = DBManager.Instance.Tables.Weapon.ToDictionary(w => w.id, w => new List<WeaponInfoData> { new WeaponInfoData() });
+        // Made from the tables when first read.
+        public Dictionary<int, List<MateInfoData>> mateInfoDatas
+        {
+            get
+            {
+                return mates ?? (mates = DBManager.Instance.Tables.GameMate.ToDictionary(m => m.ID, m => new List<MateInfoData> { new MateInfoData { Level = DataManager.Manager<PlayerManager>().GetCurPlayer().MateStates.TryGetValue(m.ID, out quarolio.data.MateState state) && state == quarolio.data.MateState.MateOwn ? "1" : "0" } }));
+            }
+        }
+
+        public Dictionary<int, List<WeaponInfoData>> weaponDatas
+        {
+            get { return weapons ?? (weapons = DBManager.Instance.Tables.Weapon.ToDictionary(w => w.id, w => new List<WeaponInfoData> { new WeaponInfoData() })); }
+        }
     }
 }

@@ -74,10 +74,8 @@ public class BattleRoomDoorCtrl : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// The door opens after the round's time for it in the current room (at once when it has
-	/// none); returns that time.
-	/// </summary>
+	// The door opens after the round's time for it in the current room (at once when it has
+	// none); returns that time.
 	public float OnOpenTheDoor(int round)
 	{
 		float during = BattleRoomManager.Instance.GetDoorDuring(round, mDoorID);

@@ -32,11 +32,9 @@ public class BattleRoomManager
 		get { return _Instance ?? (_Instance = new BattleRoomManager()); }
 	}
 
-	/// <summary>
-	/// The rooms of a level from the room table (Resources Config/RoomBuid): each row is one wave,
-	/// roomID its room, templateNum its round, monsterIDs its enemies and block its door times
-	/// ("doorID:seconds" joined by &amp;). Rooms come in roomID order; the first room is current.
-	/// </summary>
+	// The rooms of a level from the room table (Resources Config/RoomBuid): each row is one wave,
+	// roomID its room, templateNum its round, monsterIDs its enemies and block its door times
+	// ("doorID:seconds" joined by &). Rooms come in roomID order; the first room is current.
 	public void LoadRooms(string complexName)
 	{
 		Dictionary<int, RoomBuid> rows = CSVHelper.GetTableData<RoomBuid>(Resources.Load<TextAsset>("Config/RoomBuid").text);

@@ -25,7 +25,7 @@ public class MonsterMgr : MonoBehaviour
         this.bornList = bornList;
         if (rebuild)
         {
-            monsters.ForEach(Destroy);
+            monsters.ForEach(m => Destroy(m));
             monsters.Clear();
         }
     }

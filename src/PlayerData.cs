@@ -8,7 +8,7 @@ using quarolio.data;
 /// <summary>
 /// ParseFrom builds an instance from a string; ToString gives its string form.
 /// </summary>
-public class PlayerData
+public partial class PlayerData
 {
     public PlayerInfo Info;
 

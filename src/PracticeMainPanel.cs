@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using AW.Common;
 using quarolio;
 using UnityEngine;
 using UnityEngine.UI;
@@ -74,6 +75,13 @@ public class PracticeMainPanel : MonoBehaviour
     {
         GameClient.Instance.OnTriggerEvent(Trigger.Main);
         mCamera = Camera.main;
+        btnEnter.onClick.AddListener(OnClickBtnEnter);
+        btnEquip.onClick.AddListener(OnClickBtnEquip);
+        btnPurchase.onClick.AddListener(OnClickBtnPurchase);
+        btn_Shop.onClick.AddListener(OnClickShopBtn);
+        btn_Back.onClick.AddListener(OnClickBack);
+        btn_DailyGold.onClick.AddListener(OnClickDailyGold);
+        coins.text = PlayerData.Eg().ToString();
 
         
         var preGS = GameMain.gs.GetPreGameStatus();
@@ -90,11 +98,11 @@ public class PracticeMainPanel : MonoBehaviour
 
         GameMain.gs.EnterGameStatus(GameStatus.PracticeMain);
 
-        weaponList = quarolio.PlayerData.GetWeaponList();
+        weaponList = PlayerData.GetWeaponList();
         mWeapon = new List<int>();
         // Sorting first makes the carousel run in ascending id order.
         weaponList.Sort();
-        var maxWeaponId = quarolio.PlayerData.weaponDataManager.maxWeaponId;
+        var maxWeaponId = PlayerData.weaponDataManager.maxWeaponId;
 
         VL.L(VLogType.Test, "maxWeaponId", maxWeaponId);
         //先遍历从小到大的顺序
@@ -115,9 +123,9 @@ public class PracticeMainPanel : MonoBehaviour
         VL.L(VLogType.Test, "AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA");
         for (var i = 0; i < weaponList.Count; i++) VL.L(VLogType.Test, weaponList[i]);
 
-        quarolio.PlayerData.UpdateWeaponState(quarolio.WeaponState.LOCKED);
+        PlayerData.UpdateWeaponState(quarolio.data.WeaponState.Inactive);
         scrollView3D = GameObject.FindGameObjectWithTag("ScrollView").GetComponent<ScrollView3DUtil>();
-        var weaponId = quarolio.PlayerData.weaponDataManager.GetCurWaponId();
+        var weaponId = PlayerData.weaponDataManager.GetCurWaponId();
         OnClickButton();
         // Models are created before the carousel is initialised, because OnPageChanged indexes
         // weaponModelList.
@@ -193,6 +201,28 @@ public class PracticeMainPanel : MonoBehaviour
             dailyParent.gameObject.SetActive(false);
     }
 
+
+    // 看广告领每日金币: after the ad, the gold of today's view is paid, and the view counted
+    private void OnClickDailyGold()
+    {
+        AudioManager.OnClickButton();
+        SDKManager.instance.ShowRewardVideo("DailyGold", delegate (bool success, string reward, int amount)
+        {
+            if (!success)
+                return;
+            var thisDay = System.DateTime.Now.ToString("yyMMdd");
+            var gold = ixdato.CSAdManager.Instance.GetDailyGold(10);
+            AW.Game.GameData.Instance.dayWithAD++;
+            AW.Game.GameData.Instance.dayWithADTime = System.DateTimeOffset.Now.ToUnixTimeSeconds();
+            ixdato.CSDataMgr.Instance.SetGameData();
+            PlayerPrefs.SetInt(Const.Kview10Free + thisDay, PlayerPrefs.GetInt(Const.Kview10Free + thisDay, 0) + 1);
+            GameVars.KDailyGoldCount += gold;
+            DataManager.Manager<PlayerManager>().GetCurPlayer().Coins += gold;
+            DataManager.Manager<PlayerManager>().Save();
+            coins.text = PlayerData.Eg().ToString();
+            CheckDailyGoldShow();
+        }, true);
+    }
 
     public void HideDailyGold()
     {
@@ -299,17 +329,17 @@ public class PracticeMainPanel : MonoBehaviour
         var weaponCtrl = quarolio.SharedConfigManager.weaponctrl.WeaponCtrlEntry[id];
         var weapon = new GameObject(id.ToString());
         HeroRushLog.e("武器名称");
-        var weaponModel = GameRes.Instantiate(weaponCtrl.WeaponName);
-        HeroRushLog.e("武器名称" + weaponCtrl.WeaponName.ToString());
+        var weaponModel = GameRes.Instantiate(weaponCtrl.srcName);
+        HeroRushLog.e("武器名称" + weaponCtrl.srcName.ToString());
         var weaponBg = quarolio.transformEx.go(weaponModel, "show/bg").GetComponent<SpriteRenderer>();
         var weaponRender = quarolio.transformEx.go(weaponModel, "show/weapon").GetComponent<SpriteRenderer>();
         var ps1 = quarolio.transformEx.go(weaponModel, "show/ps_1").GetComponent<ParticleSystem>();
         var ps2 = quarolio.transformEx.go(weaponModel, "show/ps_2").GetComponent<ParticleSystem>();
-        weaponRender.sprite = weaponCtrl.Icon;
+        weaponRender.sprite = GameRes.GetSprite(weaponCtrl.skin);
         // Background, sprite and both particle systems take the sorting layer of mFinger's parent,
         // so they draw on one layer.
-        weaponBg.sortingLayerName = mFinger.transform.parent.GetComponent<SpriteRenderer>().sortingLayerName;
-        weaponRender.sortingLayerName = mFinger.transform.parent.GetComponent<SpriteRenderer>().sortingLayerName;
+        weaponBg.sortingLayerName = fingerGuide.transform.parent.GetComponent<SpriteRenderer>().sortingLayerName;
+        weaponRender.sortingLayerName = fingerGuide.transform.parent.GetComponent<SpriteRenderer>().sortingLayerName;
         ps1.GetComponent<Renderer>().sortingLayerName = weaponRender.sortingLayerName;
         ps2.GetComponent<Renderer>().sortingLayerName = weaponRender.sortingLayerName;
         // The model is child 0 of a wrapper named after the id. ResetWeaponRot and SetWeaponState
@@ -325,14 +355,14 @@ public class PracticeMainPanel : MonoBehaviour
         // Weapons are ordered by price. The first one missing from dictStateOfWeapons sets the
         // shown price. If every weapon is present, the text is left unchanged.
         var skins = new List<quarolio.WeaponDefine>(SharedConfigManager.weaponctrl.WeaponCtrlEntry.Values)
-                    .OrderBy(p => p.Amount);
+                    .OrderBy(p => p.price);
         var useCoin = PlayerData.Eg();
         foreach (var key in skins)
-            if (!quarolio.PlayerData.weaponDataManager.dictStateOfWeapons.ContainsKey(key.Id))
+            if (!PlayerData.weaponDataManager.dictStateOfWeapons.ContainsKey(key.id))
             {
-                curWepaonPrice.text = key.Amount.ToString();
+                curWepaonPrice.text = key.price.ToString();
                 // The price turns red when the player's coins are below it.
-                curWepaonPrice.color = useCoin < key.Amount ? Color.red : Color.white;
+                curWepaonPrice.color = useCoin < key.price ? Color.red : Color.white;
                 break;
             }
     }
@@ -393,10 +423,10 @@ public class PracticeMainPanel : MonoBehaviour
         {
             if(preIndex != 0)
                 return;
-            weaponName.text = curWeapon.Weaponname;
+            weaponName.text = curWeapon.name;
             // 等级
-            var weaponData = quarolio.PlayerData.weaponDataManager.dictOfWeapons[curWeapon.Id];
-            HeroRushLog.i("!!!!!!", curWeapon.Id, weaponData.level);
+            var weaponData = PlayerData.weaponDataManager.dictOfWeapons[curWeapon.id];
+            HeroRushLog.i("!!!!!!", curWeapon.id, weaponData.level);
             curLevel.text = weaponData.level.ToString();
 
             // 刷新属性值
@@ -410,8 +440,8 @@ public class PracticeMainPanel : MonoBehaviour
         // 当前武器的变色
         SetWeaponState(index, 1, state == quarolio.PlayerBtnState.Enter ? false : true);
 
-        var weaponCtrl = quarolio.PlayerData.weaponDataManager.dictOfWeapons[id];
-        weaponName.text = curWeapon.Weaponname;
+        var weaponCtrl = PlayerData.weaponDataManager.dictOfWeapons[id];
+        weaponName.text = curWeapon.name;
         // 等级
         curLevel.text = weaponCtrl.level.ToString();
 
@@ -476,7 +506,7 @@ public class PracticeMainPanel : MonoBehaviour
         var id = weaponList[preIndex];
         curWeapon = quarolio.SharedConfigManager.weaponctrl.WeaponCtrlEntry[id];
         // This stores the weapon Id, not the carousel index.
-        GameUserData.SetInt(Const.GWCurIndex, curWeapon.Id); // 存储当前使用的武器
+        GameUserData.SetInt(Const.GWCurIndex, curWeapon.id); // 存储当前使用的武器
     }
 
     /// <summary>
@@ -503,11 +533,11 @@ public class PracticeMainPanel : MonoBehaviour
     {
         AudioManager.OnPlayFx(Const.soundCoinUsed);
 
-        VL.L(VLogType.None, "OnPurchaseSuccess", weapon.Name);
+        VL.L(VLogType.None, "OnPurchaseSuccess", weapon.name);
 
-        GameUserData.SetInt(Const.GWCurIndex, weapon.Id); // 存储当前使用的武器
+        GameUserData.SetInt(Const.GWCurIndex, weapon.id); // 存储当前使用的武器
 
-        quarolio.PlayerData.weaponDataManager.OnPut(weapon.Id);
+        PlayerData.weaponDataManager.OnPut(weapon.id);
 
 
         // A successful purchase goes straight into a practice fight.
@@ -535,8 +565,8 @@ public class PracticeMainPanel : MonoBehaviour
     /// </summary>
     public void RefreshAttriState()
     {
-        var list = quarolio.PlayerData.weaponDataManager.dictOfWeapons[weaponList[preIndex]].attributeList;
-        curLevel.text = quarolio.PlayerData.weaponDataManager.dictOfWeapons[weaponList[preIndex]].level.ToString();
+        var list = PlayerData.weaponDataManager.dictOfWeapons[weaponList[preIndex]].properties;
+        curLevel.text = PlayerData.weaponDataManager.dictOfWeapons[weaponList[preIndex]].level.ToString();
 
         HeroRushLog.i("!!!!!!", weaponList[preIndex], curLevel.text);
     }

@@ -35,6 +35,21 @@ public class ScrollView3DUtil : MonoBehaviour
     {
     }
 
+    // Pages 0 to maxIndex, starting at index (the first page when it is not one of them).
+    public void Init(int index, int maxIndex, Action<int> onPageChange)
+    {
+        SetMaxIndex(maxIndex + 1);
+        OnPageChange = onPageChange;
+        canMove = true;
+        SetIndex(Mathf.Clamp(index, 0, maxIndex));
+    }
+
+    // A page's button jumps to it.
+    public void OnClickButton(int index)
+    {
+        OnClickToJump(index);
+    }
+
     public void SetMaxIndex(int max)
     {
         // This is the page count, so valid indexes run from 0 to max - 1.

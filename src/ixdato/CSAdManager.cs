@@ -76,8 +76,9 @@ namespace ixdato {
             return CanPlayAllAD() && CanPlayLevelUpAD();
         }
 
+        // The gold of a daily ad: number times the rate of the ads watched today so far.
         public int GetDailyGold(int number) {
-            return 0;
+            return Mathf.RoundToInt(number * dayGetGoldADRates[Mathf.Clamp(GameData.Instance.dayWithAD, 0, dayGetGoldADRates.Length - 1)]);
         }
         public bool IsIapOver() {
             return GameData.Instance.isOverIAP;

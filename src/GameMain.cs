@@ -1,0 +1,8 @@
+// The running game: its status manager.
+public static class GameMain
+{
+    public static GameStatusManager gs
+    {
+        get { return GameStatusManager.Instance; }
+    }
+}

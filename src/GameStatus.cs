@@ -1,0 +1,6 @@
+// The screens of the practice game.
+public enum GameStatus
+{
+    PracticeMain,
+    PracticeFight
+}

@@ -60,9 +60,11 @@ public class AppEntry
         public LaunchData data;
     }
 
+    // The launcher's data: the game's settings and the stage being entered.
     public class LaunchData
     {
         public GameSetting game;
+        public StageWrapperData stage;
     }
 
     // How hard the enemies press: tightnessChance is the percent chance that tightness more

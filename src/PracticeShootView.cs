@@ -201,7 +201,7 @@ public class PracticeShootView : BaseShootView
 		
 		this.btn_fire.onClick.AddListener(delegate()
 		{
-			 this.OnFireButonDown(); 
+			 this.OnFireBtnPress(); 
 		});
 		// Start runs after Awake, so the "NORMAL_GAME" listeners are already registered when the
 		// state machine starts.
@@ -216,7 +216,7 @@ public class PracticeShootView : BaseShootView
 	{
 		// The aim handler is unsubscribed, and the tick tasks are removed from the default tick
 		// machine, or from "NORMAL" if there is no default.
-		this.shooter.aiming_status_changed -= this.OnShooterAimStatusChanged;
+		this.shooter.OnAimStatusChanged -= this.OnShooterAimStatusChanged;
 		base.OnDestroy();
 		TickMachine instance = TickMachineManager.GetDefaultTM();
 		if (instance == null)

@@ -186,6 +186,12 @@ public partial class Shooter : MonoBehaviour
     public bool isPlayerDead;
     public bool isFillingBullet;
     public bool isShootReady;
+    // The practice view's settings: input on or off, single shots (each pays its bullets when the
+    // hit reaction ends), where the arrows leave and the camera points the view moves through.
+    public bool shootInputEnabled = true;
+    public bool isSingleMode;
+    public Transform arrowSpawnPoint;
+    public List<Transform> cameraPointList = new List<Transform>();
     private float mLastTouchTime;
     private float mTouchStep;
     private VELVEREN.Data.PlayerProxy playerProxy;
@@ -235,6 +241,16 @@ public partial class Shooter : MonoBehaviour
 
     }
 
+    // Joins a practice view: the shooter stands at the ball facing the target root and looks
+    // through the view's camera.
+    public void init(BaseShootView view, Transform ball, Transform target, Camera mainCamera)
+    {
+        baseView = view;
+        eyeCamera = mainCamera;
+        transform.position = ball.position;
+        transform.LookAt(target);
+    }
+
     public Camera GetEyeCamera()
     {
         return eyeCamera;
@@ -258,6 +274,8 @@ public partial class Shooter : MonoBehaviour
 
     private void OnInput(Vector3 pos)
     {
+        if (!shootInputEnabled)
+            return;
         OnInput1(pos);
     }
 

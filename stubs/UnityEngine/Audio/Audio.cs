@@ -21,6 +21,7 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
+        public bool playOnAwake { get; set; } = true;
         public bool mute { get; set; }
         public bool bypassEffects { get; set; }
         public float panStereo { get; set; }

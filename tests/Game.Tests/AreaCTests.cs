@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using VELVEREN;
+using VELVEREN.Data;
+using Xunit;
+
+// Area C: the boot against the backend stand-in (job 1), scene switching, the loading scene and the main-menu tabs (job 16).
+public class AreaCTests : IDisposable
+{
+    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaC-" + Guid.NewGuid().ToString("N"));
+    private readonly List<string> sceneNames = EngineLoop.SceneNames;
+    private readonly string baseUrl = UrlManager.BaseUrl;
+    private readonly TextWriter console = Console.Out;
+    private readonly StringWriter log = new StringWriter();
+
+    public AreaCTests()
+    {
+        EngineLoop.SceneNames = new List<string> { Scenes.BOOT, "GameLoading", "Test", "Level3" };
+        EngineLoop.Reset();
+        EngineLoop.DataPath = dataDir;
+        DataManager.instance.InitFinish = false;
+        DataManager.instance.LoginPlayFabId = null;
+        Console.SetOut(log);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        EngineLoop.Reset();
+        EngineLoop.SceneNames = sceneNames;
+        UrlManager.BaseUrl = baseUrl;
+        if (Directory.Exists(dataDir))
+            Directory.Delete(dataDir, true);
+    }
+
+    private static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    private static GameObject Child(GameObject parent, string name)
+    {
+        GameObject child = new GameObject(name);
+        child.transform.SetParent(parent.transform, false);
+        return child;
+    }
+
+    // What the boot scene holds, as the host makes it.
+    private static SplashView BootScene()
+    {
+        new GameObject("Global").AddComponent<Global>();
+        GameObject go = new GameObject("SplashView");
+        SplashView splash = go.AddComponent<SplashView>();
+        splash.btn = Child(go, "btn").AddComponent<Button>();
+        splash.enter = Child(go, "enter").AddComponent<Image>();
+        splash.loading = Child(go, "loading");
+        splash.FX = Child(go, "FX");
+        go.AddComponent<SceneMgr>();
+        return splash;
+    }
+
+    // Job 1: the boot asks the backend for the addresses, picks the environment, fetches the init data, waits for
+    // Facebook, and the login goes on through the loading scene toward the main menu.
+    [Fact]
+    public void BootReachesTheLoginAndGoesOnToTheMainMenu()
+    {
+        using (BackendServer server = new BackendServer())
+        {
+            UrlManager.BaseUrl = server.BaseUrl;
+            BootScene();
+            EngineLoop.Run(30);
+
+            Assert.Equal(DataManager.ENVIRONMENT.PRODUCT_TEST, DataManager.instance.environment);
+            Assert.False(UrlManager.isUse);
+            Assert.Equal(server.BaseUrl + "res/", CacheData.instance.ResourceUrl);
+            Assert.True(DataManager.instance.InitFinish);
+            Assert.Equal("5F2A9C1E7B3D4A60", DataManager.instance.LoginPlayFabId);
+            Assert.Equal(1, DataManager.instance.playerSaveData.playerContrastTest["newGuide"]);
+            Assert.Equal(Global.SCENE_TEST, PlayerPrefs.GetFloat("LoadingLevel"));
+            Assert.Equal("GameLoading", SceneManager.GetActiveScene().name);
+            Assert.Contains("environment: PRODUCT_TEST", log.ToString());
+        }
+    }
+
+    // The boot's error paths: the backend is down, or the saved login is broken. The boot stops there, and the
+    // splash waits on; its login hand-off does nothing while no login callback is set.
+    [Fact]
+    public void BackendDownLogsTheErrorAndTheBootStops()
+    {
+        BackendServer server = new BackendServer();
+        UrlManager.BaseUrl = server.BaseUrl;
+        server.Dispose();
+        BootScene();
+        EngineLoop.Run(30);
+
+        Assert.Contains("Error: GetResourceAddressRequest errorCode == 0", log.ToString());
+        Assert.False(DataManager.instance.InitFinish);
+        Assert.Equal(Scenes.BOOT, SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void BrokenSavedLoginStopsTheBootAndMakesANewLogin()
+    {
+        Directory.CreateDirectory(dataDir);
+        File.WriteAllText(Path.Combine(dataDir, "appdata.json"), "{\"PlayFabId\":\"\"}");
+        using (BackendServer server = new BackendServer())
+        {
+            UrlManager.BaseUrl = server.BaseUrl;
+            BootScene();
+            EngineLoop.Run(30);
+        }
+
+        Assert.Contains("The saved login is not valid", log.ToString());
+        Assert.False(DataManager.instance.InitFinish);
+        Assert.Equal(Scenes.BOOT, SceneManager.GetActiveScene().name);
+        Assert.False(string.IsNullOrEmpty(MySaveData.AppData.current.PlayFabId));
+    }
+
+    [Fact]
+    public void LoginBeforeTheCallbackIsHandedOnDoesNothing()
+    {
+        SplashView splash = BootScene();
+        splash.showLogin();
+
+        Assert.Null(splash.login);
+        Assert.Equal(Scenes.BOOT, SceneManager.GetActiveScene().name);
+        Assert.False(PlayerPrefs.HasKey("LoadingLevel"));
+    }
+
+    // Job 16: the scene manager stores the level and opens the loading scene, whose view loads that level and shows
+    // the progress through its mediator.
+    [Fact]
+    public void LoadSceneGoesThroughTheLoadingSceneToTheLevel()
+    {
+        new GameObject("SceneMgr").AddComponent<SceneMgr>().LoadScene(3);
+        Assert.Equal(3f, PlayerPrefs.GetFloat("LoadingLevel"));
+        Assert.Equal("GameLoading", SceneManager.GetActiveScene().name);
+
+        GameObject go = new GameObject("LoadingView");
+        LoadingView view = go.AddComponent<LoadingView>();
+        Image bar = Child(go, "progress").AddComponent<Image>();
+        bar.fillAmount = 0.5f;
+        Set(view, "progress", bar);
+        Set(view, "progress_highlight", Child(go, "highlight").AddComponent<Image>());
+        EngineLoop.Run(1);
+        Assert.Equal(0f, bar.fillAmount);
+        EngineLoop.Run(2);
+
+        Assert.Equal("Level3", SceneManager.GetActiveScene().name);
+    }
+
+    // Job 16: the main-menu tabs open on combat; an open tab shows its panel, a locked one changes nothing.
+    [Fact]
+    public void MenuTabsSwitchPanelsAndLockedTabsStayShut()
+    {
+        File.WriteAllText(Path.Combine(Directory.CreateDirectory(dataDir).FullName, "localuser.json"), "{\"maxLevel\":4}");
+        new GameObject("root").AddComponent<AGameRoot>();
+        new DataCore().ReadLocalFile();
+        EngineLoop.Run(2);
+
+        GameObject menu = new GameObject("Menu");
+        GameObject combat = Child(menu, "BtnTargetPractice");
+        GameObject board = Child(menu, "BtnLeaderboard");
+        Child(menu, "BtnMate");
+        GameObject panelObject = Child(menu, "BookMark");
+        GameObject item = Child(panelObject, "item");
+        item.AddComponent<Image>();
+        item.AddComponent<Button>();
+        Child(item, "label").AddComponent<Text>();
+        Sprite bg = new Sprite(), selected = new Sprite();
+        UIBookMarkPanel panel = panelObject.AddComponent<UIBookMarkPanel>();
+        Set(panel, "goItem", item);
+        Set(panel, "btnBg", bg);
+        Set(panel, "btnBgSelect", selected);
+        combat.SetActive(false);
+        board.SetActive(false);
+        EngineLoop.Run(1);
+
+        Assert.True(combat.activeSelf);
+        Assert.Same(selected, panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnTargetPractice].GetComponent<Image>().sprite);
+        Assert.Equal("LEADERBOARD", panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnLeaderboard].GetComponentInChildren<Text>().text);
+
+        panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnLeaderboard].GetComponent<Button>().onClick.Invoke();
+        Assert.True(board.activeSelf);
+        Assert.False(combat.activeSelf);
+
+        panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnMate].GetComponent<Button>().onClick.Invoke();
+        Assert.True(board.activeSelf);
+        Assert.Same(bg, panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnMate].GetComponent<Image>().sprite);
+    }
+}

@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+using Xunit;
+
+// Area F: targets and rounds (job 4), enemy AI (5), hit reactions (6), physics mini-games (28).
+public class AreaFTests : IDisposable
+{
+    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaF-" + Guid.NewGuid().ToString("N"));
+    private readonly ShootMediator mediator = new ShootMediator();
+
+    public AreaFTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.DataPath = dataDir;
+        // The target manager is a singleton that the game makes once per run.
+        typeof(TargetManager).GetField("_tm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        GameConfig.Instance.mMediator = mediator;
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        GameConfig.Instance.mMediator = null;
+        if (Directory.Exists(dataDir))
+            Directory.Delete(dataDir, true);
+    }
+
+    private static void SetField(object owner, string name, object value)
+    {
+        owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
+    }
+
+    private static void Call(object owner, string name, params object[] args)
+    {
+        owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+    }
+
+    private static TargetManager LoadLevel(int level)
+    {
+        State.level = level;
+        GM.Instance.switchLevel();
+        TargetManager manager = TargetManager.Instance(new ShootMediator());
+        manager.load(1, GD.getCurrMarktable(), null, GameType.ActualCombat);
+        return manager;
+    }
+
+    private static ShootResult Shot(Collider collider = null, params string[] hitPoints)
+    {
+        ShootResult sr = new ShootResult { _collider = collider };
+        sr.HitPoints.AddRange(hitPoints.Length > 0 ? hitPoints : new[] { "body" });
+        return sr;
+    }
+
+    // Job 4: level 2 puts two enemies (rows 1 and 2) in round 0; the round shows them, and one
+    // shot to death leaves one remaining.
+    [Fact]
+    public void LevelTargetsLoadShowAndCountDownAsTheyDie()
+    {
+        TargetManager manager = LoadLevel(2);
+        List<TargetObject> round = manager.GetRoundTargets(0);
+
+        Assert.Equal(2, manager.GetRemainEnemys(0));
+        Assert.Equal(new[] { 1, 2 }, round.ConvertAll(t => t.NodeSelf.ID));
+        Assert.False(round[0].gameObject.activeSelf);
+        manager.showRoundTarget(0);
+        Assert.True(round[0].gameObject.activeSelf && round[1].gameObject.activeSelf);
+
+        round[0].hitArrow(Shot(), new ShootData { hitDamage = 1 });
+        Assert.Equal(1, manager.GetRemainEnemys(0));
+        Assert.Equal(0, manager.GetRemainBoss(0));
+
+        manager.ClearAll();
+        Assert.Empty(manager.GetAllTargets());
+    }
+
+    // Job 5: an enemy with two path points walks to the second, turns to the player and attacks;
+    // a head shot that takes its last life plays its death and reports the kill.
+    [Fact]
+    public void EnemyWalksItsPathTurnsAttacksAndDies()
+    {
+        GameObject player = new GameObject("player");
+        player.transform.position = new Vector3(10f, 0f, 8f);
+        mediator.player = player.transform;
+        EnemyPathfinding path = new GameObject("path").AddComponent<EnemyPathfinding>();
+        PathPointInfo first = new GameObject("p1").AddComponent<PathPointInfo>();
+        PathPointInfo second = new GameObject("p2").AddComponent<PathPointInfo>();
+        first.transform.position = new Vector3(0f, 0f, 4f);
+        second.transform.position = new Vector3(4f, 0f, 8f);
+        SetField(path, "attackPoints", new List<PathPointInfo> { first, second });
+
+        GameObject go = new GameObject("enemy");
+        go.AddComponent<NavMeshAgent>();
+        Animator animator = go.AddComponent<Animator>();
+        TargetObject target = go.AddComponent<TargetObject>();
+        target.life = 1;
+        EnemyCtrl enemy = go.AddComponent<EnemyCtrl>();
+        enemy.pathfinding = path;
+        enemy.OnInit();
+        Assert.True(enemy.isFindingPath);
+        EngineLoop.Run(300);
+
+        Assert.False(enemy.isFindingPath);
+        Assert.True(Vector3.Distance(go.transform.position, second.transform.position) <= 3f);
+        Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Attack, enemy.fsmManager.curStateIndex);
+        Assert.True(animator.GetBool("Attack"));
+        Vector3 toPlayer = player.transform.position - go.transform.position;
+        toPlayer.y = 0f;
+        Assert.True(Vector3.Dot(go.transform.forward, toPlayer.normalized) > 0.99f);
+
+        target.hitArrow(Shot(null, "head"), new ShootData { hitDamage = 1 });
+        Assert.True(animator.GetBool("NoneIsDie"));
+        Assert.Equal(1, mediator.killCount);
+        Assert.True(target.isDeath);
+    }
+
+    private static ZombieBeAttackContrl MakeZombie(out MeshRenderer legMesh, out Collider legCollider)
+    {
+        GameObject go = new GameObject("zombie");
+        ZombieBeAttackContrl zombie = go.AddComponent<ZombieBeAttackContrl>();
+        zombie.Control = new GameObject("control").AddComponent<Control>();
+        go.AddComponent<TargetObject>().life = 20;
+        // The prefab's bottom and head colliders, which the zombie switches off as it goes.
+        new GameObject("BottomCollider").AddComponent<BoxCollider>().transform.SetParent(go.transform);
+        Transform bone = go.transform;
+        foreach (string name in new[] { "Bip001", "Bip001 Pelvis", "Bip001 Spine", "Bip001 Spine1", "Bip001 Neck", "Bip001 Head" })
+        {
+            Transform next = new GameObject(name).transform;
+            next.SetParent(bone);
+            bone = next;
+        }
+        bone.gameObject.AddComponent<BoxCollider>();
+        GameObject leg = new GameObject("LeftLeg");
+        leg.transform.SetParent(go.transform);
+        legMesh = leg.AddComponent<MeshRenderer>();
+        GameObject legCol = new GameObject("Leg1");
+        legCol.transform.SetParent(leg.transform);
+        legCollider = legCol.AddComponent<BoxCollider>();
+        return zombie;
+    }
+
+    // Job 6: a leg shot three times (the challenge config's MonsterFootSup) drops the leg: at two
+    // hits it is marked, at three its meshes are gone. Each weapon hit sends a rebound bullet.
+    [Fact]
+    public void LegShotToItsLimitDropsTheLeg()
+    {
+        ZombieBeAttackContrl zombie = MakeZombie(out MeshRenderer legMesh, out Collider legCollider);
+        TargetObject target = zombie.GetComponent<TargetObject>();
+
+        target.hitArrow(Shot(legCollider), new ShootData { hitDamage = 1 });
+        target.hitArrow(Shot(legCollider), new ShootData { hitDamage = 1 });
+        Assert.Equal(2, zombie.beAttackedCount[ZombieBeAttackContrl.ColliderTag.LegLeft]);
+        Assert.True(legMesh.enabled);
+        Assert.Equal(0.2f, legMesh.material.GetFloat("Progress"));
+
+        target.hitArrow(Shot(legCollider), new ShootData { hitDamage = 1 });
+        Assert.False(legMesh.enabled);
+        Assert.Equal(17, target.life);
+        Assert.Equal(new Vector3(0f, 0f, -10f), UnityEngine.Object.FindObjectOfType<Rigidbody>().velocity);
+    }
+
+    // Job 6: the time bomb counts its time down on screen and blows up when it runs out.
+    [Fact]
+    public void TimeBombCountsDownAndExplodes()
+    {
+        GameObject go = new GameObject("bomb");
+        TimeBombTarget bomb = go.AddComponent<TimeBombTarget>();
+        GameObject chunk = new GameObject("chunk");
+        chunk.SetActive(false);
+        bomb.Chunks = new[] { chunk };
+        bomb.HidingObjs = new GameObject[0];
+        bomb.bombPars = new ParticleSystem[0];
+        bomb.TimeText = new GameObject("text").AddComponent<Text>();
+        bomb.clock = new GameObject("clock").AddComponent<Image>();
+        bomb.clock.gameObject.SetActive(false);
+        bomb.time = 2f;
+
+        EngineLoop.Run(45);
+        Assert.Equal("00", bomb.TimeText.text);
+        Assert.True(bomb.clock.gameObject.activeSelf);
+        Assert.False(chunk.activeSelf);
+
+        EngineLoop.Run(30);
+        Assert.True(chunk.activeSelf);
+        EngineLoop.Run(40);
+        Assert.True(bomb == null);
+    }
+
+    // Job 28: a shot crushes a breakable block into falling pieces and scores it.
+    [Fact]
+    public void ShotCrushesABlockIntoPiecesAndScores()
+    {
+        GameObject go = new GameObject("block");
+        PhysicPlayBreakCtrl block = go.AddComponent<PhysicPlayBreakCtrl>();
+        block.model = new GameObject("model");
+        block.model.transform.SetParent(go.transform);
+        block.partsModel = new GameObject("parts");
+        block.partsModel.transform.SetParent(go.transform);
+        block.partsModel.SetActive(false);
+        GameObject piece = new GameObject("piece");
+        piece.transform.SetParent(block.partsModel.transform);
+        TargetObject target = go.AddComponent<TargetObject>();
+        target.life = 1;
+
+        target.hitArrow(Shot(), new ShootData { hitDamage = 1 });
+        Rigidbody body = piece.GetComponent<Rigidbody>();
+        Assert.False(block.model.activeSelf);
+        Assert.True(block.partsModel.activeSelf);
+        Assert.False(body.isKinematic);
+        Assert.Equal(1, mediator.killCount);
+        Assert.True(target.isDeath);
+
+        EngineLoop.Run(120);
+        Assert.True(piece == null);
+    }
+
+    // Job 28: a block dropped onto something breaks where it lands when it lands fast enough.
+    [Fact]
+    public void FallingBlockBreaksOnAHardLanding()
+    {
+        GameObject go = new GameObject("block");
+        Rigidbody body = go.AddComponent<Rigidbody>();
+        PhysicPlayBreakCtrl block = go.AddComponent<PhysicPlayBreakCtrl>();
+        block.poundSpeed = 2f;
+        block.partsModel = new GameObject("parts");
+        new GameObject("piece").transform.SetParent(block.partsModel.transform);
+        go.AddComponent<TargetObject>();
+        GameObject handlerGo = new GameObject("handler");
+        handlerGo.SetActive(false);
+        handlerGo.AddComponent<PhysicPlayDropBreakHandler>().breakCtrl = block;
+        handlerGo.AddComponent<Rigidbody>().velocity = Vector3.down * 5f;
+        handlerGo.SetActive(true);
+        Collision hitBox = new Collision();
+        typeof(Collision).GetProperty("collider").SetValue(hitBox, new GameObject("box").AddComponent<BoxCollider>());
+
+        Call(handlerGo.GetComponent<PhysicPlayDropBreakHandler>(), "OnCollisionEnter", hitBox);
+        Assert.NotNull(block.partsModel.transform.GetChild(0).GetComponent<Rigidbody>());
+        Assert.Equal(1, mediator.killCount);
+    }
+
+    // The rules the loading rests on: id lists parse by ';' and ',' and refuse a gap; a level
+    // loads only the rows of its own round; a round past the loaded ones has no list to count.
+    [Fact]
+    public void TargetListsAndRoundRulesHold()
+    {
+        List_String_Factory lists = List_String_Factory.Parse("1,2;3");
+        Assert.Equal(new[] { 1, 2, 3 }, lists.items);
+        Assert.Equal(3, new List<List_String_Factory.Ids>(lists)[1].getOnlyItem());
+        Assert.Null(List_String_Factory.Parse("12,,13"));
+
+        TargetManager manager = LoadLevel(3);
+        Assert.Equal(1, manager.GetRemainEnemys(0));
+        Assert.Null(manager.FindObject(0, 1));
+        Assert.NotNull(manager.FindObject(0, 2));
+        Assert.Throws<KeyNotFoundException>(() => manager.GetRemainEnemys(1));
+    }
+
+    // Hits that do not kill: an enemy body shot with life left stops it and counts a hit only;
+    // a time bomb ignores other results; a broken block is not scored twice; an unlisted
+    // collider on a zombie counts nowhere.
+    [Fact]
+    public void HitsThatDoNotKillLeaveTheTargetStanding()
+    {
+        GameObject go = new GameObject("enemy");
+        go.AddComponent<NavMeshAgent>();
+        Animator animator = go.AddComponent<Animator>();
+        TargetObject enemyTarget = go.AddComponent<TargetObject>();
+        enemyTarget.life = 3;
+        EnemyCtrl enemy = go.AddComponent<EnemyCtrl>();
+        enemy.OnInit();
+        enemyTarget.hitArrow(Shot(null, "head"), new ShootData { hitDamage = 1 });
+        Assert.False(enemy.isFindingPath);
+        Assert.False(animator.GetBool("NoneIsDie"));
+        Assert.Equal(1, mediator.hitCount);
+        Assert.Equal(0, mediator.killCount);
+
+        TimeBombTarget bomb = new GameObject("bomb").AddComponent<TimeBombTarget>();
+        bomb.Shot(new ShootResult(), new ShootData(), 0);
+        EngineLoop.Run(40);
+        Assert.True(bomb != null);
+
+        PhysicPlayBreakCtrl block = new GameObject("block").AddComponent<PhysicPlayBreakCtrl>();
+        block.partsModel = new GameObject("parts");
+        block.Shot(Shot(), new ShootData(), 0);
+        block.Shot(Shot(), new ShootData(), 0);
+        Assert.Equal(1, mediator.killCount);
+
+        ZombieBeAttackContrl zombie = MakeZombie(out MeshRenderer legMesh, out Collider legCollider);
+        zombie.Shot(Shot(new GameObject("Tail").AddComponent<BoxCollider>()), new ShootData { damageType = DamageType.EXPLOSION }, 5);
+        Assert.Empty(zombie.beAttackedCount);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<Rigidbody>());
+    }
+}

@@ -1,0 +1,326 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using quarolio;
+using quarolio.data;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// Area K: challenge mode (job 20), the dungeon map and progress (21), the dungeon screens (22).
+public class AreaKTests : IDisposable
+{
+    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaK-" + Guid.NewGuid().ToString("N"));
+    private readonly List<string> sceneNames = EngineLoop.SceneNames;
+
+    public AreaKTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.DataPath = dataDir;
+        // The game's managers are static: each test starts from a fresh player and fresh tables.
+        ((IDictionary)typeof(DataManager).GetField("managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        foreach (Type t in new[] { typeof(DataManager), typeof(DungonManager), typeof(DungonLevelManager), typeof(ChallengeManager), typeof(GameWrapperData), typeof(DEventSys) })
+            typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(ChallengeManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        EngineLoop.SceneNames = sceneNames;
+        if (Directory.Exists(dataDir))
+            Directory.Delete(dataDir, true);
+    }
+
+    private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
+
+    private static T Child<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.AddComponent<RectTransform>();
+        go.transform.SetParent(parent.transform, false);
+        return go.AddComponent<T>();
+    }
+
+    private static GameObject ChildObject(GameObject parent, string name) => Child<RectTransform>(parent, name).gameObject;
+
+    // Job 21: the kind-5 dungeon of the shipped tables is built with its entry cell at a far end.
+    [Fact]
+    public void BuildingTheLayerFiveDungeonLinksTheEntryCellToAnEndCell()
+    {
+        Player.PlayerDungon.MapID = 5;
+
+        Assert.True(DungonManager.Instance.BuildDungon(false));
+
+        Dictionary<int, DungonCell> map = DungonManager.Instance.GetDungonDict();
+        DungonCell born = map[29];
+        Assert.Equal(DungonManager.DungonType.Born, born.dungonType);
+        Assert.Equal(DungonManager.DungonCellState.Stand, born.state);
+        int end = Assert.Single(born.linkCellIndex);
+        Assert.Equal(5006, end);
+        Assert.True(map[end].IsEndPoint());
+        Assert.Equal(4f, map[end].pos.z);
+        // The first layer's cells are battles of the kind's type, open to attack.
+        Assert.All(map.Values.Where(c => c.pos.z == 0), c =>
+        {
+            Assert.Equal(DungonManager.DungonType.Sniper, c.dungonType);
+            Assert.Equal(DungonManager.DungonCellState.Select, c.state);
+            Assert.InRange(c.levelID, 1, 10);
+        });
+        Assert.False(DungonManager.Instance.IsEmptyBullet());
+    }
+
+    // Job 21: a won battle cell is recorded in the saved player and stays passed on the next build.
+    [Fact]
+    public void AFinishedBattleCellIsSavedAndStaysPassedAfterARebuild()
+    {
+        Player.PlayerDungon.MapID = 5;
+        DungonManager.Instance.BuildDungon(false);
+        int cellID = DungonManager.Instance.GetDungonDict().Values.First(c => c.dungonType == DungonManager.DungonType.Sniper).infoID;
+
+        DungonManager.Instance.FinishBattleLevelCell(cellID);
+
+        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[cellID].state);
+        Assert.Equal(3, Player.varLong[(int)ProtoDefine.PlayerSystemInfo.PlayerInfoLong.DungonDepth]);
+        PlayerInfo saved = new PlayerManager().GetCurPlayer();
+        Assert.Contains(cellID, saved.PlayerDungon.PassDungon);
+
+        Assert.True(DungonManager.Instance.BuildDungon(false));
+        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[cellID].state);
+        Assert.Equal(cellID, DungonLevelManager.Instance.GetStandIndex());
+    }
+
+    // Job 21 rules: a kind the tables lack builds nothing; a refresh keeps the map whole and the
+    // opening-time countdown (job 22) starts its 48 hours again.
+    [Fact]
+    public void AnUnknownKindBuildsNoDungeonAndARefreshRestartsTheCountdown()
+    {
+        Player.PlayerDungon.MapID = 99;
+        Assert.False(DungonManager.Instance.BuildDungon(false));
+        Assert.Null(DungonManager.Instance.GetDungonDict());
+
+        Player.PlayerDungon.MapID = 5;
+        Assert.True(DungonManager.Instance.BuildDungon(true));
+        Assert.Equal(8, DungonManager.Instance.GetDungonDict().Count);
+        GameObject timer = new GameObject("DungonTimer");
+        GameObject bg = Child<Image>(timer, "timebg").gameObject;
+        Text label = Child<Text>(ChildObject(bg, "DungonTime"), "DungonLefttimeLabel");
+        timer.AddComponent<DungonOpenTimeController>();
+        EngineLoop.RunFrame();
+        Assert.Contains(label.text, new[] { "48:00:00", "47:59:59" });
+    }
+
+    // Job 20: the achievements make the common and practice challenge tables, highest level first.
+    [Fact]
+    public void ChallengeTablesAreBuiltFromTheAchievements()
+    {
+        ChallengeManager manager = ChallengeManager.instance;
+
+        manager.InitChallengeData();
+
+        Assert.Equal(new[] { 4, 3, 1 }, manager.commonChallengeData.Keys);
+        Assert.Equal(2000, manager.commonChallengeData[1].contants[13007]);
+        Assert.Equal(60, manager.commonChallengeData[1].contants[13004]);
+        Assert.Equal(20, manager.practiceChallengeData[2].contants[13006]);
+        Assert.Equal(Global.GameType.PractiseMelee, manager.GetGameType(2));
+        Assert.Equal(Global.GameType.Multi, manager.GetGameType(4));
+        Assert.Equal(Global.GameType.Single, manager.GetGameType(1));
+    }
+
+    // Job 20 rules: of two targets of one type and level the larger stays; a level-0 grant makes no challenge.
+    [Fact]
+    public void TwoAchievementsOfOneTypeAndLevelKeepTheLargerTarget()
+    {
+        ChallengeManager.instance.InitChallengeData();
+
+        Assert.Equal(800, ChallengeManager.instance.commonChallengeData[3].contants[13001]);
+        Assert.False(ChallengeManager.instance.commonChallengeData.ContainsKey(0));
+    }
+
+    // Job 20: a challenge item shows its stage and a click enters the level.
+    [Fact]
+    public void ClickingAChallengeItemEntersTheLevel()
+    {
+        EngineLoop.SceneNames = new List<string> { "Boot", "main", "Game" };
+        StageWrapperData stage = DataManager.Instance.gameWrapperData.DefaultGameDataList[0];
+        GameObject go = new GameObject("ChallengeItem");
+        go.SetActive(false);
+        go.AddComponent<Button>();
+        ChallengeItem item = go.AddComponent<ChallengeItem>();
+        foreach (string name in new[] { "go_Common", "go_Time", "go_Crown", "go_Gun" })
+            typeof(ChallengeItem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(item, ChildObject(go, name));
+        foreach (string name in new[] { "gun_normal", "gun_gray" })
+            typeof(ChallengeItem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(item, Child<Image>(go, name).gameObject);
+        foreach (string name in new[] { "bg_Common", "levelInfoImg" })
+            typeof(ChallengeItem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(item, Child<Image>(go, name));
+        item.btn = Child<Button>(go, "btn");
+        item.Medal = Child<Image>(go, "Medal");
+        StageWrapperData entered = null;
+        item.itemworker = s => entered = s;
+        go.SetActive(true);
+        EngineLoop.RunFrame();
+
+        item.ConfigureCellData(stage, null);
+        Assert.True(go.transform.Find("go_Gun").gameObject.activeSelf);
+        Assert.True(go.transform.Find("levelInfoImg").gameObject.activeSelf);
+
+        go.GetComponent<Button>().onClick.Invoke();
+
+        Assert.Same(stage, entered);
+        Assert.Equal("Game", SceneManager.GetActiveScene().name);
+    }
+
+    // The dungeon screen with its cells, made as the scene and prefabs would.
+    private DungonController MakeDungonScreen()
+    {
+        new GameObject("SceneRoot").AddComponent<SceneRoot>();
+
+        DungonCellController cellPrefab = Resources.Load<DungonCellController>("UI/DungonCell");
+        GameObject cellGo = cellPrefab.gameObject;
+        cellGo.SetActive(false);
+        cellGo.AddComponent<RectTransform>();
+        cellPrefab.openBtn = Child<Button>(cellGo, "openBtn");
+        cellPrefab.floorBg = Child<Image>(cellGo, "floorBg");
+        cellPrefab.floorBg_Black = ChildObject(cellGo, "floorBg_Black");
+        cellPrefab.focusEffect = ChildObject(cellGo, "focusEffect");
+        cellPrefab.selectEffect = ChildObject(cellGo, "selectEffect");
+        cellPrefab.standEffect = ChildObject(cellGo, "standEffect");
+        cellPrefab.kindIcons = Enumerable.Range(0, 6).Select(i => Child<Image>(cellGo, "kind" + i)).ToArray();
+        cellPrefab.kindIcons_gray = Enumerable.Range(0, 6).Select(i => Child<Image>(cellGo, "kindGray" + i)).ToArray();
+        cellGo.SetActive(true);
+
+        GameObject ownGun = Resources.Load<GameObject>("UI/DungonOwnWeaponItem");
+        DungonOwnWeaponItemCtrl gunCtrl = ownGun.AddComponent<DungonOwnWeaponItemCtrl>();
+        foreach (string name in new[] { "weaponIcon", "weaponLevel" })
+            typeof(DungonOwnWeaponItemCtrl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(gunCtrl, Child<Image>(ownGun, name));
+        foreach (string name in new[] { "weaponName", "bulletCount" })
+            typeof(DungonOwnWeaponItemCtrl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(gunCtrl, Child<Text>(ownGun, name));
+
+        GameObject screen = new GameObject("DungonScreen");
+        screen.SetActive(false);
+        screen.AddComponent<RectTransform>().sizeDelta = new Vector2(640, 1136);
+        DungonController map = screen.AddComponent<DungonController>();
+        map.passLvPanel = ChildObject(screen, "passLvPanel");
+        map.tips = ChildObject(screen, "tips");
+        map.gunParent = Child<RectTransform>(screen, "gunParent");
+        map.expiredTime = Child<Text>(screen, "expiredTime");
+        map.prefab = cellGo;
+        map.cellParent = Child<RectTransform>(screen, "cellParent");
+        map.boxCanvas = ChildObject(screen, "boxCanvas");
+        map.openAwardBoxBtn = Child<Button>(screen, "openAwardBoxBtn");
+        map.awardParent = ChildObject(screen, "awardParent").transform;
+        for (int i = 0; i < 2; i++)
+        {
+            DungonAwardItemCtrl award = Child<DungonAwardItemCtrl>(map.awardParent.gameObject, "award" + i);
+            award.goldIcon = ChildObject(award.gameObject, "gold");
+            award.talentIcon = ChildObject(award.gameObject, "talent");
+            award.amount = Child<Text>(award.gameObject, "amount");
+        }
+        map.boxIcon_close = ChildObject(screen, "boxIcon_close");
+        map.boxIcon_open = ChildObject(screen, "boxIcon_open");
+        foreach (string name in new[] { "textGolds", "textTalentPoint" })
+            typeof(DungonController).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(map, Child<Text>(screen, name));
+        screen.SetActive(true);
+        EngineLoop.RunFrame();
+        return map;
+    }
+
+    // The level enter panel prefab, set up as the editor would.
+    private static DungonLevelEnterPanel MakeEnterPanelPrefab()
+    {
+        DungonLevelEnterPanel panel = Resources.Load<DungonLevelEnterPanel>("UI/DungonLevelEnterPanel");
+        panel.textTargetScore = new GameObject("score").AddComponent<Text>();
+        panel.btnEnter = new GameObject("enter").AddComponent<Button>();
+        panel.btnClose = new GameObject("close").AddComponent<Button>();
+        panel.weaponShow = new GameObject("weapon").AddComponent<Image>();
+        GameObject reward = new GameObject("reward_type");
+        reward.AddComponent<RectTransform>();
+        reward.AddComponent<Image>();
+        Child<Text>(reward, "count");
+        typeof(DungonLevelEnterPanel).GetField("goRewardItem", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, reward);
+        Animation ani = new GameObject("ani").AddComponent<Animation>();
+        ani.AddClip(new AnimationClip { length = 0.5f }, "dungon_in_ani");
+        typeof(DungonLevelEnterPanel).GetField("mAni", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, ani);
+        return panel;
+    }
+
+    // Job 22: the map screen shows the dungeon; tapping an open battle cell opens its enter panel,
+    // and entering plays the cell's level.
+    [Fact]
+    public void TappingAnOpenBattleCellOpensItsPanelAndEnteringLoadsTheLevel()
+    {
+        EngineLoop.SceneNames = new List<string> { "Boot", "main", "Game" };
+        Player.PlayerDungon.MapID = 5;
+        DungonManager.Instance.BuildDungon(false);
+        MakeEnterPanelPrefab();
+        DungonController map = MakeDungonScreen();
+
+        DungonCellController[] cells = map.cellParent.GetComponentsInChildren<DungonCellController>();
+        Assert.Equal(8, cells.Length);
+        Assert.True(map.boxCanvas.activeSelf == false && map.openAwardBoxBtn.gameObject.activeSelf);
+        DungonCellController battle = cells.First(c => c.GetCell().dungonType == DungonManager.DungonType.Sniper);
+        Assert.True(battle.selectEffect.activeSelf);
+
+        battle.openBtn.onClick.Invoke();
+
+        DungonLevelEnterPanel panel = UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>();
+        int level = battle.GetCell().levelID;
+        Assert.Equal((100 * level).ToString(), panel.textTargetScore.text);
+        panel.btnEnter.onClick.Invoke();
+
+        Assert.Equal("Game", SceneManager.GetActiveScene().name);
+        Assert.Equal(level, LevelSys.Instance().CurLevel);
+        Assert.Equal(battle.GetCell().infoID, DungonLevelManager.Instance.EnterCellID);
+    }
+
+    // Job 22 rules: a cell not open to attack, or any cell while the map is locked, opens nothing.
+    [Fact]
+    public void ClosedCellsAndALockedMapOpenNoPanel()
+    {
+        Player.PlayerDungon.MapID = 5;
+        DungonManager.Instance.BuildDungon(false);
+        MakeEnterPanelPrefab();
+        DungonController map = MakeDungonScreen();
+        DungonCellController[] cells = map.cellParent.GetComponentsInChildren<DungonCellController>();
+
+        cells.First(c => c.GetCell().state == DungonManager.DungonCellState.Other).openBtn.onClick.Invoke();
+        DungonManager.Instance.lockMap(true);
+        cells.First(c => c.GetCell().dungonType == DungonManager.DungonType.Sniper).openBtn.onClick.Invoke();
+
+        Assert.Null(UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>());
+    }
+
+    // Job 22: the settlement of a won dungeon battle passes the entered cell and leaves for the main menu.
+    [Fact]
+    public void AWonSettlementPassesTheEnteredCellAndQuitsToTheMainMenu()
+    {
+        Player.PlayerDungon.MapID = 5;
+        DungonManager.Instance.BuildDungon(false);
+        int cellID = DungonManager.Instance.GetDungonDict().Values.First(c => c.dungonType == DungonManager.DungonType.Sniper).infoID;
+        DungonLevelManager.Instance.EnterCellID = cellID;
+        GameObject go = new GameObject("settle");
+        go.SetActive(false);
+        DungonSettlePanel settle = go.AddComponent<DungonSettlePanel>();
+        foreach (string name in new[] { "goRewardItem" })
+            typeof(DungonSettlePanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, ChildObject(go, name));
+        typeof(DungonSettlePanel).GetField("score", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, Child<Text>(go, "score"));
+        foreach (string name in new[] { "transWin", "tranFail" })
+            typeof(DungonSettlePanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, ChildObject(go, name).transform);
+        foreach (string name in new[] { "btnFailQuit", "mButton" })
+            typeof(DungonSettlePanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, Child<Button>(go, name));
+        go.SetActive(true);
+        bool called = false;
+
+        settle.OnDungonSettle(Player, true, () => called = true);
+
+        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[cellID].state);
+        Assert.Equal("100  Ax", ((Text)typeof(DungonSettlePanel).GetField("score", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(settle)).text);
+        ((Button)typeof(DungonSettlePanel).GetField("btnFailQuit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(settle)).onClick.Invoke();
+        Assert.True(called);
+        Assert.Equal("main", SceneManager.GetActiveScene().name);
+    }
+}

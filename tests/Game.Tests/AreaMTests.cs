@@ -1,0 +1,360 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using quarolio;
+using quarolio.data;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Area M: mates and their skills (job 26), talent draws (job 27).
+public class AreaMTests : IDisposable
+{
+    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaM-" + Guid.NewGuid().ToString("N"));
+
+    public AreaMTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.DataPath = dataDir;
+        PlayerInfo player = Player;
+        player.MateStates.Clear();
+        player.FragmentCollected.Clear();
+        player.TalentSkills.Clear();
+        player.CurMateSelect = 0;
+        player.DrawTalentCount = 0;
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        if (Directory.Exists(dataDir))
+            Directory.Delete(dataDir, true);
+    }
+
+    private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
+
+    private static PlayerInfo Saved => new PlayerManager().GetCurPlayer();
+
+    // Sets a serialized field as the scene would.
+    private static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    private static object Call(object target, string method, params object[] args)
+    {
+        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+    }
+
+    private static T Make<T>(string name, Transform parent) where T : Component
+    {
+        GameObject go = new GameObject(name, typeof(RectTransform));
+        go.transform.SetParent(parent, false);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    private static GameObject Child(Transform parent, string name)
+    {
+        return Make<RectTransform>(name, parent).gameObject;
+    }
+
+    private static MateEquipmentItem MakeItem(GameObject go)
+    {
+        MateEquipmentItem item = go.AddComponent<MateEquipmentItem>();
+        Set(item, "icon", Make<Image>("icon", go.transform));
+        Set(item, "textTrans", Child(go.transform, "text").transform);
+        Set(item, "textCur", Make<Text>("cur", go.transform));
+        Set(item, "textAll", Make<Text>("all", go.transform));
+        Set(item, "mSlider", Make<Slider>("slider", go.transform));
+        Set(item, "imgCollectComplete", Make<Image>("complete", go.transform));
+        return item;
+    }
+
+    private class MateScene
+    {
+        public GameMatePanel panel;
+        public Transform content, model;
+        public GameObject locked, equiped;
+        public Text count;
+
+        public ButtonCustom Btn(int slot) => content.Find("mate" + slot + "/btn").GetComponent<ButtonCustom>();
+    }
+
+    // The mates page as its prefab lays it out: eight slots, each with its item, its button and its image.
+    private static MateScene MakeMateScene()
+    {
+        MateScene s = new MateScene();
+        GameObject root = new GameObject("GameMatePanel", typeof(RectTransform));
+        root.SetActive(false);
+        s.panel = root.AddComponent<GameMatePanel>();
+        s.content = Child(root.transform, "content").transform;
+        for (int i = 1; i <= 8; i++)
+        {
+            Transform slot = Child(s.content, "mate" + i).transform;
+            MakeItem(Child(slot, "item"));
+            GameObject btn = Child(slot, "btn");
+            btn.AddComponent<ButtonCustom>();
+            btn.AddComponent<Image>();
+            MateButton mateButton = btn.AddComponent<MateButton>();
+            Set(mateButton, "frame", Make<Image>("frame", btn.transform));
+            Set(mateButton, "head", Make<Image>("front", btn.transform));
+            Set(mateButton, "redPoint", Child(btn.transform, "redPoint"));
+            if (i > 1)
+                MakeItem(btn);
+            Make<Image>("Image", slot);
+        }
+        s.model = Child(root.transform, "model").transform;
+        s.locked = Child(root.transform, "locked");
+        s.equiped = Child(root.transform, "equiped");
+        Child(s.equiped.transform, "on");
+        Child(s.equiped.transform, "off");
+        s.count = Make<Text>("count", root.transform);
+        GameObject bookmark = new GameObject("bookmark");
+        bookmark.SetActive(false);
+        UIBookMarkPanel mark = bookmark.AddComponent<UIBookMarkPanel>();
+        mark.bookmarkLeft = Make<Button>("left", bookmark.transform);
+        mark.bookmarkCenter = Make<Button>("center", bookmark.transform);
+        mark.bookmarkRight = Make<Button>("right", bookmark.transform);
+        s.panel.boolMark = mark;
+        Set(s.panel, "content", s.content);
+        Set(s.panel, "modelTrans", s.model);
+        Set(s.panel, "goEquipment", Make<Image>("equipment", root.transform).gameObject);
+        Set(s.panel, "btnEquip", Make<Button>("equip", root.transform));
+        Set(s.panel, "goLocked", s.locked);
+        Set(s.panel, "goEquiped", s.equiped);
+        Set(s.panel, "textCount", s.count);
+        Set(s.panel, "btnLeft", Make<Button>("btnLeft", root.transform));
+        Set(s.panel, "btnRight", Make<Button>("btnRight", root.transform));
+        Set(s.panel, "textGolds", Make<Text>("golds", root.transform));
+        Set(s.panel, "textTalentPoint", Make<Text>("points", root.transform));
+        root.SetActive(true);
+        EngineLoop.Run(1);
+        return s;
+    }
+
+    // Job 26: the page lists the mates with their fragments; equipping an owned mate with its
+    // equipment finished makes it the player's mate, kept after a reload.
+    [Fact]
+    public void EquippingAnOwnedMateSelectsItAndSavesIt()
+    {
+        Player.MateStates[2] = MateState.MateOwn;
+        Player.FragmentCollected[2] = 20;
+        MateScene s = MakeMateScene();
+
+        Assert.Equal("0/1", s.count.text);
+        Assert.True(s.locked.activeSelf);
+        Assert.NotNull(s.model.GetChild(0).GetComponent<TouchStatus>());
+        Assert.True(s.content.Find("mate2/btn/redPoint").gameObject.activeSelf);
+
+        s.Btn(2).onClick.Invoke();
+        MateEquipmentItem item = s.Btn(2).GetComponent<MateEquipmentItem>();
+        Assert.Equal("20", s.Btn(2).transform.Find("cur").GetComponent<Text>().text);
+        Assert.Equal("/20", s.Btn(2).transform.Find("all").GetComponent<Text>().text);
+        Assert.Equal("1/1", s.count.text);
+        Assert.False(s.locked.activeSelf);
+
+        Call(s.panel, "OnClickEquip");
+
+        Assert.Equal(2, Player.CurMateSelect);
+        Assert.Equal(2, Saved.CurMateSelect);
+        Assert.True(s.equiped.activeSelf);
+
+        // Fragments received later show on the item.
+        Player.FragmentCollected[2] = 25;
+        item.OnReceiveFragment();
+        Assert.Equal("25", s.Btn(2).transform.Find("cur").GetComponent<Text>().text);
+    }
+
+    // A mate short of fragments, or not owned, is not equipped: the mate chosen before stays.
+    [Fact]
+    public void MatesWithoutAllFragmentsOrNotOwnedCannotBeEquipped()
+    {
+        Player.CurMateSelect = 2;
+        Player.MateStates[3] = MateState.MateOwn;
+        Player.FragmentCollected[3] = 29;
+        Player.FragmentCollected[4] = 40;
+        MateScene s = MakeMateScene();
+
+        s.Btn(3).onClick.Invoke();
+        Call(s.panel, "OnClickEquip");
+        Assert.Equal(2, Player.CurMateSelect);
+        Assert.False(s.equiped.activeSelf);
+        Assert.Equal("0/1", s.count.text);
+
+        s.Btn(4).onClick.Invoke();
+        Call(s.panel, "OnClickEquip");
+        Assert.Equal(2, Saved.CurMateSelect);
+        Assert.True(s.locked.activeSelf);
+        Assert.False(s.content.Find("mate5/btn/front").gameObject.activeSelf);
+    }
+
+    // Job 26 in battle: the chosen mate's skill shows its info, and the remove-wind skill its
+    // button, which calms the wind of the next round.
+    [Fact]
+    public void BattleShowsTheChosenMatesSkillAndRemovesTheWind()
+    {
+        Player.CurMateSelect = 4;
+        Player.MateStates[4] = MateState.MateOwn;
+        GameObject root = new GameObject("MateSkill");
+        root.SetActive(false);
+        MateSkillContrl skills = root.AddComponent<MateSkillContrl>();
+        GameObject prefab = new GameObject("SkillInfo");
+        MateSkillInfo info = prefab.AddComponent<MateSkillInfo>();
+        Sprite[] icons = Enumerable.Range(0, 7).Select(i => new Sprite()).ToArray();
+        string[] names = { "icon_crown", "icon_gold", "icon_Awakewind", "icon_times", "icon_disableWind", "bgText_blue", "bgText_green" };
+        for (int i = 0; i < names.Length; i++)
+            Set(info, names[i], icons[i]);
+        Set(info, "icon", Make<Image>("icon", prefab.transform));
+        Set(info, "bgText", Make<Image>("bg", prefab.transform));
+        Set(info, "textInfo", Make<Text>("info", prefab.transform));
+        Transform content = Child(root.transform, "content").transform;
+        Set(skills, "goPrefab", prefab);
+        Set(skills, "content", content);
+        skills.btn_removeWind = Make<Button>("removeWind", root.transform);
+        skills.btn_removeWind.gameObject.SetActive(false);
+        root.SetActive(true);
+        EngineLoop.Run(1);
+
+        MateSkillInfo shown = content.Find("BtnSkillInfo").GetComponent<MateSkillInfo>();
+        Assert.Same(icons[4], shown.transform.Find("icon").GetComponent<Image>().sprite);
+        Assert.Same(icons[6], shown.transform.Find("bg").GetComponent<Image>().sprite);
+        Assert.Equal("No wind next round", shown.transform.Find("info").GetComponent<Text>().text);
+        Assert.True(skills.btn_removeWind.gameObject.activeSelf);
+
+        WindManager.Instance.Init(1);
+        WindManager.Instance.CalcWind(new RoundFactorGCfg { WindRate = 100, MinWindPower = 5, MaxWindPower = 5 });
+        Assert.NotEqual(Vector3.zero, WindManager.Instance.realWind);
+        Call(skills, "OnClickRemoveWind");
+        Assert.Equal(Vector3.zero, WindManager.Instance.realWind);
+        Assert.False(skills.btn_removeWind.gameObject.activeSelf);
+    }
+
+    private class TalentScene
+    {
+        public TalentController page;
+        public GameObject combat;
+    }
+
+    // The talent page as its prefab lays it out: six talent slots, the draw button and the result panel.
+    private static TalentScene MakeTalentScene()
+    {
+        TalentScene s = new TalentScene();
+        GameObject root = new GameObject("Talent", typeof(RectTransform));
+        root.SetActive(false);
+        TalentController page = s.page = root.AddComponent<TalentController>();
+        Transform t = root.transform;
+        page.cashIcon = Child(t, "cashIcon");
+        page.btnArrow = Child(t, "arrow");
+        page.moreCash = Make<Text>("moreCash", t);
+        page.drawBtn = Make<Button>("draw", t);
+        page.drawBtn.gameObject.AddComponent<UIEventTrigger>();
+        page.okBtn = Make<Button>("ok", t);
+        page.okBtn.gameObject.AddComponent<UIEventTrigger>();
+        page.havePonit = Make<Text>("have", t);
+        page.costPoint = Make<Text>("cost", t);
+        page.tiliNum = Make<Text>("tili", t);
+        page.goldNum = Make<Text>("gold", t);
+        page.drawCount = Make<Text>("draws", t);
+        page.resultPanel = Child(t, "result");
+        page.resultPanel.SetActive(false);
+        page.preLevelNum = Make<Text>("pre", t);
+        page.curLevelNum = Make<Text>("next", t);
+        page.skillTips = Make<Text>("tips", t);
+        page.icon = Make<Image>("icon", t);
+        page.skills = new TalentSkillController[6];
+        for (int i = 0; i < 6; i++)
+        {
+            TalentSkillController cell = page.skills[i] = Make<TalentSkillController>("skill" + i, t);
+            cell.lockBg = Child(cell.transform, "lock");
+            cell.LevelBg = Child(cell.transform, "levelBg");
+            cell.tipsBg = Child(cell.transform, "tipsBg");
+            cell.tips = Make<Text>("tips", cell.transform);
+            cell.selectEffect = Child(cell.transform, "select");
+            cell.lockIcon = Child(cell.transform, "lockIcon");
+            cell.levelNum = Make<Text>("level", cell.transform);
+            cell.icon = Make<Image>("icon", cell.transform);
+            cell.iconSp = Enumerable.Range(0, 5).Select(n => new Sprite()).ToArray();
+        }
+        GameObject menu = new GameObject("menu");
+        s.combat = Child(menu.transform, "BtnTargetPractice");
+        s.combat.SetActive(false);
+        GameObject bookmark = Child(menu.transform, "bookmark");
+        bookmark.SetActive(false);
+        page.SetBookMarkPanel(bookmark.AddComponent<UIBookMarkPanel>());
+        root.SetActive(true);
+        EngineLoop.Run(1);
+        return s;
+    }
+
+    private static void Press(Button button)
+    {
+        button.GetComponent<UIEventTrigger>().OnPointerDown(null);
+    }
+
+    // Job 27: a draw with enough points spends the cost, spins, shows the drawn talent and, once
+    // taken, raises its level and counts the draw.
+    [Fact]
+    public void DrawSpendsThePointsAndLevelsOneTalent()
+    {
+        Player.TalentPoint = 10;
+        Player.Hp = 10;
+        TalentScene s = MakeTalentScene();
+        Assert.Equal("10", s.page.havePonit.text);
+        Assert.Equal("LV.1", s.page.skills[5].levelNum.text);
+
+        Press(s.page.drawBtn);
+        Assert.Equal(5, Player.TalentPoint);
+        EngineLoop.Run(120);
+
+        Assert.True(s.page.resultPanel.activeSelf);
+        Assert.Equal("0", s.page.preLevelNum.text);
+        Assert.Equal("1", s.page.curLevelNum.text);
+
+        Press(s.page.okBtn);
+        PlayerInfo saved = Saved;
+        Assert.Equal(5, saved.TalentPoint);
+        Assert.Equal(1, saved.DrawTalentCount);
+        KeyValuePair<int, int> drawn = Assert.Single(saved.TalentSkills);
+        Assert.Equal(0, drawn.Value);
+        Assert.Equal(DBManager.Instance.GetConfigById<TalentDefine>(drawn.Key).dirs[0], s.page.skillTips.text);
+        Assert.True(s.combat.activeSelf);
+    }
+
+    // Each draw costs more (5, then 10): without enough points, or with every talent at its top
+    // level, a press changes nothing.
+    [Fact]
+    public void DrawWithoutEnoughPointsOrTalentsLeftChangesNothing()
+    {
+        Player.TalentPoint = 9;
+        Player.Hp = 10;
+        Player.DrawTalentCount = 1;
+        TalentScene s = MakeTalentScene();
+        Press(s.page.drawBtn);
+        EngineLoop.Run(120);
+        Assert.Equal(9, Player.TalentPoint);
+        Assert.False(s.page.resultPanel.activeSelf);
+
+        Player.TalentPoint = 10;
+        Player.Hp = 9;
+        Press(s.page.drawBtn);
+        Assert.Equal(10, Player.TalentPoint);
+
+        Player.Hp = 10;
+        for (int id = 1; id <= 6; id++)
+            Player.TalentSkills[id] = 1;
+        Press(s.page.drawBtn);
+        Assert.Equal(10, Player.TalentPoint);
+    }
+
+    // The drawn slot follows the chances: a slot with all of them is always drawn.
+    [Fact]
+    public void DrawnSlotFollowsTheChances()
+    {
+        TalentScene s = MakeTalentScene();
+        Dictionary<int, int> rates = new Dictionary<int, int> { { 1, 0 }, { 2, 100 }, { 3, 0 } };
+        for (int i = 0; i < 20; i++)
+            Assert.Equal(2, Call(s.page, "GetRandomTalent", rates, 101));
+    }
+}

@@ -34,6 +34,13 @@ public class AppEntry
                 foreach (Action action in actions.ToArray())
                     action();
         }
+
+        // The listeners of a state go (with the view that added them).
+        public void RemoveEvents(string state)
+        {
+            foreach (string key in events.Keys.Where(k => k.StartsWith(state + "/")).ToList())
+                events.Remove(key);
+        }
     }
 
     public class Buff
@@ -47,6 +54,12 @@ public class AppEntry
             if (!listeners.ContainsKey(key))
                 listeners[key] = new List<Action<int>>();
             listeners[key].Add(action);
+        }
+
+        public void RemoveBuffListeners(string state)
+        {
+            foreach (string key in listeners.Keys.Where(k => k.StartsWith(state + "/")).ToList())
+                listeners.Remove(key);
         }
 
         public List<ConfProxy.ItemInfo> GetAllItemsByType(DataUpdateConst.kItemTypeConst type)

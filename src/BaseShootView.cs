@@ -77,7 +77,7 @@ public class BaseShootView : MonoBehaviour {
 
     /// <summary>
     /// Keeps the challenge, loads the UI and the scene with its field, prepares the start of the
-    /// practice (full health, the weapon's clip), then calls finished.
+    /// practice (full health, the weapon's clip) and its rounds, then calls finished.
     /// </summary>
     public virtual void StartLoad(
         System.Action finished,
@@ -94,6 +94,7 @@ public class BaseShootView : MonoBehaviour {
             schemeID = challengeCfg.ID
         };
         InitPlayerPro(_fsm.startParams.hp, _fsm.startParams.bullet);
+        AppEntry.Instance.AccountModule.addEvent(DataUpdateConst.kEventCondition.场景初始化_开始新回合.ToString(), DataUpdateConst.kStateConditionType.NORMAL_GAME.ToString(), RoundStart);
         loadUI(challengeCfg);
         RegisterUI();
         LoadScene(ab_sceneFileName, fieldCfg, fieldShapeCfg);
@@ -202,7 +203,11 @@ public class BaseShootView : MonoBehaviour {
             done();
     }
 
+    // The view's condition and buff listeners go with it, and time runs again.
     protected virtual void OnDestroy() {
+        string state = DataUpdateConst.kStateConditionType.NORMAL_GAME.ToString();
+        AppEntry.Instance.AccountModule.RemoveEvents(state);
+        AppEntry.Instance.BuffModule.RemoveBuffListeners(state);
         Time.timeScale = 1f;
     }
 }

@@ -297,6 +297,8 @@ public class PracticeShootView : BaseShootView
 			this.mFireAnimDeltaTime += Time.deltaTime;
 		}
         if (isPause) return;
+		// The magazine can be changed once the view's first moments (mChangeRoundTime) are over.
+		mChangeRoundTime -= Time.deltaTime;
 		// timer counts unpaused frames. For example, 30 frames at 60 fps is half a second of
 		// incHP(1) per frame.
 		if (timer > 0)

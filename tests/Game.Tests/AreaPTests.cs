@@ -1,0 +1,246 @@
+using System;
+using System.IO;
+using System.Threading;
+using ixdato;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using VELVEREN.Missing;
+using VELVEREN.Util;
+using Xunit;
+
+// Area P: localized and Arabic text (job 34), fields and environments (35), level-design tool (38), helpers (40).
+public class AreaPTests : IDisposable
+{
+    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaP-" + Guid.NewGuid().ToString("N"));
+    private readonly string resourcesPath = EngineLoop.ResourcesPath;
+
+    public AreaPTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.DataPath = dataDir;
+        DataManager.instance.StringsConfigsFileHelper = new ConfigsFileHelper("Config/Strings");
+        DataManager.instance.nowLocalLanguage = DataManager.Language.English;
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.ResourcesPath = resourcesPath;
+        DataManager.instance.StringsConfigsFileHelper = new ConfigsFileHelper("Config/Strings");
+        DataManager.instance.nowLocalLanguage = DataManager.Language.English;
+        RenderSettings.skybox = null;
+        EngineLoop.Reset();
+        if (Directory.Exists(dataDir))
+            Directory.Delete(dataDir, true);
+    }
+
+    private static T MakeField<T>() where T : BaseField
+    {
+        GameObject field = new GameObject(typeof(T).Name);
+        field.SetActive(false);
+        GameObject light = new GameObject("mainLight");
+        light.transform.SetParent(field.transform);
+        light.AddComponent<Light>().color = Color.red;
+        T plugin = field.AddComponent<T>();
+        field.SetActive(true);
+        return plugin;
+    }
+
+    // Job 34: a text's Arabic column comes out shaped (contextual forms, Lam-Alef, harakat kept on their letter) and
+    // right to left, digits in their own order; a text without Arabic letters is left as it is.
+    [Fact]
+    public void ArabicTextComesOutShapedAndRightToLeft()
+    {
+        string res = Path.Combine(dataDir, "Resources");
+        Directory.CreateDirectory(Path.Combine(res, "Config"));
+        File.WriteAllText(Path.Combine(res, "Config", "Strings.csv"),
+            "id,Languages_0,IdsArabic\n1,Hello,سلام\n2,Book 12,كتاب 12\n3,Door,بَاب\n4,Shop,Shop 2\n");
+        EngineLoop.ResourcesPath = res;
+
+        Assert.Equal("\uFEE1\uFEFC\uFEB3", Global.GetLanguage(1));
+        Assert.Equal("12 \uFE8F\uFE8E\uFE98\uFEDB", Global.GetLanguage(2));
+        Assert.Equal("\uFE8F\uFE8E\uFE91\u064E", Global.GetLanguage(3));
+        Assert.Equal("Shop 2", Global.GetLanguage(4));
+    }
+
+    // Job 34: a language the table has no column for falls back to English; an unknown id gives "".
+    [Fact]
+    public void MissingLanguageColumnFallsBackToEnglishAndUnknownIdGivesEmpty()
+    {
+        DataManager.instance.nowLocalLanguage = (DataManager.Language)1;
+        Assert.Equal("新武器", Global.GetLanguage(3300));
+        DataManager.instance.nowLocalLanguage = (DataManager.Language)3;
+        Assert.Equal("New Weapon", Global.GetLanguage(3300));
+        Assert.Equal("", Global.GetLanguage(12345));
+    }
+
+    // Job 35: a map's field plugin turns the scene's sun to the map's light and gives the map's shadow colour.
+    [Fact]
+    public void FieldPluginTurnsTheSunToItsMapLight()
+    {
+        Dust2Plugin dust2 = MakeField<Dust2Plugin>();
+        OutFactoryPlugin outFactory = MakeField<OutFactoryPlugin>();
+        EngineLoop.RunFrame();
+
+        Assert.True(Vector3.Distance(Quaternion.Euler(46.331f, -113.71f, -79.521f) * Vector3.forward, dust2.sunDirection()) < 1e-4f);
+        Assert.True(Vector3.Distance(Quaternion.Euler(51f, 4f, 66.05f) * Vector3.forward, outFactory.sunDirection()) < 1e-4f);
+        Assert.Equal(Color.red, dust2.sunColor());
+        Assert.Equal(new Color(0.663f, 0.984f, 0.745f, 0.0549f), dust2.shadowColor());
+    }
+
+    // Job 35: wind turns the sky only within its limit, and not at all on a map whose plugin ignores it.
+    [Fact]
+    public void WindTurnsTheSkyWithinItsLimitUnlessTheMapIgnoresIt()
+    {
+        RenderSettings.skybox = new Material();
+        BaseField harbour = MakeField<HarbourPlugin>();
+        for (int i = 0; i < 100; i++)
+            harbour.windTakeEffect(new Vector3(5f, 0f, 0f));
+        Assert.Equal(-0.2f, RenderSettings.skybox.GetFloat("_Rotation"), 4);
+        Assert.Equal("AW/Shader/Skybox/GradientSkyBox_AfterEffec", RenderSettings.skybox.shader.name);
+
+        RenderSettings.skybox = new Material();
+        MakeField<MilitaryPlugin>().windTakeEffect(new Vector3(5f, 0f, 0f));
+        Assert.Equal(0f, RenderSettings.skybox.GetFloat("_Rotation"));
+    }
+
+    // Job 35: an environment's rule set gives its objects their lost shader back; an unknown one changes nothing.
+    [Fact]
+    public void EnvironmentRebuildGivesItsObjectsTheirShader()
+    {
+        GameObject env = new GameObject("env");
+        GameObject smoke = new GameObject("smoke");
+        smoke.transform.SetParent(env.transform);
+        Material material = new Material(Shader.Find("Hidden/InternalErrorShader"));
+        smoke.AddComponent<MeshRenderer>().sharedMaterial = material;
+
+        Env_Missing_Rebuild.MakeUp("Unknown", env);
+        Assert.Equal("Hidden/InternalErrorShader", material.shader.name);
+        Env_Missing_Rebuild.MakeUp("Multiply", env);
+        Assert.Equal("Mobile/Particles/Multiply", material.shader.name);
+    }
+
+    // Job 38: the level tool reads a level's rounds and its targets' opened bodies from their table strings and writes
+    // them back the same; a target in no round is in round 0.
+    [Fact]
+    public void LevelRoundsAndOpenedBodiesReadAndWriteBack()
+    {
+        var rounds = RoundTarget.GetRoundTargetDict("1,2,3;4,5");
+        Assert.Equal(2, RoundTarget.GetMaxRound("1,2,3;4,5"));
+        Assert.Equal(0, RoundTarget.GetMaxRound(""));
+        Assert.Equal(2, RoundTarget.GetRoundByTargetID(4, rounds));
+        Assert.Equal(0, RoundTarget.GetRoundByTargetID(9, rounds));
+        Assert.Equal("1,2,3;4,5", RoundTarget.GetTargetDictStr(rounds));
+
+        var opened = new System.Collections.Generic.List<string> { "7:1,2", "8:3" };
+        var bodies = TargetOpenRigiBody.GetTargetRigiBodyDict(opened);
+        Assert.Equal(new[] { 1, 2 }, bodies[7]);
+        Assert.Equal(opened, TargetOpenRigiBody.GetTargetRigiBodyList(bodies));
+        Assert.Equal(new[] { "8:3" }, TargetOpenRigiBody.GetRemoveOpenRigiBody(7, opened));
+    }
+
+    // Job 40: a point inside a square is inside the polygon and outside its inverse (made from the closed ring of the
+    // square's corners); one far off is the other way.
+    [Fact]
+    public void PolygonAndItsInverseSplitThePlane()
+    {
+        Vector2[] square = { new Vector2(0, 0), new Vector2(2, 0), new Vector2(2, 2), new Vector2(0, 2), new Vector2(0, 0) };
+        Inverse_Polygon2D outside = Inverse_Polygon2D.create(square);
+
+        Assert.True(new Polygon2D(square).PointInPolygon(new Vector2(1, 1)));
+        Assert.False(outside.PointInPolygon(new Vector2(1, 1)));
+        Assert.True(outside.PointInPolygon(new Vector2(5, 3)));
+        Assert.False(new Polygon2D(new Vector2[0]).PointInPolygon(Vector2.zero));
+    }
+
+    // Job 40: only plain digit strings are whole numbers.
+    [Fact]
+    public void OnlyDigitStringsAreWholeNumbers()
+    {
+        Assert.True(RegexHelper.isWholeNumber("12"));
+        Assert.False(RegexHelper.isWholeNumber("1a"));
+        Assert.False(RegexHelper.isWholeNumber("-5"));
+        Assert.False(RegexHelper.isWholeNumber(""));
+    }
+
+    // Job 40: a currency item handed back to the pool is handed out again, for its own currency only.
+    [Fact]
+    public void PooledItemHandedBackIsHandedOutAgain()
+    {
+        ObjectPool pool = ObjectPool.GetInstance();
+        GameObject first = pool.GetObj(Global.CurrencyType.Coin, "UI/CurrencyItem");
+        pool.RecycleObj(Global.CurrencyType.Coin, first.AddComponent<TextItem>());
+        Assert.False(first.activeSelf);
+
+        Assert.NotSame(first, pool.GetObj(Global.CurrencyType.Diamond, "UI/CurrencyItem"));
+        GameObject again = pool.GetObj(Global.CurrencyType.Coin, "UI/CurrencyItem");
+        Assert.Same(first, again);
+        Assert.True(again.activeSelf);
+    }
+
+    // Job 40: work run on the background thread hands its result back to the main thread's next frame; delayed work
+    // waits for its time.
+    [Fact]
+    public void BackgroundWorkHandsItsResultBackToTheMainThread()
+    {
+        MonoAsyncTask main = new GameObject("tasks").AddComponent<MonoAsyncTask>();
+        int mainThread = Environment.CurrentManagedThreadId, workerThread = 0, resultThread = 0;
+        bool later = false;
+        ManualResetEventSlim queued = new ManualResetEventSlim();
+        Assert.True(AsyncTask.Instance.RunAsync(() =>
+        {
+            workerThread = Environment.CurrentManagedThreadId;
+            main.QueueOnMainThread(() => resultThread = Environment.CurrentManagedThreadId);
+            queued.Set();
+        }));
+        Assert.True(queued.Wait(5000));
+        main.QueueOnMainThread(() => later = true, 1f);
+        EngineLoop.Run(2);
+
+        Assert.NotEqual(mainThread, workerThread);
+        Assert.Equal(mainThread, resultThread);
+        Assert.False(later);
+        EngineLoop.Run(30);
+        Assert.True(later);
+    }
+
+    // Job 40: the UI listeners hand pointer events to the handlers set on them, one listener per object.
+    [Fact]
+    public void ListenersHandPointerEventsToTheirHandlers()
+    {
+        GameObject button = new GameObject("button");
+        GameObject clicked = null, dragged = null;
+        UIEventListener.Get(button).OnClick += go => clicked = go;
+        EventListener.Get(button).onDrag += (go, data) => dragged = go;
+
+        UIEventListener.Get(button).OnPointerClick(new PointerEventData(null));
+        EventListener.Get(button).OnDrag(new PointerEventData(null));
+        Assert.Same(button, clicked);
+        Assert.Same(button, dragged);
+        Assert.Single(button.GetComponents<UIEventListener>());
+    }
+
+    // Job 40: a fade tween runs over its duration from the scene's settings, and back; a faded-out group lets touches through.
+    [Fact]
+    public void FadeTweenRunsOverItsDuration()
+    {
+        GameObject panel = new GameObject("panel");
+        panel.SetActive(false);
+        CanvasGroup group = panel.AddComponent<CanvasGroup>();
+        TweenCanvasAlpha fade = panel.AddComponent<TweenCanvasAlpha>();
+        fade.from = 0f;
+        fade.to = 1f;
+        fade.during = 1f;
+        fade.playOnAwake = true;
+        fade.animationCurve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
+        panel.SetActive(true);
+
+        EngineLoop.Run(15);
+        Assert.InRange(group.alpha, 0.4f, 0.6f);
+        EngineLoop.Run(20);
+        Assert.Equal(1f, group.alpha);
+        fade.PlayReverse();
+        EngineLoop.Run(35);
+        Assert.Equal(0f, group.alpha);
+        Assert.False(group.blocksRaycasts);
+    }
+}

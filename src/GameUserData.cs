@@ -14,7 +14,7 @@ public static class GameUserData
         DataManager.Manager<PlayerManager>().GetCurPlayer().WeaponInUseCS = value;
         quarolio.WeaponDefine weapon = quarolio.DBManager.Instance.Tables.GetWeaponByid(value);
         if (weapon != null)
-            DataManager.Manager<WeaponCenter>().SetDefaultWeapon(weapon);
+            Singleton<WeaponCenter>.Instance.SetDefaultWeapon(weapon);
         DataManager.Manager<PlayerManager>().Save();
     }
 }

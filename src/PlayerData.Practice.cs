@@ -24,7 +24,7 @@ public partial class PlayerData
     // The ids of the weapons had, in a new list each time.
     public static List<int> GetWeaponList()
     {
-        WeaponCenter center = DataManager.Manager<WeaponCenter>();
+        WeaponCenter center = Singleton<WeaponCenter>.Instance;
         return center.weaponList.Where(center.GetWeaponUnlock).Select(w => w.id).ToList();
     }
 
@@ -52,7 +52,7 @@ public partial class PlayerData
         WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(id);
         if (weapon == null)
             return PlayerBtnState.Enter;
-        return DataManager.Manager<WeaponCenter>().GetWeaponUnlock(weapon) ? PlayerBtnState.Equip : PlayerBtnState.Purchase;
+        return Singleton<WeaponCenter>.Instance.GetWeaponUnlock(weapon) ? PlayerBtnState.Equip : PlayerBtnState.Purchase;
     }
 
     // Pays the price from the coins, then calls onSuccess; too few coins pay nothing and say so.

@@ -14,7 +14,7 @@ public class WeaponDataManager
 
     public Dictionary<int, WeaponDefine> dictOfWeapons
     {
-        get { return DataManager.Manager<WeaponCenter>().weaponDic; }
+        get { return Singleton<WeaponCenter>.Instance.weaponDic; }
     }
 
     public Dictionary<int, WeaponState> dictStateOfWeapons

@@ -13,7 +13,7 @@ namespace quarolio
         {
             public Dictionary<int, WeaponDefine> WeaponCtrlEntry
             {
-                get { return DataManager.Manager<WeaponCenter>().weaponDic; }
+                get { return Singleton<WeaponCenter>.Instance.weaponDic; }
             }
         }
 

@@ -65,27 +65,22 @@ public class AreaCTests : IDisposable
         return splash;
     }
 
-    // Job 1: the boot asks the backend for the addresses, picks the environment, fetches the init data, waits for
+    // Job 1, through the program's start (host/): the boot asks the backend for the addresses, picks the environment, fetches the init data, waits for
     // Facebook, and the login goes on through the loading scene toward the main menu.
     [Fact]
     public void BootReachesTheLoginAndGoesOnToTheMainMenu()
     {
-        using (BackendServer server = new BackendServer())
-        {
-            UrlManager.BaseUrl = server.BaseUrl;
-            BootScene();
-            EngineLoop.Run(30);
+        Program.Main(new[] { "30" });
 
-            Assert.Equal(DataManager.ENVIRONMENT.PRODUCT_TEST, DataManager.instance.environment);
-            Assert.False(UrlManager.isUse);
-            Assert.Equal(server.BaseUrl + "res/", CacheData.instance.ResourceUrl);
-            Assert.True(DataManager.instance.InitFinish);
-            Assert.Equal("5F2A9C1E7B3D4A60", DataManager.instance.LoginPlayFabId);
-            Assert.Equal(1, DataManager.instance.playerSaveData.playerContrastTest["newGuide"]);
-            Assert.Equal(Global.SCENE_TEST, PlayerPrefs.GetFloat("LoadingLevel"));
-            Assert.Equal("GameLoading", SceneManager.GetActiveScene().name);
-            Assert.Contains("environment: PRODUCT_TEST", log.ToString());
-        }
+        Assert.Equal(DataManager.ENVIRONMENT.PRODUCT_TEST, DataManager.instance.environment);
+        Assert.False(UrlManager.isUse);
+        Assert.Equal(UrlManager.BaseUrl + "res/", CacheData.instance.ResourceUrl);
+        Assert.True(DataManager.instance.InitFinish);
+        Assert.Equal("5F2A9C1E7B3D4A60", DataManager.instance.LoginPlayFabId);
+        Assert.Equal(1, DataManager.instance.playerSaveData.playerContrastTest["newGuide"]);
+        Assert.Equal(Global.SCENE_TEST, PlayerPrefs.GetFloat("LoadingLevel"));
+        Assert.Equal("GameLoading", SceneManager.GetActiveScene().name);
+        Assert.Contains("environment: PRODUCT_TEST", log.ToString());
     }
 
     // The boot's error paths: the backend is down, or the saved login is broken. The boot stops there, and the

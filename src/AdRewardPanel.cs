@@ -2,9 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
+using ixdato;
 using Live2D.Cubism.Core;
 using Live2D.Cubism.Rendering;
 using quarolio;
+using quarolio.data;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -205,10 +207,10 @@ public partial class AdRewardPanel : MonoBehaviour
 		MainView.Instance.BottomMenu.ShopBtn.onClick.AddListener(CheckWeaponId);
 		// Empty delegates replace any click or drag handler already set on this listener, so btnAd
 		// reaches OnClickAd only through onDown.
-		EventTriggerListener.Get(btnAd.gameObject).onPointerClick = delegate
+		EventListener.Get(btnAd.gameObject).onClick = delegate
 		{
 		};
-		EventTriggerListener.Get(btnAd.gameObject).onDrag = delegate
+		EventListener.Get(btnAd.gameObject).onDrag = delegate
 		{
 		};
 		AddDollars(0);
@@ -854,6 +856,58 @@ public partial class AdRewardPanel : MonoBehaviour
 		ScrollView3DUtil.Dragable = able;
 		ScrollView3DUtil.Inst.RotatableForBtnLeft = able;
 		ScrollView3DUtil.Inst.RotatableForBtnRight = able;
+	}
+
+	private Coroutine flyCor;
+
+	// The drawn weapon's fragments go to the player (saved), and the progress bar counts this show's draws.
+	private void addRewardWeapon()
+	{
+		PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
+		int fragments;
+		player.WeaponFragments.TryGetValue(curAdWeaponId, out fragments);
+		player.WeaponFragments[curAdWeaponId] = fragments + curAdRewardCount;
+		DataManager.Manager<PlayerManager>().Save();
+		sumAdRewardCount += curAdRewardCount;
+		UpdatePgrs(sumAdRewardCount);
+	}
+
+	private void PlayRewardAnim(string text, int count)
+	{
+		txtTip1.text = text;
+		txtTip2.text = "x" + count;
+		PlayRewardAnim();
+	}
+
+	// The reward icons fly from the start to the end mark; a new reward restarts them.
+	private void PlayRewardAnim()
+	{
+		AnimRoot.gameObject.SetActive(true);
+		foreach (GameObject item in AnimItems)
+		{
+			item.transform.localPosition = AnimStartPos.localPosition;
+		}
+		if (flyCor != null)
+		{
+			StopCoroutine(flyCor);
+		}
+		flyCor = StartCoroutine(FlyDollar(AnimItems, AnimEndPos.localPosition));
+	}
+
+	// The carousel turned to index: the models turn with it, the progress resets before the first,
+	// and the weapon now centred may offer its unlock.
+	private void RotateCallback(int index)
+	{
+		UpdateWeaponRotate(index);
+		UpdateTitlePrgs(index);
+		CheckCountDown();
+	}
+
+	// A super weapon's unlock ad was watched: its unlock node hides and the panel shows it owned.
+	private void onWeaponUnlock()
+	{
+		MainView.Instance.mWCsops[WeaponMonoB.Id].transform.Find("buchang_shop_unlock_prefab").gameObject.SetActive(false);
+		OnPurchaseSuccess(Configs.GetInstance().GetWeapon(WeaponMonoB.Id));
 	}
 
 	private void OnEnable()

@@ -268,6 +268,24 @@ public class LanguageInfoNewVersion
 	[Token(Token = "0x40005C5")]
 	[FieldOffset(Offset = "0x70")]
 	public string watchingVideoRewards;
+
+	// The language this text set is in (EN_CurrIndex, CN_CurrIndex), and its labels of the weapon
+	// properties as pictures.
+	public const int EN_CurrIndex = 0;
+
+	public const int CN_CurrIndex = 1;
+
+	public int languageIndex;
+
+	public Sprite ChangeBullet_CN;
+
+	public Sprite BulletSpeed_CN;
+
+	public Sprite SightDistance_CN;
+
+	public Sprite ChamberCapacity_CN;
+
+	public Sprite AttackRange_CN;
 }
 
 [Token(Token = "0x2000123")]

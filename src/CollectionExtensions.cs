@@ -8,6 +8,12 @@ public static class CollectionExtensions
         return array[UnityEngine.Random.Range(0, array.Length)];
     }
 
+    public static T Random<T>(this IEnumerable<T> items)
+    {
+        List<T> list = new List<T>(items);
+        return list[UnityEngine.Random.Range(0, list.Count)];
+    }
+
     public static string MergeToString<T>(this IEnumerable<T> items)
     {
         return string.Join(",", items);

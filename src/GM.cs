@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Microsoft.Data.Sqlite;
 using UnityEngine;
 using quarolio;
 
@@ -79,6 +81,32 @@ public class GM
         public string targetNodeBriefProfileIDStr()
         {
             return FindParam("briefProfile", "profile");
+        }
+
+        // Runs SQL on the element database db_elements (db_elements.db in the persistent data folder), whose targets
+        // table holds each target row's id and bshow mark (taken from the row at first; -1 is the default value), and
+        // gives the number of rows it changed.
+        public int ExecuteNonQuery(string sql)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=:memory:"))
+            {
+                connection.Open();
+                SqliteCommand command = connection.CreateCommand();
+                command.CommandText = "attach database $file as db_elements; create table if not exists db_elements.targets (id integer primary key, bshow integer)";
+                command.Parameters.AddWithValue("$file", Path.Combine(Application.persistentDataPath, "db_elements.db"));
+                command.ExecuteNonQuery();
+                command.CommandText = "insert or ignore into db_elements.targets (id, bshow) values ($id, $bshow)";
+                foreach (TargetDataDefine row in DBManager.Instance.Tables.TargetData)
+                {
+                    command.Parameters.Clear();
+                    command.Parameters.AddWithValue("$id", row.ID);
+                    command.Parameters.AddWithValue("$bshow", row.bShow);
+                    command.ExecuteNonQuery();
+                }
+                command.CommandText = sql;
+                command.Parameters.Clear();
+                return command.ExecuteNonQuery();
+            }
         }
     }
 

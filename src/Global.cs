@@ -108,6 +108,13 @@ public partial class @Global : MonoBehaviour
         ShotGun = Shotgun,
         RIFLE = Riflt,
         SHOTGUN = Shotgun,
+        // The ad-reward panel's names of the types.
+        PISTOL = Pistol,
+        RIFILE = Riflt,
+        SNIPER = Sniper,
+        MACHINEGUN = Machinegun,
+        BOW = Bow,
+        MELEE = 5,
     }
 
     public enum WeaponGrade

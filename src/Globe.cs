@@ -47,6 +47,12 @@ public static class Globe
 
         public Dictionary<int, WeaponDefine> WeaponInfos = new Dictionary<int, WeaponDefine>();
 
+        // The battle's player object makes itself the player.
+        private void Awake()
+        {
+            player = this;
+        }
+
         public int Level
         {
             get { return info.Level; }

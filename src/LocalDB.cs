@@ -1,21 +1,14 @@
-using UnityEngine;
+using VELVEREN.Data;
 using VELVEREN.Sound;
 
-// The settings kept on this device: the sounds the player muted (MuteType bits), in PlayerPrefs so that
-// they stay after a restart.
+// The settings kept on this device: the sounds the player muted (MuteType bits), kept in the player's
+// profile (PlayerProxy.MuteType) and saved with it so that they stay after a restart.
 public class LocalDB : Singleton<LocalDB>
 {
     public Settings PlayerData = new Settings();
 
     public class Settings
     {
-        private const string KEY = "MuteType";
-
-        public int Sound
-        {
-            get { return PlayerPrefs.GetInt(KEY, 0); }
-        }
-
         public void SetMuteMusic(bool mute)
         {
             SetMute((int)MuteType.Sound_Music, mute);
@@ -28,8 +21,10 @@ public class LocalDB : Singleton<LocalDB>
 
         public void SetMute(int bits, bool mute)
         {
-            PlayerPrefs.SetInt(KEY, mute ? Sound | bits : Sound & ~bits);
-            PlayerPrefs.Save();
+            PlayerProxy player = PlayerProxy.Instance;
+            int flags = player.MuteType;
+            player.MuteType = (short)(mute ? flags | bits : flags & ~bits);
+            player.asyncSave(null);
         }
     }
 }

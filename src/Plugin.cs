@@ -31,21 +31,28 @@ public class StadiumPlugin : BaseField
     public Cloth[] Horizontal_Flag;
     public Cloth[] Vertial_Flag;
 
+    // The flags' acceleration for a wind: each axis mapped on its own.
     Vector3 linearInterpolate(Vector3 wind)
     {
-        return new Vector3();
+        return new Vector3(Linear(wind.x), Linear(wind.y), Linear(wind.z));
     }
 
+    // A wind value as its linear share of the strongest wind (-1 to 1; stronger winds count as the strongest).
     float Linear(float iv)
     {
-        float pv = 0;
+        float pv = Mathf.Clamp(iv, -MAX_WIND, MAX_WIND) / MAX_WIND;
 
         return pv;
     }
 
+    // Both kinds of flags blow with the wind.
     public override void windTakeEffect(Vector3 wind)
     {
-
+        Vector3 acceleration = linearInterpolate(wind);
+        foreach (Cloth flag in Horizontal_Flag)
+            flag.externalAcceleration = acceleration;
+        foreach (Cloth flag in Vertial_Flag)
+            flag.externalAcceleration = acceleration;
     }
 }
 

@@ -9,6 +9,8 @@ public class RedRecorder
 	[Conditional("OPEN_DEBUG")]
 	public static void LevelInfoEvent(int level, RedRecorder.LevelStatus status, int arrow, int score, int star, int fps, string record)
 	{
+		RedRecordData data = new RedRecordData { className = "RedRecordData", level = level, levelState = (int)status, moves = arrow, score = score, star = star, fps = fps, screenInfo = record };
+		UnityEngine.Debug.Log("RedRecorder " + JsonUtility.ToJson(data));
 	}
 
 	public enum LevelStatus

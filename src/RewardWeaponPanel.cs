@@ -321,7 +321,7 @@ public class RewardWeaponPanel : MonoBehaviour {
     // The purchase went through: the weapon is the player's, so the buy buttons go and the model
     // shows.
     public void OnClickBuy () {
-        DataManager.Manager<WeaponCenter> ().UnlockWeapon ( weaponId );
+        Singleton<WeaponCenter>.Instance.UnlockWeapon ( weaponId );
         go_Buy.SetActive ( false );
         btn.gameObject.SetActive ( false );
         CreatWeaponModel ();

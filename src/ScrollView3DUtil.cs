@@ -35,6 +35,113 @@ public class ScrollView3DUtil : MonoBehaviour
     {
     }
 
+    // The ad-reward panel's 3D carousel: the weapon models under modelRoot (named by weapon id) in
+    // a row with one in the centre; the arrows turn it one model at a time while allowed.
+    public static ScrollView3DUtil Inst;
+    public static bool Dragable = true;
+    public bool RotatableForBtnLeft = true;
+    public bool RotatableForBtnRight = true;
+    public Transform modelRoot;
+    int centerWeaponId;
+    float itemSpace;
+    int slotOffset;
+    Vector3 centerPos;
+    Vector3 itemAngles;
+    Action<int> rotateCallback;
+
+    void Awake()
+    {
+        Inst = this;
+    }
+
+    public Transform GetModelRoot()
+    {
+        return modelRoot;
+    }
+
+    // Centres the weapon; the centre sits offset slots from centerPos, each model space apart at the given angles.
+    public void InitScroll(int weaponId, float space, Action<int> onRotate, Action<int> onPageChange, int offset, Vector3 center, Vector3 angles, bool isLoop)
+    {
+        centerWeaponId = weaponId;
+        itemSpace = space;
+        rotateCallback = onRotate;
+        OnPageChange = onPageChange;
+        slotOffset = offset;
+        centerPos = center;
+        itemAngles = angles;
+        LayoutModels();
+    }
+
+    public int GetCurrCenterItemWeaponID()
+    {
+        return centerWeaponId;
+    }
+
+    public void ScrollLeft(bool isLoop)
+    {
+        if (RotatableForBtnLeft)
+            Turn(-1, isLoop);
+    }
+
+    public void ScrollRight(bool isLoop)
+    {
+        if (RotatableForBtnRight)
+            Turn(1, isLoop);
+    }
+
+    // The models take the order of the list.
+    public void UpdateScrollView(System.Collections.Generic.List<int> weaponIds)
+    {
+        for (int i = 0; i < weaponIds.Count; i++)
+        {
+            Transform model = modelRoot.Find(weaponIds[i].ToString());
+            if (model != null)
+                model.SetSiblingIndex(i);
+        }
+        LayoutModels();
+    }
+
+    // Turns the model to index steps of a full turn shared among the models, over duration seconds.
+    public System.Collections.IEnumerator RotateWeaponNoLoop(Vector3 axis, float index, GameObject model, float duration)
+    {
+        Quaternion from = model.transform.localRotation;
+        Quaternion to = Quaternion.Euler(axis * (index * 360f / Mathf.Max(1, modelRoot.childCount)));
+        for (float t = 0f; t < duration; t += Time.deltaTime)
+        {
+            model.transform.localRotation = Quaternion.Slerp(from, to, t / duration);
+            yield return null;
+        }
+        model.transform.localRotation = to;
+    }
+
+    void Turn(int step, bool isLoop)
+    {
+        int count = modelRoot.childCount;
+        int index = modelRoot.Find(centerWeaponId.ToString()).GetSiblingIndex() + step;
+        if (isLoop)
+            index = (index + count) % count;
+        else if (index < 0 || index >= count)
+            return;
+        centerWeaponId = int.Parse(modelRoot.GetChild(index).name);
+        LayoutModels();
+        if (rotateCallback != null)
+            rotateCallback(index);
+        if (OnPageChange != null)
+            OnPageChange(centerWeaponId);
+    }
+
+    void LayoutModels()
+    {
+        Transform center = modelRoot.Find(centerWeaponId.ToString());
+        int centerIndex = center != null ? center.GetSiblingIndex() : 0;
+        for (int i = 0; i < modelRoot.childCount; i++)
+        {
+            Transform model = modelRoot.GetChild(i);
+            model.localPosition = centerPos + Vector3.right * itemSpace * (i - centerIndex + slotOffset);
+            model.localEulerAngles = itemAngles;
+        }
+    }
+
     // Pages 0 to maxIndex, starting at index (the first page when it is not one of them).
     public void Init(int index, int maxIndex, Action<int> onPageChange)
     {

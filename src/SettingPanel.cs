@@ -52,7 +52,7 @@ public class SettingPanel : MonoBehaviour
             SwitchBGM = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.MUSIC);
         if (SwitchSound == null)
             SwitchSound = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.SOUND);
-        Init((short)LocalDB.Instance.PlayerData.Sound);
+        Init(VELVEREN.Data.PlayerProxy.Instance.MuteType);
     }
 
     // Update is called once per frame

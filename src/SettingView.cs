@@ -63,7 +63,7 @@ public class SettingView : MonoBehaviour
             SwitchBGM = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.BGM);
         if (SwitchSound == null)
             SwitchSound = () => VELVEREN.Sound.SoundManager.GetInstance().SwitchMute(VELVEREN.Sound.MuteType.Sound);
-        Init((short)LocalDB.Instance.PlayerData.Sound);
+        Init(VELVEREN.Data.PlayerProxy.Instance.MuteType);
     }
     /// <summary>
     /// This flag picks the direction only when OnEnter starts from None. Its initial false makes

@@ -63,7 +63,7 @@ public class TimeBombTarget : AnimationPlayer
 
     private MuteType muteType
     {
-        get { return (MuteType)playerProxy.muteType; }
+        get { return (MuteType)playerProxy.MuteType; }
     }
 
     /// <summary>

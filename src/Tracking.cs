@@ -7,4 +7,10 @@ public static class Tracking
     {
         Debug.Log("track " + eventName);
     }
+
+    // An event with its parameters, sent at once rather than batched.
+    public static void TrackingRealTime(string eventName, System.Collections.Generic.Dictionary<string, string> parameters)
+    {
+        Debug.Log("track " + eventName + " " + string.Join(",", parameters));
+    }
 }

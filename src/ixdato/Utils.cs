@@ -5,6 +5,12 @@ using TMPro;
 
 namespace ixdato {
     public class Utils {
+        // Super weapons are those of the top grade (SSS); they unlock by watching ads.
+        public static bool IsSuperWeapon(int weaponId) {
+            quarolio.WeaponDefine weapon = quarolio.DBManager.Instance.Tables.GetWeaponByid(weaponId);
+            return weapon != null && weapon.grade == (int)global::Global.WeaponGrade.SSS;
+        }
+
         // Shows the tip of a language id over the scene's canvas.
         public static void ShowTipPanel(int tipId) {
             Canvas canvas = Object.FindObjectOfType<Canvas>();

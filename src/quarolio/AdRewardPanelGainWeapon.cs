@@ -23,6 +23,8 @@ namespace quarolio
         // Use this for initialization
         void Start()
         {
+            // The weapon was given in ShowWeapon; the button closes the panel.
+            btn.onClick.AddListener(() => gameObject.SetActive(false));
         }
 
         /// <summary>

@@ -82,12 +82,19 @@ namespace quarolio {
         {
         }
 
+        // A level's start and end share one id (the start's time stamp); the end tells its result
+        // and the seconds played.
         public void LogLevelStart(int levelId)
         {
+            _levelStartTime = Time.time;
+            _levelGUID = NewObjectId();
+            LogAdjustEvent(EVT_LEVEL_START, new Dictionary<string, string> { { "level_id", levelId.ToString() }, { "level_guid", _levelGUID } });
         }
 
         public void LogLevelEnd(int levelId, LevelResult result)
         {
+            int duration = Mathf.RoundToInt(Time.time - _levelStartTime);
+            LogAdjustEvent(EVT_LEVEL_END, new Dictionary<string, string> { { "level_id", levelId.ToString() }, { "level_guid", _levelGUID }, { "result", ((int)result).ToString() }, { "duration", duration.ToString() } });
         }
 
         private void LogGameDuration(float duration)
@@ -102,9 +109,11 @@ namespace quarolio {
             PlayerPrefs.SetFloat(GAME_DURATION_KEY, PlayerPrefs.GetFloat(GAME_DURATION_KEY) + duration);
         }
 
+        // Unix time in seconds, or in milliseconds when bflag is false.
         private static long GetTimeStamp(bool bflag = true)
         {
-            return 0;
+            System.DateTimeOffset now = System.DateTimeOffset.UtcNow;
+            return bflag ? now.ToUnixTimeSeconds() : now.ToUnixTimeMilliseconds();
         }
         /// <summary>
         /// The id comes from the timestamp alone, so two ids taken at the same timestamp are equal.
@@ -142,6 +151,12 @@ namespace quarolio {
 
         private void LogAdjustEvent(string evtCode, Dictionary<string, string> kvs)
         {
+            com.adjust.sdk.AdjustEvent evt = new com.adjust.sdk.AdjustEvent(evtCode);
+            foreach (KeyValuePair<string, string> kv in kvs)
+            {
+                evt.addCallbackParameter(kv.Key, kv.Value);
+            }
+            com.adjust.sdk.Adjust.trackEvent(evt);
         }
 
         public string GetOrderID()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using ByteDance.Union;
+using Config;
 using UnityEngine;
 
 namespace quarolio
@@ -11,7 +12,7 @@ namespace quarolio
 		{
 			get
 			{
-				return default;
+				return _isSdkInitialized;
             }
 		}
 
@@ -19,7 +20,11 @@ namespace quarolio
 		{
 			get
 			{
-				return default;
+				if (!_isSdkInitialized)
+				{
+					Init();
+				}
+				return _adNative;
 			}
 		}
 
@@ -42,6 +47,8 @@ namespace quarolio
 
 		public void Init()
 		{
+			_adNative = SDK.CreateAdNative();
+			_isSdkInitialized = true;
 		}
 
 		public override AdState GetBannerState()
@@ -65,21 +72,35 @@ namespace quarolio
 		{
 			get
 			{
-				return default;
+				return interstitialAdState == AdState.Loaded && fullScreenVideoAd != null;
 			}
 		}
 
 		public override AdState GetInterstitialAdState()
 		{
-			return default(AdState);
+			return interstitialAdState;
 		}
 
 		public override void LoadInterstitialAd()
 		{
+			if (interstitialAdState == AdState.Request || HasLoadedInterstitialAd)
+			{
+				return;
+			}
+			interstitialAdState = AdState.Request;
+			adNative.LoadFullScreenVideoAd(new AdSlot.Builder().SetCodeId(AD_CODE_INTERSTITIAL.ToString()).Build(), new FullScreenVideoAdListener(this));
 		}
 
 		public override void ShowInterstitialAd(Action OnClose = null)
 		{
+			if (!HasLoadedInterstitialAd)
+			{
+				return;
+			}
+			OnInterstitialAdClose = OnClose;
+			interstitialAdState = AdState.Shown;
+			fullScreenVideoAd.SetFullScreenVideoAdInteractionListener(new FullScreenAdInteractionListener(this));
+			fullScreenVideoAd.ShowFullScreenVideoAd();
 		}
 
 		public override bool HasLoadedFakeRwdAd()
@@ -101,11 +122,18 @@ namespace quarolio
 
 		public override bool HasLoadedRewardedAd()
 		{
-			return default;
+			return rewardedAdState == AdState.Loaded && rewardedAd != null;
 		}
 
 		public override void LoadRewardedAd()
 		{
+			if (rewardedAdState == AdState.Request || HasLoadedRewardedAd())
+			{
+				return;
+			}
+			rewardedAdState = AdState.Request;
+			AdSlot slot = new AdSlot.Builder().SetCodeId(AD_CODE_REWARDED.ToString()).SetRewardName(AdHelper.rewardID).SetRewardAmount(AdHelper.rewardNum).Build();
+			adNative.LoadRewardVideoAd(slot, new RewardVideoAdListener(this));
 		}
 
 		/// <summary>
@@ -114,19 +142,46 @@ namespace quarolio
 		/// </summary>
 		public override void LoadAndShowRewardedAd(Action<bool, string, int> rewardCallback, float timeout = 15f)
 		{
+			CancelRewardedAdLoadAndPlay();
+			rewardedAdCallback = rewardCallback;
+			rewardedAdCor = LuaHelper.GetMainProxy().StartCoroutine(LoadAndShowRewardedAdAsync(rewardCallback, timeout));
 		}
 
 		public override void CancelRewardedAdLoadAndPlay()
 		{
+			if (rewardedAdCor != null)
+			{
+				LuaHelper.GetMainProxy().StopCoroutine(rewardedAdCor);
+				rewardedAdCor = null;
+			}
+			rewardedAdCallback = null;
 		}
 
+		// Waits for the ad up to timeout seconds; a failed or late load reports failure.
 		private IEnumerator LoadAndShowRewardedAdAsync(Action<bool, string, int> callback, float timeout)
 		{
-			return default;
+			LoadRewardedAd();
+			float expired = Time.realtimeSinceStartup + timeout;
+			while (!HasLoadedRewardedAd())
+			{
+				if (rewardedAdState == AdState.Failure || Time.realtimeSinceStartup > expired)
+				{
+					rewardedAdCor = null;
+					rewardedAdCallback = null;
+					callback(false, string.Empty, 0);
+					yield break;
+				}
+				yield return null;
+			}
+			rewardedAdCor = null;
+			ShowRewardedAd();
 		}
 
 		private void ShowRewardedAd()
 		{
+			rewardedAdState = AdState.Shown;
+			rewardedAd.SetRewardAdInteractionListener(new RewardAdInteractionListener(this));
+			rewardedAd.ShowRewardVideoAd();
 		}
 
 		private bool _isSdkInitialized;
@@ -169,16 +224,24 @@ namespace quarolio
 		/// </summary>
 		private sealed class FullScreenVideoAdListener : IFullScreenVideoAdListener
 		{
+			public FullScreenVideoAdListener(BytedanceAdProvider provider)
+			{
+				this.provider = provider;
+			}
+
 			public void OnError(int code, string message)
 			{
+				provider.interstitialAdState = AdState.Failure;
 			}
 
 			public void OnFullScreenVideoAdLoad(FullScreenVideoAd ad)
 			{
+				provider.fullScreenVideoAd = ad;
 			}
 
 			public void OnFullScreenVideoCached()
 			{
+				provider.interstitialAdState = AdState.Loaded;
 			}
 
 			private BytedanceAdProvider provider;
@@ -186,6 +249,11 @@ namespace quarolio
 
 		private sealed class FullScreenAdInteractionListener : IFullScreenVideoAdInteractionListener
 		{
+			public FullScreenAdInteractionListener(BytedanceAdProvider provider)
+			{
+				this.provider = provider;
+			}
+
 			public void OnAdShow()
 			{
 			}
@@ -196,6 +264,13 @@ namespace quarolio
 
 			public void OnAdClose()
 			{
+				provider.interstitialAdState = AdState.Close;
+				provider.LastAdClosedTime = Time.realtimeSinceStartup;
+				provider.fullScreenVideoAd.Dispose();
+				provider.fullScreenVideoAd = null;
+				Action onClose = provider.OnInterstitialAdClose;
+				provider.OnInterstitialAdClose = null;
+				onClose?.Invoke();
 			}
 
 			public void OnVideoComplete()
@@ -215,16 +290,24 @@ namespace quarolio
 
 		private sealed class RewardVideoAdListener : IRewardVideoAdListener
 		{
+			public RewardVideoAdListener(BytedanceAdProvider provider)
+			{
+				this.provider = provider;
+			}
+
 			public void OnError(int code, string message)
 			{
+				provider.rewardedAdState = AdState.Failure;
 			}
 
 			public void OnRewardVideoAdLoad(RewardVideoAd ad)
 			{
+				provider.rewardedAd = ad;
 			}
 
 			public void OnRewardVideoCached()
 			{
+				provider.rewardedAdState = AdState.Loaded;
 			}
 
 			private BytedanceAdProvider provider;
@@ -232,6 +315,11 @@ namespace quarolio
 
 		private sealed class RewardAdInteractionListener : IRewardAdInteractionListener
 		{
+			public RewardAdInteractionListener(BytedanceAdProvider provider)
+			{
+				this.provider = provider;
+			}
+
 			public void OnAdShow()
 			{
 			}
@@ -240,8 +328,16 @@ namespace quarolio
 			{
 			}
 
+			// The ad closes after its reward was verified (or not): the caller hears it once.
 			public void OnAdClose()
 			{
+				provider.rewardedAdState = AdState.Close;
+				provider.LastAdClosedTime = Time.realtimeSinceStartup;
+				provider.rewardedAd.Dispose();
+				provider.rewardedAd = null;
+				Action<bool, string, int> callback = provider.rewardedAdCallback;
+				provider.rewardedAdCallback = null;
+				callback?.Invoke(_rewardVerify, _rewardName, _rewardAmount);
 			}
 
 			public void OnVideoComplete()
@@ -258,6 +354,9 @@ namespace quarolio
 			/// </summary>
 			public void OnRewardVerify(bool rewardVerify, int rewardAmount, string rewardName)
 			{
+				_rewardVerify = rewardVerify;
+				_rewardName = rewardName;
+				_rewardAmount = rewardAmount;
 			}
 
 			private BytedanceAdProvider provider;

@@ -282,9 +282,11 @@ namespace quarolio
         };
 
 
+        // 0 for a code the table lacks.
         public static int ToNumeric(string code)
         {
-            return 0;
+            int num;
+            return codeNums.TryGetValue(code, out num) ? num : 0;
         }
     }
 

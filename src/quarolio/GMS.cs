@@ -49,8 +49,20 @@ namespace quarolio
         {
         }
 
+        // Starts the analytics once: the geo lookup, and the sign-up event until one was sent.
         public void Init()
         {
+            if (hasInit)
+            {
+                return;
+            }
+            hasInit = true;
+            _lastNetworkState = Application.internetReachability;
+            RequestGeo();
+            if (!SignupSuccess)
+            {
+                Signup(ADID, AndroidId);
+            }
         }
 
         /// <summary>
@@ -67,8 +79,11 @@ namespace quarolio
             get { return null; }
         }
 
+        // Asks the first geo service for the player's country, then the second; when both fail
+        // the stored country stays and GeoUpdated stays false.
         public void RequestGeo()
         {
+            TryGeo1(UpdateGeo, () => TryGeo2(UpdateGeo, () => Debug.LogWarning("GMS: geo lookup failed, country stays " + Geo)));
         }
 
         /// <summary>
@@ -77,14 +92,41 @@ namespace quarolio
         /// </summary>
         private void TryGeo1(Action<string> onSuccess, Action onFail)
         {
+            StartCoroutine(GetGeo(URL_GEO1, reply => reply.countryCode, onSuccess, onFail));
         }
 
         private void TryGeo2(Action<string> onSuccess, Action onFail)
         {
+            StartCoroutine(GetGeo(URL_GEO2, reply => reply.country, onSuccess, onFail));
+        }
+
+        [Serializable]
+        private class GeoReply
+        {
+            public string countryCode;
+            public string country;
+        }
+
+        // The two services name the country's code differently (countryCode, country).
+        private System.Collections.IEnumerator GetGeo(string url, Func<GeoReply, string> codeOf, Action<string> onSuccess, Action onFail)
+        {
+            UnityEngine.Networking.UnityWebRequest req = UnityEngine.Networking.UnityWebRequest.Get(url);
+            yield return req.SendWebRequest();
+            string code = req.result == UnityEngine.Networking.UnityWebRequest.Result.Success ? codeOf(JsonUtility.FromJson<GeoReply>(req.downloadHandler.text)) : null;
+            if (string.IsNullOrEmpty(code))
+            {
+                onFail();
+            }
+            else
+            {
+                onSuccess(code);
+            }
         }
 
         private void UpdateGeo(string country)
         {
+            Geo = country;
+            GeoUpdated = true;
         }
 
         private void RequestDatetime()
@@ -208,14 +250,16 @@ namespace quarolio
             get { return 0; }
         }
 
+        // The sign-up event; once it is sent, later starts skip it (a failed one waits in the resend queue).
         private void Signup(string adid, string androidIdMd5)
         {
+            LogEvent(EVT_SIGNUP, adid + "," + androidIdMd5, ok => SignupSuccess = ok);
         }
 
         private bool SignupSuccess
         {
-            get { return false; }
-            set { }
+            get { return PlayerPrefs.GetInt(SIGNUP_KEY, 0) == 1; }
+            set { PlayerPrefs.SetInt(SIGNUP_KEY, value ? 1 : 0); }
         }
 
         private int AppStartupCount
@@ -238,8 +282,8 @@ namespace quarolio
 
         public string Geo
         {
-            get { return null; }
-            set { }
+            get { return PlayerPrefs.GetString(GEO_KEY, string.Empty); }
+            set { PlayerPrefs.SetString(GEO_KEY, value); }
         }
 
         public bool IsChinese

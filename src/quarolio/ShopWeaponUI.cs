@@ -54,6 +54,12 @@ namespace quarolio
 			image.enabled = state != 0;
 		}
 
+		// The weapons the shop offers, in the weapon table's order.
+		public List<WeaponDefine> data
+		{
+			get { return DBManager.Instance.Tables.Weapon; }
+		}
+
 		// The fruit props the weapon on show needs.
 		public static int curWeaponPropNum;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK for Unity (Facebook.Unity): no Facebook here; Init completes at once and calls back, app events are logged.
+// Stand-in for the Facebook SDK for Unity (Facebook.Unity): no Facebook here; Init completes at once and calls back, app events are logged; no install link is found.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -9,8 +9,17 @@ namespace Facebook.Unity
 
     public delegate void HideUnityDelegate(bool isUnityShown);
 
+    public delegate void FacebookDelegate<T>(T result);
+
+    // The link the game was installed from: none here.
     public interface IAppLinkResult
     {
+        string Url { get; }
+    }
+
+    internal sealed class AppLinkResult : IAppLinkResult
+    {
+        public string Url => string.Empty;
     }
 
     public static class FB
@@ -24,6 +33,11 @@ namespace Facebook.Unity
             {
                 onInitComplete();
             }
+        }
+
+        public static void GetAppLink(FacebookDelegate<IAppLinkResult> callback)
+        {
+            callback(new AppLinkResult());
         }
 
         public static void ActivateApp()

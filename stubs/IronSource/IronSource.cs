@@ -1,4 +1,4 @@
-// Stand-in for the IronSource ad SDK: no ad network here; a rewarded video or interstitial is always ready, shows at once and raises its events through to completion and reward.
+// Stand-in for the IronSource ad SDK: no ad network here; a rewarded video (unless a test takes it away) or interstitial is ready, shows at once and raises its events through to completion and reward.
 using System;
 
 // No ad fails here, so no error is ever raised.
@@ -39,14 +39,17 @@ public class IronSource
 {
     public static IronSource Agent { get; } = new IronSource();
 
+    // Whether the network has a rewarded video to give (true unless a test's own call takes it away).
+    public bool hasRewardedVideo = true;
+
     public void init(string appKey)
     {
-        IronSourceEvents.RaiseRewardedVideoAvailability(true);
+        IronSourceEvents.RaiseRewardedVideoAvailability(hasRewardedVideo);
     }
 
     public bool isRewardedVideoAvailable()
     {
-        return true;
+        return hasRewardedVideo;
     }
 
     public void showRewardedVideo(string placementName = "DefaultRewardedVideo")

@@ -218,7 +218,8 @@ public class AreaFTests : IDisposable
         Assert.True(piece == null);
     }
 
-    // Job 28: a block dropped onto something breaks where it lands when it lands fast enough.
+    // Job 28: a block dropped onto something breaks where it lands when it lands fast enough (a
+    // soft landing leaves it whole).
     [Fact]
     public void FallingBlockBreaksOnAHardLanding()
     {
@@ -232,14 +233,35 @@ public class AreaFTests : IDisposable
         GameObject handlerGo = new GameObject("handler");
         handlerGo.SetActive(false);
         handlerGo.AddComponent<PhysicPlayDropBreakHandler>().breakCtrl = block;
-        handlerGo.AddComponent<Rigidbody>().velocity = Vector3.down * 5f;
+        Rigidbody falling = handlerGo.AddComponent<Rigidbody>();
+        falling.velocity = Vector3.down * 1f;
         handlerGo.SetActive(true);
         Collision hitBox = new Collision();
         typeof(Collision).GetProperty("collider").SetValue(hitBox, new GameObject("box").AddComponent<BoxCollider>());
 
         Call(handlerGo.GetComponent<PhysicPlayDropBreakHandler>(), "OnCollisionEnter", hitBox);
+        Assert.Equal(0, mediator.killCount);
+        falling.velocity = Vector3.down * 5f;
+        Call(handlerGo.GetComponent<PhysicPlayDropBreakHandler>(), "OnCollisionEnter", hitBox);
         Assert.NotNull(block.partsModel.transform.GetChild(0).GetComponent<Rigidbody>());
         Assert.Equal(1, mediator.killCount);
+    }
+
+    // Job 28: only the blocks whose rows the level opens let their models fall.
+    [Fact]
+    public void OpenedRowsLetTheirBlocksFall()
+    {
+        PhysicPlayBreakCtrl block = new GameObject("block").AddComponent<PhysicPlayBreakCtrl>();
+        block.gameObject.AddComponent<TargetData>().targetDataID = 7;
+        block.model = new GameObject("model");
+        block.model.transform.SetParent(block.transform);
+        Rigidbody body = block.model.AddComponent<Rigidbody>();
+        body.isKinematic = true;
+
+        block.OnOpenRigibody(new List<int> { 8 });
+        Assert.True(body.isKinematic);
+        block.OnOpenRigibody(new List<int> { 7, 8 });
+        Assert.False(body.isKinematic);
     }
 
     // The rules the loading rests on: id lists parse by ';' and ',' and refuse a gap; a level

@@ -71,19 +71,68 @@ public class AreaITests : IDisposable
         return view;
     }
 
-    // Job 14: ten levels laid out in pages; paging to the third eases the scroll there.
+    // Job 14: the map lays ten stages out in pages at the places of its two page layouts (four a page), each a
+    // challenge item, a road leading on from all but the last page; paging to the third eases the scroll there,
+    // and a click on a stage makes it the current challenge and hands it on.
     [Fact]
-    public void TenLevelPagesPageToTheThird()
+    public void MapLaysTenStagesOutInPagesAndPagesToTheThird()
     {
-        PageView view = Pages(10);
-        int changed = -1;
-        view.OnPageChanged = page => changed = page;
-        Assert.Equal(Enumerable.Range(0, 10), view.scrollRect.content.GetComponentsInChildren<PageCell>().Select(c => c.shownRow));
+        GameObject itemPrefab = Resources.Load<GameObject>("Prefabs/UI/ChallengeItem");
+        itemPrefab.SetActive(false);
+        itemPrefab.AddComponent<Button>();
+        ChallengeItem challenge = itemPrefab.AddComponent<ChallengeItem>();
+        foreach (string name in new[] { "go_Common", "go_Time", "go_Crown", "go_Gun" })
+            Set(challenge, name, Child(itemPrefab, name));
+        foreach (string name in new[] { "gun_normal", "gun_gray" })
+            Set(challenge, name, Child(itemPrefab, name).AddComponent<Image>().gameObject);
+        foreach (string name in new[] { "bg_Common", "levelInfoImg" })
+            Set(challenge, name, Child(itemPrefab, name).AddComponent<Image>());
+        challenge.btn = Child(itemPrefab, "btn").AddComponent<Button>();
+        challenge.Medal = Child(itemPrefab, "Medal").AddComponent<Image>();
+        itemPrefab.SetActive(true);
 
-        view.PageTo(2);
-        Assert.Equal(2, changed);
+        GameObject map = new GameObject("map");
+        map.SetActive(false);
+        MapView view = map.AddComponent<MapView>();
+        GameObject layouts = Child(map, "layouts");
+        for (int p = 0; p < 2; p++)
+        {
+            GameObject layout = Child(layouts, "page" + p);
+            for (int i = 0; i < 4; i++)
+                Child(layout, "pos" + i).transform.localPosition = new Vector3(100 * i, 10 * p, 0);
+        }
+        Set(view, "MapItsmsPosRoot", layouts.AddComponent<RectTransform>());
+        GameObject cell = new GameObject("mapPage");
+        cell.SetActive(false);
+        MapPage page = cell.AddComponent<MapPage>();
+        Set(page, "Road", Child(cell, "road"));
+        Set(page, "mContent", new System.Collections.Generic.List<Transform> { Child(cell, "items").transform });
+        ScrollRect scroll = map.AddComponent<ScrollRect>();
+        scroll.content = Child(map, "content").AddComponent<RectTransform>();
+        PageView pages = map.AddComponent<PageView>();
+        pages.scrollRect = scroll;
+        pages.cellPrefab = page;
+        Set(view, "scroller", pages);
+        map.SetActive(true);
+        EngineLoop.RunFrame();
+
+        var all = DataManager.Instance.gameWrapperData.DefaultGameDataList;
+        StageWrapperData chosen = null;
+        view.showChallenge(Enumerable.Range(0, 10).Select(i => all[i % all.Count]).ToList(), s => chosen = s);
+
+        MapPage[] shown = scroll.content.GetComponentsInChildren<MapPage>();
+        Assert.Equal(new[] { 4, 4, 2 }, shown.Select(m => m.GetComponentsInChildren<ChallengeItem>().Length));
+        Assert.Equal(new[] { true, true, false }, shown.Select(m => m.transform.Find("road").gameObject.activeSelf));
+        Assert.Equal(new Vector3(100, 0, 0), shown[2].GetComponentsInChildren<ChallengeItem>()[1].transform.localPosition);
+        Assert.Equal(new Vector3(300, 10, 0), shown[1].GetComponentsInChildren<ChallengeItem>()[3].transform.localPosition);
+
+        pages.PageTo(2);
         EngineLoop.Run(150);
-        Assert.Equal(0.2f, view.scrollRect.horizontalNormalizedPosition, 3);
+        Assert.Equal(2 / 3f, scroll.horizontalNormalizedPosition, 3);
+
+        shown[2].GetComponentInChildren<ChallengeItem>().GetComponent<Button>().onClick.Invoke();
+        Assert.NotNull(chosen);
+        Assert.Equal(chosen.stageID, Global._CurChallengeData.challengeID);
     }
 
     // A drag longer than a fifth of the screen moves one page (a finger ending to the left goes back one);

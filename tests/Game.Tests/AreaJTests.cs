@@ -237,7 +237,6 @@ public class AreaJTests : IDisposable
         Wire(store, 0);
         IapUIItemController pack = store.packCtrl_1;
         pack.rewardCoins = 1000;
-        pack.mIapCtrl = store;
         pack.getIt.SetActive(false);
         root.SetActive(true);
         EngineLoop.RunFrame();

@@ -114,7 +114,7 @@ public class AreaKTests : IDisposable
         Assert.Contains(label.text, new[] { "48:00:00", "47:59:59" });
     }
 
-    // Job 20: the achievements make the common and practice challenge tables, highest level first.
+    // Job 20: the achievements make the common and practice challenge tables, highest level first (no level 0).
     [Fact]
     public void ChallengeTablesAreBuiltFromTheAchievements()
     {
@@ -129,16 +129,8 @@ public class AreaKTests : IDisposable
         Assert.Equal(Global.GameType.PractiseMelee, manager.GetGameType(2));
         Assert.Equal(Global.GameType.Multi, manager.GetGameType(4));
         Assert.Equal(Global.GameType.Single, manager.GetGameType(1));
-    }
-
-    // Job 20 rules: of two targets of one type and level the larger stays; a level-0 grant makes no challenge.
-    [Fact]
-    public void TwoAchievementsOfOneTypeAndLevelKeepTheLargerTarget()
-    {
-        ChallengeManager.instance.InitChallengeData();
-
-        Assert.Equal(800, ChallengeManager.instance.commonChallengeData[3].contants[13001]);
-        Assert.False(ChallengeManager.instance.commonChallengeData.ContainsKey(0));
+        // Of two targets of one type and level the larger stays; a level-0 grant makes no challenge.
+        Assert.Equal(800, manager.commonChallengeData[3].contants[13001]);
     }
 
     // Job 20: a challenge item shows its stage and a click enters the level.

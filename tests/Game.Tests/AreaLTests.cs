@@ -262,7 +262,7 @@ public class AreaLTests : IDisposable
     public void InBattleRewardTakenThroughAnAdGivesTheBuff()
     {
         Global.assessmentLevel = 3;
-        Globe.player = UI("player").AddComponent<Globe.GlobePlayer>();
+        UI("player").AddComponent<Globe.GlobePlayer>();
         RewardRandomInfo.SetRewardID(LotteryResults.RewardBuff, 3, 14);
         PauseCtrl pause = Make<PauseCtrl>("pause");
         pause.pauseObj.SetActive(false);

@@ -13,6 +13,7 @@ using Xunit;
 public class AreaMTests : IDisposable
 {
     private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaM-" + Guid.NewGuid().ToString("N"));
+    private readonly List<string> shippedRates = new List<string>(DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates);
 
     public AreaMTests()
     {
@@ -28,6 +29,9 @@ public class AreaMTests : IDisposable
 
     public void Dispose()
     {
+        List<string> rates = DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates;
+        rates.Clear();
+        rates.AddRange(shippedRates);
         EngineLoop.Reset();
         if (Directory.Exists(dataDir))
             Directory.Delete(dataDir, true);
@@ -293,11 +297,15 @@ public class AreaMTests : IDisposable
         button.GetComponent<UIEventTrigger>().OnPointerDown(null);
     }
 
-    // Job 27: a draw with enough points spends the cost, spins, shows the drawn talent and, once
-    // taken, raises its level and counts the draw.
+    // Job 27: a draw with enough points spends the cost, spins, shows the talent drawn by the
+    // chances of the table (here only the fifth slot has any) and, once taken, raises its level
+    // and counts the draw.
     [Fact]
     public void DrawSpendsThePointsAndLevelsOneTalent()
     {
+        List<string> rates = DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates;
+        rates.Clear();
+        rates.AddRange(new[] { "0", "0", "0", "0", "1", "0" });
         Player.TalentPoint = 10;
         Player.Hp = 10;
         TalentScene s = MakeTalentScene();
@@ -317,6 +325,7 @@ public class AreaMTests : IDisposable
         Assert.Equal(5, saved.TalentPoint);
         Assert.Equal(1, saved.DrawTalentCount);
         KeyValuePair<int, int> drawn = Assert.Single(saved.TalentSkills);
+        Assert.Equal(DBManager.Instance.Tables.Talent[4].ID, drawn.Key);
         Assert.Equal(0, drawn.Value);
         Assert.Equal(DBManager.Instance.GetConfigById<TalentDefine>(drawn.Key).dirs[0], s.page.skillTips.text);
         Assert.True(s.combat.activeSelf);
@@ -346,15 +355,5 @@ public class AreaMTests : IDisposable
             Player.TalentSkills[id] = 1;
         Press(s.page.drawBtn);
         Assert.Equal(10, Player.TalentPoint);
-    }
-
-    // The drawn slot follows the chances: a slot with all of them is always drawn.
-    [Fact]
-    public void DrawnSlotFollowsTheChances()
-    {
-        TalentScene s = MakeTalentScene();
-        Dictionary<int, int> rates = new Dictionary<int, int> { { 1, 0 }, { 2, 100 }, { 3, 0 } };
-        for (int i = 0; i < 20; i++)
-            Assert.Equal(2, Call(s.page, "GetRandomTalent", rates, 101));
     }
 }

@@ -16,6 +16,15 @@ public class AreaNTests : IDisposable
     {
         EngineLoop.Reset();
         EngineLoop.DataPath = dataDir;
+        BootData();
+    }
+
+    // The data proxies boot as the game's root starts them: the player's profile holds the mute flags.
+    private static void BootData()
+    {
+        new GameObject("root").AddComponent<VELVEREN.AGameRoot>();
+        new VELVEREN.Data.DataCore().ReadLocalFile();
+        EngineLoop.Run(2);
     }
 
     public void Dispose()
@@ -121,6 +130,7 @@ public class AreaNTests : IDisposable
         Assert.Null(Playing("bgm_lobby"));
 
         EngineLoop.Reset();
+        BootData();
         new GameObject("BGMusic").AddComponent<BGMusic>();
         s = MakeSettings();
         Assert.Same(s.bgmOff, s.bgm.sprite);
@@ -174,6 +184,24 @@ public class AreaNTests : IDisposable
         Assert.False(panel.gameObject.activeSelf);
         Assert.Equal("", panel.words.text);
         Assert.True(closed > 0);
+    }
+
+    // The new player's guide shows playing its animation, and its close button hides it.
+    [Fact]
+    public void NewGuidanceShowsPlayingAndClosesOnItsButton()
+    {
+        NewGuidance guide = MakeAsleep<NewGuidance>("NewGuidance");
+        Animation anim = guide.gameObject.AddComponent<Animation>();
+        anim.clip = new AnimationClip { name = "show", length = 1f };
+        Button close = Make<Button>("close", guide.transform);
+        Set(guide, "btnClose", close);
+
+        guide.PlayAni();
+        EngineLoop.RunFrame();
+        Assert.True(guide.gameObject.activeSelf);
+        Assert.True(anim.isPlaying);
+        close.onClick.Invoke();
+        Assert.False(guide.gameObject.activeSelf);
     }
 
     // The mute flags: check needs every bit, a muted effect plays silent and is not restarted, and a

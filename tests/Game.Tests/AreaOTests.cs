@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Config;
 using quarolio;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class AreaOTests : IDisposable
@@ -20,6 +23,7 @@ public class AreaOTests : IDisposable
     {
         EngineLoop.Reset();
         AdHelper.AdPdrs[EPutType.REWARDVIDEO] = AdHelper.PdrIndex.IronSource;
+        IronSource.Agent.hasRewardedVideo = true;
         Directory.Delete(dataDir, true);
     }
 
@@ -38,13 +42,34 @@ public class AreaOTests : IDisposable
         Assert.Equal(1, amount);
     }
 
-    // Job 33 error path: a network with no provider ready reports failure, never a reward.
+    // Job 33, the other network the game picks: ByteDance loads the ad on request, then shows it
+    // and calls back done with the reward it verified.
     [Fact]
-    public void RewardedAdWithNoProviderReadyFails()
+    public void ByteDanceRewardedAdLoadsThenCallsBackDone()
     {
         AdHelper.AdPdrs[EPutType.REWARDVIDEO] = AdHelper.PdrIndex.ByteDance;
         AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
         Assert.False(ads.HasLoadedRewardedAd);
+        (bool, string, int)? reward = null;
+        ads.LoadAndShowRewardedAd((ok, id, num) => reward = (ok, id, num), 5f);
+        EngineLoop.RunFrame();
+        Assert.Equal((true, AdHelper.rewardID, AdHelper.rewardNum), reward);
+        Assert.False(ads.HasLoadedRewardedAd);
+    }
+
+    // Job 33 error path: with no ad ready, a panel's ad reports failure and the no-ad tip shows.
+    [Fact]
+    public void NoAdReadyReportsFailureAndShowsTheNoAdTip()
+    {
+        new GameObject("Ads").AddComponent<AdManager>();
+        GameObject label = new GameObject("label");
+        label.AddComponent<Text>();
+        label.transform.SetParent(Resources.Load<GameObject>("prefabs/ui/panels/Tips").transform);
+        IronSource.Agent.hasRewardedVideo = false;
+        bool? watched = null;
+        AdvertSystem.Instance.GetAdvertSystem().PlayAd(Global.NodeFilter.LuckyDraw, ok => watched = ok);
+        Assert.False(watched);
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<Text>(), t => t.text == "No ad is ready, try again later");
     }
 
     // Job 37: an event sent while the network fails waits in the resend queue.
@@ -57,6 +82,47 @@ public class AreaOTests : IDisposable
         EngineLoop.Run(3);
         Assert.False(sent);
         Assert.Contains("\"evt_data\":\"tick\"", PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY));
+    }
+
+    // Job 37 error path: the geo services cannot be reached, so the stored country stays; the
+    // sign-up event waits in the resend queue, and a resend that fails again keeps it there.
+    [Fact]
+    public void GmsStartWithUnreachableGeoKeepsCountryAndQueuesSignup()
+    {
+        PlayerPrefs.SetString("GMS_GEO", "FR");
+        GMS gms = GMS.Instance;
+        gms.Init();
+        EngineLoop.Run(3);
+        Assert.False(gms.GeoUpdated);
+        Assert.Equal("FR", gms.Geo);
+        Assert.Contains("\"evt_code\":" + GMS.EVT_SIGNUP, PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY));
+        gms.ResendEvent();
+        EngineLoop.Run(3);
+        Assert.Single(PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY).Split('\n'));
+    }
+
+    // Job 37: a level's start and end events go to Adjust under one id, the end with its result.
+    [Fact]
+    public void LevelStartAndEndShareOneId()
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try
+        {
+            AdjuestHelper.Instance.LogLevelStart(3);
+            EngineLoop.Run(2);
+            AdjuestHelper.Instance.LogLevelEnd(3, AdjuestHelper.LevelResult.success);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string[] events = log.ToString().Split('\n').Where(l => l.StartsWith("Adjust.trackEvent")).ToArray();
+        Assert.Equal(2, events.Length);
+        string id = Regex.Match(events[0], "level_guid=([1-9][0-9]*)").Groups[1].Value;
+        Assert.NotEmpty(id);
+        Assert.Contains("level_guid=" + id + ", result=1", events[1]);
     }
 
     // Job 37: an unknown A/B group id is refused and a random one lies within the group count.

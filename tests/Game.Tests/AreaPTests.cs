@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using ixdato;
+using quarolio;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using VELVEREN.Missing;
@@ -43,6 +45,14 @@ public class AreaPTests : IDisposable
         T plugin = field.AddComponent<T>();
         field.SetActive(true);
         return plugin;
+    }
+
+    private static object Field(object owner, string name, object value = null)
+    {
+        FieldInfo field = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+        if (value != null)
+            field.SetValue(owner, value);
+        return field.GetValue(owner);
     }
 
     // Job 34: a text's Arabic column comes out shaped (contextual forms, Lam-Alef, harakat kept on their letter) and
@@ -87,7 +97,8 @@ public class AreaPTests : IDisposable
         Assert.Equal(new Color(0.663f, 0.984f, 0.745f, 0.0549f), dust2.shadowColor());
     }
 
-    // Job 35: wind turns the sky only within its limit, and not at all on a map whose plugin ignores it.
+    // Job 35: wind turns the sky only within its limit, and not at all on a map whose plugin ignores it; the stadium's
+    // flags blow with the wind's share of the strongest.
     [Fact]
     public void WindTurnsTheSkyWithinItsLimitUnlessTheMapIgnoresIt()
     {
@@ -101,6 +112,13 @@ public class AreaPTests : IDisposable
         RenderSettings.skybox = new Material();
         MakeField<MilitaryPlugin>().windTakeEffect(new Vector3(5f, 0f, 0f));
         Assert.Equal(0f, RenderSettings.skybox.GetFloat("_Rotation"));
+
+        StadiumPlugin stadium = MakeField<StadiumPlugin>();
+        stadium.Horizontal_Flag = new[] { new GameObject("flag").AddComponent<Cloth>() };
+        stadium.Vertial_Flag = new[] { new GameObject("banner").AddComponent<Cloth>() };
+        stadium.windTakeEffect(new Vector3(5f, 0f, -1f));
+        Assert.Equal(new Vector3(1f, 0f, -0.5f), stadium.Vertial_Flag[0].externalAcceleration);
+        Assert.Equal(new Vector3(1f, 0f, -0.5f), stadium.Horizontal_Flag[0].externalAcceleration);
     }
 
     // Job 35: an environment's rule set gives its objects their lost shader back; an unknown one changes nothing.
@@ -117,6 +135,59 @@ public class AreaPTests : IDisposable
         Assert.Equal("Hidden/InternalErrorShader", material.shader.name);
         Env_Missing_Rebuild.MakeUp("Multiply", env);
         Assert.Equal("Mobile/Particles/Multiply", material.shader.name);
+    }
+
+    // Job 38: the level tool's button that loads a physics plan (its OnGUI text, the stand-in's GUI reports no press) puts
+    // the plan's body values on the scene's target of that id and keeps it within the plan's side limits; text that is
+    // no plan reports the failure.
+    [Fact]
+    public void LevelToolLoadsAPhysicsPlanOntoTheTargets()
+    {
+        GameObject player = new GameObject("Shooter");
+        player.SetActive(false);
+        player.AddComponent<Shooter>().input = player.AddComponent<InputManager>();
+        player.SetActive(true);
+        TargetData td = new GameObject("XY_5").AddComponent<TargetData>();
+        td.id = 5;
+        td.transform.localPosition = new Vector3(3f, 0f, 0f);
+        CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
+        EngineLoop.RunFrame();
+        MethodInfo load = typeof(CameraMoveController).GetMethod("PressBtn_LoadPhysicPlayData", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        Field(tool, "physicPlayShapStr", "{\"Items\":[{\"id\":5,\"leftconstraintType\":1,\"leftconstraintMinX\":-1,\"leftconstraintMaxX\":1,\"bodyMass\":3.5,\"bodyGravity\":1}]}");
+        load.Invoke(tool, null);
+        Assert.Equal("加载物理方案成功", Field(tool, "mSaveResult"));
+        Assert.Equal(3.5f, td.rigibodyMass);
+        Assert.True(td.rigibodyUseGravity);
+        Assert.Equal(new Vector3(1f, 0f, 0f), td.transform.localPosition);
+
+        Field(tool, "physicPlayShapStr", "no plan");
+        load.Invoke(tool, null);
+        Assert.Equal("加载物理方案失败", Field(tool, "mSaveResult"));
+    }
+
+    // Level switch: the next level resets the element database's target marks (bshow) to their default, -1, and
+    // moves the play and its rounds to the next level.
+    [Fact]
+    public void NextLevelResetsTheMarksAndMovesToTheNextLevel()
+    {
+        State.level = 1;
+        const string marked = "update db_elements.targets set bshow = bshow where bshow <> -1";
+        try
+        {
+            Assert.True(GM.db1.ExecuteNonQuery(marked) > 0);
+            new GameObject("switch").AddComponent<TempSwitchLevel>().NextLevel();
+
+            Assert.Equal(0, GM.db1.ExecuteNonQuery(marked));
+            Assert.Equal(DBManager.Instance.Tables.TargetData.Count, GM.db1.ExecuteNonQuery("update db_elements.targets set bshow = -1"));
+            Assert.Equal(2, State.level);
+            Assert.Equal(2, GM.db2.level);
+        }
+        finally
+        {
+            State.level = 1;
+            GM.Instance.switchLevel();
+        }
     }
 
     // Job 38: the level tool reads a level's rounds and its targets' opened bodies from their table strings and writes

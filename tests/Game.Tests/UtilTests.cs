@@ -30,5 +30,17 @@ public class UtilTests
         Assert.Equal("b", File.ReadAllText(Path.Combine(root, "out", "sub", "b.txt")));
         Assert.False(File.Exists(Path.Combine(root, "out", "skip.log")));
         Assert.False(new UnZipClass().UnZip(Path.Combine(root, "missing.zip"), Path.Combine(root, "out")));
+
+        new ZipClass().ZipFile(Path.Combine(root, "in", "sub", "b.txt"), Path.Combine(root, "one.zip"), 6, 2);
+        Assert.True(new UnZipClass().UnZip(Path.Combine(root, "one.zip"), Path.Combine(root, "one")));
+        Assert.Equal("b", File.ReadAllText(Path.Combine(root, "one", "b.txt")));
+
+        // A copy with progress tells its handler what it copied of the whole, in blocks of the buffer.
+        MemoryStream copy = new MemoryStream();
+        long reported = 0, total = 0;
+        StreamUtils.Copy(new MemoryStream(new byte[10]), copy, new byte[4], (s, e) => { reported = e.Processed; total = e.Target; }, System.TimeSpan.Zero, null, "x");
+        Assert.Equal(10, copy.Length);
+        Assert.Equal(10, reported);
+        Assert.Equal(10, total);
     }
 }

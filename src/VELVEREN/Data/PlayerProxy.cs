@@ -28,9 +28,8 @@ namespace VELVEREN.Data
 
 		public static PlayerProxy Instance { get; private set; }
 
-		// The name the data facade finds this proxy by, and the sounds the player muted (MuteType flags).
+		// The name the data facade finds this proxy by.
 		public const string NAME = "PlayerProxy";
-		public int muteType;
 		// The coins are kept on this device (no server): the shooter then reloads the local seed.
 		public bool LocalForCoin;
 		// Set while a lost dungeon battle is to be counted as passed (the player watched the ad for it).

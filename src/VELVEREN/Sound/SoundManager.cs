@@ -70,7 +70,7 @@ namespace VELVEREN.Sound
         /// </summary>
         private MuteType muteType
         {
-            get { return (MuteType)LocalDB.Instance.PlayerData.Sound; }
+            get { return (MuteType)VELVEREN.Data.PlayerProxy.Instance.MuteType; }
         }
 
 

@@ -1,4 +1,5 @@
 using System.IO;
+using ICSharpCode.SharpZipLib.Core;
 
 namespace VELVEREN.Util
 {
@@ -35,12 +36,29 @@ namespace VELVEREN.Util
 			}
 		}
 
+		// The total is what the source has left (-1 when it cannot tell).
 		public static void Copy(Stream source, Stream destination, byte[] buffer, ProgressHandler progressHandler, System.TimeSpan updateInterval, object sender, string name)
 		{
+			Copy(source, destination, buffer, progressHandler, updateInterval, sender, name, source.CanSeek ? source.Length - source.Position : -1);
 		}
 
+		// The handler hears the bytes copied of fixedTarget at most once per updateInterval, and once at the end.
 		public static void Copy(Stream source, Stream destination, byte[] buffer, ProgressHandler progressHandler, System.TimeSpan updateInterval, object sender, string name, long fixedTarget)
 		{
+			long copied = 0;
+			System.DateTime last = System.DateTime.Now;
+			int read;
+			while ((read = source.Read(buffer, 0, buffer.Length)) > 0)
+			{
+				destination.Write(buffer, 0, read);
+				copied += read;
+				if (System.DateTime.Now - last >= updateInterval)
+				{
+					last = System.DateTime.Now;
+					progressHandler(sender, new ProgressEventArgs(name, copied, fixedTarget));
+				}
+			}
+			progressHandler(sender, new ProgressEventArgs(name, copied, fixedTarget));
 		}
 	}
 }

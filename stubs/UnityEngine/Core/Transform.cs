@@ -80,6 +80,8 @@ namespace UnityEngine
 
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
+        public int GetSiblingIndex() => _parent == null ? 0 : _parent.children.IndexOf(this);
+
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
             if (relativeTo == Space.Self)

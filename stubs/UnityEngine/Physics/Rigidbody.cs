@@ -113,5 +113,6 @@ namespace UnityEngine
 
     public class Cloth : Component
     {
+        public Vector3 externalAcceleration { get; set; }
     }
 }

@@ -35,7 +35,7 @@ public partial class ArrowManager {
 		
 		// 화살 무기 변경됐다면 새로 로딩 한다.
 		if (arb.mArrowData == null || arb.mArrowData.ID != arrowID) {
-			quarolio.ArrowDefine mArrowData = DataManager.Instance.csvData.GetArrowByID(arrowID);
+			quarolio.ArrowDefine mArrowData = quarolio.DBManager.Instance.Tables.GetArrowByID(arrowID);
 			if (mArrowData == null) {
 				LogUtil.LogError(String.Concat("ArrowManager getInstance Error. No Data on ArrowID : ", arrowID));
 				return null;

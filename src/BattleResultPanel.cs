@@ -794,7 +794,7 @@ public partial class BattleResultPanel : MonoBehaviour
         UserProxy _userProxy = (UserProxy)GameSys.Instance._ModelMgr.GetModel<UserProxy>();
         _userProxy.miscData.major_info.stage_id = level;
         
-        PlayerProxy _myProxy = GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
+        PlayerProxy _myProxy = PlayerProxy.Instance;
         // Pulls maxlevel down to the target level when it is higher, so after this it is
         // never above level.
         if (level < _myProxy.maxlevel)

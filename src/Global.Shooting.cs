@@ -29,6 +29,6 @@ public partial class Global
 
     public static WeaponDefine GetWeaponDefine(int weaponId)
     {
-        return DataManager.Instance.csvData.GetWeaponByid(weaponId);
+        return DBManager.Instance.Tables.GetWeaponByid(weaponId);
     }
 }

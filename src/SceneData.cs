@@ -6,7 +6,7 @@ public class SceneData
 {
     public static readonly SceneData instance = new SceneData();
 
-    public readonly Dictionary<string, GameObject> _mains = new Dictionary<string, GameObject>();
+    public readonly Mains _mains = new Mains();
     public readonly SceneSet _the_set = new SceneSet();
 
     public class SceneSet
@@ -22,6 +22,15 @@ public class SceneData
                 sets[name] = objs;
             }
             return objs;
+        }
+    }
+
+    // The scene's main objects, found by name.
+    public class Mains
+    {
+        public GameObject this[string name]
+        {
+            get { return GameObject.Find(name); }
         }
     }
 

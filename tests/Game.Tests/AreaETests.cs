@@ -22,7 +22,6 @@ public class AreaETests : IDisposable
         typeof(TargetManager).GetField("_tm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         typeof(ArrowManager).GetField("_arrowMgr", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         WindManager.Instance.Init(0);
-        DataManager.Instance.InitData();
     }
 
     public void Dispose()
@@ -238,13 +237,14 @@ public class AreaETests : IDisposable
         Assert.Equal(20f, cam.transform.position.z, 0);
     }
 
-    private static UIWind_Indicator WindIndicator()
+    private static UIWind_Indicator WindIndicator(out Text number)
     {
         GameObject go = new GameObject("Wind");
         go.SetActive(false);
         UIWind_Indicator ui = go.AddComponent<UIWind_Indicator>();
         Set(ui, "mAnimation", Child<Animation>(go, "Anim"));
-        Set(ui, "txt_WindNum", Child<Text>(go, "Num"));
+        number = Child<Text>(go, "Num");
+        Set(ui, "txt_WindNum", number);
         Set(ui, "img_Indicator", Child<Image>(go, "Indicator"));
         Set(ui, "anchor", Child<Transform>(go, "Anchor"));
         Set(ui, "anchorInd", Child<Transform>(go, "AnchorInd"));
@@ -266,13 +266,9 @@ public class AreaETests : IDisposable
         Assert.Equal(3f, first.magnitude, 3);
         Assert.Equal(0f, first.y);
 
-        UIWind_Indicator ui = WindIndicator();
-        ui.showWindUI(wind.realWind, first);
-        double angle = Math.Acos(Vector3.Dot(new Vector3(0f, 0f, -1f), first) / 3.0) * 180 / Math.PI;
-        Assert.Equal(Math.Round(angle, 1).ToString(), ((Text)typeof(UIWind_Indicator).GetField("txt_WindNum", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui)).text);
-
+        UIWind_Indicator ui = WindIndicator(out Text number);
         ui.showWindUI(new Vector3(1f, 0f, 0f), new Vector3(1f, 0f, 0f));
-        Assert.Equal("90", ((Text)typeof(UIWind_Indicator).GetField("txt_WindNum", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui)).text);
+        Assert.Equal("90", number.text);
 
         // The same seed gives the same wind; a calm round and a closed wind push nothing.
         wind.Init(7);

@@ -161,6 +161,16 @@ public class AreaFTests : IDisposable
         Assert.False(legMesh.enabled);
         Assert.Equal(17, target.life);
         Assert.Equal(new Vector3(0f, 0f, -10f), UnityEngine.Object.FindObjectOfType<Rigidbody>().velocity);
+
+        // A plate of the outer shell that is hit falls off.
+        zombie.partsOuterRoot = new GameObject("Shell");
+        Transform plate = new GameObject("Plate").transform;
+        plate.SetParent(zombie.partsOuterRoot.transform);
+        ShootResult shell = Shot();
+        shell.hitTransform = plate;
+        target.hitArrow(shell, new ShootData { hitDamage = 1 });
+        Assert.Null(plate.parent);
+        Assert.True(plate.GetComponent<Rigidbody>().useGravity);
     }
 
     // Job 6: the time bomb counts its time down on screen and blows up when it runs out.
@@ -262,6 +272,32 @@ public class AreaFTests : IDisposable
         Assert.True(body.isKinematic);
         block.OnOpenRigibody(new List<int> { 7, 8 });
         Assert.False(body.isKinematic);
+    }
+
+    // Job 28: a shot pushes a physics enemy off its pose and the one that takes its last life
+    // leaves it limp, then gone; a shot frees a gavelock to swing on its hinge.
+    [Fact]
+    public void PhysicsEnemyFallsOnItsLastLifeAndAGavelockSwings()
+    {
+        PhysicPlayEnemyCtrl enemy = new GameObject("enemy").AddComponent<PhysicPlayEnemyCtrl>();
+        Animator animator = enemy.gameObject.AddComponent<Animator>();
+        enemy.mainRigi = enemy.gameObject.AddComponent<Rigidbody>();
+        enemy.mainRigi.isKinematic = true;
+        ShootResult sr = new ShootResult { targetPos = new Vector3(0, 0, -1) };
+
+        enemy.Shot(sr, new ShootData(), 1);
+        Assert.False(enemy.mainRigi.isKinematic);
+        Assert.True(animator.enabled);
+        enemy.Shot(sr, new ShootData(), 0);
+        Assert.False(animator.enabled);
+        EngineLoop.Run(200);
+        Assert.True(enemy == null);
+
+        PhysicPlayGavelockCtrl gavelock = new GameObject("gavelock").AddComponent<PhysicPlayGavelockCtrl>();
+        gavelock.modelRigi = new GameObject("model").AddComponent<Rigidbody>();
+        gavelock.modelRigi.isKinematic = true;
+        gavelock.Shot(sr, new ShootData(), 0);
+        Assert.False(gavelock.modelRigi.isKinematic);
     }
 
     // The rules the loading rests on: id lists parse by ';' and ',' and refuse a gap; a level

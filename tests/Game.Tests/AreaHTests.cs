@@ -152,19 +152,29 @@ public class AreaHTests : IDisposable
         Assert.Empty(s.dots.GetComponentsInChildren<BattleResultItem>());
     }
 
-    // Replay does not switch levels while the login flow runs: the panel stays and nothing is sent.
+    // A level switch sends the stage entry, leaves the panel and opens the fight scene; while the
+    // login flow runs it does nothing: the panel stays and nothing is sent.
     [Fact]
-    public void LevelSwitchDoesNothingDuringLogin()
+    public void LevelSwitchGoesToTheFightButNotDuringLogin()
     {
+        new GameObject("root").AddComponent<VELVEREN.AGameRoot>();
+        new DataCore().ReadLocalFile();
+        EngineLoop.Run(2);
         ResultScene s = MakeResultScene();
         MagicUtil.IsInLoginFlow = true;
         int sent = NetMgr.instance.Outbox.Count;
 
         s.panel.JumpToScene(3);
         EngineLoop.RunFrame();
-
         Assert.True(s.panel != null);
         Assert.Equal(sent, NetMgr.instance.Outbox.Count);
+
+        MagicUtil.IsInLoginFlow = false;
+        s.panel.JumpToScene(3);
+        EngineLoop.RunFrame();
+        Assert.True(s.panel == null);
+        Assert.Equal(sent + 1, NetMgr.instance.Outbox.Count);
+        Assert.Equal("Fight", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
 
     // The practice result counts the round's coins (kills, head shots, hp left, the won level) and

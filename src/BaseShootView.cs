@@ -85,6 +85,8 @@ public class BaseShootView : MonoBehaviour {
             quarolio.FieldDataDefine fieldCfg,
             quarolio.FieldShapeDataDefine fieldShapeCfg) {
         this.challengeCfg = challengeCfg;
+        // The battle's own mediator, which its enemies and targets reach through the game's config.
+        GameConfig.Instance.mMediator = mMediator = new ShootMediator { mainCamera = mainCamera };
         if (fieldMgr == null)
             fieldMgr = gameObject.AddComponent<FieldManager>();
         quarolio.WeaponDefine weapon = quarolio.DBManager.Instance.Tables.GetWeaponByid(DataManager.Manager<PlayerManager>().GetCurPlayer().WeaponInUseCS);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using GameServer;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -11,9 +10,8 @@ using VELVEREN.Data;
 using Xunit;
 
 // Area C: the boot against the backend stand-in (job 1), scene switching, the loading scene and the main-menu tabs (job 16).
-public class AreaCTests : IDisposable
+public class AreaCTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaC-" + Guid.NewGuid().ToString("N"));
     private readonly List<string> sceneNames = EngineLoop.SceneNames;
     private readonly string baseUrl = UrlManager.BaseUrl;
     private readonly TextWriter console = Console.Out;
@@ -22,33 +20,18 @@ public class AreaCTests : IDisposable
     public AreaCTests()
     {
         EngineLoop.SceneNames = new List<string> { Scenes.BOOT, "GameLoading", "Test", "Level3" };
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
+        EngineLoop.Reset(); // again, so that the open scene is the boot scene of these names
         DataManager.instance.InitFinish = false;
         DataManager.instance.LoginPlayFabId = null;
         Console.SetOut(log);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Console.SetOut(console);
-        EngineLoop.Reset();
+        base.Dispose();
         EngineLoop.SceneNames = sceneNames;
         UrlManager.BaseUrl = baseUrl;
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
-    }
-
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-    }
-
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
     }
 
     // What the boot scene holds, as the host makes it.

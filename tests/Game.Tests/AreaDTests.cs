@@ -12,23 +12,14 @@ using VELVEREN.Loader;
 using Xunit;
 
 // Area D: config tables (job 12), CSV tables (13), player data and saving (11), versions and loading (36).
-public class AreaDTests : IDisposable
+public class AreaDTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaD-" + Guid.NewGuid().ToString("N"));
     private readonly string resourcesPath = EngineLoop.ResourcesPath;
 
-    public AreaDTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         EngineLoop.ResourcesPath = resourcesPath;
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
+        base.Dispose();
     }
 
     private static void Write(string path, string text)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using quarolio.data;
 using UnityEngine;
@@ -11,29 +10,13 @@ using VELVEREN.Util;
 using Xunit;
 
 // Area E: aim and fire (job 2), arrow flight, hit, miss and the following camera (job 3), wind (job 8).
-public class AreaETests : IDisposable
+public class AreaETests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaE-" + Guid.NewGuid().ToString("N"));
-
     public AreaETests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         typeof(TargetManager).GetField("_tm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         typeof(ArrowManager).GetField("_arrowMgr", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         WindManager.Instance.Init(0);
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
-    }
-
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     private static T Child<T>(GameObject parent, string name) where T : Component

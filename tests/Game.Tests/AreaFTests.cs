@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.AI;
@@ -8,31 +6,18 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area F: targets and rounds (job 4), enemy AI (5), hit reactions (6), physics mini-games (28).
-public class AreaFTests : IDisposable
+public class AreaFTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaF-" + Guid.NewGuid().ToString("N"));
-    private readonly ShootMediator mediator = new ShootMediator();
-
     public AreaFTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         // The target manager is a singleton that the game makes once per run.
         typeof(TargetManager).GetField("_tm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        GameConfig.Instance.mMediator = mediator;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        EngineLoop.Reset();
+        base.Dispose();
         GameConfig.Instance.mMediator = null;
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
-    }
-
-    private static void SetField(object owner, string name, object value)
-    {
-        owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
     }
 
     private static void Call(object owner, string name, params object[] args)
@@ -83,6 +68,8 @@ public class AreaFTests : IDisposable
     [Fact]
     public void EnemyWalksItsPathTurnsAttacksAndDies()
     {
+        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject player = new GameObject("player");
         player.transform.position = new Vector3(10f, 0f, 8f);
         mediator.player = player.transform;
@@ -91,7 +78,7 @@ public class AreaFTests : IDisposable
         PathPointInfo second = new GameObject("p2").AddComponent<PathPointInfo>();
         first.transform.position = new Vector3(0f, 0f, 4f);
         second.transform.position = new Vector3(4f, 0f, 8f);
-        SetField(path, "attackPoints", new List<PathPointInfo> { first, second });
+        Set(path, "attackPoints", new List<PathPointInfo> { first, second });
 
         GameObject go = new GameObject("enemy");
         go.AddComponent<NavMeshAgent>();
@@ -204,6 +191,8 @@ public class AreaFTests : IDisposable
     [Fact]
     public void ShotCrushesABlockIntoPiecesAndScores()
     {
+        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("block");
         PhysicPlayBreakCtrl block = go.AddComponent<PhysicPlayBreakCtrl>();
         block.model = new GameObject("model");
@@ -233,6 +222,8 @@ public class AreaFTests : IDisposable
     [Fact]
     public void FallingBlockBreaksOnAHardLanding()
     {
+        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("block");
         Rigidbody body = go.AddComponent<Rigidbody>();
         PhysicPlayBreakCtrl block = go.AddComponent<PhysicPlayBreakCtrl>();
@@ -323,6 +314,8 @@ public class AreaFTests : IDisposable
     [Fact]
     public void HitsThatDoNotKillLeaveTheTargetStanding()
     {
+        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("enemy");
         go.AddComponent<NavMeshAgent>();
         Animator animator = go.AddComponent<Animator>();

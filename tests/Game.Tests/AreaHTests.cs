@@ -1,7 +1,4 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using quarolio;
 using quarolio.data;
 using UnityEngine;
@@ -10,30 +7,13 @@ using VELVEREN.Data;
 using Xunit;
 
 // Area H: level result screens (job 9) and coin settlement screens (job 10).
-public class AreaHTests : IDisposable
+public class AreaHTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaH-" + Guid.NewGuid().ToString("N"));
-
     public AreaHTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         MoneySys.Instance.GameType = (int)GameType.GoldShoot;
         MagicUtil.IsInLoginFlow = false;
         StaticConstants.RecordEnterGame = false;
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
-    }
-
-    // Sets a serialized field as the scene would.
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     private static T Make<T>(string name, Transform parent = null) where T : Component

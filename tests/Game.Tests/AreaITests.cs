@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,23 +13,8 @@ using VELVEREN.Data;
 using Xunit;
 
 // Area I: the level map (job 14) and the level enter dialog (job 15).
-public class AreaITests : IDisposable
+public class AreaITests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaI-" + Guid.NewGuid().ToString("N"));
-
-    public AreaITests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
-    }
-
     // A page cell as a page prefab would carry: it keeps the row it was configured for.
     private class PageCell : ScrollableCell
     {
@@ -40,18 +24,6 @@ public class AreaITests : IDisposable
         {
             shownRow = indexPath.row;
         }
-    }
-
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-    }
-
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform);
-        return child;
     }
 
     private static PageView Pages(int count)

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using quarolio.data;
 using UnityEngine;
@@ -7,23 +6,12 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area J: the backpack (job 18), the weapon shop and the in-app packs (job 19).
-public class AreaJTests : IDisposable
+public class AreaJTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaJ-" + Guid.NewGuid().ToString("N"));
-
     public AreaJTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         // A fresh player: the cached one is dropped and read again from the (empty) prefs.
         typeof(PlayerManager).GetField("curPlayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DataManager.Manager<PlayerManager>(), null);
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
     }
 
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();

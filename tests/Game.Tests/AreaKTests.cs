@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using quarolio;
@@ -12,15 +11,12 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area K: challenge mode (job 20), the dungeon map and progress (21), the dungeon screens (22).
-public class AreaKTests : IDisposable
+public class AreaKTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaK-" + Guid.NewGuid().ToString("N"));
     private readonly List<string> sceneNames = EngineLoop.SceneNames;
 
     public AreaKTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         // The game's managers are static: each test starts from a fresh player and fresh tables.
         ((IDictionary)typeof(DataManager).GetField("managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         foreach (Type t in new[] { typeof(DataManager), typeof(DungonManager), typeof(DungonLevelManager), typeof(ChallengeManager), typeof(GameWrapperData), typeof(DEventSys) })
@@ -28,12 +24,10 @@ public class AreaKTests : IDisposable
         typeof(ChallengeManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        EngineLoop.Reset();
+        base.Dispose();
         EngineLoop.SceneNames = sceneNames;
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
     }
 
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using AW.Game;
@@ -11,26 +10,20 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area L: treasure boxes (job 23), the reward box and the slot machine (24), in-battle rewards (25).
-public class AreaLTests : IDisposable
+public class AreaLTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaL-" + Guid.NewGuid().ToString("N"));
-
     public AreaLTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         // A fresh player and a fresh treasure map: the cached ones are dropped.
         typeof(PlayerManager).GetField("curPlayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DataManager.Manager<PlayerManager>(), null);
         typeof(ixdato.IxdatoSingleton<TreaseureManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         TreasureBoxDefine.Reset();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Global.assessmentLevel = 0;
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
+        base.Dispose();
     }
 
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
@@ -71,11 +64,6 @@ public class AreaLTests : IDisposable
             }
         go.SetActive(true);
         return c;
-    }
-
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     private static object Get(object target, string field)

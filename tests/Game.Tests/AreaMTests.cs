@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using quarolio;
@@ -10,15 +8,12 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area M: mates and their skills (job 26), talent draws (job 27).
-public class AreaMTests : IDisposable
+public class AreaMTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaM-" + Guid.NewGuid().ToString("N"));
     private readonly List<string> shippedRates = new List<string>(DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates);
 
     public AreaMTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         PlayerInfo player = Player;
         player.MateStates.Clear();
         player.FragmentCollected.Clear();
@@ -27,25 +22,17 @@ public class AreaMTests : IDisposable
         player.DrawTalentCount = 0;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         List<string> rates = DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates;
         rates.Clear();
         rates.AddRange(shippedRates);
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
+        base.Dispose();
     }
 
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
 
     private static PlayerInfo Saved => new PlayerManager().GetCurPlayer();
-
-    // Sets a serialized field as the scene would.
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-    }
 
     private static object Call(object target, string method, params object[] args)
     {

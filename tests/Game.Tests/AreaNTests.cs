@@ -1,21 +1,14 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using VELVEREN.Sound;
 using Xunit;
 
 // Area N: sound and music (job 30), settings, pause and the rate prompt (31), the guide and touch tips (32).
-public class AreaNTests : IDisposable
+public class AreaNTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaN-" + Guid.NewGuid().ToString("N"));
-
     public AreaNTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         BootData();
     }
 
@@ -25,19 +18,6 @@ public class AreaNTests : IDisposable
         new GameObject("root").AddComponent<VELVEREN.AGameRoot>();
         new VELVEREN.Data.DataCore().ReadLocalFile();
         EngineLoop.Run(2);
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
-    }
-
-    // Sets a serialized field as the scene would.
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     private static T Make<T>(string name, Transform parent = null) where T : Component

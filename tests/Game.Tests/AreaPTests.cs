@@ -11,28 +11,23 @@ using VELVEREN.Util;
 using Xunit;
 
 // Area P: localized and Arabic text (job 34), fields and environments (35), level-design tool (38), helpers (40).
-public class AreaPTests : IDisposable
+public class AreaPTests : EngineTest
 {
-    private readonly string dataDir = Path.Combine(Path.GetTempPath(), "areaP-" + Guid.NewGuid().ToString("N"));
     private readonly string resourcesPath = EngineLoop.ResourcesPath;
 
     public AreaPTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.DataPath = dataDir;
         DataManager.instance.StringsConfigsFileHelper = new ConfigsFileHelper("Config/Strings");
         DataManager.instance.nowLocalLanguage = DataManager.Language.English;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         EngineLoop.ResourcesPath = resourcesPath;
         DataManager.instance.StringsConfigsFileHelper = new ConfigsFileHelper("Config/Strings");
         DataManager.instance.nowLocalLanguage = DataManager.Language.English;
         RenderSettings.skybox = null;
-        EngineLoop.Reset();
-        if (Directory.Exists(dataDir))
-            Directory.Delete(dataDir, true);
+        base.Dispose();
     }
 
     private static T MakeField<T>() where T : BaseField

@@ -1,34 +1,36 @@
+using System;
 using System.Collections;
+using UnityEngine.UI;
 
-public partial class EnterViewPanel
+// Pays for the box in the box prop's currency, then opens it; without the money the not-enough-coin tip
+// shows and the box button comes back (EnterViewPanel's and EnterView's HandleAds).
+public static class EnterViewPay
 {
-    // Pays for the box in the box prop's currency, then opens it; without the money the not-enough-coin tip
-    // shows and the box button comes back.
-    private IEnumerator HandleAds(Global.CurrencyType type)
+    public static IEnumerator PayThenOpen(Global.CurrencyType type, Button btnAD, Action tipNoMoney, Action open)
     {
         if (!DataMgr.Purse.Pay(type, GameDataService.Instance.CurrentPlayerData.SinglePlayerData.GetProp1().AMOUNT))
         {
-            TipOfNoEnoughCoin();
+            tipNoMoney();
             btnAD.transform.parent.gameObject.SetActive(true);
             yield break;
         }
         yield return null;
-        OnPlayBoxOpenAni();
+        open();
+    }
+}
+
+public partial class EnterViewPanel
+{
+    private IEnumerator HandleAds(Global.CurrencyType type)
+    {
+        return EnterViewPay.PayThenOpen(type, btnAD, TipOfNoEnoughCoin, OnPlayBoxOpenAni);
     }
 }
 
 public partial class EnterView
 {
-    // As EnterViewPanel's: pays for the box, then opens it, or shows the not-enough-coin tip.
     private IEnumerator HandleAds(Global.CurrencyType type)
     {
-        if (!DataMgr.Purse.Pay(type, GameDataService.Instance.CurrentPlayerData.SinglePlayerData.GetProp1().AMOUNT))
-        {
-            TipOfNoEnoughCoin();
-            btnAD.transform.parent.gameObject.SetActive(true);
-            yield break;
-        }
-        yield return null;
-        OnPlayBoxOpenAni();
+        return EnterViewPay.PayThenOpen(type, btnAD, TipOfNoEnoughCoin, OnPlayBoxOpenAni);
     }
 }

@@ -1,19 +1,10 @@
+// The weapon types a stage's weapon tabs name: the weapon classes (Global.WeaponClass).
+global using CONSTRAINT_TYPE = Global.WeaponClass;
 using System.Collections.Generic;
 using System.Linq;
 using quarolio;
 using quarolio.data;
 using UnityEngine;
-
-// The weapon types a stage's weapon tabs name (the values of Global.WeaponType).
-public enum CONSTRAINT_TYPE
-{
-    Riflt = 0,
-    Sniper = 1,
-    Shotgun = 2,
-    Machinegun = 3,
-    Bow = 20000,
-    Crossbow = 30000
-}
 
 // The challenge constraints that call for a spraying gun.
 public static class ConstraintType

@@ -1,20 +1,7 @@
 namespace ixdato
 {
-    // The one shared instance of a plain manager class, made on first use.
-    public class IxdatoSingleton<T> where T : class, new()
+    // The one shared instance of a plain manager class, made on first use (the global Singleton under this namespace's name).
+    public class IxdatoSingleton<T> : Singleton<T> where T : class, new()
     {
-        private static T _instance;
-
-        public static T Instance
-        {
-            get
-            {
-                if (_instance == null)
-                {
-                    _instance = new T();
-                }
-                return _instance;
-            }
-        }
     }
 }

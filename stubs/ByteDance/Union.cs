@@ -54,8 +54,6 @@ namespace ByteDance.Union
 
     public sealed class AdSlot
     {
-        public string CodeId { get; private set; }
-
         public string RewardName { get; private set; }
 
         public int RewardAmount { get; private set; } = 1;
@@ -66,7 +64,6 @@ namespace ByteDance.Union
 
             public Builder SetCodeId(string codeId)
             {
-                slot.CodeId = codeId;
                 return this;
             }
 
@@ -119,10 +116,6 @@ namespace ByteDance.Union
             this.listener = listener;
         }
 
-        public void SetDownloadListener(IAppDownloadListener listener)
-        {
-        }
-
         public void ShowRewardVideoAd()
         {
             if (listener == null)
@@ -148,10 +141,6 @@ namespace ByteDance.Union
         public void SetFullScreenVideoAdInteractionListener(IFullScreenVideoAdInteractionListener listener)
         {
             this.listener = listener;
-        }
-
-        public void SetDownloadListener(IAppDownloadListener listener)
-        {
         }
 
         public void ShowFullScreenVideoAd()

@@ -81,14 +81,9 @@ public class IronSource
 public static class IronSourceEvents
 {
     public static event Action<bool> onRewardedVideoAvailabilityChangedEvent;
-    public static event Action onRewardedVideoAdOpenedEvent;
-    public static event Action onRewardedVideoAdStartedEvent;
-    public static event Action onRewardedVideoAdEndedEvent;
     public static event Action<IronSourcePlacement> onRewardedVideoAdRewardedEvent;
     public static event Action onRewardedVideoAdClosedEvent;
     public static event Action onInterstitialAdReadyEvent;
-    public static event Action onInterstitialAdOpenedEvent;
-    public static event Action onInterstitialAdShowSucceededEvent;
     public static event Action onInterstitialAdClosedEvent;
 
     internal static void RaiseRewardedVideoAvailability(bool available)
@@ -98,9 +93,6 @@ public static class IronSourceEvents
 
     internal static void RaiseRewardedVideo(IronSourcePlacement placement)
     {
-        onRewardedVideoAdOpenedEvent?.Invoke();
-        onRewardedVideoAdStartedEvent?.Invoke();
-        onRewardedVideoAdEndedEvent?.Invoke();
         onRewardedVideoAdRewardedEvent?.Invoke(placement);
         onRewardedVideoAdClosedEvent?.Invoke();
     }
@@ -112,8 +104,6 @@ public static class IronSourceEvents
 
     internal static void RaiseInterstitial()
     {
-        onInterstitialAdOpenedEvent?.Invoke();
-        onInterstitialAdShowSucceededEvent?.Invoke();
         onInterstitialAdClosedEvent?.Invoke();
     }
 }

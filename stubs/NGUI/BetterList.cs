@@ -6,14 +6,6 @@ public class BetterList<T> : IEnumerable<T>
 {
     private readonly List<T> items = new List<T>();
 
-    public int size => items.Count;
-
-    public T this[int index]
-    {
-        get => items[index];
-        set => items[index] = value;
-    }
-
     public void Add(T item)
     {
         items.Add(item);

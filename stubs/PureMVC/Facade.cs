@@ -39,11 +39,6 @@ namespace PureMVC.Patterns.Facade
             commands[notificationName] = commandFactory;
         }
 
-        public bool HasCommand(string notificationName)
-        {
-            return commands.ContainsKey(notificationName);
-        }
-
         public void RegisterMediator(IMediator mediator)
         {
             if (mediators.ContainsKey(mediator.MediatorName))
@@ -56,11 +51,6 @@ namespace PureMVC.Patterns.Facade
                 AddObserver(name, mediator, mediator.HandleNotification);
             }
             mediator.OnRegister();
-        }
-
-        public IMediator RetrieveMediator(string mediatorName)
-        {
-            return mediators.TryGetValue(mediatorName, out IMediator mediator) ? mediator : null;
         }
 
         public IMediator RemoveMediator(string mediatorName)

@@ -27,9 +27,7 @@ namespace PureMVC.Interfaces
     public interface IFacade
     {
         void RegisterCommand(string notificationName, Func<ICommand> commandFactory);
-        bool HasCommand(string notificationName);
         void RegisterMediator(IMediator mediator);
-        IMediator RetrieveMediator(string mediatorName);
         IMediator RemoveMediator(string mediatorName);
         bool HasMediator(string mediatorName);
         void SendNotification(string notificationName, object body = null, string type = null);

@@ -16,7 +16,7 @@ public class AreaLTests : EngineTest
     {
         // A fresh player and a fresh treasure map: the cached ones are dropped.
         typeof(PlayerManager).GetField("curPlayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DataManager.Manager<PlayerManager>(), null);
-        typeof(ixdato.IxdatoSingleton<TreaseureManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(Singleton<TreaseureManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         TreasureBoxDefine.Reset();
     }
 

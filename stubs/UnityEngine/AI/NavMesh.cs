@@ -30,7 +30,6 @@ namespace UnityEngine.AI
         public bool isStopped { get; set; }
         public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
         public Vector3 velocity { get; set; }
-        public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, destination) : 0f; } }
 
         public bool SetDestination(Vector3 target)
         {

@@ -8,11 +8,6 @@ namespace UnityEngine
         public int shortNameHash { get; internal set; }
         public float normalizedTime { get; internal set; }
         public float length { get; internal set; }
-
-        public bool IsName(string name)
-        {
-            return Animator.StringToHash(name) == shortNameHash;
-        }
     }
 
     public struct AnimatorClipInfo
@@ -96,11 +91,6 @@ namespace UnityEngine
             state = new AnimatorStateInfo { shortNameHash = stateNameHash, normalizedTime = normalizedTime, length = clip != null ? clip.length : 1f };
         }
 
-        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer = -1, float normalizedTimeOffset = 0f)
-        {
-            Play(stateName, layer, normalizedTimeOffset);
-        }
-
         public void CrossFade(int stateHashName, float normalizedTransitionDuration, int layer = -1, float normalizedTimeOffset = 0f)
         {
             Play(stateHashName, layer, normalizedTimeOffset);
@@ -133,11 +123,6 @@ namespace UnityEngine
             parameters[StringToHash(name)] = value;
         }
 
-        public void SetBool(int id, bool value)
-        {
-            parameters[id] = value;
-        }
-
         public bool GetBool(string name)
         {
             return Get<bool>(StringToHash(name));
@@ -148,29 +133,9 @@ namespace UnityEngine
             parameters[StringToHash(name)] = value;
         }
 
-        public void SetInteger(int id, int value)
-        {
-            parameters[id] = value;
-        }
-
-        public int GetInteger(string name)
-        {
-            return Get<int>(StringToHash(name));
-        }
-
         public void SetFloat(string name, float value)
         {
             parameters[StringToHash(name)] = value;
-        }
-
-        public void SetFloat(int id, float value)
-        {
-            parameters[id] = value;
-        }
-
-        public float GetFloat(string name)
-        {
-            return Get<float>(StringToHash(name));
         }
 
         void IFrameStep.FrameStep(float dt)

@@ -38,8 +38,6 @@ namespace UnityEngine
                     return phase == Phase.Normal && other.done;
                 case AsyncOperation op:
                     return phase == Phase.Normal && op.isDone;
-                case WaitForSecondsRealtime _:
-                    return phase == Phase.Normal && Time.frameCount > frame && EngineLoop.unscaledNow >= until - 1e-6;
                 default:
                     return phase == Phase.Normal && Time.frameCount > frame && EngineLoop.now >= until - 1e-6;
             }
@@ -77,8 +75,7 @@ namespace UnityEngine
                 }
                 frame = Time.frameCount;
                 tick = EngineLoop.tick;
-                until = wait is WaitForSeconds w ? EngineLoop.now + w.seconds
-                    : wait is WaitForSecondsRealtime r ? EngineLoop.unscaledNow + r.seconds : 0;
+                until = wait is WaitForSeconds w ? EngineLoop.now + w.seconds : 0;
                 return;
             }
             done = true;
@@ -90,13 +87,6 @@ namespace UnityEngine
         internal readonly float seconds;
 
         public WaitForSeconds(float seconds) => this.seconds = seconds;
-    }
-
-    public class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal readonly float seconds;
-
-        public WaitForSecondsRealtime(float time) => seconds = time;
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction

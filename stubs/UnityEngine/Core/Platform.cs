@@ -38,7 +38,6 @@ namespace UnityEngine
         public static void LogException(Exception exception) => Console.WriteLine("Error: " + exception);
         public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogProto(params object[] parts) => Log(string.Join(" ", parts));
 
         public static void Assert(bool condition, string message = "Assertion failed")
         {

@@ -37,8 +37,6 @@ namespace UnityEngine.EventSystems
             get { return enabledSystems.Count > 0 ? enabledSystems[0] : null; }
         }
 
-        public GameObject currentSelectedGameObject { get; private set; }
-
         protected override void OnEnable()
         {
             enabledSystems.Add(this);
@@ -49,9 +47,9 @@ namespace UnityEngine.EventSystems
             enabledSystems.Remove(this);
         }
 
+        // Nothing here reads the selection back.
         public void SetSelectedGameObject(GameObject selected)
         {
-            currentSelectedGameObject = selected;
         }
 
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)

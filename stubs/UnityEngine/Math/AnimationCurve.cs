@@ -7,14 +7,12 @@ namespace UnityEngine
     {
         public float time;
         public float value;
-        public float inTangent;
         public float outTangent;
 
         public Keyframe(float time, float value)
         {
             this.time = time;
             this.value = value;
-            inTangent = 0f;
             outTangent = 0f;
         }
     }
@@ -41,8 +39,6 @@ namespace UnityEngine
             }
         }
 
-        public int length { get { return list.Count; } }
-
         // Inserts in time order; a key at a time already present is refused (-1).
         public int AddKey(Keyframe key)
         {
@@ -58,8 +54,6 @@ namespace UnityEngine
             list.Insert(i, key);
             return i;
         }
-
-        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
 
         public float Evaluate(float time)
         {

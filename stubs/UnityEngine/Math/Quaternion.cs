@@ -136,11 +136,6 @@ namespace UnityEngine
             return axis.sqrMagnitude > 1e-6f * a.sqrMagnitude ? axis : Vector3.Cross(a, Vector3.up);
         }
 
-        public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
-        {
-            return AngleAxis(Vector3.Angle(fromDirection, toDirection), TurnAxis(fromDirection, toDirection));
-        }
-
         public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
         public static Quaternion Inverse(Quaternion q)

@@ -77,19 +77,5 @@ namespace UnityEngine
                 return new Vector2(r * MathF.Cos(a), r * MathF.Sin(a));
             }
         }
-
-        public static Quaternion rotation
-        {
-            get
-            {
-                // Uniform unit quaternion from three uniform numbers.
-                float u1 = value;
-                float u2 = Range(0f, 2f * MathF.PI);
-                float u3 = Range(0f, 2f * MathF.PI);
-                float a = MathF.Sqrt(1f - u1);
-                float b = MathF.Sqrt(u1);
-                return new Quaternion(a * MathF.Sin(u2), a * MathF.Cos(u2), b * MathF.Sin(u3), b * MathF.Cos(u3));
-            }
-        }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public float aspect { get { return Screen.height > 0 ? (float)Screen.width / Screen.height : 1f; } }
-        public Rect pixelRect { get { return new Rect(0f, 0f, Screen.width, Screen.height); } }
 
         public static Camera main
         {

@@ -33,7 +33,6 @@ namespace UnityEngine
             }
 
             public float duration { get { return system.duration; } set { system.duration = value; } }
-            public bool loop { get { return system.loop; } set { system.loop = value; } }
             public MinMaxCurve startDelay { get { return system.startDelay; } set { system.startDelay = value; } }
         }
 
@@ -42,22 +41,12 @@ namespace UnityEngine
         MinMaxCurve startDelay;
 
         public MainModule main { get { return new MainModule(this); } }
-        public bool isPlaying { get { return playing; } }
 
         public void Play(bool withChildren = true)
         {
             foreach (ParticleSystem p in withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this })
             {
                 p.playing = true;
-                p.time = 0f;
-            }
-        }
-
-        public void Stop(bool withChildren = true)
-        {
-            foreach (ParticleSystem p in withChildren ? GetComponentsInChildren<ParticleSystem>() : new[] { this })
-            {
-                p.playing = false;
                 p.time = 0f;
             }
         }

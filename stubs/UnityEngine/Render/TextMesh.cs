@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's TextMesh and Font (engine not available): the text and font are held; nothing is drawn.
+// Stand-in for UnityEngine's TextMesh and Font (engine not available): the font is held; nothing is drawn.
 namespace UnityEngine
 {
     public class Font : Object
@@ -7,7 +7,6 @@ namespace UnityEngine
 
     public class TextMesh : Component
     {
-        public string text { get; set; }
         public Font font { get; set; }
     }
 }

@@ -22,6 +22,16 @@ public static class Program
         }
         Console.WriteLine("backend: " + (server == null ? "stopped" : UrlManager.BaseUrl));
 
+        BootScene();
+        EngineLoop.Run(frames);
+        Console.WriteLine("ran " + frames + " frames; scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name
+            + "; login: " + (DataManager.instance.LoginPlayFabId ?? "none"));
+        server?.Dispose();
+    }
+
+    // What the boot scene holds (the tests make it here too).
+    public static SplashView BootScene()
+    {
         new GameObject("Global").AddComponent<Global>();
         GameObject splashObject = new GameObject("SplashView");
         SplashView splash = splashObject.AddComponent<SplashView>();
@@ -30,11 +40,7 @@ public static class Program
         splash.loading = Child(splashObject, "loading");
         splash.FX = Child(splashObject, "FX");
         splashObject.AddComponent<SceneMgr>();
-
-        EngineLoop.Run(frames);
-        Console.WriteLine("ran " + frames + " frames; scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name
-            + "; login: " + (DataManager.instance.LoginPlayFabId ?? "none"));
-        server?.Dispose();
+        return splash;
     }
 
     private static GameObject Child(GameObject parent, string name)

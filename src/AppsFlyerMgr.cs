@@ -1,7 +1,7 @@
 using System;
 using quarolio.data;
 
-// The rewarded videos: shown through IronSource, each one watched counted in the saved player
+// The rewarded videos: shown through the game's ads (Advertisements), each one watched counted in the saved player
 // (RewardAdViews in all, DayAds by day) for the game's logs.
 public class AppsFlyerMgr
 {
@@ -38,20 +38,18 @@ public class AppsFlyerMgr
     // Shows a video and tells whether it was watched to its reward.
     public void PlayVideo(VideoType type, Action<bool> done)
     {
-        bool rewarded = false;
-        Action<IronSourcePlacement> onRewarded = placement => rewarded = true;
-        IronSourceEvents.onRewardedVideoAdRewardedEvent += onRewarded;
-        IronSource.Agent.showRewardedVideo(type.ToString());
-        IronSourceEvents.onRewardedVideoAdRewardedEvent -= onRewarded;
-        if (rewarded)
+        Advertisements.Instance.ShowRewardedVideo(new AdParam { Pos = type.ToString() }, (rewarded, name, amount) =>
         {
-            string today = DateTime.Now.ToString("yyyy-MM-dd");
-            int watched;
-            Player.DayAds.TryGetValue(today, out watched);
-            Player.DayAds[today] = watched + 1;
-            Player.RewardAdViews++;
-            DataManager.Manager<PlayerManager>().Save();
-        }
-        done(rewarded);
+            if (rewarded)
+            {
+                string today = DateTime.Now.ToString("yyyy-MM-dd");
+                int watched;
+                Player.DayAds.TryGetValue(today, out watched);
+                Player.DayAds[today] = watched + 1;
+                Player.RewardAdViews++;
+                DataManager.Manager<PlayerManager>().Save();
+            }
+            done(rewarded);
+        });
     }
 }

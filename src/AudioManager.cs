@@ -68,7 +68,7 @@ public class AudioManager : MonoSingleton<AudioManager>
     // The clip of a sound id of the sound table.
     private AudioClip SoundClip(int id)
     {
-        return Resources.Load<AudioClip>("Sound/" + quarolio.DBManager.Instance.GetConfigById<quarolio.SoundDefine>(id).name);
+        return Resources.Load<AudioClip>("Sound/" + quarolio.DBManager.Instance.Tables.GetSoundByID(id).name);
     }
 
     // Plays a sound id once, as an effect.

@@ -1,13 +1,11 @@
 using System;
 using System.Collections;
-using UnityEngine;
 
 public partial class ChallengeItem
 {
     // Runs an action after a delay (as a coroutine).
     private IEnumerator DelayCall(float seconds, Action action)
     {
-        yield return new WaitForSeconds(seconds);
-        action();
+        return _Util.DelayCallback(seconds, action);
     }
 }

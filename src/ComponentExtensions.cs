@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,13 +19,7 @@ public static class ComponentExtensions
 
     public static void DelayCoroutine(this MonoBehaviour mono, Action action, float delay)
     {
-        mono.StartCoroutine(RunAfter(action, delay));
-    }
-
-    private static IEnumerator RunAfter(Action action, float delay)
-    {
-        yield return new WaitForSeconds(delay);
-        action();
+        mono.StartCoroutine(_Util.DelayCallback(delay, action));
     }
 
     public static void LoadSprite(this Image image, string name)

@@ -83,7 +83,7 @@ public partial class DataManager
     public PlayerItemValue GetItemWeaponFragmentData(int weaponID, int fragment, out bool addNew, bool save)
     {
         PlayerInfo player = Manager<PlayerManager>().GetCurPlayer();
-        WeaponDefine weapon = DBManager.Instance.GetConfigById<WeaponDefine>(weaponID);
+        WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponID);
         int have = player.WeaponFragments.ContainsKey(weaponID) ? player.WeaponFragments[weaponID] : 0;
         have += fragment;
         addNew = false;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Http.Proto;
-using UnityEngine;
 
 public partial class DungonOwnWeaponItemCtrl
 {
@@ -15,7 +14,6 @@ public partial class DungonOwnWeaponItemCtrl
     // Keeps the ad mark up for a while after the ad, then runs the rest.
     private IEnumerator AdHide(float seconds, Action done)
     {
-        yield return new WaitForSeconds(seconds);
-        done();
+        return _Util.DelayCallback(seconds, done);
     }
 }

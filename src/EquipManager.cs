@@ -16,7 +16,7 @@ public class EquipManager
     // The equipment of a mate, each with level 1 when the player has it; null for an unknown mate.
     public List<equipAward> GetAllAwardList(int mateID)
     {
-        GameMateDefine mate = DBManager.Instance.GetConfigById<GameMateDefine>(mateID);
+        GameMateDefine mate = DBManager.Instance.Tables.GetGameMateByID(mateID);
         if (mate == null)
         {
             return null;
@@ -27,13 +27,13 @@ public class EquipManager
     // Whether an equipment exists and is not had yet (at more than the given level).
     public bool CheckEquipValidate(int equipID, int level)
     {
-        return DBManager.Instance.GetConfigById<MateEquipmentDefine>(equipID) != null && (IsHad(equipID) ? 1 : 0) <= level;
+        return DBManager.Instance.Tables.GetMateEquipmentByID(equipID) != null && (IsHad(equipID) ? 1 : 0) <= level;
     }
 
     public bool IsHad(int equipID)
     {
         PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
-        MateEquipmentDefine equip = DBManager.Instance.GetConfigById<MateEquipmentDefine>(equipID);
+        MateEquipmentDefine equip = DBManager.Instance.Tables.GetMateEquipmentByID(equipID);
         int collected;
         return equip != null && player.FragmentCollected.TryGetValue(equipID, out collected) && collected >= equip.maxFragmentCount;
     }

@@ -42,7 +42,7 @@ public class GameHelper
     {
         get
         {
-            return GameTable.GameMate.GetData().ToDictionary(m => m.MateId, m => m.equipments.Select(id => DBManager.Instance.GetConfigById<MateEquipmentDefine>(id))
+            return GameTable.GameMate.GetData().ToDictionary(m => m.MateId, m => m.equipments.Select(id => DBManager.Instance.Tables.GetMateEquipmentByID(id))
                 .Sum(e => Mathf.Min(Players.GetCurPlayer().FragmentCollected.TryGetValue(e.ID, out int n) ? n : 0, e.maxFragmentCount)));
         }
     }

@@ -7,6 +7,6 @@ public static class GameLanguage
     public static string GetText(string key)
     {
         LanguageDefine text = int.TryParse(key, out int id) ? DBManager.Instance.Tables.GetLanguageByid(id) : null;
-        return text == null ? key : LanguageMgr.GetLanguageId() == 0 ? text.cnzh : text.en;
+        return text == null ? key : text.Content;
     }
 }

@@ -17,6 +17,6 @@ public class GamePlayManager : Singleton<GamePlayManager>
     public GamePlayGlobal global = new GamePlayGlobal
     {
         gunSprites = Enumerable.Range(0, DBManager.Instance.Tables.Weapon.Max(w => w.id) + 1)
-            .Select(id => new GunSprite { bullet = DBManager.Instance.GetConfigById<WeaponDefine>(id)?.clip ?? 0 }).ToArray()
+            .Select(id => new GunSprite { bullet = DBManager.Instance.Tables.GetWeaponByid(id)?.clip ?? 0 }).ToArray()
     };
 }

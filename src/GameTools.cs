@@ -11,7 +11,7 @@ public static class GameTools
 {
     public static DungonKindsDefine GetDungonKindDefine(int kindID)
     {
-        return DBManager.Instance.GetConfigById<DungonKindsDefine>(kindID);
+        return DBManager.Instance.Tables.GetDungonKindsByID(kindID);
     }
 
     // The player's dungeon keeps the kind it was built from as its map id.
@@ -27,7 +27,7 @@ public static class GameTools
 
     public static WeaponDefine GetWeaponDefine(int weaponID)
     {
-        return DBManager.Instance.GetConfigById<WeaponDefine>(weaponID);
+        return DBManager.Instance.Tables.GetWeaponByid(weaponID);
     }
 
     public static GlobalConfigDefine GetConfigById(int id)

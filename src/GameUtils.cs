@@ -37,8 +37,7 @@ public static class WaitTime
     // For StartCoroutine: runs the action after the given seconds.
     public static IEnumerator DelayToInvokeDo(Action action, float seconds)
     {
-        yield return new WaitForSeconds(seconds);
-        action();
+        return _Util.DelayCallback(seconds, action);
     }
 }
 
@@ -107,8 +106,7 @@ public class Schedule : ISchedule
 
     public IEnumerator OnScheduleUpdateForCoroutine()
     {
-        yield return new WaitForSeconds(delay);
-        action();
+        return _Util.DelayCallback(delay, action);
     }
 }
 

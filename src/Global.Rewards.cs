@@ -46,7 +46,7 @@ public partial class Global
         public string GetContent(string key)
         {
             LanguageDefine text = DBManager.Instance.Tables.Language.FirstOrDefault(l => l.en == key);
-            return text == null ? key : LanguageMgr.GetLanguageId() == 0 ? text.cnzh : text.en;
+            return text == null ? key : text.Content;
         }
     }
 

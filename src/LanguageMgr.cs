@@ -6,8 +6,7 @@ public static class LanguageMgr
 {
     public static int GetLanguageId()
     {
-        string language = LanguageDefaultSetting.Instance.language ?? Application.systemLanguage.ToString();
-        return language.StartsWith("Chinese") ? 0 : 1;
+        return currLanguage == Language.Chinese ? 0 : 1;
     }
 
     // The current language among those laid out apart (Language), English for any other.

@@ -18,7 +18,7 @@ public class ModeInfoCtrl
 
     public List<WeaponDefine> GetWeaponListByOwned()
     {
-        return DBManager.Instance.Tables.Weapon.Where(w => w.isCommon == 1 || WeaponManager.IsOwned(w)).ToList();
+        return DBManager.Instance.Tables.Weapon.Where(WeaponManager.IsHad).ToList();
     }
 
     public void AddItem(BagItemEnum item, int count)

@@ -25,21 +25,18 @@ public class MoneySys : Singleton<MoneySys>
 
     public void AddMoney(int money)
     {
-        Player.Coins += money;
-        DataManager.Manager<PlayerManager>().Save();
+        DataMgr.Purse.AddCoin(money);
     }
 
     public void AddSoldierNum(int num)
     {
-        Player.Diamonds += num;
+        Singleton<LocalDataManager>.Instance.SetCurrency(Global.CurrencyType.Diamond, num);
         ChangeSoldierNum = num;
-        DataManager.Manager<PlayerManager>().Save();
     }
 
     public void AddContribution(int num)
     {
-        Player.Dollars += num;
+        Singleton<LocalDataManager>.Instance.SetCurrency(Global.CurrencyType.Dollar, num);
         ChangeContribution = num;
-        DataManager.Manager<PlayerManager>().Save();
     }
 }

@@ -58,20 +58,17 @@ public partial class PlayerData
     // Pays the price from the coins, then calls onSuccess; too few coins pay nothing and say so.
     public static void BuyGoodsCallback<T>(T goods, Action<T> onSuccess) where T : WeaponDefine
     {
-        if (Player.Coins < goods.price)
+        if (!DataMgr.Purse.Pay(Global.CurrencyType.Coin, goods.price))
         {
             Common.ShowTips("Not enough coins", null);
             return;
         }
-        Player.Coins -= goods.price;
-        Save();
         onSuccess(goods);
     }
 
     // A weapon given to the player in the career.
     public static void CareerGiveId(int id)
     {
-        Player.Weapons[id] = WeaponState.Own;
-        Save();
+        Singleton<WeaponCenter>.Instance.UnlockWeapon(id);
     }
 }

@@ -2,6 +2,7 @@
 global using LocalSave = PlayerPrefsManager;
 global using LocalSaveOther = PlayerPrefsManager;
 global using PrefsEx = PlayerPrefsManager;
+global using UserData = PlayerPrefsManager;
 using UnityEngine;
 
 // The game's saved settings and flags, kept in PlayerPrefs (a bool as 1 or 0).

@@ -2,24 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // Plays a sound of Resources/Sound on its channel's source (made on its own object when first asked for).
-public class S_AudioCenter : MonoBehaviour
+public class S_AudioCenter : MonoSingleton<S_AudioCenter>
 {
-    private static S_AudioCenter instance;
-
     private readonly Dictionary<AudioID, AudioSource> sources = new Dictionary<AudioID, AudioSource>();
 
     public static S_AudioCenter m_Instance
     {
-        get
-        {
-            if (instance == null)
-            {
-                GameObject go = new GameObject("S_AudioCenter");
-                DontDestroyOnLoad(go);
-                instance = go.AddComponent<S_AudioCenter>();
-            }
-            return instance;
-        }
+        get { return Instance; }
     }
 
     // A 2D sound plays where the listener is; a 3D one at the given position.

@@ -1725,8 +1725,7 @@ public partial class Shooter
 
     private IEnumerator UtilDelayedCall(float delay, Action action)
     {
-        yield return new WaitForSeconds(delay);
-        action();
+        return _Util.DelayCallback(delay, action);
     }
 
     // The release: a drawn or aimed shot takes a bullet and fires, and the shooter is ready again

@@ -32,13 +32,7 @@ public class SoundController : MonoBehaviour {
 
     public void Play(string soundName, float delaySecs)
     {
-        StartCoroutine(PlayAfter(soundName, delaySecs));
-    }
-
-    private System.Collections.IEnumerator PlayAfter(string soundName, float delaySecs)
-    {
-        yield return new WaitForSeconds(delaySecs);
-        Play(soundName);
+        StartCoroutine(_Util.DelayCallback(delaySecs, () => Play(soundName)));
     }
 
     public void Stop(string soundName) { }

@@ -356,7 +356,7 @@ public class UIManager: MonoBehaviour
     // The UI of the scene.
     public static UIManager Manager
     {
-        get { return FindObjectOfType<UIManager>(); }
+        get { return instance; }
     }
 
     // Opens the panel of a UI id (its prefab is Resources/UI/<id>) and gives its T.

@@ -17,7 +17,7 @@ public class VillasLevelRankLogic
     public bool CheckRankWeaponUnlocked(int weaponId)
     {
         WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponId);
-        return weapon != null && (weapon.isCommon == 1 || WeaponManager.IsOwned(weapon));
+        return weapon != null && WeaponManager.IsHad(weapon);
     }
 
     // Adds change (when given) to the money, the player's dollars, and returns the dollars held.

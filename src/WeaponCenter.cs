@@ -70,7 +70,7 @@ public class WeaponCenter
     // Had: bought or given (PlayerInfo.Weapons), or common to every player.
     public bool GetWeaponUnlock(WeaponDefine weapon)
     {
-        return weapon.isCommon == 1 || WeaponManager.IsOwned(weapon);
+        return WeaponManager.IsHad(weapon);
     }
 
     public void UnlockWeapon(int weaponId)

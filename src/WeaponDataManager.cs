@@ -42,7 +42,6 @@ public class WeaponDataManager
     // A bought weapon is the player's.
     public void OnPut(int id)
     {
-        Player.Weapons[id] = WeaponState.Own;
-        DataManager.Manager<PlayerManager>().Save();
+        Singleton<WeaponCenter>.Instance.UnlockWeapon(id);
     }
 }

@@ -104,6 +104,12 @@ public class WeaponManager : Singleton<WeaponManager>
         return Player.Weapons.TryGetValue(weapon.id, out state) && state == WeaponState.Own;
     }
 
+    // Had: owned, or common to every player.
+    public static bool IsHad(WeaponDefine weapon)
+    {
+        return weapon.isCommon == 1 || IsOwned(weapon);
+    }
+
     // The dungeon reward tier of the player: one above the best grade owned (1 when none).
     public int GetMaxWeaponGrade()
     {

@@ -32,7 +32,7 @@ public class WeaponModel
     public WeaponModel FetchWeaponFromHeap(int weaponId)
     {
         WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponId);
-        return new WeaponModel { model = weapon, state = weapon.isCommon == 1 || WeaponManager.IsOwned(weapon) ? WeaponState.Bought : WeaponState.NotBuy };
+        return new WeaponModel { model = weapon, state = WeaponManager.IsHad(weapon) ? WeaponState.Bought : WeaponState.NotBuy };
     }
 
     public bool HasWeapon()

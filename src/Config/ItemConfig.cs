@@ -34,16 +34,9 @@ namespace Config
     // Keeps one loaded instance of each config table.
     public static class mConfigManager
     {
-        private static readonly Dictionary<System.Type, object> mConfigs = new Dictionary<System.Type, object>();
-
-        public static T GetConfig<T>() where T : new()
+        public static T GetConfig<T>() where T : class, new()
         {
-            if (!mConfigs.TryGetValue(typeof(T), out object config))
-            {
-                config = new T();
-                mConfigs[typeof(T)] = config;
-            }
-            return (T)config;
+            return Singleton<T>.Instance;
         }
     }
 }

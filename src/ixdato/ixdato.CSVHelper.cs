@@ -129,10 +129,11 @@ namespace ixdato
 			string[] lines = csvTableStr.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0).ToArray();
 			Dictionary<string, List<string>> cells = ReadDataToDict(lines, GetDataIndex());
 			Dictionary<int, T> table = new Dictionary<int, T>();
+			PropertyInfo[] columns = Columns(typeof(T));
 			for (int i = 0; i < lines.Length - GetDataIndex(); i++)
 			{
 				T row = new T();
-				foreach (PropertyInfo column in Columns(typeof(T)))
+				foreach (PropertyInfo column in columns)
 				{
 					if (cells.ContainsKey(column.Name))
 						column.SetValue(row, GetValue(column.PropertyType, cells[column.Name][i]));

@@ -44,13 +44,7 @@ namespace DG.Tweening
 
         public static void Complete(object targetOrId)
         {
-            foreach (ITweenStep item in TweenRunner.Snapshot())
-            {
-                if (item is Tween tween && tween.Matches(targetOrId))
-                {
-                    tween.Complete();
-                }
-            }
+            Kill(targetOrId, true);
         }
     }
 

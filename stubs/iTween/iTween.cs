@@ -49,7 +49,7 @@ public class iTween
         }
         foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
         {
-            MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo m = EngineLoop.FindMessage(mb.GetType(), method, 1) ?? EngineLoop.FindMessage(mb.GetType(), method, 0);
             if (m != null)
             {
                 m.Invoke(mb, m.GetParameters().Length == 1 ? new object[] { value } : null);

@@ -5,8 +5,6 @@ using GameServer;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using VELVEREN;
-using VELVEREN.Data;
 using Xunit;
 
 // Area C: the boot against the backend stand-in (job 1), scene switching, the loading scene and the main-menu tabs (job 16).
@@ -32,20 +30,6 @@ public class AreaCTests : EngineTest
         base.Dispose();
         EngineLoop.SceneNames = sceneNames;
         UrlManager.BaseUrl = baseUrl;
-    }
-
-    // What the boot scene holds, as the host makes it.
-    private static SplashView BootScene()
-    {
-        new GameObject("Global").AddComponent<Global>();
-        GameObject go = new GameObject("SplashView");
-        SplashView splash = go.AddComponent<SplashView>();
-        splash.btn = Child(go, "btn").AddComponent<Button>();
-        splash.enter = Child(go, "enter").AddComponent<Image>();
-        splash.loading = Child(go, "loading");
-        splash.FX = Child(go, "FX");
-        go.AddComponent<SceneMgr>();
-        return splash;
     }
 
     // Job 1, through the program's start (host/): the boot asks the backend for the addresses, picks the environment, fetches the init data, waits for
@@ -74,7 +58,7 @@ public class AreaCTests : EngineTest
         BackendServer server = new BackendServer();
         UrlManager.BaseUrl = server.BaseUrl;
         server.Dispose();
-        BootScene();
+        Program.BootScene();
         EngineLoop.Run(30);
 
         Assert.Contains("Error: GetResourceAddressRequest errorCode == 0", log.ToString());
@@ -90,7 +74,7 @@ public class AreaCTests : EngineTest
         using (BackendServer server = new BackendServer())
         {
             UrlManager.BaseUrl = server.BaseUrl;
-            BootScene();
+            Program.BootScene();
             EngineLoop.Run(30);
         }
 
@@ -103,7 +87,7 @@ public class AreaCTests : EngineTest
     [Fact]
     public void LoginBeforeTheCallbackIsHandedOnDoesNothing()
     {
-        SplashView splash = BootScene();
+        SplashView splash = Program.BootScene();
         splash.showLogin();
 
         Assert.Null(splash.login);
@@ -138,9 +122,7 @@ public class AreaCTests : EngineTest
     public void MenuTabsSwitchPanelsAndLockedTabsStayShut()
     {
         File.WriteAllText(Path.Combine(Directory.CreateDirectory(dataDir).FullName, "localuser.json"), "{\"maxLevel\":4}");
-        new GameObject("root").AddComponent<AGameRoot>();
-        new DataCore().ReadLocalFile();
-        EngineLoop.Run(2);
+        StartData();
 
         GameObject menu = new GameObject("Menu");
         GameObject combat = Child(menu, "BtnTargetPractice");

@@ -162,10 +162,7 @@ public class AreaDTests : EngineTest
 
     private static PlayerProxy BootData()
     {
-        new GameObject("root").AddComponent<AGameRoot>();
-        DataCore core = new DataCore();
-        core.ReadLocalFile();
-        EngineLoop.Run(2);
+        DataCore core = StartData();
         Assert.True(core.DataReady);
         return core.getNetworkProxy<PlayerProxy>();
     }
@@ -246,10 +243,7 @@ public class AreaDTests : EngineTest
         version.overWriteCfg();
         Assert.True(File.Exists(Path.Combine(dataDir, "localcache", "ab_cfgs", "gen.0.cfg")));
 
-        new GameObject("root").AddComponent<AGameRoot>();
-        DataCore core = new DataCore();
-        core.ReadLocalFile();
-        EngineLoop.Run(2);
+        DataCore core = StartData();
         Assert.False(core.DataReady);
 
         Write(Path.Combine(dataDir, "hotfix.ver"), "3");

@@ -19,12 +19,7 @@ public class AreaETests : EngineTest
         WindManager.Instance.Init(0);
     }
 
-    private static T Child<T>(GameObject parent, string name) where T : Component
-    {
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child.AddComponent<T>();
-    }
+    private static T Child<T>(GameObject parent, string name) where T : Component => Child(parent, name).AddComponent<T>();
 
     private static PointerEventData Pointer(float x, float y, float dy = 0f)
     {

@@ -137,9 +137,7 @@ public class AreaHTests : EngineTest
     [Fact]
     public void LevelSwitchGoesToTheFightButNotDuringLogin()
     {
-        new GameObject("root").AddComponent<VELVEREN.AGameRoot>();
-        new DataCore().ReadLocalFile();
-        EngineLoop.Run(2);
+        StartData();
         ResultScene s = MakeResultScene();
         MagicUtil.IsInLoginFlow = true;
         int sent = NetMgr.instance.Outbox.Count;

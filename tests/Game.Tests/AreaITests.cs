@@ -8,8 +8,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using VELVEREN;
-using VELVEREN.Data;
 using Xunit;
 
 // Area I: the level map (job 14) and the level enter dialog (job 15).
@@ -138,9 +136,7 @@ public class AreaITests : EngineTest
     {
         Directory.CreateDirectory(dataDir);
         File.WriteAllText(Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":1,\"medals\":[{\"ID\":1,\"Medal\":4}]}");
-        new GameObject("root").AddComponent<AGameRoot>();
-        new DataCore().ReadLocalFile();
-        EngineLoop.Run(2);
+        StartData();
 
         GameObject map = new GameObject("levels");
         map.SetActive(false);

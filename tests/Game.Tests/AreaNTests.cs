@@ -9,15 +9,7 @@ public class AreaNTests : EngineTest
 {
     public AreaNTests()
     {
-        BootData();
-    }
-
-    // The data proxies boot as the game's root starts them: the player's profile holds the mute flags.
-    private static void BootData()
-    {
-        new GameObject("root").AddComponent<VELVEREN.AGameRoot>();
-        new VELVEREN.Data.DataCore().ReadLocalFile();
-        EngineLoop.Run(2);
+        StartData();
     }
 
     private static T Make<T>(string name, Transform parent = null) where T : Component
@@ -110,7 +102,7 @@ public class AreaNTests : EngineTest
         Assert.Null(Playing("bgm_lobby"));
 
         EngineLoop.Reset();
-        BootData();
+        StartData();
         new GameObject("BGMusic").AddComponent<BGMusic>();
         s = MakeSettings();
         Assert.Same(s.bgmOff, s.bgm.sprite);

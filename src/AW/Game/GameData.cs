@@ -43,7 +43,7 @@ namespace AW.Game
         public bool checkHaveWeapon(int weaponId)
         {
             quarolio.WeaponDefine weapon = quarolio.DBManager.Instance.Tables.GetWeaponByid(weaponId);
-            return weapon != null && GunStatusData.IsHad(weapon);
+            return weapon != null && WeaponManager.IsHad(weapon);
         }
 
         // Screen width over height: a wide screen leaves room for the fire button beside the field.

@@ -49,12 +49,7 @@ namespace AW.Game
         // The guns had, as treasure gun ids (weapon id * 100000 + weapon id).
         public List<int> MyGuns
         {
-            get { return DBManager.Instance.Tables.Weapon.Where(IsHad).Select(w => w.id * 100000 + w.id).ToList(); }
-        }
-
-        public static bool IsHad(WeaponDefine weapon)
-        {
-            return weapon.isCommon == 1 || WeaponManager.IsOwned(weapon);
+            get { return DBManager.Instance.Tables.Weapon.Where(WeaponManager.IsHad).Select(w => w.id * 100000 + w.id).ToList(); }
         }
 
         public int UnLockCount
@@ -78,7 +73,7 @@ namespace AW.Game
         {
             foreach (WeaponDefine weapon in DBManager.Instance.Tables.Weapon)
             {
-                if (weapon.maxFragmentCount > 0 && FragmentDic[weapon.id] >= weapon.maxFragmentCount && !IsHad(weapon))
+                if (weapon.maxFragmentCount > 0 && FragmentDic[weapon.id] >= weapon.maxFragmentCount && !WeaponManager.IsHad(weapon))
                 {
                     Player.Weapons[weapon.id] = WeaponState.Own;
                     DataManager.Manager<PlayerManager>().Save();

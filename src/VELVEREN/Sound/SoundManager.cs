@@ -262,13 +262,7 @@ namespace VELVEREN.Sound
         {
             float length = PlaySoundfx(se) < 0 ? 0 : getSoundTime((int)se);
             if (onEnd != null)
-                engine.StartCoroutine(AfterSeconds(length, onEnd));
-        }
-
-        private static System.Collections.IEnumerator AfterSeconds(float seconds, Action action)
-        {
-            yield return new WaitForSeconds(seconds);
-            action();
+                engine.StartCoroutine(_Util.DelayCallback(length, onEnd));
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace VELVEREN.Util
 {
     public static class StaticAndEditor
@@ -7,7 +5,7 @@ namespace VELVEREN.Util
         // The asset-bundle version folders shipped with the build.
         public static string AB_STREAM_DIR_Path
         {
-            get { return Application.streamingAssetsPath + "/ab"; }
+            get { return VELVEREN.Loader.ResDefine.ABDictionary; }
         }
     }
 }

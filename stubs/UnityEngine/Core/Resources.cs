@@ -98,8 +98,10 @@ namespace UnityEngine
 
     public static class JsonUtility
     {
-        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
+        static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
 
-        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions { IncludeFields = true });
+        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
+
+        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
     }
 }

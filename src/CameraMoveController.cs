@@ -25,7 +25,7 @@ public class CameraMoveController : MonoBehaviour {
 	bool mShowGui = false;
 	float fovAspect;
     /// <summary>
-    /// Starts at 0, so the refresh button reloads target 0 unless this is changed.
+    /// The target last refreshed by its typed id, which the refresh button reloads.
     /// </summary>
     int saveTargetIndex = 0;	//目标属性 - 被击中目标的集合ID（最大设置为7，在CameraMoveController脚本里没有目标组8的任何属性，默认前7个）
     int lastTargetGroupID;		//目标属性 - 被击中目标的集合ID（最大设置为8，在CameraMoveController脚本里有目标组8的所有属性，即默认8个+8）
@@ -151,12 +151,17 @@ public class CameraMoveController : MonoBehaviour {
             var modify = mTargetGroup.GetComponent<ChangeCameraDataCtrl>();
             // mTargetId must hold an integer. int.Parse throws on null, empty or non-numeric text.
             // mTargetGroup must also carry a ChangeCameraDataCtrl.
-            modify.ReadTargetData(int.Parse(mTargetId));
+            saveTargetIndex = int.Parse(mTargetId);
+            modify.ReadTargetData(saveTargetIndex);
         }
     }
 
+    // Shows the level's targets whose rigid body is open (a body shape other than 0).
     void PressBtn_OpenRigibody()
     {
+        if (mShooter == null)
+            return;
+        mSaveResult = string.Join(",", mShooter.targetDatas.Values.Where(td => td.rigibodyShape != 0).Select(td => "XY_" + td.id));
     }
 
     void PressBtn_RefreshTarget()
@@ -165,11 +170,19 @@ public class CameraMoveController : MonoBehaviour {
         modify.ReadTargetData(saveTargetIndex);
     }
 
+    // Saves the shooter's camera (position, rotation, field of view) into the level's row.
     void PressBtn_SaveCameraData()
     {
-        if (mShooter == null)
+        if (mShooter == null || mLevelData == null)
             return;
 
+        Camera eye = mShooter.GetEyeCamera();
+        Vector3 pos = eye.transform.position, rot = eye.transform.eulerAngles;
+        mLevelData.posX = pos.x; mLevelData.posY = pos.y; mLevelData.posZ = pos.z;
+        mLevelData.rotX = rot.x; mLevelData.rotY = rot.y; mLevelData.rotZ = rot.z;
+        mLevelData.fov = (int)eye.fieldOfView;
+        ModifyLevelData(mLevelData);
+        mSaveResult = "保存成功";
     }
 
     /// <summary>
@@ -279,6 +292,7 @@ public class CameraMoveController : MonoBehaviour {
                     // The current values are captured before they are overwritten, so the next
                     // load can restore them.
                     TargetDataDefine modifyTD = new TargetDataDefine();
+                    modifyTD.ID = physicPlay.id;
                     modifyTD.bodyShape = td.rigibodyShape;
                     modifyTD.bodyMass = td.rigibodyMass;
                     modifyTD.bodyFriction = td.rigibodyFriction;
@@ -423,14 +437,14 @@ public class CameraMoveController : MonoBehaviour {
         modify.Init(mTargetGroup);
         foreach (var modifyData in modifyTargets)
         {
-            // int.Parse runs for every entry, so a non-numeric mTargetId throws after modify.Init
-            // has already run.
-            modify.ModifyTargetData(modifyData, int.Parse(mTargetId));
+            // Each target's row under its own id.
+            modify.ModifyTargetData(modifyData, modifyData.ID);
         }
 
         // 修改关卡物理数据(levelphysicdefine.xml)
         PhysicLevelData_Modify physicModify = new PhysicLevelData_Modify();
         physicModify.Init();
+        physicModify.Modify(modifyTargets, mLevelID, mTargetMgr != null ? mTargetMgr.GetGameLogicEngine().CurRoundID() : 0, new Dictionary<int, List<int>>(), new Dictionary<int, List<int>>());
 
         // 修改关卡数据(leveldefine.xml)
         ModifyLevelData(mLevelData);
@@ -525,7 +539,7 @@ public class CameraMoveController : MonoBehaviour {
         modify.Init(mTargetGroup);
         foreach (var modifyData in modifyTargets)
         {
-            modify.ModifyTargetData(modifyData, int.Parse(mTargetId));
+            modify.ModifyTargetData(modifyData, modifyData.ID);
         }
 
         // 修改关卡物理数据(levelphysicdefine.xml)
@@ -558,6 +572,7 @@ public class CameraMoveController : MonoBehaviour {
     {
         // Booleans are stored as 0 or 1 in the table form.
         TargetDataDefine modifyTD = new TargetDataDefine();
+        modifyTD.ID = td.id;
         modifyTD.bodyShape = td.rigibodyShape;
         modifyTD.bodyMass = td.rigibodyMass;
         modifyTD.bodyFriction = td.rigibodyFriction;
@@ -587,8 +602,9 @@ public class CameraMoveController : MonoBehaviour {
         return aspect;
     }
 
+    // The lines of a replace-data file; none when it is not there.
     public static List<string> ReadReplaceData(string pathName)
     {
-        return null;
+        return System.IO.File.Exists(pathName) ? System.IO.File.ReadAllLines(pathName).ToList() : new List<string>();
     }
 }

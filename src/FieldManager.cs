@@ -24,6 +24,8 @@ public class FieldManager : MonoBehaviour
     public void init(string sceneFileName, FieldDataDefine fieldCfg, FieldShapeDataDefine fieldShapeCfg, Transform root, Camera mainCamera, Shooter shooter)
     {
         fieldName = sceneFileName;
+        // The loaded scene's objects get back the shaders its rule set names.
+        VELVEREN.Missing.Field_Missing.MakeUp(System.IO.Path.GetFileNameWithoutExtension(sceneFileName));
         this.fieldCfg = fieldCfg;
         Global.curFieldDefine = fieldCfg;
         posIndex = 0;

@@ -17,8 +17,9 @@ public class FactoryPlugin : BaseField
     /// </summary>
     public List<GameObject>[] EnemyRoutes { get; private set; }
 
-    void Awake()
+    public override void Awake()
     {
+        base.Awake();
     }
 
     public override void windTakeEffect(Vector3 wind)

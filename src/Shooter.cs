@@ -249,6 +249,8 @@ public partial class Shooter : MonoBehaviour
         eyeCamera = mainCamera;
         transform.position = ball.position;
         transform.LookAt(target);
+        // The targets hang under the scene's target root.
+        GM.trans_target = target;
     }
 
     public Camera GetEyeCamera()

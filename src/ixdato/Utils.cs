@@ -166,9 +166,9 @@ namespace ixdato {
                 // Store the vertex at index `j` in the `p2` variable.
                 Vector3 p2 = vertexs[ j ];
 
-                // The half-open y test counts a vertex shared by two edges only once. Each
-                // qualifying edge flips the flag, and an odd count means inside.
-                if ( ( ( p2.y <= point.y && point.y < p1.y ) || ( p1.y <= point.y && point.y < p2.y ) ) && ( ( Vector3.Cross( p1, p2 ) - Vector3.Cross( point, p2 ) ).y > 0 ) ) {
+                // The half-open y test counts a vertex shared by two edges only once. Each edge
+                // crossed by the ray to the point's right flips the flag, and an odd count means inside.
+                if ( ( ( p2.y <= point.y && point.y < p1.y ) || ( p1.y <= point.y && point.y < p2.y ) ) && ( point.x < ( p2.x - p1.x ) * ( point.y - p1.y ) / ( p2.y - p1.y ) + p1.x ) ) {
                     cross = !cross;
                 }
             }

@@ -88,6 +88,7 @@ public class AreaPTests : EngineTest
 
         Assert.True(Vector3.Distance(Quaternion.Euler(46.331f, -113.71f, -79.521f) * Vector3.forward, dust2.sunDirection()) < 1e-4f);
         Assert.True(Vector3.Distance(Quaternion.Euler(51f, 4f, 66.05f) * Vector3.forward, outFactory.sunDirection()) < 1e-4f);
+        Assert.True(Vector3.Distance(Quaternion.Euler(46.33f, -113.71f, -79.52f) * Vector3.forward, MakeField<FactoryPlugin>().sunDirection()) < 1e-4f);
         Assert.Equal(Color.red, dust2.sunColor());
         Assert.Equal(new Color(0.663f, 0.984f, 0.745f, 0.0549f), dust2.shadowColor());
     }
@@ -130,6 +131,12 @@ public class AreaPTests : EngineTest
         Assert.Equal("Hidden/InternalErrorShader", material.shader.name);
         Env_Missing_Rebuild.MakeUp("Multiply", env);
         Assert.Equal("Mobile/Particles/Multiply", material.shader.name);
+
+        // A loaded field's scene objects get its rule set's shader back.
+        Material city = new Material(Shader.Find("Hidden/InternalErrorShader"));
+        new GameObject("City").AddComponent<MeshRenderer>().sharedMaterial = city;
+        new GameObject("field").AddComponent<FieldManager>().init("City.unity3d", new FieldDataDefine(), null, null, null, null);
+        Assert.Equal("Mobile/Diffuse", city.shader.name);
     }
 
     // Job 38: the level tool's button that loads a physics plan (its OnGUI text, the stand-in's GUI reports no press) puts
@@ -159,6 +166,36 @@ public class AreaPTests : EngineTest
         Field(tool, "physicPlayShapStr", "no plan");
         load.Invoke(tool, null);
         Assert.Equal("加载物理方案失败", Field(tool, "mSaveResult"));
+    }
+
+    // Job 38: the tool's export writes each scene target's body values under its own id, and the camera into the
+    // level's row.
+    [Fact]
+    public void LevelToolExportsEachTargetUnderItsOwnId()
+    {
+        GameMenuInst.m_iChallengelID = 1;
+        GameObject player = new GameObject("Shooter");
+        player.SetActive(false);
+        player.AddComponent<Shooter>().input = player.AddComponent<InputManager>();
+        player.SetActive(true);
+        foreach (int id in new[] { 5, 6 })
+        {
+            TargetData td = new GameObject("XY_" + id).AddComponent<TargetData>();
+            td.id = id;
+            td.rigibodyMass = id * 10;
+        }
+        CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
+        EngineLoop.RunFrame();
+        Set(player.GetComponent<Shooter>(), "eyeCamera", new GameObject("eye").AddComponent<Camera>());
+        player.GetComponent<Shooter>().GetEyeCamera().transform.position = new Vector3(1f, 2f, 3f);
+
+        typeof(CameraMoveController).GetMethod("PressBtn_SaveTargetData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+        typeof(CameraMoveController).GetMethod("PressBtn_SaveCameraData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+
+        string[] rows = File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Excel", "targetdefine.csv"));
+        Assert.Contains(rows, r => r.StartsWith("5,5,") && r.Contains(",50,"));
+        Assert.Contains(rows, r => r.StartsWith("6,6,") && r.Contains(",60,"));
+        Assert.Equal(2f, DBManager.Instance.Tables.GetLevelByID(1).posY);
     }
 
     // Level switch: the next level resets the element database's target marks (bshow) to their default, -1, and
@@ -216,6 +253,9 @@ public class AreaPTests : EngineTest
         Assert.False(outside.PointInPolygon(new Vector2(1, 1)));
         Assert.True(outside.PointInPolygon(new Vector2(5, 3)));
         Assert.False(new Polygon2D(new Vector2[0]).PointInPolygon(Vector2.zero));
+        var rect = Utils.GetRectangle(Vector3.zero, Vector2.zero, new Vector2(2f, 2f));
+        Assert.True(Utils.IsPointInPolygon(new Vector3(0.5f, 0.5f, 0f), rect));
+        Assert.False(Utils.IsPointInPolygon(new Vector3(1.5f, 0.5f, 0f), rect));
     }
 
     // Job 40: only plain digit strings are whole numbers.

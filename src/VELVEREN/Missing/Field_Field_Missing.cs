@@ -5,6 +5,7 @@ namespace VELVEREN.Missing
 	/// </summary>
 	public class Field_Field_Missing : IField_Missing_Rebuild
 	{
-		public MissingFieldSuit[] getMissing() => default;
+		// The level's root object, with the mobile diffuse shader.
+		public MissingFieldSuit[] getMissing() => new[] { new MissingFieldSuit { GoInHierarchy = "Field", ShaderName = "Mobile/Diffuse" } };
 	}
 }

@@ -33,9 +33,11 @@ public class BaseRoomInfo : MonoBehaviour {
     }
 
     /// <summary>
-    /// Awake calls this. Without pathNode it logs an error and leaves both path tables null.
+    /// Awake calls this: the room is the battle's room. Without pathNode it logs an error and
+    /// leaves both path tables null.
     /// </summary>
     public void Init() {
+        BattleRoomManager.Instance.roomInfo = this;
         if (!LoadPathNodeSuccess())
             return;
     }

@@ -105,11 +105,13 @@ public class BaseShootView : MonoBehaviour {
     protected virtual void loadUI(quarolio.ChallengeDataDefine challengeCfg) { }
     protected virtual void LoadScene(string ab_SceneFileName, quarolio.FieldDataDefine fieldCfg, quarolio.FieldShapeDataDefine fieldShapeCfg) { }
     protected virtual void RegisterUI() { }
-    // Starts the current round: its enemies are all standing again.
+    // Starts the current round: its enemies (the monster scheme) are all to come again.
     protected virtual void RoundStart() {
         CurRoundCfg.RoundID = currentRound;
-        pureEnemyCount = monsterMgr.getActive_MonsterCount();
+        pureEnemyCount = monsterMgr.schemeCount;
         gameResult.isAllMonsterClearFlag = false;
+        // The room's routes are all free again.
+        BattleRoomManager.Instance.roomInfo.Init();
     }
 
     public virtual void NewRoundStart() { }
@@ -165,7 +167,7 @@ public class BaseShootView : MonoBehaviour {
     protected void InitMonster() {
         monsterMgr.repeatSchemesScenesChangeScheme();
         monsterMgr.enabled = true;
-        pureEnemyCount = monsterMgr.getActive_MonsterCount();
+        pureEnemyCount = monsterMgr.schemeCount;
     }
 
     protected void loadLevelBg(string path) {

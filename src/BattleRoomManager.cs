@@ -83,8 +83,22 @@ public class BattleRoomManager
 		}
 	}
 
-	public void MatchPathForEnemy()
+	// An enemy of the room takes a free walking route (type 0) of its own while one is left; the
+	// route's door opens after the round's time for it.
+	public void MatchPathForEnemy(EnemyCtrl enemy, int round)
 	{
+		List<EnemyPathfinding> free = enemy != null ? roomInfo.GetAllBoxPaths(0) : null;
+		if (free == null || free.Count == 0)
+		{
+			return;
+		}
+		EnemyPathfinding path = free[Random.Range(0, free.Count)];
+		roomInfo.RemoveBoxPath(0, path);
+		enemy.pathfinding = path;
+		if (path.roomDoor != null)
+		{
+			path.roomDoor.OnOpenTheDoor(round);
+		}
 	}
 
 	/// <summary>

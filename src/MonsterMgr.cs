@@ -12,6 +12,7 @@ public class MonsterMgr : MonoBehaviour
     private Transform player;
     private List<Transform> bornList = new List<Transform>();
     private List<int> scheme = new List<int>();
+    private int round = 1;
     private int next;
     private float wait;
     private PlayerPro playerPro;
@@ -33,8 +34,15 @@ public class MonsterMgr : MonoBehaviour
     // The scheme of the round's room wave.
     public void init(int round)
     {
+        this.round = round;
         scheme = BattleRoomManager.Instance.GetCurTargets(round) ?? new List<int>();
         next = 0;
+    }
+
+    // The monsters the scheme brings.
+    public int schemeCount
+    {
+        get { return scheme.Count; }
     }
 
     // The scheme of a round-target row: its comma-separated target ids.
@@ -87,6 +95,7 @@ public class MonsterMgr : MonoBehaviour
         monster.transform.position = born.position;
         if (player != null)
             monster.transform.LookAt(player);
+        BattleRoomManager.Instance.MatchPathForEnemy(monster.GetComponent<EnemyCtrl>(), round);
         monsters.Add(monster);
         next++;
     }

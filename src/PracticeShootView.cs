@@ -94,6 +94,7 @@ public class PracticeShootView : BaseShootView
 	private Button btn_fire;
 	public const float checkMonsterCountInterval = 5f;
 	private float mCheckMonsterCountDeltaTime;
+	private int mKillCount;
 	public PlayerHpBarCtrl playHp;
 
 	[SerializeField]
@@ -203,8 +204,11 @@ public class PracticeShootView : BaseShootView
 		{
 			 this.OnFireBtnPress(); 
 		});
-		// Start runs after Awake, so the "NORMAL_GAME" listeners are already registered when the
-		// state machine starts.
+		// The practice plays the first challenge on its field; it loads before the state machine
+		// starts, which runs after Awake, so the "NORMAL_GAME" listeners are already registered.
+		TableData tables = DBManager.Instance.Tables;
+		FieldDataDefine field = tables.GetFieldDataByID(tables.ChallengeData[0].FieldID);
+		this.StartLoad(this.SetCrossHair, tables.ChallengeData[0], field, tables.GetFieldShapeDataByID(field.FieldShapeID));
 		this._fsm.StartStateMachine(DataUpdateConst.kStateConditionType.NORMAL_GAME);
 		this.levelText.text = Convert.ToString(base.getCurrentRound()) + "/" + Convert.ToString(base.getMaxRound());
 		// The mask starts fully transparent, and TransitionFx tweens its alpha from there.
@@ -299,6 +303,23 @@ public class PracticeShootView : BaseShootView
         if (isPause) return;
 		// The magazine can be changed once the view's first moments (mChangeRoundTime) are over.
 		mChangeRoundTime -= Time.deltaTime;
+		// Each enemy killed is one fewer in the round; a round cleared leads on to the next.
+		DecreasePureEnemy(mMediator.killCount - mKillCount);
+		mKillCount = mMediator.killCount;
+		if (gameResult.isAllMonsterClearFlag && !mChangingRoom && !playerPro.isDead())
+		{
+			OnRoundCleared();
+		}
+		// Every checkMonsterCountInterval seconds, few monsters in the scene let the next one loose.
+		mCheckMonsterCountDeltaTime += Time.deltaTime;
+		if (mCheckMonsterCountDeltaTime >= checkMonsterCountInterval)
+		{
+			mCheckMonsterCountDeltaTime = 0f;
+			if (CheckSceneMonsterCount())
+			{
+				MonsterAutoActive();
+			}
+		}
 		// timer counts unpaused frames. For example, 30 frames at 60 fps is half a second of
 		// incHP(1) per frame.
 		if (timer > 0)
@@ -351,8 +372,12 @@ public class PracticeShootView : BaseShootView
 		}
 	}
 
+	// The fire-anim check starts over; it lasts one shot at the player's attack speed (the delay
+	// of NewRoundStart).
 	public void InitFireAnimLength()
 	{
+		mFireAnimDeltaTime = 0f;
+		mFireAnimLength = bulletCostCount * 0.2f / (playerPro.baseAtkCoolDown / 1.2f);
 	}
 
 	private void Init()
@@ -555,6 +580,7 @@ public class PracticeShootView : BaseShootView
 		this.roundAni.transform.position = new Vector3(0f, 3f, 0f);
 		mRoundDeltaTime = -1f;
 		this.roundText.text = "ROUND\n " + currentRound.ToString() + "/" + getMaxRound();
+		this.levelText.text = currentRound + "/" + getMaxRound();
 		this.roundAni.Play();
         if(challengeCfg != null
             && getCurrentRound() != null)
@@ -757,15 +783,44 @@ public class PracticeShootView : BaseShootView
 	}
 
 	/// <summary>
-	/// Practice mode has a single round whatever the challenge.
+	/// One round for each wave of the level's rooms, whatever the challenge.
 	/// </summary>
 	public override int GetMaxRound(int challengeID)
 	{
-		return 1;
+		return BattleRoomManager.Instance.roomList.Sum(room => room.GetMaxRound());
 	}
 
+	// The last round won: the battle stops and ends.
 	public void AwardRoomMatchend()
 	{
+		Close();
+		mainRoot.GetComponent<AudioSource>().PlayOneShot(playerWinSound);
+		ShootFinished();
+	}
+
+	// A round cleared: the last ends the battle; the next starts in this room while it has a wave
+	// for it, else beyond the room's door, once the door has opened.
+	private void OnRoundCleared()
+	{
+		if (currentRound >= getMaxRound())
+		{
+			AwardRoomMatchend();
+			return;
+		}
+		currentRound++;
+		OnRoundChanged();
+		BattleRoomManager rooms = BattleRoomManager.Instance;
+		if (rooms.GetCurRoomData().GetTargets(currentRound) != null)
+		{
+			monsterMgr.init(currentRound);
+			base.RoundStart();
+			NewRoundStart();
+		}
+		else
+		{
+			mChangingRoom = true;
+			LeanTween.delayedCall(rooms.roomInfo.bossDoorNode.OnOpenTheDoor(currentRound - 1), EnterRoomAnimAndSound);
+		}
 	}
 
 	// A dead player is offered a relive (once for each death); the battle waits behind it.
@@ -815,17 +870,26 @@ public class PracticeShootView : BaseShootView
 		TransitionFx(false, delegate
 		{
 			BattleRoomManager.Instance.ChangeRoom();
+			BattleRoomManager.Instance.roomInfo.bossDoorNode.OnCloseTheDoor();
+			uiRoomMgr.GetComponentInChildren<UIRoom>().LeaveRoom();
 			monsterMgr.init(getCurrentRound());
 			TransitionFx(true, RoundStart);
 		});
 	}
 
+	// The round starts over: full health and magazine, and its enemies from the start.
 	private void ResetPlayerRound()
 	{
+		playerPro.ResetState(true);
+		ShowCurHp();
+		ShowCurBullets();
+		InitMonster();
 	}
 
+	// The next monster of the scheme comes at once.
 	private void MonsterAutoActive()
 	{
+		monsterMgr.unleash(1);
 	}
 
 	private void OnAddPlayerBuff(int itemID)

@@ -21,8 +21,7 @@ using AW.Extend;
 
 /// <summary>
 /// Practice-mode shooting view. Reacts to AccountModule conditions registered under "NORMAL_GAME"
-/// and drives shooter, monsterMgr and playerPro through a single round (GetMaxRound always returns
-/// 1).
+/// and drives shooter, monsterMgr and playerPro through the rounds of the level's rooms.
 /// </summary>
 public class PracticeShootView : BaseShootView
 {

@@ -100,6 +100,11 @@ public class BaseShootView : MonoBehaviour {
         loadUI(challengeCfg);
         RegisterUI();
         LoadScene(ab_sceneFileName, fieldCfg, fieldShapeCfg);
+        // The level's targets: its first round loads and shows.
+        GM.Instance.switchLevel();
+        targetMgr = TargetManager.Instance(mMediator);
+        targetMgr.load(0, GD.getCurrMarktable(), null, GM.game_type);
+        targetMgr.showRoundTarget(0);
         finished();
     }
     protected virtual void loadUI(quarolio.ChallengeDataDefine challengeCfg) { }

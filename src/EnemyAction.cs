@@ -16,10 +16,14 @@ public class EnemyAction : FSMStateBase
 
 
     /// <summary>
-    /// Speed stays at its default of 0 because no method here assigns it.
+    /// The enemy halts and plays the special action (jump or crouch) it has chosen.
     /// </summary>
     public override void OnEnter(Action callBack = null)
     {
+        enemyCtrl.StopImmediate();
+        if (mAnimator != null)
+            mAnimator.SetInteger("ActionState", (int)enemyCtrl.actionState);
+        callBack?.Invoke();
     }
 
     public override void OnStay()
@@ -28,5 +32,7 @@ public class EnemyAction : FSMStateBase
 
     public override void OnExit()
     {
+        if (mAnimator != null)
+            mAnimator.SetInteger("ActionState", (int)EnemyCtrl.ActionState.None);
     }
 }

@@ -67,6 +67,7 @@ public class EnemyAttack : FSMStateBase
 
     private void PlayAttack()
     {
+        enemyCtrl.AttackDetection();
         if (mAnimator == null)
             return;
         mAnimator.SetBool("Attack", true);

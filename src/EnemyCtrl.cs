@@ -184,9 +184,10 @@ public class EnemyCtrl : AnimationPlayer
         minDistance = 3.0f;
         isDie = false;
         walkSpeed = 1;
-        repeatCount = 0;
+        // Once at its attack point the enemy strikes every two seconds until it dies.
+        repeatCount = int.MaxValue;
 
-        attackInterval = 0;
+        attackInterval = 2;
         actionState = ActionState.None;
 
         // The player position is taken once here; afterwards it changes only through
@@ -374,6 +375,11 @@ public class EnemyCtrl : AnimationPlayer
         // Range(0, 10) yields 0 to 9, so values 6 to 9 give a head result about 40% of the time.
         int result = UnityEngine.Random.Range(0, 10);
         dieState = result > 5 ? HitPos.HitHead : HitPos.HitBody;
+        if (life <= 0)
+        {
+            death(sr, data);
+            return 0.2f;
+        }
         isFindingPath = false;
         navAgent.enabled = false;
         mMediator.ShootHitCountChange(false);
@@ -385,8 +391,10 @@ public class EnemyCtrl : AnimationPlayer
     protected override float death(ShootResult sr, ShootData data)
     {
         doJob = null;
+        isDie = true;
         isFindingPath = false;
         navAgent.enabled = false;
+        fsmManager.ChangeState((sbyte)EnemyStateAni.Die, OnDie);
         //死亡的效果（或掉落 or 回收）
         if (defenseTrans && dieState == HitPos.HitBody)
         {
@@ -432,14 +440,28 @@ public class EnemyCtrl : AnimationPlayer
     }
     #region 死亡动作
 
+    // The weapon leaves the dead hand and falls.
     private void FreeFall(Transform trans)
     {
+        if (trans == null)
+            return;
+        trans.SetParent(null, true);
+        Rigidbody body = trans.GetComponent<Rigidbody>() ?? trans.gameObject.AddComponent<Rigidbody>();
+        body.isKinematic = false;
+        body.useGravity = true;
     }
     #endregion 
 
     #region 攻击检测
+    // The strike reaches the player unless a background object stands between the weapon and the
+    // player: the battle takes the damage (a fifth of a full life) off the player.
     public void AttackDetection()
     {
+        if (isDie || mMediator == null || mMediator.onPlayerBeAttack == null)
+            return;
+        if (weaponTrans != null && defenseTrans != null && CheckObstacle(playerPos - weaponTrans.position, Vector3.Distance(playerPos, weaponTrans.position)))
+            return;
+        mMediator.onPlayerBeAttack(GetDamageValue(null, (int)StaticConstants.maxHp), true);
     }
     //通过 Raycast  求出怪物手到爆头之间是否有碰撞体
     private bool CheckObstacle(Vector3 direction, float distance)

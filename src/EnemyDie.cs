@@ -8,11 +8,12 @@ public class EnemyDie : FSMStateBase
 {
 
     /// <summary>
-    /// callBack is never invoked here, so callers must not wait on it.
+    /// The enemy stops where it fell; callBack plays what follows the death (the weapon drops).
     /// </summary>
     public override void OnEnter(Action callBack = null)
     {
-
+        enemyCtrl.StopImmediate();
+        callBack?.Invoke();
     }
 
     public override void OnStay()

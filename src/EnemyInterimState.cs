@@ -2,13 +2,15 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// A transition state that takes no action on enter, stay or exit.
+/// A transition state: the enemy stands still until the next state is chosen.
 /// </summary>
 public class EnemyInterimState : FSMStateBase
 {
 
     public override void OnEnter(Action callBack = null)
     {
+        enemyCtrl.StopImmediate();
+        callBack?.Invoke();
     }
 
     public override void OnStay()

@@ -39,10 +39,15 @@ public class EnemyPathfinding : MonoBehaviour
     /// </summary>
     public List<PathPointInfo> GetAllPoints
     {
-        // Returns null, so callers must check for null before iterating.
+        // The attack points, then the waypoints.
         get
         {
-            return null;
+            List<PathPointInfo> all = new List<PathPointInfo>();
+            if (attackPoints != null)
+                all.AddRange(attackPoints);
+            if (waypoints != null)
+                all.AddRange(waypoints);
+            return all;
         }
     }
 
@@ -64,7 +69,9 @@ public class EnemyPathfinding : MonoBehaviour
     /// <param name="times"></param>
     public void AddMoveTime(int round, float times)
     {
-
+        if (mMoveEnemyTime == null)
+            mMoveEnemyTime = new Dictionary<int, float>();
+        mMoveEnemyTime[round] = times;
     }
 
     /// <summary>
@@ -74,7 +81,10 @@ public class EnemyPathfinding : MonoBehaviour
     /// <returns></returns>
     public float GetMoveTime(int round)
     {
-        // Returns 0 for every round, including rounds that were never added.
-        return 0f;
+        // 0 for a round that was never added.
+        float times = 0f;
+        if (mMoveEnemyTime != null)
+            mMoveEnemyTime.TryGetValue(round, out times);
+        return times;
     }
 }

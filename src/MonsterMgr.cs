@@ -89,5 +89,8 @@ public class MonsterMgr : MonoBehaviour
             monster.transform.LookAt(player);
         monsters.Add(monster);
         next++;
+        EnemyCtrl enemy = monster.GetComponent<EnemyCtrl>();
+        if (enemy != null)
+            enemy.OnInit();
     }
 }

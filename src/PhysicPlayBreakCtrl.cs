@@ -105,12 +105,15 @@ public class PhysicPlayBreakCtrl : AnimationPlayer {
 		PlayEffect(effect, pos);
 		if (mAudioSource != null)
 			mAudioSource.Play();
+		if (elementType == PhysicElementType.Oil)
+			OnBoomDestroy(pos, boomRange, boomPower);
 	}
 
-    // A shot breaks the block and scores it; a broken block takes no more shots.
+    // The shot that takes the block's last life breaks it and scores it; a broken block takes no
+    // more shots.
     protected override float hit(ShootResult sr, ShootData data, int life = 0)
     {
-        if (parts != null)
+        if (parts != null || life > 0)
             return 0;
         Crushing(sr);
         AddScore(GetComponent<TargetObject>());
@@ -150,9 +153,11 @@ public class PhysicPlayBreakCtrl : AnimationPlayer {
 		Destroy(fx, displayTime);
 	}
 
+	// The targets of the round the block stands in.
 	public List<TargetObject> GetRoundTargets()
 	{
-        return null;
+		TargetObject to = GetComponent<TargetObject>();
+		return to != null ? TargetManager.Instance(null).GetRoundTargets(to.Round) : null;
     }
 
 	/// <summary>
@@ -182,7 +187,22 @@ public class PhysicPlayBreakCtrl : AnimationPlayer {
 			mediator.ShootHitCountChange(true);
 	}
 
+	// An oil block's blast: every other standing target of its round within powerRange is blown
+	// away by power and dies (a breakable one breaks).
 	private void OnBoomDestroy(Vector3 boomPos, float powerRange, float power)
 	{
+		List<TargetObject> targets = GetRoundTargets();
+		if (targets == null)
+			return;
+		foreach (TargetObject t in targets)
+		{
+			if (t.destroyed || t.gameObject == gameObject || Vector3.Distance(t.transform.position, boomPos) > powerRange)
+				continue;
+			Vector3 dir = (t.transform.position - boomPos).normalized;
+			PhysicPlayBreakCtrl block = t.GetComponent<PhysicPlayBreakCtrl>();
+			if (block != null)
+				block.DeathTarget(boomPos, dir);
+			t.OnTriggered(dir * power);
+		}
 	}
 }

@@ -33,8 +33,14 @@ public class PhysicPlayDropBreakHandler : MonoBehaviour {
     private void OnDestroy()
     {
     }
+   // The rows the level opens let the block fall: from then on its landing is checked.
    private void OnOpenRigibody(List<int> list)
     {
+        if (breakCtrl == null)
+            return;
+        breakCtrl.OnOpenRigibody(list);
+        IsCheckCollision = true;
+        mOriginPos = new Vector2(transform.position.x, transform.position.y);
     }
 
     /// <summary>
@@ -53,7 +59,13 @@ public class PhysicPlayDropBreakHandler : MonoBehaviour {
         breakCtrl.DeathTarget(transform.position, mRigi.velocity.normalized);
     }
 
+    // A block fallen below fallOffHeight is gone from view.
     private void Update()
     {
+        if (!mFallDone && mFallOffHeight != 0f && transform.position.y < mFallOffHeight)
+        {
+            mFallDone = true;
+            gameObject.SetActive(false);
+        }
     }
 }

@@ -8,7 +8,13 @@ public class PhysicPlayEnemyCollusionHandler : MonoBehaviour {
 
     private bool mCollision;
     private string mColName;
+    // The first knock a body part takes kills the enemy.
     private void OnCollisionEnter(Collision other)
     {
+        if (mCollision || enemy == null)
+            return;
+        mCollision = true;
+        mColName = other.gameObject != null ? other.gameObject.name : null;
+        enemy.OnCrashDeath();
     }
 }

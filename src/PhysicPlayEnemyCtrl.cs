@@ -49,7 +49,15 @@ public class PhysicPlayEnemyCtrl : AnimationPlayer {
         return displayTime;
     }
 
+	// Knocked down hard, the enemy dies as the last shot would kill it.
 	public void OnCrashDeath()
 	{
+		TargetObject to = GetComponent<TargetObject>();
+		if (mCollision || to != null && to.destroyed)
+			return;
+		mCollision = true;
+		if (to != null)
+			to.End();
+		death(null, null);
 	}
 }

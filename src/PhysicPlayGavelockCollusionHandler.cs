@@ -5,7 +5,10 @@ using UnityEngine;
 /// </summary>
 public class PhysicPlayGavelockCollusionHandler : MonoBehaviour {
     public PhysicPlayGavelockCtrl gavelockCtrl;
+    // A knock swings the target round its hinge as a shot would.
     private void OnCollisionEnter(Collision other)
     {
+        if (gavelockCtrl != null)
+            gavelockCtrl.Shot(null, new ShootData(), 0);
     }
 }

@@ -51,6 +51,14 @@ public class PhysicPlayMoveCtrl : MonoBehaviour {
 	void Start () {
 		from = transform.position;
 		to = moveDestPos;
+		// The children move with it, each from where it starts.
+		mSubList = new List<GameObject>();
+		mSubOriginPosList = new List<Vector3>();
+		foreach (Transform child in transform)
+		{
+			mSubList.Add(child.gameObject);
+			mSubOriginPosList.Add(child.position);
+		}
 
 		// Invoke finds Play by name, so renaming Play silently stops the motion.
 		Invoke ( "Play" , delay );

@@ -378,6 +378,7 @@ public class PracticeShootView : BaseShootView
 			// The caller's callback runs before the level background and monster setup. Monsters
 			// are disabled whatever the spawn state.
 			finished();
+			mMediator.onPlayerBeAttack = OnPlayerBeAttack;
 			loadLevelBg(_path);
 			if (!targetSpawnMgr.isNormalInit())
 			{

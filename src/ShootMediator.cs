@@ -10,6 +10,8 @@ public class ShootMediator : Mediator
     public Statistic status = new Statistic();
     public int hitCount;
     public int killCount;
+    // The battle's reaction to an enemy's strike (damage, whether a zombie struck).
+    public System.Action<int, bool> onPlayerBeAttack;
 
     public Vector3 GetPlayerPos()
     {

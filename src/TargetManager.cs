@@ -78,14 +78,17 @@ public partial class TargetManager : CachedManager
         dropItems.Add(ar);
     }
 
-    private void LoadMarkTargets(string markable)
+    private void LoadMarkTargets(string markable, int round)
     {
         // 加载某个mark下的target
         //+加载剩余target默认是同mark
         List<string> MarkTargets = GM.db2.getParams();
-        // Only the first param row is read. Each comma-separated entry must be an integer, so an
-        // empty entry such as the one in "12,,13" makes int.Parse throw.
-        string[] MarkTargetArray = MarkTargets[0].Split(',');
+        // The row of the round is read (a level without that round loads nothing). Each
+        // comma-separated entry must be an integer, so an empty entry such as the one in "12,,13"
+        // makes int.Parse throw.
+        if (round < 0 || round >= MarkTargets.Count)
+            return;
+        string[] MarkTargetArray = MarkTargets[round].Split(',');
 
         string DebugInfo = GM.db1.GetParam001CfgNode("TESTINFO");
         // Any nonzero value adds a TestInfoTool to each loaded root.
@@ -97,10 +100,10 @@ public partial class TargetManager : CachedManager
                 continue;
             TargetObject rootTo = null;
             if (Root.transTarget != null)
-                rootTo = LoadTree(null, Root, Root.transTarget, DataDefine.ENEMY_ROUND, markable);
+                rootTo = LoadTree(null, Root, Root.transTarget, round, markable);
             else
-                rootTo = LoadTree(null, Root, GM.trans_target, DataDefine.ENEMY_ROUND, markable);
-            smartLoadTree(rootTo, Root, rootTo.NodeSelf.transform, DataDefine.ENEMY_ROUND, markable);
+                rootTo = LoadTree(null, Root, GM.trans_target, round, markable);
+            smartLoadTree(rootTo, Root, rootTo.NodeSelf.transform, round, markable);
 
             if (openDebugInfo)
             {
@@ -113,6 +116,12 @@ public partial class TargetManager : CachedManager
         mFieldEnv = field_env;
 
         targets.Clear();
+        // A level starts at round 0 with none of the rounds of an earlier one.
+        if (roundFactGroupID == 0)
+        {
+            roundTargets = new Dictionary<int, List<TargetObject>>();
+            roundRandomTargets.Clear();
+        }
 
         //先加载关卡配表Group内标记为bshow的target
         var groupString = markable;
@@ -135,7 +144,7 @@ public partial class TargetManager : CachedManager
             int id = list_targets.items[group_gen.next(item_count)];
             var nodeIns = target.findNodeById(id);
             if (MatchShowPattern(nodeIns, gameType))
-                LoadMarkTargets(markable);
+                LoadMarkTargets(markable, roundFactGroupID);
         }
 
         // 初始化随机random
@@ -309,8 +318,7 @@ public partial class TargetManager : CachedManager
 
             if (temp.Count > 0)
             {
-                // Dictionary.Add throws ArgumentException if the round is already a key.
-                roundRandomTargets.Add(iter.Current.Key, temp);
+                roundRandomTargets[iter.Current.Key] = temp;
             }
         }
 
@@ -387,7 +395,7 @@ public partial class TargetManager : CachedManager
 
         var containerGo = new GameObject();//自动new一次
         containerGo.transform.SetParent(parentTrans);
-        var target_child = containerGo.transform.LoadChildTarget(Root, DataDefine.ENEMY_ROUND);
+        var target_child = containerGo.transform.LoadChildTarget(Root, round);
         var element_to = target_child.GetComponent<TargetObject>();
         //父类能映射到，很多东西初始化能参考。
         element_to.father = father;
@@ -400,14 +408,13 @@ public partial class TargetManager : CachedManager
         roundTargets[round].Add(element_to);
 
         Target te = element_to.NodeSelf.getTargetInfo();
-        // Behaviour setup needs father. It runs only for nodes with a prefab container or spawn.
+        // Behaviour setup runs only for nodes with a prefab container or spawn; a top-level node
+        // has no father to take values from.
         if (element_to.NodeSelf.PrefabContainer != null || element_to.NodeSelf.spawn != null)
         {
-            var father_root = father.NodeSelf.getTargetInfo();
-
-            if (father.NodeSelf.transEffect == null)
+            if (father != null && father.NodeSelf.transEffect == null)
             {
-                father.NodeSelf.transEffect = new TransEffect(father_root);
+                father.NodeSelf.transEffect = new TransEffect(father.NodeSelf.getTargetInfo());
             }
 
             var transEffect = element_to.NodeSelf.transEffect;
@@ -416,7 +423,7 @@ public partial class TargetManager : CachedManager
 
             transEffect.setEffect(te);
             State.Combine(transEffect);                         //防止mat状态都是0
-            State.Combine(transEffect, father.NodeSelf.transEffect);
+            State.Combine(transEffect, father != null ? father.NodeSelf.transEffect : null);
             var arrstr = new string[]{
                 DataDefine.TRANSEFFECT_TYPE_ROTATEX, DataDefine.TRANSEFFECT_TYPE_ROTATEY, DataDefine.TRANSEFFECT_TYPE_ROTATEZ, DataDefine.TRANSEFFECT_TYPE_MOVE_RADIUS, DataDefine.TRANSEFFECT_TYPE_SCALE, DataDefine.TRANSEFFECT_TYPE_COLOUR,
                 DataDefine.TRANSEFFECT_TYPE_HEIGHT,DataDefine.TRANSEFFECT_TYPE_PHASE,DataDefine.TRANSEFFECT_TYPE_AMPLITUDE,DataDefine.TRANSEFFECT_TYPE_FREQUENCY,
@@ -677,6 +684,19 @@ public partial class TargetManager : CachedManager
         }
         return show_targets;
 
+    }
+
+    // A shot killed to: once its round has no enemy left, the level's next round (if it has one)
+    // loads and shows.
+    public static void OnTargetKilled(TargetObject to)
+    {
+        List<TargetObject> list = null;
+        int round = to.Round;
+        if (_tm == null || _tm.roundTargets == null || !_tm.roundTargets.TryGetValue(round, out list) || !list.Contains(to)
+            || _tm.roundTargets.ContainsKey(round + 1) || round + 1 >= GM.db2.getParams().Count || _tm.GetRemainEnemys(round) > 0)
+            return;
+        _tm.load(round + 1, GD.getCurrMarktable(), _tm.mFieldEnv, GM.game_type);
+        _tm.showRoundTarget(round + 1);
     }
 
     public void showRoundTarget(int round)
@@ -1077,7 +1097,7 @@ public partial class TargetManager : CachedManager
         // Instance ignores its argument once the singleton exists, so passing null here returns
         // the existing manager and keeps its mediator. load then clears targets and rebuilds the
         // round from configuration.
-        TargetManager.Instance(null).load(GM.db1.getInt("randomRoundFactGroup"), GD.getCurrMarktable(), mFieldEnv, (GameType)GM.game_type);
+        TargetManager.Instance(null).load(round, GD.getCurrMarktable(), mFieldEnv, (GameType)GM.game_type);
 
         if (roundRandomTargets.ContainsKey(round))
             roundRandomTargets[round].ForEach(item =>
@@ -1269,17 +1289,17 @@ public partial class TargetManager : CachedManager
                         box_collider.center = Vector3.up * 1.2f;
                         box_collider.size = Vector3.up * 2.4f;
                     }
-                    t.OnTriggered(Vector3.back);
-                    // The parameter defaults to "1", so trees are removed unless it is configured
-                    // as 0 or below. int.Parse throws on non-numeric text.
-                    var clearAll = int.Parse(GM.db1.FindParam("clearAllEnemy", "1"));
-                    if (clearAll > 0)
-                        RemoveTree(t.Round, t);
-                    killCount++;
-                    // Only targets with a prefab count towards the limit of 10 kills per call.
-                    if (killCount >= 10)
-                        break;
                 }
+                t.OnTriggered(Vector3.back);
+                // The parameter defaults to "1", so trees are removed unless it is configured
+                // as 0 or below. int.Parse throws on non-numeric text.
+                var clearAll = int.Parse(GM.db1.FindParam("clearAllEnemy", "1"));
+                if (clearAll > 0)
+                    RemoveTree(t.Round, t);
+                killCount++;
+                // At most 10 kills per call.
+                if (killCount >= 10)
+                    break;
                 t.flag.Complete();
             }
         }

@@ -80,7 +80,10 @@ public partial class TargetObject : MonoBehaviour
         if (player != null)
             duration = player.Shot(sr, data ?? new ShootData(), life);
         if (life <= 0)
+        {
             End();
+            TargetManager.OnTargetKilled(this);
+        }
         return duration;
     }
 

@@ -33,9 +33,9 @@ public class TimeBombTarget : AnimationPlayer
 
     protected override float hit(ShootResult sr, ShootData data, int life = 0)
     {
-        // Only killed and Shocked lead to destruction, one second later. Other results are
-        // ignored.
-        if (sr == ShootResult.killed || sr == ShootResult.Shocked)
+        // killed, Shocked (its own time ran out) and a shot that takes its last life blow it up,
+        // one second later. Other shots are ignored.
+        if (sr == ShootResult.killed || sr == ShootResult.Shocked || life <= 0)
         {
             isStop = false;
             // The bomb blows up: its chunks fly and its particles play before it goes.

@@ -83,6 +83,14 @@ public class ZombieBeAttackContrl : AnimationPlayer
     /// </summary>
     void Start()
     {
+        // Where each piece sits in one piece, which it takes again as it flies apart.
+        mOrigPositions = new Dictionary<Transform, Vector3>();
+        mOrigRotations = new Dictionary<Transform, Quaternion>();
+        foreach (Rigidbody body in GetComponentsInChildren<Rigidbody>(true))
+        {
+            mOrigPositions[body.transform] = body.transform.localPosition;
+            mOrigRotations[body.transform] = body.transform.localRotation;
+        }
         if (spriteRenderers == null)
         {
             return;
@@ -279,15 +287,28 @@ public class ZombieBeAttackContrl : AnimationPlayer
     }
 
     /// <summary>
-    /// Blends into the death state over 0.3 seconds. This is skipped when Control is null, and
-    /// base.death runs either way.
+    /// A blast kill blows the body apart and cuts straight to death; any other kill breaks it open
+    /// and blends into death over 0.3 seconds (the animation only with a Control). The kill may
+    /// drop fragments; base.death runs either way.
     /// </summary>
     protected override float death(ShootResult sr, ShootData data)
     {
-        if (Control != null)
+        if (data != null && data.damageType == DamageType.EXPLOSION)
         {
-            Control.Animation.CrossFade(Animator.StringToHash("death"), 0.3f);
+            hasBeenBoomKilled = true;
+            OtherExplode(defaultExplosionForce);
+            if (Control != null)
+                PlayDeathEffect(0f);
         }
+        else
+        {
+            if (partsInnerRoot != null && partsOuterRoot != null)
+                Explode();
+            if (Control != null)
+                Control.Animation.CrossFade(Animator.StringToHash("death"), 0.3f);
+        }
+        if (sr != null && sr._collider != null)
+            MonsterDeadByType(sr, data);
 
         return base.death(sr, data);
     }
@@ -499,6 +520,9 @@ public class ZombieBeAttackContrl : AnimationPlayer
     /// </summary>
     public void TreatmentMyself(float addHp)
     {
+        TargetObject to = GetComponent<TargetObject>();
+        if (to != null && !to.destroyed)
+            to.life += (int)addHp;
     }
 
     private void DestroyChildShield(int round)

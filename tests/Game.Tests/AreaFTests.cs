@@ -18,6 +18,7 @@ public class AreaFTests : EngineTest
     {
         base.Dispose();
         GameConfig.Instance.mMediator = null;
+        State.level = 1;
     }
 
     private static void Call(object owner, string name, params object[] args)
@@ -25,13 +26,13 @@ public class AreaFTests : EngineTest
         owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
     }
 
-    private static TargetManager LoadLevel(int level)
+    // The battle of a level starts: its first round loads and shows.
+    private static BaseShootView StartBattle(int level = 1)
     {
         State.level = level;
-        GM.Instance.switchLevel();
-        TargetManager manager = TargetManager.Instance(new ShootMediator());
-        manager.load(1, GD.getCurrMarktable(), null, GameType.ActualCombat);
-        return manager;
+        BaseShootView view = new GameObject("battle").AddComponent<BaseShootView>();
+        view.StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        return view;
     }
 
     private static ShootResult Shot(Collider collider = null, params string[] hitPoints)
@@ -41,26 +42,29 @@ public class AreaFTests : EngineTest
         return sr;
     }
 
-    // Job 4: level 2 puts two enemies (rows 1 and 2) in round 0; the round shows them, and one
-    // shot to death leaves one remaining.
+    // Job 4: level 2 has two rounds. Its battle shows round 0 (rows 1 and 2); a shot takes the
+    // weapon's damage off a target's life; once round 0 is cleared round 1 (row 2) loads and shows.
     [Fact]
-    public void LevelTargetsLoadShowAndCountDownAsTheyDie()
+    public void LevelRoundsLoadShowAndGiveWayAsTheyAreCleared()
     {
-        TargetManager manager = LoadLevel(2);
+        TargetManager manager = StartBattle(2).targetMgr;
         List<TargetObject> round = manager.GetRoundTargets(0);
-
-        Assert.Equal(2, manager.GetRemainEnemys(0));
         Assert.Equal(new[] { 1, 2 }, round.ConvertAll(t => t.NodeSelf.ID));
-        Assert.False(round[0].gameObject.activeSelf);
-        manager.showRoundTarget(0);
         Assert.True(round[0].gameObject.activeSelf && round[1].gameObject.activeSelf);
+        Assert.Equal(2, manager.GetRemainEnemys(0));
 
         round[0].hitArrow(Shot(), new ShootData { hitDamage = 1 });
+        round[1].hitArrow(Shot(), new ShootData { hitDamage = 2 });
+        Assert.Equal(1, round[1].life);
         Assert.Equal(1, manager.GetRemainEnemys(0));
-        Assert.Equal(0, manager.GetRemainBoss(0));
+        Assert.Throws<KeyNotFoundException>(() => manager.GetRemainEnemys(1));
 
-        manager.ClearAll();
-        Assert.Empty(manager.GetAllTargets());
+        round[1].hitArrow(Shot(), new ShootData { hitDamage = 2 });
+        TargetObject next = Assert.Single(manager.GetRoundTargets(1));
+        Assert.Equal(2, next.NodeSelf.ID);
+        Assert.Equal(1, next.Round);
+        Assert.True(next.gameObject.activeSelf);
+        Assert.Equal(1, manager.GetRemainEnemys(1));
     }
 
     // Job 5: an enemy with two path points walks to the second, turns to the player and attacks;
@@ -160,10 +164,20 @@ public class AreaFTests : EngineTest
         Assert.True(plate.GetComponent<Rigidbody>().useGravity);
     }
 
-    // Job 6: the time bomb counts its time down on screen and blows up when it runs out.
+    // Job 6: the time bomb counts its time down on screen and blows up when it runs out; a shot
+    // that takes a bomb's last life blows it up at once.
     [Fact]
     public void TimeBombCountsDownAndExplodes()
     {
+        TimeBombTarget shotBomb = new GameObject("shot bomb").AddComponent<TimeBombTarget>();
+        GameObject shotChunk = new GameObject("shot chunk");
+        shotChunk.SetActive(false);
+        shotBomb.Chunks = new[] { shotChunk };
+        shotBomb.bombPars = new ParticleSystem[0];
+        shotBomb.gameObject.AddComponent<TargetObject>().life = 1;
+        shotBomb.GetComponent<TargetObject>().hitArrow(Shot(), new ShootData { hitDamage = 1 });
+        Assert.True(shotChunk.activeSelf);
+
         GameObject go = new GameObject("bomb");
         TimeBombTarget bomb = go.AddComponent<TimeBombTarget>();
         GameObject chunk = new GameObject("chunk");
@@ -301,10 +315,12 @@ public class AreaFTests : EngineTest
         Assert.Equal(3, new List<List_String_Factory.Ids>(lists)[1].getOnlyItem());
         Assert.Null(List_String_Factory.Parse("12,,13"));
 
-        TargetManager manager = LoadLevel(3);
+        TargetManager manager = StartBattle(3).targetMgr;
         Assert.Equal(1, manager.GetRemainEnemys(0));
         Assert.Null(manager.FindObject(0, 1));
-        Assert.NotNull(manager.FindObject(0, 2));
+        TargetObject only = manager.FindObject(0, 2);
+        only.hitArrow(Shot(), new ShootData { hitDamage = 3 });
+        Assert.Equal(0, manager.GetRemainEnemys(0));
         Assert.Throws<KeyNotFoundException>(() => manager.GetRemainEnemys(1));
     }
 
@@ -330,7 +346,7 @@ public class AreaFTests : EngineTest
         Assert.Equal(0, mediator.killCount);
 
         TimeBombTarget bomb = new GameObject("bomb").AddComponent<TimeBombTarget>();
-        bomb.Shot(new ShootResult(), new ShootData(), 0);
+        bomb.Shot(new ShootResult(), new ShootData(), 1);
         EngineLoop.Run(40);
         Assert.True(bomb != null);
 

@@ -109,11 +109,85 @@ public class AreaFTests : EngineTest
         Assert.True(target.isDeath);
     }
 
+    private static T Make<T>(string name, Transform parent) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        return go.AddComponent<T>();
+    }
+
+    // The practice battle as its scene holds it (challenge 1, its enemies born 8 ahead of the
+    // player's camera), after its first frame.
+    private static PracticeShootView StartPractice()
+    {
+        GameObject go = new GameObject("PracticeShootView");
+        go.SetActive(false);
+        PracticeShootView view = go.AddComponent<PracticeShootView>();
+        Transform ui = go.transform;
+        foreach (string button in new[] { "btn_Pause", "btn_changeMagazine", "btn_fire" })
+            Set(view, button, Make<Button>(button, ui));
+        foreach (string text in new[] { "levelText", "remainBullets" })
+            Set(view, text, Make<Text>(text, ui));
+        Make<Text>("Text", ui.Find("btn_fire"));
+        Set(view, "mask", Make<Image>("mask", ui));
+        Set(view, "attackedAni", Make<Animation>("attackedAni", ui));
+        view.levelBg = new GameObject("levelBg");
+        view.crosshair = Make<CrosshairsMonitor>("crosshair", ui);
+        view.awardManager = Make<AwardRoomManager>("awardManager", ui);
+        view.playHp = Make<PlayerHpBarCtrl>("playHp", ui);
+        view.playHp.playerHpSlider = Make<Slider>("hp", ui);
+        view.mainRoot = new GameObject("mainRoot");
+        view.mainRoot.AddComponent<AudioSource>();
+        view.ball = Make<Transform>("ball", view.mainRoot.transform);
+        Make<Transform>("Arrow_Point", view.ball);
+        Make<Transform>("Camera_Point", view.ball);
+        view.target = Make<Transform>("target", view.mainRoot.transform);
+        view.mainCamera = Make<Camera>("camera", view.mainRoot.transform);
+        view.monsterMgr = Make<MonsterMgr>("monsters", view.mainRoot.transform);
+        view.monsterBornList.Add(Make<Transform>("born", view.mainRoot.transform));
+        view.monsterBornList[0].position = new Vector3(0f, 0f, 8f);
+        view.targetSpawnMgr = Make<TargetSpawnMgr>("targets", view.mainRoot.transform);
+        GameObject shooter = new GameObject("shooter");
+        shooter.SetActive(false);
+        view.shooter = shooter.AddComponent<Shooter>();
+        view.shooter.input = Make<VELVEREN.Util.InputManager>("input", shooter.transform);
+        shooter.SetActive(true);
+        go.SetActive(true);
+        view.StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        EngineLoop.RunFrame();
+        return view;
+    }
+
+    // Job 5: the practice battle spawns the enemy of its scheme (row 1: monster 1), which makes for
+    // the player and strikes: the player loses a fifth of a full life. A head shot kills it.
+    [Fact]
+    public void SpawnedEnemyWalksUpAndStrikesThePlayer()
+    {
+        GameObject prefab = Resources.Load<GameObject>("Monster/1");
+        prefab.AddComponent<NavMeshAgent>();
+        prefab.AddComponent<Animator>();
+        prefab.AddComponent<TargetObject>().life = 1;
+        prefab.AddComponent<EnemyCtrl>();
+        PracticeShootView view = StartPractice();
+        PlayerPro pro = (PlayerPro)typeof(BaseShootView).GetField("playerPro", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+
+        for (int i = 0; i < 900 && pro.hp == 100; i++)
+            EngineLoop.RunFrame();
+        Assert.Equal(80, pro.hp);
+        EnemyCtrl enemy = UnityEngine.Object.FindObjectOfType<EnemyCtrl>();
+        Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Attack, enemy.fsmManager.curStateIndex);
+        Assert.True(Vector3.Distance(enemy.transform.position, view.mainCamera.transform.position) <= 3f);
+
+        enemy.GetComponent<TargetObject>().hitArrow(Shot(null, "head"), new ShootData { hitDamage = 1 });
+        Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Die, enemy.fsmManager.curStateIndex);
+    }
+
     private static ZombieBeAttackContrl MakeZombie(out MeshRenderer legMesh, out Collider legCollider)
     {
         GameObject go = new GameObject("zombie");
         ZombieBeAttackContrl zombie = go.AddComponent<ZombieBeAttackContrl>();
         zombie.Control = new GameObject("control").AddComponent<Control>();
+        zombie.Control.Animation = zombie.Control.gameObject.AddComponent<Animator>();
         go.AddComponent<TargetObject>().life = 20;
         // The prefab's bottom and head colliders, which the zombie switches off as it goes.
         new GameObject("BottomCollider").AddComponent<BoxCollider>().transform.SetParent(go.transform);
@@ -164,6 +238,35 @@ public class AreaFTests : EngineTest
         Assert.True(plate.GetComponent<Rigidbody>().useGravity);
     }
 
+    // Job 6: a zombie shot dead in the boss head breaks apart (its pieces go free) and gives the
+    // zone's boss fragments (FragmentConfig KillBoss0); a blast kill flings its pieces, gravity off.
+    [Fact]
+    public void ZombieDeathBreaksItApartAndDropsFragments()
+    {
+        GlobalDataManager.fragment = 0;
+        Rigidbody[] pieces = new Rigidbody[2];
+        ZombieBeAttackContrl[] zombies = new ZombieBeAttackContrl[2];
+        for (int i = 0; i < 2; i++)
+        {
+            zombies[i] = MakeZombie(out _, out _);
+            zombies[i].partsOuterRoot = Child(zombies[i].gameObject, "Outer");
+            zombies[i].partsInnerRoot = Child(zombies[i].gameObject, "Inner");
+            pieces[i] = Child(zombies[i].partsInnerRoot, "piece").AddComponent<Rigidbody>();
+            pieces[i].gameObject.AddComponent<BoxCollider>();
+            pieces[i].isKinematic = true;
+        }
+        EngineLoop.RunFrame();
+
+        zombies[0].GetComponent<TargetObject>().hitArrow(Shot(new GameObject("x15-1.ManHead").AddComponent<BoxCollider>()), new ShootData { hitDamage = 20 });
+        Assert.False(pieces[0].isKinematic);
+        Assert.True(pieces[0].useGravity);
+        Assert.Equal(5, GlobalDataManager.fragment);
+
+        zombies[1].GetComponent<TargetObject>().hitArrow(Shot(), new ShootData { hitDamage = 20, damageType = DamageType.EXPLOSION });
+        Assert.True(zombies[1].hasBeenBoomKilled);
+        Assert.False(pieces[1].isKinematic || pieces[1].useGravity);
+    }
+
     // Job 6: the time bomb counts its time down on screen and blows up when it runs out; a shot
     // that takes a bomb's last life blows it up at once.
     [Fact]
@@ -201,7 +304,8 @@ public class AreaFTests : EngineTest
         Assert.True(bomb == null);
     }
 
-    // Job 28: a shot crushes a breakable block into falling pieces and scores it.
+    // Job 28: a block of 3 lives stands two shots; the third crushes it into falling pieces and
+    // scores it.
     [Fact]
     public void ShotCrushesABlockIntoPiecesAndScores()
     {
@@ -217,8 +321,12 @@ public class AreaFTests : EngineTest
         GameObject piece = new GameObject("piece");
         piece.transform.SetParent(block.partsModel.transform);
         TargetObject target = go.AddComponent<TargetObject>();
-        target.life = 1;
+        target.life = 3;
 
+        target.hitArrow(Shot(), new ShootData { hitDamage = 1 });
+        target.hitArrow(Shot(), new ShootData { hitDamage = 1 });
+        Assert.True(block.model.activeSelf);
+        Assert.Null(piece.GetComponent<Rigidbody>());
         target.hitArrow(Shot(), new ShootData { hitDamage = 1 });
         Rigidbody body = piece.GetComponent<Rigidbody>();
         Assert.False(block.model.activeSelf);
@@ -262,21 +370,42 @@ public class AreaFTests : EngineTest
         Assert.Equal(1, mediator.killCount);
     }
 
-    // Job 28: only the blocks whose rows the level opens let their models fall.
+    // Job 28: a block that strikes something fast enough opens its row (its model falls); a
+    // platform moves its children along with it.
     [Fact]
-    public void OpenedRowsLetTheirBlocksFall()
+    public void StruckBlockOpensItsRowAndAPlatformCarriesItsChildren()
     {
         PhysicPlayBreakCtrl block = new GameObject("block").AddComponent<PhysicPlayBreakCtrl>();
         block.gameObject.AddComponent<TargetData>().targetDataID = 7;
         block.model = new GameObject("model");
         block.model.transform.SetParent(block.transform);
-        Rigidbody body = block.model.AddComponent<Rigidbody>();
-        body.isKinematic = true;
+        Rigidbody model = block.model.AddComponent<Rigidbody>();
+        model.isKinematic = true;
+        GameObject handlerGo = new GameObject("handler");
+        handlerGo.SetActive(false);
+        PhysicPlayCollusionHandler handler = handlerGo.AddComponent<PhysicPlayCollusionHandler>();
+        handler.breakCtrl = block;
+        handler.openRigiSpeed = 2f;
+        handler.dropGroundSpeed = 100f;
+        Rigidbody falling = handlerGo.AddComponent<Rigidbody>();
+        handlerGo.SetActive(true);
+        falling.velocity = Vector3.down;
+        Call(handler, "OnCollisionEnter", new Collision());
+        Assert.True(model.isKinematic);
+        falling.velocity = Vector3.down * 3f;
+        Call(handler, "OnCollisionEnter", new Collision());
+        Assert.False(model.isKinematic);
 
-        block.OnOpenRigibody(new List<int> { 8 });
-        Assert.True(body.isKinematic);
-        block.OnOpenRigibody(new List<int> { 7, 8 });
-        Assert.False(body.isKinematic);
+        GameObject platform = new GameObject("platform");
+        Transform rider = new GameObject("rider").transform;
+        rider.SetParent(platform.transform);
+        rider.position = new Vector3(0f, 1f, 0f);
+        PhysicPlayMoveCtrl move = platform.AddComponent<PhysicPlayMoveCtrl>();
+        move.moveDestPos = new Vector3(4f, 0f, 0f);
+        move.during = 1f;
+        move.animationCurve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
+        EngineLoop.Run(90);
+        Assert.Equal(new Vector3(4f, 1f, 0f), rider.position);
     }
 
     // Job 28: a shot pushes a physics enemy off its pose and the one that takes its last life

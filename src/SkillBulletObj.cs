@@ -16,7 +16,13 @@ public class SkillBulletObj
         // Multiplying on the right turns the bullet about its own local axes, after the aim.
         bullet.rotation *= Quaternion.Euler(-90, 0, -90);
 
-        return false;
+        // A bullet that has reached the player strikes: the battle takes its damage off the
+        // player's life.
+        ShootMediator mediator = GameConfig.Instance.mMediator;
+        if (Vector3.Distance(bullet.position, TargetPlayerPos) > 1f || mediator == null || mediator.onPlayerBeAttack == null)
+            return false;
+        mediator.onPlayerBeAttack(bulletDamage, false);
+        return true;
     }
 
     public int GetMaxDefence()

@@ -57,8 +57,12 @@ public class TargetStateContrlUI : MonoBehaviour
 		Init(targetMgr, currRound, targetMgr.GetRemainEnemys(currRound));
 	}
 
+	// The count shows the round's targets still standing.
 	public void SetTargetCount(TargetManager targetMgr, int currRound)
 	{
+		residueTargetCount = targetMgr.GetRemainEnemys(currRound);
+		if (targetCount != null)
+			targetCount.text = residueTargetCount.ToString();
 	}
 
 	public void PlayReadyAni()
@@ -84,8 +88,11 @@ public class TargetStateContrlUI : MonoBehaviour
 			targetCount.text = residueTargetCount.ToString();
 	}
 
+	// The targets are out: each marker starts following its target.
 	public void OnTargetActive()
 	{
+		foreach (KeyValuePair<TargetObject, TargetItemUI> sign in dicTargetSign)
+			sign.Value.OnTargetActive(0f, sign.Key);
 	}
 
 	public void OnChangeTargetSpeed()

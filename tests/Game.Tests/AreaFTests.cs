@@ -42,11 +42,14 @@ public class AreaFTests : EngineTest
         return sr;
     }
 
-    // Job 4: level 2 has two rounds. Its battle shows round 0 (rows 1 and 2); a shot takes the
-    // weapon's damage off a target's life; once round 0 is cleared round 1 (row 2) loads and shows.
+    // Job 4: level 2 has two rounds. Its battle shows round 0 (rows 1 and 2; row 1's prefab has a
+    // spawn point); a shot takes the weapon's damage off a target's life; once round 0 is cleared
+    // round 1 (row 2) loads and shows.
     [Fact]
     public void LevelRoundsLoadShowAndGiveWayAsTheyAreCleared()
     {
+        GameObject prefab = Resources.Load<GameObject>("target/round_target");
+        prefab.AddComponent<TargetNode>().spawn = Child(prefab, "spawn").transform;
         TargetManager manager = StartBattle(2).targetMgr;
         List<TargetObject> round = manager.GetRoundTargets(0);
         Assert.Equal(new[] { 1, 2 }, round.ConvertAll(t => t.NodeSelf.ID));
@@ -305,14 +308,16 @@ public class AreaFTests : EngineTest
     }
 
     // Job 28: a block of 3 lives stands two shots; the third crushes it into falling pieces and
-    // scores it.
+    // scores it. It is oil: its blast kills the level's target 2 away.
     [Fact]
     public void ShotCrushesABlockIntoPiecesAndScores()
     {
-        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        TargetObject levelTarget = StartBattle().targetMgr.GetRoundTargets(0)[0];
         ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("block");
+        go.transform.position = levelTarget.transform.position + Vector3.back * 2f;
         PhysicPlayBreakCtrl block = go.AddComponent<PhysicPlayBreakCtrl>();
+        block.elementType = PhysicPlayBreakCtrl.PhysicElementType.Oil;
         block.model = new GameObject("model");
         block.model.transform.SetParent(go.transform);
         block.partsModel = new GameObject("parts");
@@ -334,6 +339,7 @@ public class AreaFTests : EngineTest
         Assert.False(body.isKinematic);
         Assert.Equal(1, mediator.killCount);
         Assert.True(target.isDeath);
+        Assert.True(levelTarget.isDeath);
 
         EngineLoop.Run(120);
         Assert.True(piece == null);

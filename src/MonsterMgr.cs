@@ -98,5 +98,8 @@ public class MonsterMgr : MonoBehaviour
         BattleRoomManager.Instance.MatchPathForEnemy(monster.GetComponent<EnemyCtrl>(), round);
         monsters.Add(monster);
         next++;
+        EnemyCtrl enemy = monster.GetComponent<EnemyCtrl>();
+        if (enemy != null)
+            enemy.OnInit();
     }
 }

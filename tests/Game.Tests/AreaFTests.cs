@@ -156,7 +156,6 @@ public class AreaFTests : EngineTest
         view.shooter.input = Make<VELVEREN.Util.InputManager>("input", shooter.transform);
         shooter.SetActive(true);
         go.SetActive(true);
-        view.StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
         EngineLoop.RunFrame();
         return view;
     }

@@ -85,6 +85,8 @@ public class BaseShootView : MonoBehaviour {
             quarolio.FieldDataDefine fieldCfg,
             quarolio.FieldShapeDataDefine fieldShapeCfg) {
         this.challengeCfg = challengeCfg;
+        // The level order being played (0 for the first level).
+        GameSys.Instance.CurOrder = challengeCfg.level - 1;
         // The battle's own mediator, which its enemies and targets reach through the game's config.
         GameConfig.Instance.mMediator = mMediator = new ShootMediator { mainCamera = mainCamera };
         if (fieldMgr == null)

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System;
+using System.Linq;
 using VELVEREN.Data;
 using Firebase.Analytics;
 using VELVEREN.Sound;
@@ -77,6 +78,10 @@ public partial class BattleResultPanel : MonoBehaviour
 
     private void Awake()
     {
+        BtnReward.onClick.AddListener(OnClickReward);
+        BtnReplay.onClick.AddListener(Replay);
+        BtnFailReplay.onClick.AddListener(Replay);
+        BtnFailHome.onClick.AddListener(BackBtnOnClick);
     }
 
     private void SetPathPostion()
@@ -218,6 +223,8 @@ public partial class BattleResultPanel : MonoBehaviour
             // Both fields now point to the same list instance.
             BoxRewardLevels = BoxLVForNewVersion;
         }
+        // Keys (and coins) wait at the box levels from the key-opening level on.
+        KeyRewardLevels = BoxRewardLevels.Where(l => l >= RewardKeyOpenLevel).Distinct().ToList();
 
         KeyContainer.GetComponent<Text>().text = "";
         Animation.AddClip(Animation.GetComponentInChildren<Animation>().GetClip("Close"), "Close");
@@ -230,8 +237,11 @@ public partial class BattleResultPanel : MonoBehaviour
         //战斗进度条
         CreateBoxs(false);
 
+        KeysAnim(IsNewRewardLevel);
+
         //创建箭头走到下一宝箱位置
         ArrowAnim();
+        MoveAnim();
     }
     private void CreateBoxs(bool gunInEnd)
     {
@@ -372,7 +382,7 @@ public partial class BattleResultPanel : MonoBehaviour
                 {
                     // Other methods find these items by their "dot_" names, so the name format
                     // must stay in step with those lookups.
-                    clone.name = "dot_" + (IndexLevel + 1) + "_" + (i + 1);
+                    clone.name = "dot_" + (IndexLevel + 1) + "_1";
                     // Overrides the ItemOffsetY position. With IndexLevel 2, the box sits at y
                     // 1740 and its line at x -1700.
                     clone.transform.localPosition = new Vector2(0, IndexLevel * pathOffset + 40);//路径上突出于中心（路径中心已上移判断中心位置）
@@ -381,7 +391,8 @@ public partial class BattleResultPanel : MonoBehaviour
                     lineClone.transform.localPosition = new Vector2(-1 * (IndexLevel * pathOffset), ItemOffsetY - 150);
                     lineClone.name = "line_" + (IndexLevel + 1) + "_" + (i + 1);
 
-                    if (CurrLevel >= IndexLevel + 1)
+                    // Boxes up to the best level reached show as passed.
+                    if (MaxLevel >= IndexLevel + 1)
                         clone.GetComponent<BattleResultItem>().SetBoxState(1);//说明已经完成的关卡宝箱显示结果
                     else
                     {
@@ -563,7 +574,7 @@ public partial class BattleResultPanel : MonoBehaviour
 
     private BattleResultItem FindRewardItem(int index)
     {
-        return null;
+        return Items.Find(item => item.Index == index);
     }
 
     private void BtnEnabled(bool isWin)
@@ -596,6 +607,7 @@ public partial class BattleResultPanel : MonoBehaviour
                 KeyContainer.transform.parent.Find("dot_" + KeyRewardLevels[i] + "_1").transform.GetChild(17).gameObject.SetActive(true);
                 GameObject.Find("dot_" + KeyRewardLevels[i] + "_1").transform.GetChild(0).GetComponent<Animation>().Play("Open");
                 GameObject.Find("dot_" + KeyRewardLevels[i] + "_1").transform.GetChild(13).GetComponent<Button>().interactable = false;
+                ShowSlotMachine();
                 break;
             }
         }

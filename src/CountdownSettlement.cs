@@ -134,6 +134,8 @@ public class CountdownSettlement : MonoBehaviour
         // so the panel keeps its proportions.
         float scale = Game.self.bgRight.settlement.aniScale;
         transform.localScale = new Vector3(scale, scale, scale);
+        // The settlement sits in the battle screen that it settles.
+        view = GetComponentInParent<ShootView>();
     }
     private void OnDestroy()
     {
@@ -214,11 +216,15 @@ public class CountdownSettlement : MonoBehaviour
             //扔到奶牛场
             JavaScriptInterface.Inst.call_FF_BonusBox(param, view.MilkRewardItemID);
         }
+        PlayfigureAni(0.5f);
     }
 
+    // The reward of the 2D unlock panel: the amounts to settle, with that panel shown.
     public void OnSettleRewardCurrency(int dollars, int diamonds, UnlockPanel unlockPanel)
     {
-
+        this.dollars = dollars;
+        this.diamonds = diamonds;
+        unlockPanel.gameObject.SetActive(true);
     }
 
     //开启金币炮台的三星奖励动画
@@ -233,7 +239,7 @@ public class CountdownSettlement : MonoBehaviour
         //兵营数据
         sys.SoldierSystem.SetCoin(MoneySys.Instance.ContributionNum);
         sys.SoldierSystem.AddSoldier(MoneySys.Instance.SoldierNum);
-
+        PlayfigureAni(0.5f);
     }
 
     //播放进入动画
@@ -258,6 +264,7 @@ public class CountdownSettlement : MonoBehaviour
     {
         gameObject.SetActive(true);
         SetButtonLanguage();
+        clickToReceive.gameObject.SetActive(true);
         UIMask.Instance.PlayNormalMask(() =>
         {
             PalyEnterAni();
@@ -270,9 +277,11 @@ public class CountdownSettlement : MonoBehaviour
             // or a single click runs each handler more than once.
             doubleReward.onClick.AddListener(() =>
             {
-                view.OnDoubleTakeCurrency();
-                doubleTips.sprite = GetDoubleTipsSprite();
-                ReceiveDoubleCurrency();
+                view.OnDoubleTakeCurrency(() =>
+                {
+                    doubleTips.sprite = GetDoubleTipsSprite();
+                    ReceiveDoubleCurrency();
+                });
             });
             clickToReceive.onClick.AddListener(ReceiveCurrency);
 
@@ -413,7 +422,11 @@ public class CountdownSettlement : MonoBehaviour
     /// </summary>
     private void ReceiveDoubleCurrency()
     {
-        // This tests the stored totals before the displayed amounts are added to them.
+        if (view.IsMoneyScene())
+        {
+            dollars += int.Parse(dollarText.text);
+            diamonds += int.Parse(diamondText.text);
+        }
         if (dollars == 0 && diamonds == 0)
         {
             TipOfNoEnoughCoin();
@@ -422,26 +435,13 @@ public class CountdownSettlement : MonoBehaviour
 
         if (view.IsMoneyScene())
         {
-            int newDollars = int.Parse(dollarText.text);
-            int newDiamonds = int.Parse(diamondText.text);
-            dollars += newDollars;
-            diamonds += newDiamonds;
-            if (MoneySys.Instance.GameType == (int)GameType.TreasureShoot && dollars == 0 && diamonds == 0)
-            {
-                TipOfNoEnoughCoin();
-                DebugEx.LogError("没有获取到泰坦币 异常2");
-                return;
-            }
-            // A first credit at twice the totals happens here, and a second at once the totals
-            // comes after SettleOther finishes. With dollars at 10, that adds 20 and then 10,
-            // which is 30 in all.
+            // The double pays twice the totals, once.
             SetCurrency(2);
             doubleReward.gameObject.SetActive(false);
             //主界面播放双倍领领取的动画
             UIMask.Instance.PlayCloseMask();
             ani.PlayAniAction(ActionType.SettleOther, () =>
             {
-                SetCurrency(1);
                 rewardLoading.gameObject.SetActive(false);
                 clickToReceive.gameObject.SetActive(false);
                 ani.PlayAniAction(ActionType.LavaAni, OnReceiveComplete);
@@ -532,6 +532,9 @@ public class CountdownSettlement : MonoBehaviour
     /// <param name="multiple">倍数</param>
     private void SetCurrency(int multiple = 1)
     {
+        // A settlement is paid once: its claim buttons take no more clicks.
+        clickToReceive.onClick.RemoveAllListeners();
+        doubleReward.onClick.RemoveAllListeners();
         if (view.IsMoneyScene())
         {
             // In money scenes dollars become money and diamonds become soldier count. Elsewhere

@@ -28,6 +28,12 @@ public partial class CrownSettlementPanel : MonoBehaviour
     private int dollar;
 
     public Button mButton;
+
+    // The panel sits in the battle screen that it settles.
+    private void Awake()
+    {
+        view = GetComponentInParent<ShootView>();
+    }
     /// <summary>
     /// Adds the score and the multiplied coins to the level record, then shows the panel.
     /// SettleCoin must run first because it fills the coin total and the base and extra gold on
@@ -39,6 +45,7 @@ public partial class CrownSettlementPanel : MonoBehaviour
         int coin = SettleCoin(param);
         view.ctrl.model.level.AddValue(ModelDefine.DataType.Score, param.score);
         view.ctrl.model.level.AddValue(ModelDefine.DataType.CoinCount, coin);
+        DataMgr.Purse.AddCoin(coin);
 
         // The next challenge's ID is taken as this one plus one. With no config, challenge 0 is
         // checked instead.

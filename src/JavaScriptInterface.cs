@@ -1,8 +1,8 @@
 using UnityEngine;
 using VELVEREN.Data;
 
-// The bridge to the page hosting the game: hands it the bonus box of a settlement. No page hosts
-// this build, so each call is written to the log and kept as the last one sent.
+// The bridge to the page hosting the game: hands it the bonus box of a settlement, written to the
+// log and kept as the last one sent; the box's coins go into the player's coins.
 public class JavaScriptInterface
 {
     public static readonly JavaScriptInterface Inst = new JavaScriptInterface();
@@ -13,5 +13,8 @@ public class JavaScriptInterface
     {
         LastCall = "call_FF_BonusBox(" + (param.HasValue ? param.Value.DollarChange + "," + param.Value.DiamondChange : "null") + "," + itemId + "," + isWin + "," + isDouble + ")";
         Debug.Log(LastCall);
+        // The settlement's dollars, or on a double the reward just settled once more.
+        MutiRewardDatas datas = DataHelper.CurRewardDatas;
+        DataMgr.Purse.AddCoin(param.HasValue ? param.Value.DollarChange : isDouble && datas != null ? datas.DollarChange * datas.Multiple : 0);
     }
 }

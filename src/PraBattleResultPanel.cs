@@ -97,6 +97,8 @@ public partial class PraBattleResultPanel : MonoBehaviour
 	{
 		// The round's coins: each enemy killed pays the level's bullet coins, each head shot its
 		// combo coins, each hp left one coin, and a won level its one-star coins.
+		gameView = GameView.instance;
+		gameView.bParam.param.IsWin = param.win;
 		LevelDefine level = LevelSys.Instance().GetLevelDefineById(param.currlevel);
 		int kill = param.killEnemeys * level.coinsBullet;
 		int head = param.headShot * level.coinsCombo;
@@ -191,6 +193,7 @@ public partial class PraBattleResultPanel : MonoBehaviour
 				PlayerPrefs.SetInt(MyConfig.Enter_Reward_Inter, 0);
 			}
 		}
+		EnterMainPanel();
 	}
 
 	private void EnterMainPanel()
@@ -217,8 +220,10 @@ public partial class PraBattleResultPanel : MonoBehaviour
 			}
 		}
 
-        // Coins are added before the stage advances, on both win and loss.
-        MyCoinsInfoManager.Instance.AddCoins(sumCoins);
+        // Coins are added before the stage advances, on both win and loss, unless the ad's double
+        // already paid them.
+        if (!IsDouble)
+            MyCoinsInfoManager.Instance.AddCoins(sumCoins);
 
 		if (gameView.isWin)
 		{
@@ -275,7 +280,7 @@ public partial class PraBattleResultPanel : MonoBehaviour
         MyStageInfoManager.Instance.curStageTableId = Facade.Instance<MyStageManager>().currentStage.StageId;
 
 		// IsDouble is false for the first tap, which uses the Advertisements branch. Once that
-		// doubling finishes, later taps use AdMgr.
+		// doubling is paid, later taps use AdMgr.
 		if (IsDouble)
 		{
 			if (StaticConstants.CanShowInterstitalAND)
@@ -319,14 +324,13 @@ public partial class PraBattleResultPanel : MonoBehaviour
 				if (success)
 				{
 					MyCoinsInfoManager.Instance.AddCoins(sumCoins);
+					// Set at once, so the coins just paid are not paid again on leaving.
+					IsDouble = true;
 					DoDigitalGrowth(totalCoins, sumCoins / 2, sumCoins, () =>
 					{
 						goHasAd.gameObject.SetActive(false);
 						btn_AD.gameObject.SetActive(false);
 						goNoAd.gameObject.SetActive(true);
-						// IsDouble is set only after the count-up completes, so the branch
-						// switches only then.
-						IsDouble = true;
 					});
 					aniDouble.Play("Anim_ShipJump");
 

@@ -482,6 +482,13 @@ public class PracticeShootView : BaseShootView
 		   		LuaClient.CallFunction("GlobalLuaHandler.OpenBattleItemsPanel", new object[0]);
 		   	} else if(uitask_name == "ShootSuccessUITask") {
 		   		AW.Statistics.kShootSuccessDisplay.Report();
+		   	} else if(uitask_name == "GameOverUITask") {
+		   		// The game-over panel shows the battle's result on the screen it holds.
+		   		PlayerShootParam param = (PlayerShootParam)task.param;
+		   		foreach (PraBattleResultPanel result in task.panel.GetComponentsInChildren<PraBattleResultPanel>())
+		   			result.showWinOrLose(param);
+		   		foreach (BattleResultPanel result in task.panel.GetComponentsInChildren<BattleResultPanel>())
+		   			result.ShowWinOrLose(param, null);
 		   	}
         };
 	}
@@ -529,6 +536,13 @@ public class PracticeShootView : BaseShootView
 	private void ShootFinished()
 	{
         Debug.LogError("!ShootFinished!ShootStatics.SetScoreZero();");
+		// The battle's numbers for its result: won when every enemy is down and the player stands.
+		PlayerShootParam param = PlayerShootParam.create();
+		param.win = gameResult.isAllMonsterClearFlag && !playerPro.isDead();
+		param.currlevel = challengeCfg.level;
+		param.cur_round = GameSys.Instance.CurOrder;
+		param.residueHp = playerPro.hp;
+		param.score = param.money = (int)ShootStatics.Score;
 		ShootStatics.SetScoreZero();
 		// The clear-edition achievement counts only when all monsters were cleared.
 		if (gameResult.isAllMonsterClearFlag)
@@ -538,7 +552,7 @@ public class PracticeShootView : BaseShootView
 		// The game-over task is queued only from TryShowTH's callback.
 		th.TryShowTH(delegate
 		{
-			uiTasks.TryAddUITask("GameOverUITask", null);
+			uiTasks.TryAddUITask("GameOverUITask", param);
 			uiTasks.Start();
 		});
 	}

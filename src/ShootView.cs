@@ -53,9 +53,13 @@ public class ShootView : MonoBehaviour
     }
 
     // The double of a money scene: the rewarded ad, after which the settlement pays the double.
-    public void OnDoubleTakeCurrency()
+    public void OnDoubleTakeCurrency(System.Action onDouble)
     {
-        Advertisements.Instance.ShowRewardedVideo(new AdParam { Pos = "Double" }, (success, reward, amount) => { });
+        Advertisements.Instance.ShowRewardedVideo(new AdParam { Pos = "Double" }, (success, reward, amount) =>
+        {
+            if (success)
+                onDouble();
+        });
     }
 
     // The double elsewhere: after the rewarded ad, the contribution and soldiers just settled are

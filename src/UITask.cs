@@ -3,6 +3,8 @@ public class UITask
 {
     private readonly string name;
     public readonly object param;
+    // The panel shown for the step, once it is started.
+    public UnityEngine.GameObject panel;
 
     public UITask(string name, object param)
     {

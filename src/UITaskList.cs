@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// The UI steps queued for the battle's end, started in order: each is announced, then its panel
-// (prefab/uipanel/<name>) is shown.
+// The UI steps queued for the battle's end, started in order: each one's panel
+// (prefab/uipanel/<name>) is shown, then the step is announced with it.
 public class UITaskList
 {
     public event Action<UITask> OnStart;
@@ -24,9 +24,9 @@ public class UITaskList
         tasks.Clear();
         foreach (UITask task in running)
         {
+            task.panel = AWUtils.LoadPrefabFromAssetBundle("prefab/uipanel/" + task.GetUITaskName());
             if (OnStart != null)
                 OnStart(task);
-            AWUtils.LoadPrefabFromAssetBundle("prefab/uipanel/" + task.GetUITaskName());
         }
     }
 }

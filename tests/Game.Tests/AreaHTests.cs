@@ -31,39 +31,45 @@ public class AreaHTests : EngineTest
     private class ResultScene
     {
         public BattleResultPanel panel;
-        public GameObject win, fail, dots, endEffect;
-        public Button next, replay;
+        public GameObject win, fail, dots, keys, endEffect;
+        public Button next, replay, reward;
     }
 
-    private static ResultScene MakeResultScene()
+    // The level result panel as its prefab holds it, on go (left for the caller to start).
+    private static ResultScene BuildResult(GameObject go)
     {
         ResultScene s = new ResultScene();
-        s.panel = Make<BattleResultPanel>("BattleResultPanel");
-        Transform root = s.panel.transform;
-        s.win = new GameObject("Win");
-        s.win.transform.SetParent(root, false);
+        s.panel = go.AddComponent<BattleResultPanel>();
+        Transform root = go.transform;
+        s.win = Child(go, "Win");
         Make<Text>("Level", s.win.transform);
-        s.fail = new GameObject("Fail");
-        s.fail.transform.SetParent(root, false);
+        s.fail = Child(go, "Fail");
         Make<Image>("Title", s.fail.transform).enabled = false;
         Make<Text>("Level", s.fail.transform);
         s.next = Make<Button>("Next", root);
         s.next.interactable = false;
         s.replay = Make<Button>("Replay", root);
-        s.dots = new GameObject("Dots");
-        s.dots.transform.SetParent(root, false);
+        s.reward = Make<Button>("Reward", root);
+        s.dots = Child(go, "Dots");
+        s.keys = Make<Text>("Keys", s.dots.transform).gameObject;
+        Make<Image>("Icon", s.keys.transform);
         BattleResultItem item = Make<BattleResultItem>("PosItem", root);
-        foreach (string part in new[] { "Box", "Key", "Coin", "weapon" })
+        string[] parts = { "Box", "Key", "Coin", "weapon", "KeyClose", "box_1(Clone)" };
+        for (int i = 0; i < 18; i++)
         {
-            GameObject child = new GameObject(part);
-            child.transform.SetParent(item.transform, false);
+            GameObject child = Child(item.gameObject, i < parts.Length ? parts[i] : "c" + i);
             child.SetActive(false);
-            Set(item, part, child);
+            if (i < 4)
+                Set(item, parts[i], child);
+            if (i == 12 || i == 13)
+                child.AddComponent<Button>();
         }
+        item.transform.GetChild(0).gameObject.AddComponent<Image>();
+        item.transform.GetChild(0).gameObject.AddComponent<Animation>();
         Set(item, "Anim", item.gameObject.AddComponent<Animation>());
         ShopWeaponUI weaponUI = Make<ShopWeaponUI>("WeaponUI", root);
         Set(weaponUI, "image", weaponUI.gameObject.AddComponent<Image>());
-        new GameObject("Arrow");
+        Child(go, "Arrow");
         s.endEffect = new GameObject("EndEffect");
         s.endEffect.SetActive(false);
         global::Player.Captain = new GameObject("Captain");
@@ -73,136 +79,200 @@ public class AreaHTests : EngineTest
         Set(s.panel, "FailState", s.fail);
         Set(s.panel, "BtnNext", s.next);
         Set(s.panel, "BtnReplay", s.replay);
+        Set(s.panel, "BtnReward", s.reward);
+        Set(s.panel, "BtnFailHome", Make<Button>("Home", root));
+        Set(s.panel, "BtnFailReplay", Make<Button>("FailReplay", root));
         Set(s.panel, "TxtDollar", Make<Text>("Dollar", root));
-        Set(s.panel, "KeyContainer", Make<Text>("Keys", root).gameObject);
-        Set(s.panel, "Container", new GameObject("Container"));
+        Set(s.panel, "KeyContainer", s.keys);
+        Set(s.panel, "Container", Child(go, "Container"));
         Set(s.panel, "Dots", s.dots);
         Set(s.panel, "PosItem", item.gameObject);
-        Set(s.panel, "linePoint", new GameObject("Line"));
+        Set(s.panel, "linePoint", Child(go, "Line"));
         Set(s.panel, "WinAnim", Make<Animation>("WinAnim", root));
         s.panel.weaponUI = weaponUI;
         s.panel.weaponUIDarts = weaponUI;
-        GameSys.Instance.CurOrder = 2;
         return s;
     }
 
-    // Job 9: a won level shows the win state, the boxes passed on the progress path and the next
-    // one, plays the captain's end effect and enables the next-level button 2 s later.
-    [Fact]
-    public void WonLevelShowsWinStateAndBoxProgressAndEnablesNextLevel()
+    // The game-over panel of the battle's end, as its prefab holds it.
+    private static GameObject GameOverPrefab()
     {
-        ResultScene s = MakeResultScene();
+        return Resources.Load<GameObject>("prefab/uipanel/GameOverUITask");
+    }
+
+    // The practice battle of the challenge, played until the player dies and the relive offer runs out.
+    private static void LoseBattle(int challenge)
+    {
+        PracticeShootView view = AreaGTests.MakeBattle(challenge);
+        for (int i = 0; i < 3; i++)
+            view.OnPlayerBeAttack(34, false);
+        EngineLoop.Run(170);
+    }
+
+    // Job 9: the battle's end opens the level result with that battle's level (challenge 2 is level
+    // 2) and its loss, the replay button 2 s later; replay switches to that level's fight.
+    [Fact]
+    public void TheBattlesEndOpensTheLevelResultAndReplaySwitchesToItsLevel()
+    {
+        StartData();
+        BuildResult(GameOverPrefab());
+        LoseBattle(2);
+
+        BattleResultPanel panel = Object.FindObjectOfType<BattleResultPanel>();
+        Transform fail = panel.transform.Find("Fail");
+        Assert.True(fail.gameObject.activeSelf);
+        Assert.False(panel.transform.Find("Win").gameObject.activeSelf);
+        Assert.Equal("2", fail.GetComponentInChildren<Text>().text);
+        Assert.True(fail.Find("Title").GetComponent<Image>().enabled);
+        Assert.False(panel.transform.Find("Next").gameObject.activeSelf);
+        Assert.Empty(panel.transform.Find("Dots").GetComponentsInChildren<BattleResultItem>());
+
+        panel.transform.Find("Replay").GetComponent<Button>().onClick.Invoke();
+        EngineLoop.RunFrame();
+        Assert.True(panel == null);
+        Assert.Equal(2, GameSys.Instance._ModelMgr.GetModel<UserProxy>().miscData.major_info.stage_id);
+        Assert.Equal("Fight", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+    }
+
+    // A won level (in the battle of challenge 2) shows the win state, the boxes passed up to the
+    // best round and the next one, keys and coins at the key levels; the key of the next level
+    // flies in with the box count, the next button comes 2 s later, and the reward shows the money
+    // and closes that box's claim.
+    [Fact]
+    public void WonLevelShowsBoxesKeysAndNextThenTheRewardShowsTheMoney()
+    {
+        AreaGTests.MakeBattle(2);
+        GameObject go = new GameObject("BattleResultPanel");
+        go.SetActive(false);
+        ResultScene s = BuildResult(go);
+        go.SetActive(true);
         PlayerShootParam param = PlayerShootParam.create();
         param.win = true;
-        param.cur_round = 2;
+        param.highest = 3;
+        param.box = 5;
+        param.money = 40;
 
         s.panel.ShowWinOrLose(param, null);
         EngineLoop.RunFrame();
 
         Assert.True(s.win.activeSelf);
         Assert.False(s.fail.activeSelf);
-        Assert.Equal("3", s.win.GetComponentInChildren<Text>().text);
+        Assert.Equal("2", s.win.GetComponentInChildren<Text>().text);
         Assert.True(s.endEffect.activeSelf);
-        Assert.False(s.replay.gameObject.activeSelf);
         Assert.False(s.next.interactable);
-        string[] boxes = s.dots.GetComponentsInChildren<BattleResultItem>().Select(i => i.name).ToArray();
-        Assert.Equal(new[] { "dot_1_1", "dot_2_2", "dot_3_3" }, boxes);
+        BattleResultItem[] items = s.dots.GetComponentsInChildren<BattleResultItem>();
+        Assert.Equal(new[] { "dot_1_1", "dot_2_1", "dot_3_1", "dot_4_1" }, items.Where(i => i.name.StartsWith("dot_")).Select(i => i.name));
+        Assert.Equal(6, items.Count(i => i.transform.Find("Key").gameObject.activeSelf));
+        Assert.Equal(6, items.Count(i => i.transform.Find("Coin").gameObject.activeSelf));
 
-        EngineLoop.Run(65);
-        Assert.True(s.next.gameObject.activeSelf);
+        EngineLoop.Run(130);
+        Assert.Equal("5", s.keys.GetComponent<Text>().text);
         Assert.True(s.next.interactable);
+
+        s.reward.onClick.Invoke();
+        Assert.Equal("40", s.panel.transform.Find("Dollar").GetComponent<Text>().text);
+        Assert.False(GameObject.Find("dot_2_1").transform.GetChild(12).GetComponent<Button>().interactable);
     }
 
-    // A lost level shows the lose state with its title and the replay button, not the next one.
+    // While the login flow runs a level switch does nothing: the panel stays and nothing is sent.
     [Fact]
-    public void LostLevelShowsLoseStateAndReplay()
-    {
-        ResultScene s = MakeResultScene();
-        PlayerShootParam param = PlayerShootParam.create();
-
-        s.panel.ShowWinOrLose(param, null);
-        EngineLoop.Run(65);
-
-        Assert.True(s.fail.activeSelf);
-        Assert.False(s.win.activeSelf);
-        Assert.True(s.fail.transform.Find("Title").GetComponent<Image>().enabled);
-        Assert.Equal("3", s.fail.GetComponentInChildren<Text>().text);
-        Assert.True(s.replay.gameObject.activeSelf);
-        Assert.False(s.next.gameObject.activeSelf);
-        Assert.Empty(s.dots.GetComponentsInChildren<BattleResultItem>());
-    }
-
-    // A level switch sends the stage entry, leaves the panel and opens the fight scene; while the
-    // login flow runs it does nothing: the panel stays and nothing is sent.
-    [Fact]
-    public void LevelSwitchGoesToTheFightButNotDuringLogin()
+    public void NoLevelSwitchDuringLogin()
     {
         StartData();
-        ResultScene s = MakeResultScene();
+        GameObject go = new GameObject("BattleResultPanel");
+        go.SetActive(false);
+        ResultScene s = BuildResult(go);
+        go.SetActive(true);
         MagicUtil.IsInLoginFlow = true;
         int sent = NetMgr.instance.Outbox.Count;
 
-        s.panel.JumpToScene(3);
+        s.replay.onClick.Invoke();
         EngineLoop.RunFrame();
         Assert.True(s.panel != null);
         Assert.Equal(sent, NetMgr.instance.Outbox.Count);
-
-        MagicUtil.IsInLoginFlow = false;
-        s.panel.JumpToScene(3);
-        EngineLoop.RunFrame();
-        Assert.True(s.panel == null);
-        Assert.Equal(sent + 1, NetMgr.instance.Outbox.Count);
-        Assert.Equal("Fight", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
 
-    // The practice result counts the round's coins (kills, head shots, hp left, the won level) and
-    // the ad doubles them: the doubled coins go to the player and the total counts up to them.
-    [Fact]
-    public void PracticeResultCountsCoinsAndTheAdDoublesThem()
+    private static PraBattleResultPanel BuildPractice(GameObject go)
     {
-        PraBattleResultPanel panel = Make<PraBattleResultPanel>("PraBattleResultPanel");
-        Transform root = panel.transform;
-        panel.gameView = Make<GameView>("GameView");
-        panel.gameView.bParam.param.IsWin = true;
+        PraBattleResultPanel panel = go.AddComponent<PraBattleResultPanel>();
+        Transform root = go.transform;
         panel.killCoins = Make<Text>("Kill", root);
         panel.headShotCoins = Make<Text>("Head", root);
         panel.hpCoins = Make<Text>("Hp", root);
         panel.levelCoins = Make<Text>("Level", root);
         panel.currLevel = Make<Text>("CurrLevel", root);
-        Text total = Make<Text>("Total", root);
-        Set(panel, "totalCoins", total);
-        panel.go_Win = new GameObject("Win");
-        panel.go_fail = new GameObject("Fail");
+        Set(panel, "totalCoins", Make<Text>("Total", root));
+        panel.go_Win = Child(go, "Win");
+        panel.go_fail = Child(go, "Fail");
         panel.mAnimation = Make<Animation>("Anim", root);
         panel.btn_next = Make<Button>("Next", root);
         panel.btn_replay = Make<Button>("Replay", root);
         panel.btn_next_fail = Make<Button>("NextFail", root);
         Set(panel, "btnNextNoAD", Make<Button>("NextNoAd", root));
         panel.btn_AD = Make<Button>("Ad", root);
-        Set(panel, "goHasAd", new GameObject("HasAd"));
-        GameObject noAd = new GameObject("NoAd");
+        Set(panel, "goHasAd", Child(go, "HasAd"));
+        GameObject noAd = Child(go, "NoAd");
         noAd.SetActive(false);
         Set(panel, "goNoAd", noAd);
         Set(panel, "aniDouble", Make<Animation>("Double", root));
-        int coins = Player.Coins;
+        return panel;
+    }
+
+    private static string Label(Component panel, string name) => panel.transform.Find(name).GetComponent<Text>().text;
+
+    // The practice battle's end opens its result with the battle's level and loss: the hp left (none)
+    // and no level coins.
+    [Fact]
+    public void TheBattlesEndOpensThePracticeResultWithItsNumbers()
+    {
+        Make<GameView>("GameView");
+        BuildPractice(GameOverPrefab());
+        LoseBattle(2);
+
+        PraBattleResultPanel panel = Object.FindObjectOfType<PraBattleResultPanel>();
+        Assert.Equal(new[] { "2", "0", "0", "0" }, new[] { "CurrLevel", "Hp", "Level", "Total" }.Select(n => Label(panel, n)));
+        Assert.True(panel.go_fail.activeSelf);
+        Assert.False(panel.go_Win.activeSelf);
+    }
+
+    // The practice result counts the round's coins (kills, head shots, hp left, the won level): a
+    // won result left through Next pays them once; the ad pays them doubled, and leaving then pays
+    // nothing more.
+    [Fact]
+    public void PracticeResultPaysItsCoinsOnNextOrDoubledByTheAdOnce()
+    {
+        Make<GameView>("GameView");
         PlayerShootParam param = PlayerShootParam.create();
+        param.win = true;
         param.currlevel = 2;
         param.killEnemeys = 3;
         param.headShot = 2;
         param.residueHp = 4;
+        int coins = Player.Coins;
+        PraBattleResultPanel[] panels = new PraBattleResultPanel[2];
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject go = new GameObject("PraBattleResultPanel");
+            go.SetActive(false);
+            panels[i] = BuildPractice(go);
+            go.SetActive(true);
+        }
+        EngineLoop.RunFrame();
 
-        panel.showWinOrLose(param);
-        Assert.Equal(new[] { "6", "10", "4", "15", "35" }, new[] { panel.killCoins.text, panel.headShotCoins.text, panel.hpCoins.text, panel.levelCoins.text, total.text });
-        Assert.True(panel.go_Win.activeSelf);
-        Assert.False(panel.go_fail.activeSelf);
+        panels[0].showWinOrLose(param);
+        Assert.Equal(new[] { "6", "10", "4", "15", "35" }, new[] { "Kill", "Head", "Hp", "Level", "Total" }.Select(n => Label(panels[0], n)));
+        Assert.True(panels[0].go_Win.activeSelf);
+        panels[0].btn_next.onClick.Invoke();
+        Assert.Equal(coins + 35, Saved.Coins);
 
-        panel.OnClickAd();
-        Assert.Equal(coins + 70, Player.Coins);
-        Assert.Equal(Player.Coins, Saved.Coins);
+        panels[1].showWinOrLose(param);
+        panels[1].OnClickAd();
+        Assert.Equal(coins + 105, Player.Coins);
         EngineLoop.Run(70);
-        Assert.Equal("70", total.text);
-        Assert.False(panel.btn_AD.gameObject.activeSelf);
-        Assert.True(noAd.activeSelf);
+        Assert.Equal("70", Label(panels[1], "Total"));
+        Assert.False(panels[1].btn_AD.gameObject.activeSelf);
+        panels[1].btn_next.onClick.Invoke();
+        Assert.Equal(coins + 105, Saved.Coins);
     }
 
     private class SettleScene
@@ -211,13 +281,16 @@ public class AreaHTests : EngineTest
         public Text dollars;
         public Button receive, twice;
         public Transform parents;
-        public UnlockPanel3D panel3D;
     }
 
+    // The coin settlement as the battle screen holds it.
     private static SettleScene MakeSettleScene()
     {
         SettleScene s = new SettleScene();
-        s.settle = Make<CountdownSettlement>("Settle");
+        ShootView view = Make<ShootView>("View");
+        GameObject go = Child(view.gameObject, "Settle");
+        go.SetActive(false);
+        s.settle = go.AddComponent<CountdownSettlement>();
         Transform root = s.settle.transform;
         s.dollars = Make<Text>("Dollars", root);
         s.dollars.gameObject.AddComponent<CountNumber>();
@@ -226,8 +299,6 @@ public class AreaHTests : EngineTest
         s.receive = Make<Button>("Receive", root);
         s.twice = Make<Button>("Double", root);
         s.parents = new GameObject("Parents").transform;
-        s.panel3D = Make<UnlockPanel3D>("Unlock3D");
-        s.panel3D.gameObject.SetActive(false);
         Set(s.settle, "dollarText", s.dollars);
         Set(s.settle, "diamondText", diamonds);
         Set(s.settle, "clickToReceive", s.receive);
@@ -240,7 +311,7 @@ public class AreaHTests : EngineTest
         s.settle.en_Get = new GameObject("enGet");
         s.settle.cn_GetDouble = new GameObject("cnGetDouble");
         s.settle.en_GetDouble = new GameObject("enGetDouble");
-        s.settle.view = Make<ShootView>("View");
+        go.SetActive(true);
         return s;
     }
 
@@ -251,7 +322,8 @@ public class AreaHTests : EngineTest
         return param;
     }
 
-    // Job 10: settling 100 coins counts them up, and the claim adds them to the player and saves.
+    // Job 10: settling 100 coins counts them up and shows the claim buttons; the claim pays the
+    // shown amount once (a double after it pays nothing more) and saves.
     [Fact]
     public void SettlingCoinsAddsThemToThePlayerAndSaves()
     {
@@ -261,39 +333,46 @@ public class AreaHTests : EngineTest
         s.settle.OnSettleCurrency(Settlement(100));
         EngineLoop.Run(35);
         Assert.Equal("100", s.dollars.text);
-        s.settle.PlayfigureAni(0.5f);
-        EngineLoop.Run(20);
         Assert.True(s.settle.en_Get.activeSelf);
+        Assert.True(s.receive.gameObject.activeSelf);
         Assert.True(s.twice.gameObject.activeSelf);
 
         s.receive.onClick.Invoke();
-        EngineLoop.Run(2);
+        s.twice.onClick.Invoke();
+        EngineLoop.Run(60);
 
-        Assert.Equal(coins + 100, Player.Coins);
-        Assert.Equal(Player.Coins, Saved.Coins);
+        Assert.Equal(coins + 100, Saved.Coins);
         Assert.False(s.settle.gameObject.activeSelf);
     }
 
-    // Outside the coin modes the double button shows the ad, and after it the contribution just
-    // settled is paid again; the 3D unlock panel takes over.
+    // The double shows the ad, after which twice the shown amount is paid, once.
     [Fact]
-    public void DoubleAfterTheAdPaysTheSettledAmountAgain()
+    public void TheDoubleAfterTheAdPaysTwiceTheAmountOnce()
+    {
+        Make<Camera>("Main Camera");
+        SettleScene s = MakeSettleScene();
+        int coins = Player.Coins;
+
+        s.settle.OnSettleCurrency(Settlement(75));
+        EngineLoop.Run(35);
+        s.twice.onClick.Invoke();
+        EngineLoop.Run(120);
+
+        Assert.Equal(coins + 150, Saved.Coins);
+        Assert.False(s.settle.gameObject.activeSelf);
+    }
+
+    // Outside the coin modes the settlement's bonus box pays its coins.
+    [Fact]
+    public void OutsideTheCoinModesTheBonusBoxPaysTheSettlement()
     {
         MoneySys.Instance.GameType = (int)GameType.ActualCombat;
         SettleScene s = MakeSettleScene();
-        int dollars = Player.Dollars;
-        MoneySys.Instance.AddContribution(100);
+        int coins = Player.Coins;
 
-        s.settle.OnSettleReward_Currency(0, 0, s.panel3D);
-        Assert.Equal(100, s.settle.dollars);
-        s.settle.PlayfigureAni(0.5f);
-        EngineLoop.Run(20);
-        s.twice.onClick.Invoke();
+        s.settle.OnSettleCurrency(Settlement(40));
 
-        Assert.Equal(dollars + 200, Player.Dollars);
-        Assert.Equal(Player.Dollars, Saved.Dollars);
-        Assert.True(s.panel3D.gameObject.activeSelf);
-        Assert.False(s.settle.gameObject.activeSelf);
+        Assert.Equal(coins + 40, Saved.Coins);
     }
 
     // A treasure settlement that brought nothing shows the not-enough-coin tip and pays nothing.
@@ -305,7 +384,6 @@ public class AreaHTests : EngineTest
         int coins = Player.Coins;
 
         s.settle.OnSettleCurrency(Settlement(0));
-        s.settle.PlayfigureAni(0.5f);
         EngineLoop.Run(20);
         s.receive.onClick.Invoke();
         EngineLoop.RunFrame();
@@ -337,18 +415,18 @@ public class AreaHTests : EngineTest
         Assert.Equal(1, called);
     }
 
-    // The crown settlement records the score and the coins, completes the challenge (the next one
+    // The crown settlement records the score and pays the coins, completes the challenge (the next one
     // being open), shows the score at the star bonus and calls back after its animation.
     [Fact]
     public void CrownSettlementRecordsTheRoundAndCompletesTheChallenge()
     {
         Make<Camera>("Main Camera");
-        CrownSettlementPanel crown = Make<CrownSettlementPanel>("Crown");
-        Transform root = crown.transform;
         ShootView view = Make<ShootView>("View");
         view.model = new ChallengeModel();
         view.ctrl = new ChallengeCtrl { model = view.model };
-        crown.view = view;
+        CrownSettlementPanel crown = Make<CrownSettlementPanel>("Crown", view.transform);
+        Transform root = crown.transform;
+        int coins = Player.Coins;
         Text score = Make<Text>("Score", root);
         Text textScore = Make<Text>("TextScore", root);
         Set(crown, "score", score);
@@ -366,6 +444,7 @@ public class AreaHTests : EngineTest
 
         Assert.Equal(120, view.model.level.values[ModelDefine.DataType.Score]);
         Assert.Equal(30, view.model.level.values[ModelDefine.DataType.CoinCount]);
+        Assert.Equal(coins + 30, Saved.Coins);
         Assert.True(view.ctrl.IsComplete);
         Assert.True(view.ctrl.NextIsOpen);
         Assert.Equal("120", score.text);

@@ -131,15 +131,16 @@ public partial class ChallengeItem : MonoBehaviour, IPointerDownHandler, IEventS
     }
 
     /// <summary>
-    /// Uses the challengeInfo entry for the current mode; First throws if the mode has none.
+    /// Uses the stage's progress entry for the current mode, loaded afresh from the saved profile.
     /// currencyAni is non-null only for the item the page picks for the unlock animation.
     /// </summary>
     public void ConfigureCellData(StageWrapperData wData, CurrencyAniCtrl currencyAni)
     {
         wrapperData = wData;
+        wData.challengeInfo = ChallengeManager.instance.LoadChallengeInfos(wData);
         var challengeInfo = wData.challengeInfo.First(info => info.Mode == (int)GameConfig.currentGameMode);
-        var id = challengeInfo.Charpterid;
-        // Chapter ids are zero-based and the badge is one-based, so Charpterid 0 is shown as "1".
+        var id = wData.stageInsertIndex;
+        // Stage places are zero-based and the badge is one-based, so place 0 is shown as "1".
         var num = id + 1;
         challengeCfg = Singleton<ChallengeManager>.IntanceExist(manager => manager.GetChallengeLevelConfig(id));
 

@@ -5,9 +5,28 @@ using UnityEngine;
 
 public partial class ChallengeManager
 {
-    // The player's progress per challenge mode, by the mode's number.
+    // The chapter chosen per challenge mode, by the mode's number.
     public List<ChallengeInfo> ChallengeInfos = System.Enum.GetValues(typeof(GameMode)).Cast<GameMode>()
         .Select(mode => new ChallengeInfo { Mode = (int)mode }).ToList();
+
+    // A stage's own progress per mode, loaded from the saved profile: the stage (its place in the
+    // list) is its chapter; the chapters reached are the levels passed, the next one is where the
+    // unlock shows; a silver or gold medal won on the stage's level gives its marks.
+    public List<ChallengeInfo> LoadChallengeInfos(StageWrapperData stage)
+    {
+        VELVEREN.Data.PlayerProxy profile = VELVEREN.Data.PlayerProxy.Instance;
+        int reached = profile != null ? profile.maxlevel : 0;
+        VELVEREN.Data.ShootPhase medal = profile != null ? profile.getMedal(stage.challengeData.level) : VELVEREN.Data.ShootPhase.None;
+        return System.Enum.GetValues(typeof(GameMode)).Cast<GameMode>().Select(mode => new ChallengeInfo
+        {
+            Mode = (int)mode,
+            Charpterid = stage.stageInsertIndex,
+            Starlevel = reached,
+            Unlocklevel = reached,
+            Silver = medal == VELVEREN.Data.ShootPhase.Silver ? reached + 1 : 0,
+            Goldlevel = medal >= VELVEREN.Data.ShootPhase.Gold ? reached : -1
+        }).ToList();
+    }
 
     // A level's challenge file (Config/Challenge/<level>): its base mode, then its sub-mode.
     public List<string> GetChallengeFileData(int level)

@@ -51,14 +51,19 @@ public partial class EnterView : MonoBehaviour
     [SerializeField]
     private Sprite horizontalStripeRed;
 
-    private void Start() { }
+    private void Start()
+    {
+        btnPlay.onClick.AddListener(OnEnterLevel);
+        btnAD.onClick.AddListener(OnClickAd);
+        btnClose.onClick.AddListener(CloseSelf);
+    }
 
     /// <summary>
     /// Stores the challenge and loader for OnEnterLevel and the box animation.
     /// </summary>
     public void showEnterView(ChallengeDataDefine challenge, Action<ChallengeDataDefine> loadScene)
     {
-        StageNum.text = LevelHelper.getBaseLevel().ToString();
+        StageNum.text = challenge.level.ToString();
 
         _challenge = challenge;
         _loadScene = loadScene;
@@ -66,7 +71,7 @@ public partial class EnterView : MonoBehaviour
         SetWeaponType(challenge);
 
         // Passes 1 when the label reads "1" or "2", otherwise 2. At this point the label always
-        // holds the base level, because the custom-stage override comes later.
+        // holds the stage's level, because the custom-stage override comes later.
         EnterAniPlay(StageNum.text.Equals("1") || StageNum.text.Equals("2") ? 1 : 2);
 
         DOTween.Complete(horizontalStripe);
@@ -255,11 +260,13 @@ public partial class EnterView : MonoBehaviour
         }
         else
         {
+            // The box gives the weapon it found, which the player lacked.
+            Singleton<WeaponCenter>.Instance.UnlockWeapon(data.id);
             //强化块，金币
             bulletCount = (int)(WeaponManager.Instance.GetStageLevelCoinRewards(GameDataService.Instance.CurrentPlayerData.SinglePlayerData.SinglePlayerBook.StageLevel) * BattleConstFacade.getFloat(BattleConstFacade.key_challenge_reward));
 
             // bulletCount is the reward coins times the challenge factor, truncated, so 120 * 1.5
-            // gives 180. The field stays set, and OnEnterLevel also adds it to the purse.
+            // gives 180, paid here once.
             DataMgr.Purse.AddCoin((int)bulletCount);
             MessageDispatcher.DispatchMsgToAA(MessageDispatcher.MSG_UPDATE_COIN);
 
@@ -315,11 +322,13 @@ public partial class EnterView : MonoBehaviour
 
     private void OnEnterLevel()
     {
+        // A stage past the next one to play (after the highest passed) stays locked.
+        if (_challenge.level > VELVEREN.Data.PlayerProxy.Instance.maxlevel + 1)
+        {
+            return;
+        }
         play.SetActive(false);
         loading.SetActive(true);
-
-        DataMgr.Purse.AddCoin((int)bulletCount);
-        MessageDispatcher.DispatchMsgToAA(MessageDispatcher.MSG_UPDATE_COIN);
 
         // Loads after 0.1s through the schedule. _loadScene must still be set when it fires.
         ISchedule schedule = Schedule.RunOnce(() => _loadScene(_challenge), 0.1F);

@@ -67,11 +67,16 @@ public partial class EnterViewPanel : MonoBehaviour
     [SerializeField]
     private TargetInfo targetInfo;
     public AdWeaponView adWeapon;
+    // A level entered becomes the base level the level map centres on.
     public static void OnLevelEnter(int level)
     {
+        LevelTypeTools.SetBaseLevel(level);
     }
     void Start()
     {
+        btnPlay.onClick.AddListener(OnEnterLevel);
+        btnAD.onClick.AddListener(OnClickAd);
+        btnClose.onClick.AddListener(CloseSelf);
     }
     //显示周常关卡
     public void showEnterView(StageWrapperData wrapperData, Action<StageWrapperData> worker)
@@ -84,6 +89,7 @@ public partial class EnterViewPanel : MonoBehaviour
 
         mWrapperData = wrapperData;
         mLoadWoker = worker;
+        mChallengeID = wrapperData.stageID;
 
         // Set before SetWeaponType runs.
         GameDataService.Instance.CurrentPlayerData.SinglePlayerData.skillInfo._4ChallengeDataDestroy = true;
@@ -348,8 +354,11 @@ public partial class EnterViewPanel : MonoBehaviour
         Destroy(gameObject);
     }
 
+    // The play button: the stage's level is entered.
     private void OnEnterLevel()
     {
+        OnLevelEnter(mWrapperData.challengeData.level);
+        OnClickEnter();
     }
 
     public void OnClickEnter()

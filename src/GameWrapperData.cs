@@ -3,7 +3,7 @@ using System.Linq;
 using quarolio;
 
 // The challenge stages by mode, made from the challenge table: each stage carries its challenge,
-// the player's progress per mode and its mode's level count.
+// its own progress per mode (from the saved profile) and its mode's level count.
 public class GameWrapperData
 {
     public List<StageWrapperData> DefaultGameDataList;
@@ -16,15 +16,16 @@ public class GameWrapperData
         DefaultGameDataList = rows.Select((row, i) =>
         {
             row.mode = GameMode.DEFAULT;
-            return new StageWrapperData
+            StageWrapperData stage = new StageWrapperData
             {
                 challengeData = row,
                 stageID = row.ID,
                 stageInsertIndex = i,
                 maxLevel = rows.Count,
-                mode = GameMode.DEFAULT,
-                challengeInfo = ChallengeManager.instance.ChallengeInfos
+                mode = GameMode.DEFAULT
             };
+            stage.challengeInfo = ChallengeManager.instance.LoadChallengeInfos(stage);
+            return stage;
         }).ToList();
     }
 

@@ -57,9 +57,9 @@ public class PageView : ScrollableAreaController, IBeginDragHandler, IEventSyste
     private void initialPosList()
     {
         posList = new List<float>();
-        // Example with 4 children: a step of 0.25 gives 0, 0.25, 0.5, 0.75, 1.0. The list has one
-        // more entry than there are children.
-        var num = 1f / scrollRect.content.childCount;
+        // One entry per page, the last at 1. Example with 4 children: a step of 1/3 gives 0,
+        // 0.333, 0.667, 1.0.
+        var num = 1f / (scrollRect.content.childCount - 1);
         var num2 = 0f;
         var num3 = 1f;
         posList.Add(0f);

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using quarolio;
 using quarolio.data;
 using UIPlugs.ScrollCircleMaker;
@@ -41,12 +40,22 @@ public class AreaITests : EngineTest
         return view;
     }
 
-    // Job 14: the map lays ten stages out in pages at the places of its two page layouts (four a page), each a
-    // challenge item, a road leading on from all but the last page; paging to the third eases the scroll there,
-    // and a click on a stage makes it the current challenge and hands it on.
+    // A saved profile: the highest level passed and the medals won.
+    private void Profile(string user)
+    {
+        Directory.CreateDirectory(dataDir);
+        File.WriteAllText(Path.Combine(dataDir, "localuser.json"), user);
+        StartData();
+    }
+
+    // Job 14: the map lays ten stages (1 and 2 in turn) out in pages at the places of its two page layouts (four
+    // a page), each a challenge item of its own stage with its progress (level 1 passed with silver, level 2
+    // open), a road leading on from all but the last page; paging to the last eases the scroll to its end, and a
+    // click on a stage makes that stage the current challenge and hands it on.
     [Fact]
     public void MapLaysTenStagesOutInPagesAndPagesToTheThird()
     {
+        Profile("{\"maxLevel\":1,\"medals\":[{\"ID\":1,\"Medal\":3}]}");
         GameObject itemPrefab = Resources.Load<GameObject>("Prefabs/UI/ChallengeItem");
         itemPrefab.SetActive(false);
         itemPrefab.AddComponent<Button>();
@@ -57,8 +66,12 @@ public class AreaITests : EngineTest
             Set(challenge, name, Child(itemPrefab, name).AddComponent<Image>().gameObject);
         foreach (string name in new[] { "bg_Common", "levelInfoImg" })
             Set(challenge, name, Child(itemPrefab, name).AddComponent<Image>());
+        itemPrefab.transform.Find("gun_normal").gameObject.SetActive(false);
+        itemPrefab.transform.Find("levelInfoImg").gameObject.SetActive(false);
         challenge.btn = Child(itemPrefab, "btn").AddComponent<Button>();
         challenge.Medal = Child(itemPrefab, "Medal").AddComponent<Image>();
+        foreach (string name in new[] { "copper", "silver", "gold" })
+            Set(challenge, name, Resources.Load<Sprite>("ui/" + name));
         itemPrefab.SetActive(true);
 
         GameObject map = new GameObject("map");
@@ -95,14 +108,19 @@ public class AreaITests : EngineTest
         Assert.Equal(new[] { true, true, false }, shown.Select(m => m.transform.Find("road").gameObject.activeSelf));
         Assert.Equal(new Vector3(100, 0, 0), shown[2].GetComponentsInChildren<ChallengeItem>()[1].transform.localPosition);
         Assert.Equal(new Vector3(300, 10, 0), shown[1].GetComponentsInChildren<ChallengeItem>()[3].transform.localPosition);
+        ChallengeItem[] first = shown[0].GetComponentsInChildren<ChallengeItem>();
+        Assert.Equal(new[] { true, false }, first.Take(2).Select(i => i.transform.Find("gun_normal").gameObject.activeSelf));
+        Assert.Equal(new[] { true, false }, first.Take(2).Select(i => i.transform.Find("bg_Common").gameObject.activeSelf));
+        Assert.Equal(new[] { true, false }, first.Take(2).Select(i => i.transform.Find("levelInfoImg").gameObject.activeSelf));
+        Assert.Equal("silver", first[0].Medal.sprite.name);
 
         pages.PageTo(2);
         EngineLoop.Run(150);
-        Assert.Equal(2 / 3f, scroll.horizontalNormalizedPosition, 3);
+        Assert.Equal(1f, scroll.horizontalNormalizedPosition, 3);
 
-        shown[2].GetComponentInChildren<ChallengeItem>().GetComponent<Button>().onClick.Invoke();
-        Assert.NotNull(chosen);
-        Assert.Equal(chosen.stageID, Global._CurChallengeData.challengeID);
+        shown[2].GetComponentsInChildren<ChallengeItem>()[1].GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(2, chosen.stageID);
+        Assert.Equal(2, Global._CurChallengeData.challengeID);
     }
 
     // A drag longer than a fifth of the screen moves one page (a finger ending to the left goes back one);
@@ -126,17 +144,16 @@ public class AreaITests : EngineTest
         view.OnEndDrag(drag);
         EngineLoop.Run(150);
         Assert.Equal(5, view.currentPageIndex);
-        Assert.Equal(0.5f, view.scrollRect.horizontalNormalizedPosition, 3);
+        Assert.Equal(5 / 9f, view.scrollRect.horizontalNormalizedPosition, 3);
     }
 
-    // Job 14: on the circular level scroller a locked level takes no click; a click on an unlocked one
-    // loads its scene (level + 2) and moves the base level on from the player's level.
+    // Job 14: on the circular level scroller the levels up to the one after the highest passed (4) are open; a
+    // locked level takes no click; a click on an open one loads its scene (level + 2) and moves the base level
+    // on from the player's level.
     [Fact]
     public void LevelClickLoadsAnUnlockedLevelOnly()
     {
-        Directory.CreateDirectory(dataDir);
-        File.WriteAllText(Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":1,\"medals\":[{\"ID\":1,\"Medal\":4}]}");
-        StartData();
+        Profile("{\"maxLevel\":4,\"medals\":[{\"ID\":1,\"Medal\":4}]}");
 
         GameObject map = new GameObject("levels");
         map.SetActive(false);
@@ -159,18 +176,19 @@ public class AreaITests : EngineTest
         EngineLoop.RunFrame();
 
         LevelItem[] levels = scroll.content.GetComponentsInChildren<LevelItem>();
-        Assert.Equal(new[] { 1, 2, 3 }, levels.Take(3).Select(l => l.data));
+        Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, levels.Take(6).Select(l => l.data));
         Assert.Equal(new[] { 3, 0 }, levels.Take(2).Select(l => l.GetComponentInChildren<LevelStarts>().transform.Cast<Transform>().Count(s => s.gameObject.activeSelf)));
+        Assert.Equal(new[] { true, true, true, true, true, false }, levels.Take(6).Select(l => l.GetComponent<Button>().interactable));
 
-        levels[2].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
+        levels[5].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
         EngineLoop.Run(2);
         Assert.Equal(1, LevelTypeTools.GetOrCreateLevel());
-        Assert.NotEqual("3", SceneManager.GetActiveScene().name);
+        Assert.NotEqual("8", SceneManager.GetActiveScene().name);
 
-        levels[0].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
+        levels[4].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
         EngineLoop.Run(2);
-        Assert.Equal("3", SceneManager.GetActiveScene().name);
-        Assert.Equal(2, LevelTypeTools.GetOrCreateLevel());
+        Assert.Equal("7", SceneManager.GetActiveScene().name);
+        Assert.Equal(5, LevelTypeTools.GetOrCreateLevel());
     }
 
     private static PlayerInfo Player(int coins, params int[] owned)
@@ -192,6 +210,7 @@ public class AreaITests : EngineTest
         GameObject go = new GameObject("enter");
         EnterViewPanel panel = go.AddComponent<EnterViewPanel>();
         Set(panel, "StageNum", Child(go, "stage").AddComponent<Text>());
+        Set(panel, "btnClose", Child(go, "btnClose").AddComponent<Button>());
         Button play = Child(go, "btnPlay").AddComponent<Button>();
         Child(play.gameObject, "label");
         Set(panel, "btnPlay", play);
@@ -209,7 +228,7 @@ public class AreaITests : EngineTest
 
         stage = new StageWrapperData { stageID = 5, challengeData = DBManager.Instance.Tables.ChallengeData[0] };
         Global._CurChallengeData = new CurChallengeData(stage);
-        panel.mChallengeID = 5;
+        EngineLoop.RunFrame();
         return panel;
     }
 
@@ -221,7 +240,7 @@ public class AreaITests : EngineTest
         EnterViewPanel panel = EnterPanel(out StageWrapperData stage);
         SceneMgr scenes = new GameObject("scenes").AddComponent<SceneMgr>();
         panel.showEnterView(stage, wData => scenes.LoadScene(wData.stageID));
-        panel.OnClickEnter();
+        panel.transform.Find("btnPlay").GetComponent<Button>().onClick.Invoke();
 
         Assert.Equal(3, player.WeaponsInUse[(int)Global.WeaponType.Sniper]);
         Assert.False(player.WeaponsInUse.ContainsKey((int)Global.WeaponType.Shotgun));
@@ -241,10 +260,10 @@ public class AreaITests : EngineTest
         PlayerInfo player = Player(150, 3);
         EnterViewPanel panel = EnterPanel(out StageWrapperData stage);
         panel.showEnterView(stage, wData => { });
-        MethodInfo onClickAd = typeof(EnterViewPanel).GetMethod("OnClickAd", BindingFlags.Instance | BindingFlags.NonPublic);
         GameObject adBox = panel.transform.Find("adBox").gameObject;
+        Button box = adBox.GetComponentInChildren<Button>();
 
-        onClickAd.Invoke(panel, null);
+        box.onClick.Invoke();
         TipScript tip = panel.GetComponentInChildren<TipScript>();
         Assert.True(tip.gameObject.activeSelf);
         Assert.True(adBox.activeSelf);
@@ -254,11 +273,74 @@ public class AreaITests : EngineTest
 
         player.Coins = 250;
         int gameCoin = MapManager._gameCoin;
-        onClickAd.Invoke(panel, null);
+        box.onClick.Invoke();
         EngineLoop.Run(2);
         Assert.False(adBox.activeSelf);
         Assert.Equal(50 + 2 * LevelSys.Instance().GetLevelDefineById(5).coinsStar1, player.Coins);
         Assert.Equal(gameCoin + 200, MapManager._gameCoin);
+    }
+
+    // The enter dialog of the challenge map as its scene holds it, showing the stage chosen on the map.
+    private static EnterView ShowEnterView(int stage, System.Action<ChallengeDataDefine> load)
+    {
+        new GameObject("ads").AddComponent<MapScene4Ads>();
+        GameObject go = new GameObject("enterView");
+        go.SetActive(false);
+        EnterView view = go.AddComponent<EnterView>();
+        Set(view, "StageNum", Child(go, "stage").AddComponent<Text>());
+        foreach (string name in new[] { "btnPlay", "btnClose" })
+            Set(view, name, Child(go, name).AddComponent<Button>());
+        Set(view, "btnAD", Child(Child(go, "adBox"), "btnAD").AddComponent<Button>());
+        Set(view, "play", Child(go, "play"));
+        Set(view, "loading", Child(go, "loading"));
+        Set(view, "mainAni", go.AddComponent<Animation>());
+        Set(view, "ani", Child(go, "box").AddComponent<Animation>());
+        GameObject row = Child(go, "weaponRow");
+        row.AddComponent<RectTransform>();
+        Child(row, "bg").AddComponent<Image>();
+        Set(view, "weaponType", Child(Child(row, "weapon"), "icon").AddComponent<Image>());
+        go.SetActive(true);
+        EngineLoop.RunFrame();
+        StageWrapperData chosen = DataManager.Instance.gameWrapperData.DefaultGameDataList[stage - 1];
+        Global._CurChallengeData = new CurChallengeData(chosen);
+        view.showEnterView(chosen.challengeData, load);
+        return view;
+    }
+
+    // Job 15: with level 1 passed, stage 2's dialog shows level 2; its box (paid 200 coins) gives the shotgun
+    // the player lacked and the level's coins once, and play enters the stage without paying them again.
+    [Fact]
+    public void EnteringAnOpenStagePaysItsBoxOnce()
+    {
+        Profile("{\"maxLevel\":1}");
+        PlayerInfo player = Player(300);
+        ChallengeDataDefine loaded = null;
+        EnterView view = ShowEnterView(2, c => loaded = c);
+        Assert.Equal("2", view.transform.Find("stage").GetComponent<Text>().text);
+
+        view.transform.Find("adBox/btnAD").GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Run(2);
+        Assert.Equal(WeaponState.Own, player.Weapons[4]);
+        Assert.Equal(100 + 15, player.Coins);
+
+        view.transform.Find("btnPlay").GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Run(10);
+        Assert.Equal(2, loaded.ID);
+        Assert.Equal(115, player.Coins);
+    }
+
+    // A stage past the one after the highest passed stays locked: play enters nothing.
+    [Fact]
+    public void ALockedStageIsNotEntered()
+    {
+        Profile("{\"maxLevel\":0}");
+        ChallengeDataDefine loaded = null;
+        EnterView view = ShowEnterView(2, c => loaded = c);
+
+        view.transform.Find("btnPlay").GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Run(10);
+        Assert.Null(loaded);
+        Assert.True(view.transform.Find("play").gameObject.activeSelf);
     }
 
     // The level entry button loads only the levels it lists, each with its coin reward; any other label

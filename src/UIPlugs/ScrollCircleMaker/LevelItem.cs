@@ -22,6 +22,7 @@ public class LevelItem : BaseItem<int>
 		//获取组件
 		levelTrans = transform.GetChild(0);
 		levelStarts = transform.GetChild(2).GetComponent<LevelStarts>();
+		playerProxy = ScrollView.ServiceLocator.GetService<PlayerProxy>();
 		var listIndex = LevelsMaker.instance.levelItems.IndexOf(this);
 		
 		if (listIndex < 0)
@@ -85,8 +86,8 @@ public class LevelItem : BaseItem<int>
 
 	private void SetStyle()
 	{
-		// Levels past the base level (the next one to play) are locked: their button takes no click.
-		GetComponent<Button>().interactable = data <= LevelTypeTools.GetOrCreateLevel();
+		// Levels past the next one to play (after the player's highest passed) are locked: their button takes no click.
+		GetComponent<Button>().interactable = data <= playerProxy.Level + 1;
 	}
 
 	// Enters the level (its scene is loaded), when it is unlocked.

@@ -273,8 +273,8 @@ public class CountdownSettlement : MonoBehaviour
         if (view.IsMoneyScene())
         {
             doubleReward.gameObject.SetActive(true);
-            // The listeners are added on every call and never removed. Call this once per showing,
-            // or a single click runs each handler more than once.
+            // The listeners are added on every call and removed only by a paid claim. Call this once
+            // per showing, or a single click runs each handler more than once.
             doubleReward.onClick.AddListener(() =>
             {
                 view.OnDoubleTakeCurrency(() =>

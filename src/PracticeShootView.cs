@@ -542,7 +542,7 @@ public class PracticeShootView : BaseShootView
 		param.currlevel = challengeCfg.level;
 		param.cur_round = GameSys.Instance.CurOrder;
 		param.residueHp = playerPro.hp;
-		param.score = param.money = (int)ShootStatics.Score;
+		param.score = (int)ShootStatics.Score;
 		ShootStatics.SetScoreZero();
 		// The clear-edition achievement counts only when all monsters were cleared.
 		if (gameResult.isAllMonsterClearFlag)

@@ -203,11 +203,13 @@ public class PracticeShootView : BaseShootView
 		{
 			 this.OnFireBtnPress(); 
 		});
-		// The practice plays the first challenge on its field; it loads before the state machine
-		// starts, which runs after Awake, so the "NORMAL_GAME" listeners are already registered.
+		// The practice plays the challenge of the level last entered (else the first) on its field; it
+		// loads before the state machine starts, which runs after Awake, so the "NORMAL_GAME"
+		// listeners are already registered.
 		TableData tables = DBManager.Instance.Tables;
-		FieldDataDefine field = tables.GetFieldDataByID(tables.ChallengeData[0].FieldID);
-		this.StartLoad(this.SetCrossHair, tables.ChallengeData[0], field, tables.GetFieldShapeDataByID(field.FieldShapeID));
+		ChallengeDataDefine challenge = tables.ChallengeData.Find(c => c.level == LevelHelper.getBaseLevel()) ?? tables.ChallengeData[0];
+		FieldDataDefine field = tables.GetFieldDataByID(challenge.FieldID);
+		this.StartLoad(this.SetCrossHair, challenge, field, tables.GetFieldShapeDataByID(field.FieldShapeID));
 		this._fsm.StartStateMachine(DataUpdateConst.kStateConditionType.NORMAL_GAME);
 		this.levelText.text = Convert.ToString(base.getCurrentRound()) + "/" + Convert.ToString(base.getMaxRound());
 		// The mask starts fully transparent, and TransitionFx tweens its alpha from there.
@@ -507,6 +509,13 @@ public class PracticeShootView : BaseShootView
 		   		LuaClient.CallFunction("GlobalLuaHandler.OpenBattleItemsPanel", new object[0]);
 		   	} else if(uitask_name == "ShootSuccessUITask") {
 		   		AW.Statistics.kShootSuccessDisplay.Report();
+		   	} else if(uitask_name == "GameOverUITask") {
+		   		// The game-over panel shows the battle's result on the screen it holds.
+		   		PlayerShootParam param = (PlayerShootParam)task.param;
+		   		foreach (PraBattleResultPanel result in task.panel.GetComponentsInChildren<PraBattleResultPanel>())
+		   			result.showWinOrLose(param);
+		   		foreach (BattleResultPanel result in task.panel.GetComponentsInChildren<BattleResultPanel>())
+		   			result.ShowWinOrLose(param, null);
 		   	}
         };
 	}
@@ -554,6 +563,13 @@ public class PracticeShootView : BaseShootView
 	private void ShootFinished()
 	{
         Debug.LogError("!ShootFinished!ShootStatics.SetScoreZero();");
+		// The battle's numbers for its result: won when every enemy is down and the player stands.
+		PlayerShootParam param = PlayerShootParam.create();
+		param.win = gameResult.isAllMonsterClearFlag && !playerPro.isDead();
+		param.currlevel = challengeCfg.level;
+		param.cur_round = GameSys.Instance.CurOrder;
+		param.residueHp = playerPro.hp;
+		param.score = (int)ShootStatics.Score;
 		ShootStatics.SetScoreZero();
 		// The clear-edition achievement counts only when all monsters were cleared.
 		if (gameResult.isAllMonsterClearFlag)
@@ -563,7 +579,7 @@ public class PracticeShootView : BaseShootView
 		// The game-over task is queued only from TryShowTH's callback.
 		th.TryShowTH(delegate
 		{
-			uiTasks.TryAddUITask("GameOverUITask", null);
+			uiTasks.TryAddUITask("GameOverUITask", param);
 			uiTasks.Start();
 		});
 	}

@@ -9,8 +9,31 @@ public class ArmController : MonoBehaviour
 	{
 	}
 
+	// The arm takes the weapon's numbers: its attack, reload time and draw speed, with no battle
+	// bonus yet; it starts idle.
 	public void InitWeaponInfo(int weaponID, quarolio.data.PlayerInfo player)
 	{
+		WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponID);
+		GameConfigDefine config = DBManager.Instance.Tables.GetGameConfigByid(1);
+		baseBodyDamage = weapon.attack;
+		changeMagazineSpeed = weapon.reload;
+		shootingPreparationSpeed = weapon.shootingPreparationRatio * (config != null ? config.ShootingPreparationSpeed : 1f);
+		attackPercent = 0f;
+		reloadSpeedPercent = 0f;
+		currCritRate = 0f;
+		UpdateHitDamage();
+		_isIdle = true;
+	}
+
+	private float attackPercent;
+
+	private float reloadSpeedPercent;
+
+	private Action onReadyOnce;
+
+	private void UpdateHitDamage()
+	{
+		currHitDamage = Mathf.RoundToInt(baseBodyDamage * (1f + attackPercent));
 	}
 
 	private void Update()
@@ -19,50 +42,72 @@ public class ArmController : MonoBehaviour
 
 	public void AddAttackVal(int number)
 	{
+		baseBodyDamage += number;
+		UpdateHitDamage();
 	}
 
 	public void ReplaceAttackVal(int number)
 	{
+		baseBodyDamage = number;
+		UpdateHitDamage();
 	}
 
+	// A percent is a fraction: 0.2 adds a fifth to the attack.
 	public void AddAttackPercent(float percent)
 	{
+		attackPercent += percent;
+		UpdateHitDamage();
 	}
 
 	public void ReplaceAttackPercent(float percent)
 	{
+		attackPercent = percent;
+		UpdateHitDamage();
 	}
 
+	// A faster reload: 0.5 makes it one and a half times as fast.
 	public void AddReloadSpeed(float percent)
 	{
+		reloadSpeedPercent += percent;
 	}
 
 	public void ReplaceReloadSpeed(float number)
 	{
+		reloadSpeedPercent = number;
+	}
+
+	// The seconds between a shot and the next: the weapon's reload, shortened by the bonus.
+	public float reloadDuration
+	{
+		get { return changeMagazineSpeed / (1f + reloadSpeedPercent); }
 	}
 
 	public bool IsIdle
 	{
 		get
 		{
-			return default(bool);
+			return _isIdle;
 		}
 	}
 
 	public void AddCurrentCrit(float number)
 	{
+		currCritRate += number;
 	}
 
 	public void ReplaceCurrentCrit(float number)
 	{
+		currCritRate = number;
 	}
 
 	public void AddCurrentAccuracy(float number)
 	{
+		accuracyRate = Mathf.Clamp01(accuracyRate + number);
 	}
 
 	public void ReplaceCurrentAccuracy(float number)
 	{
+		accuracyRate = Mathf.Clamp01(number);
 	}
 
 	public void LoadMuzzleEffect(int weaponId)
@@ -73,8 +118,11 @@ public class ArmController : MonoBehaviour
 	{
 	}
 
+	// The shot is drawn: the arm leaves idle and aims.
 	public void OnShootingPrepared(Vector3 startPos, bool playReloadAnim)
 	{
+		_isIdle = false;
+		_isAiming = true;
 	}
 
 	public void AutoAim()
@@ -92,9 +140,10 @@ public class ArmController : MonoBehaviour
 	{
 	}
 
+	// The seconds the draw takes at the arm's preparation speed.
 	public float prepareAnimDuration()
 	{
-		return default(float);
+		return shootingPreparationSpeed > 0f ? 1f / shootingPreparationSpeed : 0f;
 	}
 
 	public float GetAnimReadyLen()
@@ -103,8 +152,16 @@ public class ArmController : MonoBehaviour
 	}
 
 	// The arms fire the shot: the fire animation, the shot's sound and the muzzle flash.
+	// The shot carries the arm's damage: a crit (at the arm's crit rate) doubles it.
 	public void OnShootGo(ShootData data, AimController aimCtrl)
 	{
+		_isAiming = false;
+		_isFiring = true;
+		data.baseDamage = currHitDamage;
+		data.hitCrit = currCritRate;
+		data.hitAccuracy = accuracyRate;
+		data.isCrit = UnityEngine.Random.value < currCritRate;
+		data.hitDamage = data.isCrit ? currHitDamage * 2 : currHitDamage;
 		if (armView != null)
 		{
 			armView.Fire();
@@ -156,10 +213,24 @@ public class ArmController : MonoBehaviour
 	/// </summary>
 	public void OnWeaponFill(int costBullets, [global::System.Runtime.InteropServices.Optional] Action<int> onFillEnterOnce, [global::System.Runtime.InteropServices.Optional] Action onFillExitOnce)
 	{
+		_isIdle = false;
+		if (onFillEnterOnce != null)
+		{
+			onFillEnterOnce(costBullets);
+		}
+		StartCoroutine(_Util.DelayCallback(changeMagazineSpeed, () => OnIdle(onFillExitOnce)));
 	}
 
+	// After a shot the arm reloads and is idle again once the reload time is over.
 	public void OnReload()
 	{
+		_isIdle = false;
+		_isFiring = false;
+		if (playReloadCor != null)
+		{
+			StopCoroutine(playReloadCor);
+		}
+		playReloadCor = StartCoroutine(_Util.DelayCallback(reloadDuration, () => OnIdle()));
 	}
 
 	/// <summary>
@@ -167,10 +238,25 @@ public class ArmController : MonoBehaviour
 	/// </summary>
 	public void OnIdle([global::System.Runtime.InteropServices.Optional] Action onIdleOnce)
 	{
+		_isIdle = true;
+		_isAiming = false;
+		_isFiring = false;
+		Action ready = onReadyOnce;
+		onReadyOnce = null;
+		if (ready != null)
+		{
+			ready();
+		}
+		if (onIdleOnce != null)
+		{
+			onIdleOnce();
+		}
 	}
 
 	public void OnAim()
 	{
+		_isIdle = false;
+		_isAiming = true;
 	}
 
 	public void OnRelax()
@@ -187,6 +273,14 @@ public class ArmController : MonoBehaviour
 	/// </summary>
 	public void OnReday(Action onceCallback, [global::System.Runtime.InteropServices.Optional] Action<Animator, string> onFillAfterReady)
 	{
+		if (_isIdle)
+		{
+			onceCallback();
+		}
+		else
+		{
+			onReadyOnce += onceCallback;
+		}
 	}
 
 	public void SetHumanWithGun(ArmView armView)
@@ -201,7 +295,7 @@ public class ArmController : MonoBehaviour
 	{
 		get
 		{
-			return default(bool);
+			return _isAiming;
 		}
 	}
 
@@ -209,9 +303,13 @@ public class ArmController : MonoBehaviour
 	{
 		get
 		{
-			return default(bool);
+			return _isFiring;
 		}
 	}
+
+	private bool _isAiming;
+
+	private bool _isFiring;
 
 	public static string GetWeaponSrc(int weaponId)
 	{

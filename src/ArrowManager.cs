@@ -112,21 +112,28 @@ public partial class ArrowManager {
 	}
 	
 	/// <summary>
-	/// The queue must not be empty here, because Queue.Dequeue throws on an empty queue.
+	/// The queue must not be empty here, because Queue.Dequeue throws on an empty queue. An arrow
+	/// handed out is kept among the used ones.
 	/// </summary>
 	void safeCall(Action<ArrowObject> call) {
 		if (call != null) {
-			call(container.Dequeue());
+			ArrowObject arrow = container.Dequeue();
+			used.Add(arrow);
+			call(arrow);
 		}
 	}
 	
 	/// <summary>
 	/// The callback is kept for ArrowLoaded. An arrow is handed out now only if preloading has
-	/// already finished.
+	/// already finished; used arrows whose shot is over (hidden) come back to the queue first.
 	/// </summary>
 	public void getArrow(Action<ArrowObject> one) {
 		getOneArrow = one;
-		if (preloadDone)
+		foreach (ArrowObject done in used.FindAll(a => !a.gameObject.activeSelf)) {
+			used.Remove(done);
+			container.Enqueue(done);
+		}
+		if (preloadDone && container.Count > 0)
 			safeCall(getOneArrow);
 	}
 	

@@ -42,8 +42,9 @@ public partial class ArrowObject : MonoBehaviour {
 	Vector3 bRotation;
 	Vector3 bPos;
 	
-	ArrowObject[] fakeArrows;
-	List<Transform> fakeParents;
+	// No fakes until AddFakeArrow gives some.
+	ArrowObject[] fakeArrows = new ArrowObject[0];
+	List<Transform> fakeParents = new List<Transform>();
 	Vector3 fakeMoveDirection;
 	
 	bool	mIsRotate = false;
@@ -437,7 +438,7 @@ public partial class ArrowObject : MonoBehaviour {
 					yield return new WaitForSeconds(0.1f);
 
 					// 히트
-					prevResult.targetObject.hitArrow(prevResult);
+					prevResult.targetObject.hitArrow(prevResult, data);
 
 					yield return new WaitForSeconds(prevResult.destroyTime);
 					targetMgr.destroySelf(prevResult);
@@ -482,7 +483,7 @@ public partial class ArrowObject : MonoBehaviour {
                     }
 
                     // 히트
-                    prevResult.targetObject.hitArrow(prevResult);
+                    prevResult.targetObject.hitArrow(prevResult, data);
 
                     AttachFakeArrow_HitTarget();
                     

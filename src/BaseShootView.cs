@@ -66,6 +66,7 @@ public class BaseShootView : MonoBehaviour {
 
     public LifebarManager lifeBarManager;
     public UIRoomManager uiRoomMgr;
+    public UIWind_Indicator windIndicator;
 
     /// <summary>
     /// Stores the mediator and the callback to run when camera tracking is done.
@@ -96,6 +97,10 @@ public class BaseShootView : MonoBehaviour {
             schemeID = challengeCfg.ID
         };
         InitPlayerPro(_fsm.startParams.hp, _fsm.startParams.bullet);
+        // The battle's winds are drawn from its challenge.
+        WindManager.Instance.Init(challengeCfg.ID);
+        if (windIndicator != null)
+            windIndicator.OnInit();
         AppEntry.Instance.AccountModule.addEvent(DataUpdateConst.kEventCondition.场景初始化_开始新回合.ToString(), DataUpdateConst.kStateConditionType.NORMAL_GAME.ToString(), RoundStart);
         loadUI(challengeCfg);
         RegisterUI();
@@ -105,9 +110,12 @@ public class BaseShootView : MonoBehaviour {
     protected virtual void loadUI(quarolio.ChallengeDataDefine challengeCfg) { }
     protected virtual void LoadScene(string ab_SceneFileName, quarolio.FieldDataDefine fieldCfg, quarolio.FieldShapeDataDefine fieldShapeCfg) { }
     protected virtual void RegisterUI() { }
-    // Starts the current round: its enemies are all standing again.
+    // Starts the current round: its enemies are all standing again, and its wind blows.
     protected virtual void RoundStart() {
         CurRoundCfg.RoundID = currentRound;
+        WindManager.Instance.CalcWind(WindManager.GetRoundFactor(Global.GetFieldDefine(), currentRound));
+        if (windIndicator != null)
+            windIndicator.showWindUI(WindManager.Instance.realWind, WindManager.Instance.realWindWithBuff);
         pureEnemyCount = monsterMgr.getActive_MonsterCount();
         gameResult.isAllMonsterClearFlag = false;
     }

@@ -4,19 +4,26 @@ using UnityEngine;
 using VELVEREN.Util;
 
 // A shot's flight from the fire point to its destination along an arc that the wind pushes
-// aside, tested for a collision at every step.
+// aside (the wind carries it for the whole flight, so it lands that far off), tested for a
+// collision at every step.
 public static class FlyingObject_BezierEllipse
 {
     public const float SPEED = 60f;
     public const float ARC = 0.05f;
+
+    public static float FlightTime(float distance, float minFlightTime, float maxFlightTime)
+    {
+        return Mathf.Clamp(distance / SPEED, minFlightTime, maxFlightTime);
+    }
 
     public static IEnumerator RequestShoot(ShootData sdata, Vector3 wind, float minFlightTime, float maxFlightTime, Vector3 destPos, Vector3 deltaOffset, Action onDone,
         Func<ShootData, Vector3, Vector3, float, float, bool> checkCollision, Action<float, float, Vector3, float> onFlying)
     {
         Vector3 start = sdata.fireStartPos;
         float distance = Vector3.Distance(start, destPos);
-        float flightTime = Mathf.Clamp(distance / SPEED, minFlightTime, maxFlightTime);
-        Bezier path = new Bezier(start, (start + destPos) * 0.5f + Vector3.up * distance * ARC + wind, destPos);
+        float flightTime = FlightTime(distance, minFlightTime, maxFlightTime);
+        Vector3 drift = wind * flightTime;
+        Bezier path = new Bezier(start, (start + destPos) * 0.5f + Vector3.up * distance * ARC + drift * 0.5f, destPos + drift);
 
         float time = 0f;
         float flown = 0f;

@@ -58,7 +58,11 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
     {
         CameraTrackFinished = null;
         m_camera = GetComponent<Camera>();
+        original_world_Pos = transform.position;
+        original_Rot = transform.rotation;
     }
+
+    private Quaternion original_Rot;
 
     /// <summary>
     /// Recreates both tables, so effects loaded by an earlier call are dropped from lookup.
@@ -266,14 +270,14 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
             transform.rotation = Quaternion.Slerp(a: transform.rotation, b: rotation, t: ratio);
             yield return null;
         }
-        // Snaps to face the mid point only if nothing changed the status during the move; the
-        // status always ends as Focus.
+        // Snaps to face the mid point and focuses only if nothing (a miss, a reset) changed the
+        // status during the move.
         if (curStatus == status.Track)
         {
             m_posToArrow = m_midPos - transform.position;
             transform.rotation = Quaternion.LookRotation(forward: m_posToArrow, upwards: Vector3.up);
+            curStatus = status.Focus;
         }
-        curStatus = status.Focus;
     }
 
     /// <summary>
@@ -404,7 +408,8 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
             yield return null;
         }
 
-        curStatus = status.Focus;
+        if (curStatus == status.Track)
+            curStatus = status.Focus;
     }
 
     /// <summary>
@@ -1007,7 +1012,8 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
     }
 
     /// <summary>
-    /// Stops only the routine stored in CorTrack and restores the default camera offsets.
+    /// Stops only the routine stored in CorTrack, puts the camera back where it started, idle for
+    /// the next track, and restores the default camera offsets.
     /// </summary>
     public void OnReset()
     {
@@ -1016,6 +1022,9 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
             StopCoroutine(CorTrack);
             CorTrack = null;
         }
+        OnMiss();
+        m_camera.transform.position = original_world_Pos;
+        m_camera.transform.rotation = original_Rot;
 
         m_startAddHeight = CameraBottom;
         m_startSide_MinRange = CameraBackSideMinRange;

@@ -395,6 +395,7 @@ public class PracticeShootView : BaseShootView
         Debug.LogError("LoadScene#############");
 		ShootStatics.RefreshMagicForbit();
 		shooter.init(this, ball, target, mainCamera);
+		shooter.SetPlayer(GameType.TargetPractice, DataManager.Manager<PlayerManager>().GetCurPlayer(), fieldMgr, this, null);
         shooter.arrowSpawnPoint = mainRoot.transform.Find("ball/Arrow_Point");
         Transform ct = mainRoot.transform.Find("Camera_ctrl/Camera_Point");
         // Falls back to ball/Camera_Point. Every child is appended to cameraPointList in child

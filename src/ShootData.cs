@@ -24,6 +24,7 @@ public class ShootData
 		public int layer;
 		public float dist2target;
 		public float CalcultatedFinalUsageTime;
+		public Transform hitTransform;
 	}
 
 	public class Args

@@ -310,7 +310,7 @@ public partial class Shooter : MonoBehaviour
             //点击屏幕的时候弓箭状态或者为 待机 或者 为 瞄准状态 玩家可以射击
             ShootResult_Raycast sr = this.CheckHitTarget(true, eyeCamera.transform.position, Vector3.forward);
 
-            LastDragging = FingerGestures.GetFingerPosition(0);
+            LastDragging = pos;
             mLastTouchTime = Time.time;
             if (aimCtrl.IsOverAssistant == false)
             {
@@ -319,6 +319,7 @@ public partial class Shooter : MonoBehaviour
 
             //set crosshair on aiming mode
             this.aimCtrl.SetPosition(sr.result_nowind);
+            armCtrl.OnShootingPrepared(pos, false);
 
             this.Status = Shoot_Status.Drawing;
         }
@@ -331,6 +332,7 @@ public partial class Shooter : MonoBehaviour
             //第二次移动点击的话，射箭状态转换成瞄准状态
             this.Status = Shoot_Status.Aiming;
             this.aimStatus = Aiming_Status.Aim_Start;
+            armCtrl.OnAim();
             OnTouchStart?.Invoke(baseView.GetTouchPoint(0));
         }
 
@@ -367,18 +369,20 @@ public partial class Shooter : MonoBehaviour
         if (rayHit.distance == 0)
         {
             rayHit.distance = 100;
-            rayHit.point = eyeCamera.transform.position + Vector3.forward * rayHit.distance;
+            rayHit.point = fireStartPos + dir.normalized * rayHit.distance;
         }
 
         //=== 用wind修正了投掷物的终点位置 ===
         // 风会在飞行过程中给箭的模型加入一个力量 让这个力量影响飞行（目前只有树皮场景的区域障碍物有这个风）
+        float flightTime = FlyingObject_BezierEllipse.FlightTime(rayHit.distance, MIN_FLIGHTIME, MAX_FLIGHTIME);
         ShootResult_Raycast raycast = new ShootResult_Raycast
         {
             hited = true,
             result_nowind = rayHit.point,
-            result_wind = rayHit.point,
+            result_wind = rayHit.point + WindManager.Instance.WindWithRotation(transform) * flightTime,
             tag = rayHit.collider != null ? rayHit.collider.gameObject.tag : null,
-            layer = rayHit.collider != null ? rayHit.collider.gameObject.layer : 0
+            layer = rayHit.collider != null ? rayHit.collider.gameObject.layer : 0,
+            target = rayHit.collider != null ? rayHit.collider.GetComponentInParent<TargetObject>() : null
         };
         return raycast;
     }
@@ -623,12 +627,13 @@ public partial class Shooter : MonoBehaviour
             distanceLen = (touchPoint - preFingerPosition).magnitude;
         }
 
-        // 根据滑动的方向与角度来滑动镜头
-        Quaternion rot = new Quaternion();
-        rot.eulerAngles = new Vector3(-touchPoint.y * 0.1f * dragSpeed, touchPoint.x * 0.1f * dragSpeed, 0.0f);
-        this.gunCamera.transform.localRotation = rot;
+        // 根据滑动的方向与角度来滑动镜头: each drag step turns the camera further, a tenth of a
+        // degree a pixel (yaw about up, pitch about the camera's right).
+        Transform gun = this.gunCamera.transform;
+        gun.localRotation = Quaternion.Euler(0f, touchPoint.x * 0.1f, 0f) * gun.localRotation * Quaternion.Euler(-touchPoint.y * 0.1f, 0f, 0f);
 
-        // 摄像机表现的晃动幅度
+        // 摄像机表现的晃动幅度: the less accurate the arm, the more the aim sways.
+        shootingStability = 1f - armCtrl.accuracyRate;
         cameraShakeEffect.shakeMinY = 0f;
         cameraShakeEffect.shakeMinX = 0;
 
@@ -668,14 +673,7 @@ public partial class Shooter : MonoBehaviour
         // Check target.
         if (sr.hited)
         {
-            Vector3 offset_distance = (sr.result_nowind - DEFAULT_DISTANCE * dir_offset) * DEFAULT_DISTANCE;
-            return new ShootResult_Raycast
-            {
-                hited = sr.hited,
-                result_nowind = dir * DEFAULT_DISTANCE + offset_distance,
-                tag = sr.tag,
-                layer = sr.layer
-            };
+            return sr;
         }
         else
         {
@@ -732,6 +730,7 @@ public partial class Shooter : MonoBehaviour
                 sdata.pps.tag = tag;
                 sdata.pps.layer = go.layer;
                 sdata.pps.dist2target = 0;
+                sdata.pps.hitTransform = rayHit.transform;
 
                 ShootResult sret = new ShootResult();
                 sdata.DelayedResult.Add(sret);
@@ -828,6 +827,13 @@ public partial class Shooter : MonoBehaviour
 
     public bool bulletFlying { get; set; }
 
+    const float MIN_FLIGHTIME = 0.5f;
+#if UNITY_ANDROID || UNITY_IOS
+    const float MAX_FLIGHTIME = 0.5f;
+#else
+    const float MAX_FLIGHTIME = 1.95f;
+#endif
+
     /// <param name="fireStartPos">拉弓起始位置  俯视实际上是相机的位置 换算方式为相机位置+相机.forward*距离 黄汉升可以认为是他弓箭进行拉弓时箭来的位置</param>
     /// <param name="weaponType">弓箭类型</param>
     IEnumerator Fire(Vector3 fireStartPos, Global.WeaponType weaponType, Action<ShootData> postFire)
@@ -845,13 +851,6 @@ public partial class Shooter : MonoBehaviour
 
         ShootData sdata = new ShootData();
 
-        const float MIN_FLIGHTIME = 0.5f;
-#if UNITY_ANDROID || UNITY_IOS
-        const float MAX_FLIGHTIME = 0.5f;
-#else
-        const float MAX_FLIGHTIME = 1.95f;
-#endif
-
         var pTarget = this.GetPlayerTargetPos();
 
         // sdata.targetWPos will passed to effect bullet hit and wind effect
@@ -861,7 +860,22 @@ public partial class Shooter : MonoBehaviour
         sdata.roleShot.transform.position = sdata.fireStartPos;
         sdata.curr_weapon_id = mCurPlayer.weaponID;
         sdata.args.align = Align.PLAYER;
+        sdata.firePos = fireStartPos;
+        sdata.fireDestPos = pTarget + WPos * FlyingObject_BezierEllipse.FlightTime(Vector3.Distance(fireStartPos, pTarget), MIN_FLIGHTIME, MAX_FLIGHTIME);
         armCtrl.OnShootGo(sdata, aimCtrl);
+
+        // The arrow of the shot, from the weapon's pool, flies with it and the camera follows it.
+        ArrowObject arrow = null;
+        if (arrowManager != null)
+        {
+            arrowManager.getArrow(a => arrow = a);
+        }
+        if (arrow != null)
+        {
+            arrow.transform.position = fireStartPos;
+            arrow.gameObject.SetActive(true);
+            camTrack.OnTrackEx(sdata, arrow.arrowHeader, targetMgr, aimCtrl.pointcrossTarget, true);
+        }
 
         int in_flying_bullet_count = 0;
 
@@ -903,6 +917,10 @@ public partial class Shooter : MonoBehaviour
                     }
 
                     mRoleAttack.OnFlying(m_curr_time, m_delta_time, m_result_tf, m_mr);
+                    if (arrow != null)
+                    {
+                        arrow.transform.position = m_result_tf;
+                    }
 
                     if (weaponSwitch)
                     {
@@ -926,6 +944,13 @@ public partial class Shooter : MonoBehaviour
         }
 
         bulletFlying = false;
+
+        // Landed: the arrow takes the flight's hits to the targets.
+        if (arrow != null)
+        {
+            arrow.keepTrans();
+            arrow.Shoot(sdata, targetMgr, 1f, camTrack);
+        }
 
         this.PostFire(sdata);
         if (postFire != null)
@@ -956,7 +981,7 @@ public partial class Shooter : MonoBehaviour
     /// </summary>
     public Vector3 GetPlayerTargetPos()
     {
-        return mCurPlayer.pTarget.transform.position + new Vector3(0, TargetManager.Instance(null).yOffset, 0);
+        return roughlyGetTarget(this.mArrowObj.transform.position, this.gunCamera.transform.forward).result_nowind;
     }
 
     /// <param name="fireStartPos">拉弓起始位置  俯视实际上是相机的位置 换算方式为相机位置+相机.forward*距离 黄汉升可以认为是他弓箭进行拉弓时箭来的位置</param>
@@ -1239,7 +1264,12 @@ public partial class Shooter : MonoBehaviour
                 checkCrosshairStep = 0f;
 
                 // 这个函数很费效能，执行这个的时候是瞄准的时候，这个函数执行的过程就是寻找瞄准器中能够被找到的打击目标。
-                this.roughlyGetTarget(this.mArrowObj.transform.position, this.gunCamera.transform.forward);
+                ShootResult_Raycast aim = this.roughlyGetTarget(this.mArrowObj.transform.position, this.gunCamera.transform.forward);
+                if (aim.hited)
+                {
+                    aimCtrl.SetPosition(aim.result_nowind);
+                    aimCtrl.pointcrossTarget = aim.target;
+                }
                 checkCrossHairDeltaTime += Time.deltaTime;
                 if (checkCrossHairDeltaTime >= checkCrosshairStep)
                 {
@@ -1392,11 +1422,12 @@ public partial class Shooter : MonoBehaviour
         }
     }
 
+    // A target stands under the crosshair.
     private bool VisionOk
     {
         get
         {
-            return false;
+            return aimCtrl != null && aimCtrl.pointcrossTarget != null;
         }
 
     }
@@ -1470,6 +1501,9 @@ public partial class Shooter : MonoBehaviour
         mCurPlayer = player;
         _targetMgr = TargetManager.Instance(null);
         mFm = fm;
+        armCtrl.InitWeaponInfo(player.weaponID, player);
+        WeaponDefine weapon = Global.GetWeaponDefine(player.weaponID);
+        arrowManager = ArrowManager.getInstance(weapon.baseArrowID, Mathf.Max(weapon.clipCapcity, 1));
         //set enable
         gameObject.SetActive(true);
         StartAnimation();
@@ -1729,7 +1763,7 @@ public partial class Shooter
     }
 
     // The release: a drawn or aimed shot takes a bullet and fires, and the shooter is ready again
-    // once the shot is over; anything else is a cancel.
+    // once the shot is over and the arm has reloaded; anything else is a cancel.
     private MoveEndStatus AnimpationEventShootTrigger()
     {
         if (this.Status != Shoot_Status.Drawing && this.Status != Shoot_Status.Aiming)
@@ -1741,7 +1775,12 @@ public partial class Shooter
         StartCoroutine(Fire(this.mArrowObj.transform.position, Global.WeaponType.Bow, data =>
         {
             statistic.addRound(data);
-            OnShootReady();
+            armCtrl.OnReload();
+            armCtrl.OnReday(() =>
+            {
+                camTrack.OnReset();
+                OnShootReady();
+            });
         }));
         return MoveEndStatus.Loosing;
     }
@@ -1771,6 +1810,7 @@ public partial class Shooter
         public Vector3 result_wind;
         public string tag;
         public int layer;
+        public TargetObject target;
     }
 
     //拉弓动画播放类型

@@ -121,12 +121,9 @@ public class UIWind_Indicator : MonoBehaviour
     private void SetWindNum(Vector3 windVec, Vector3 windVecWithBuff)
     {
 
-        // A zero wind vector gives NaN. NaN fails the >= 0 test, so this raw value stays and the
-        // change text is cleared.
-        txt_WindNum.text = GetWindNum(windVecWithBuff) + "";
-
-        float wind = (float)GetWindNum(windVec);
-        float windBuff = (float)GetWindNum(windVecWithBuff);
+        // The numbers are the wind's strength: the buffed one shown, the raw one as the change.
+        float wind = windVec.magnitude;
+        float windBuff = windVecWithBuff.magnitude;
 
         if (wind >= 0) {
             wind = (float)Math.Round(wind, 1);

@@ -45,19 +45,37 @@ public class WindManager
         windClosed = close;
     }
 
-    // A new battle: calm, its winds drawn from the seed `count`.
+    // A new battle: calm, its winds drawn from the seed `count`; the player's mate with the wind
+    // resistance skill takes its share off every wind.
     public void Init(int count)
     {
         scriptRandom = new RandomGenerator(count);
+        Clear();
+        windClosed = false;
+        quarolio.GameMateDefine mate = quarolio.DBManager.Instance.Tables.GetGameMateByID(DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect);
+        windResistance = mate != null && mate.mateSkillType == (int)Global.MateSkillType.AddWindResistance ? mate.skillResult : 0f;
+    }
+
+    // Calm again.
+    public void Clear()
+    {
         m_activatedWindForce = Vector3.zero;
         curWindPower = WindPower.None;
         lastWindPower = WindPower.None;
-        windClosed = false;
     }
 
-    public void Clear()
+    // The round factors of a field's group (Config/RoundFactorG): the row of the round, calm when
+    // the group has none.
+    public static RoundFactorGCfg GetRoundFactor(quarolio.FieldDataDefine field, int round)
     {
+        if (roundFactors == null)
+        {
+            roundFactors = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<RoundFactorGCfg>>(Resources.Load<TextAsset>("Config/RoundFactorG").text);
+        }
+        return roundFactors.Find(r => field != null && r.GroupID == field.RoundFactorGroupID && r.Round == round) ?? new RoundFactorGCfg();
     }
+
+    private static System.Collections.Generic.List<RoundFactorGCfg> roundFactors;
 
     private WindPower getWindPower(Vector3 wind)
     {
@@ -81,12 +99,15 @@ public class WindManager
             float angle = scriptRandom.next(360) * Mathf.Deg2Rad;
             m_activatedWindForce = new Vector3(Mathf.Sin(angle), 0, -Mathf.Cos(angle)) * power;
         }
-        lastWindPower = curWindPower;
-        curWindPower = getWindPower(m_activatedWindForce);
+        UpdateWind();
     }
 
+    // The new wind's strength, and its sound.
     void UpdateWind()
     {
+        lastWindPower = curWindPower;
+        curWindPower = getWindPower(m_activatedWindForce);
+        handleWindSound();
     }
 
     public Vector3 getActivatedWind
@@ -103,7 +124,7 @@ public class WindManager
     {
         get
         {
-            return Vector3.zero;
+            return m_activatedWindForce * (1f - windResistance);
         }
     }
 

@@ -26,30 +26,42 @@ public class AreaETests : EngineTest
         return new PointerEventData(null) { position = new Vector2(x, y), delta = new Vector2(0f, dy) };
     }
 
-    // A target box at a point, one life.
+    // A target box at a point, 100 life.
     private static TargetObject Target(Vector3 pos)
     {
         GameObject go = new GameObject("Target");
         go.transform.position = pos;
         go.AddComponent<BoxCollider>();
         TargetObject target = go.AddComponent<TargetObject>();
-        target.life = 1;
+        target.life = 100;
         return target;
     }
 
-    // The player with `bullets` in the bow (weapon 1), aiming at the target.
-    private static PlayerInfo Player(int bullets, TargetObject target)
+    // The player with `bullets` in the sniper rifle (weapon 3: attack 35, clip 5, reload 2 s).
+    private static PlayerInfo Player(int bullets)
     {
         new PlayerProxy().Initialize(new LocalIOManager());
-        PlayerInfo player = new PlayerInfo { WeaponInUseCS = 1 };
-        player.WeaponsBullets[1] = bullets;
-        player.pTarget = target.gameObject;
+        PlayerInfo player = new PlayerInfo { WeaponInUseCS = 3 };
+        player.WeaponsBullets[3] = bullets;
         return player;
     }
 
-    // The battle scene's shooter: input panel, cameras, arms, the arrow on the bow and the shot.
-    private static Shooter ShooterScene()
+    // The rifle's bullet prefab as the game ships it: head, centre, body and flight animation.
+    private static void BulletPrefab()
     {
+        GameObject prefab = (GameObject)Resources.Load("Prefabs/bullet/bullet_01");
+        ArrowObject arrow = prefab.AddComponent<ArrowObject>();
+        arrow.arrowHeader = Child<Transform>(prefab, "Header");
+        arrow.arrowCenter = Child<Transform>(prefab, "Center");
+        arrow.arrowRigid = Child<Rigidbody>(prefab, "Body");
+        arrow.arrowAnim = prefab.AddComponent<Animation>();
+    }
+
+    // The battle scene's shooter: input panel, cameras, arms, the arrow on the bow, the shot and
+    // the camera that follows shots; started with the player as the battle's start does.
+    private static Shooter ShooterScene(PlayerInfo player, Action<Shooter.Shoot_Status> onStatus)
+    {
+        BulletPrefab();
         new GameObject("Aim").AddComponent<AimController>();
         new GameObject("Crosshair").AddComponent<CrosshairObject>();
         GameObject go = new GameObject("Shooter");
@@ -66,51 +78,66 @@ public class AreaETests : EngineTest
         Set(shooter, "mArrowObj", Child<ArrowObject>(go, "Arrow"));
         shooter.mRoleAttack = Child<RoleAttack>(go, "Attack");
         shooter.mRoleAttack.roleShot = new GameObject("Shot");
+        shooter.camTrack = new GameObject("TrackCamera").AddComponent<Camera>().gameObject.AddComponent<LocalMoveCamera>();
         go.SetActive(true);
-        return shooter;
-    }
-
-    private static Shooter.Shoot_Status Ready(Shooter shooter, PlayerInfo player, Func<Shooter.Shoot_Status> status)
-    {
+        shooter.OnStatusChanged += onStatus;
         bool ready = false;
         shooter.SetPlayer(GameType.TargetPractice, player, new GameObject("Field").AddComponent<FieldManager>(), null, () => ready = true);
         Assert.True(ready);
-        return status();
+        // The scene's first second: the bullets load.
+        EngineLoop.Run(30);
+        return shooter;
     }
 
-    [Fact]
-    public void DragAndReleaseFiresOneShotAtTheTargetAndReturnsToIdle()
+    // A drag of dx pixels from the screen centre, one frame of aiming, then the release.
+    private static void DragAndRelease(Shooter shooter, float dx)
     {
-        TargetObject target = Target(new Vector3(0f, 0f, 20f));
-        PlayerInfo player = Player(1, target);
-        Shooter shooter = ShooterScene();
-        Shooter.Shoot_Status status = Shooter.Shoot_Status.Disable;
-        shooter.OnStatusChanged += s => status = s;
-        Assert.Equal(Shooter.Shoot_Status.Idle, Ready(shooter, player, () => status));
-
         shooter.input.OnPointerDown(Pointer(640f, 360f));
-        shooter.input.OnDrag(Pointer(640f, 460f, 100f));
-        Assert.Equal(Shooter.Shoot_Status.Aiming, status);
-        shooter.input.OnPointerUp(Pointer(640f, 460f));
-        Assert.Equal(Shooter.Shoot_Status.Loosing, status);
-        EngineLoop.Run(90);
+        shooter.input.OnDrag(Pointer(640f + dx, 360f));
+        EngineLoop.RunFrame();
+        shooter.input.OnPointerUp(Pointer(640f + dx, 360f));
+    }
 
+    // Jobs 2 and 3: a drag of 300 px right turns the aim 30 degrees onto the side target, which
+    // loses the rifle's attack; the camera follows the bullet and comes back once the rifle has
+    // reloaded (2 s); a drag back left then hits the target ahead, followed again.
+    [Fact]
+    public void EachDragAimsItsShotTheHitTakesTheAttackAndTheReloadWaits()
+    {
+        Assert.Null(ArrowManager.getInstance(999, 1));
+        TargetObject ahead = Target(new Vector3(0f, 0f, 20f));
+        TargetObject side = Target(new Vector3(10f, 0f, 17.32f));
+        PlayerInfo player = Player(5);
+        Shooter.Shoot_Status status = Shooter.Shoot_Status.Disable;
+        Shooter shooter = ShooterScene(player, s => status = s);
         Assert.Equal(Shooter.Shoot_Status.Idle, status);
-        ShootData shot = shooter.statistic.getCurRound();
-        Assert.True(shot.pps.hited);
-        Assert.Equal(20f, shot.pps.result_nowind.z, 0);
-        Assert.Equal(0, player.WeaponsBullets[1]);
+        Vector3 camStart = shooter.camTrack.transform.position;
+
+        foreach ((float dx, TargetObject hit) in new[] { (300f, side), (-300f, ahead) })
+        {
+            DragAndRelease(shooter, dx);
+            Assert.Equal(Shooter.Shoot_Status.Loosing, status);
+            Assert.Same(hit, AimController.Instance.pointcrossTarget);
+            EngineLoop.Run(10);
+            Assert.NotEqual(camStart, shooter.camTrack.transform.position);
+            EngineLoop.Run(20);
+            Assert.Equal(65, hit.life);
+            Assert.Equal(Shooter.Shoot_Status.Loosing, status);
+            EngineLoop.Run(60);
+            Assert.Equal(Shooter.Shoot_Status.Idle, status);
+            Assert.Equal(camStart, shooter.camTrack.transform.position);
+        }
+        Assert.Equal(65, ahead.life);
+        Assert.Equal(3, player.WeaponsBullets[3]);
+        Assert.Equal(35, shooter.statistic.getCurRound().hitDamage);
     }
 
     [Fact]
     public void EmptyMagazineDoesNotDrawAndCancelButtonDropsTheShot()
     {
-        TargetObject target = Target(new Vector3(0f, 0f, 20f));
-        PlayerInfo player = Player(0, target);
-        Shooter shooter = ShooterScene();
+        PlayerInfo player = Player(0);
         Shooter.Shoot_Status status = Shooter.Shoot_Status.Disable;
-        shooter.OnStatusChanged += s => status = s;
-        Ready(shooter, player, () => status);
+        Shooter shooter = ShooterScene(player, s => status = s);
 
         // No bullet: the press is refused and the release fires nothing.
         shooter.input.OnPointerDown(Pointer(640f, 360f));
@@ -120,7 +147,7 @@ public class AreaETests : EngineTest
         Assert.Null(shooter.statistic.getCurRound());
 
         // A bullet, drawn, then the cancel button: back to idle, the bullet kept, no shot.
-        player.WeaponsBullets[1] = 1;
+        player.WeaponsBullets[3] = 1;
         GameObject cancel = new GameObject("Cancel");
         CancelShootCtrl ctrl = cancel.AddComponent<CancelShootCtrl>();
         Set(ctrl, "cancelTips", new GameObject("Tips"));
@@ -131,88 +158,7 @@ public class AreaETests : EngineTest
         shooter.input.OnPointerUp(Pointer(640f, 360f));
         EngineLoop.Run(60);
         Assert.Null(shooter.statistic.getCurRound());
-        Assert.Equal(1, player.WeaponsBullets[1]);
-    }
-
-    // The arrow prefab as the game ships it: head, centre, body and flight animation.
-    private static void ArrowPrefab()
-    {
-        GameObject prefab = (GameObject)Resources.Load("Prefabs/arrow/arrow_01");
-        ArrowObject arrow = prefab.AddComponent<ArrowObject>();
-        arrow.arrowHeader = Child<Transform>(prefab, "Header");
-        arrow.arrowHeader.localPosition = new Vector3(0f, 0f, 0.5f);
-        arrow.arrowCenter = Child<Transform>(prefab, "Center");
-        arrow.arrowRigid = Child<Rigidbody>(prefab, "Body");
-        arrow.arrowAnim = prefab.AddComponent<Animation>();
-    }
-
-    private static List<ArrowObject> Arrows(int count)
-    {
-        ArrowPrefab();
-        ArrowManager manager = ArrowManager.getInstance(1, count);
-        List<ArrowObject> arrows = new List<ArrowObject>();
-        manager.getArrow(arrows.Add);
-        EngineLoop.Run(5);
-        Assert.Equal(count, arrows.Count);
-        // The second arrow rides along as the first one's fake, under a quiver.
-        arrows[0].InitFakeArrowArray(1);
-        arrows[0].AddFakeArrow(arrows[1], new List<Transform> { new GameObject("Quiver").transform });
-        arrows[0].gameObject.SetActive(true);
-        return arrows;
-    }
-
-    private static ShootData Analysed(Vector3 from, Vector3 aim, TargetManager manager)
-    {
-        ShootData data = ShootData.GetData(from, aim, aim, Vector3.Lerp(from, aim, 0.5f), 1f, EnvMaterials.wood, HitObjectType.Target, 0);
-        data.anaylise(manager);
-        return data;
-    }
-
-    [Fact]
-    public void ArrowFromTheManagerHitsTheTargetAndTheCameraFollows()
-    {
-        TargetObject target = Target(new Vector3(0f, 0f, 20f));
-        TargetManager manager = TargetManager.Instance(null);
-        ArrowObject arrow = Arrows(3)[0];
-        LocalMoveCamera cam = new GameObject("TrackCamera").AddComponent<Camera>().gameObject.AddComponent<LocalMoveCamera>();
-
-        ShootData data = Analysed(arrow.arrowHeader.position, target.transform.position, manager);
-        Assert.Same(target, data.getFinalHitTarget().targetObject);
-        arrow.Shoot(data, manager, 1f, cam);
-        cam.OnTrackEx(data, arrow.arrowHeader, manager, target, true);
-        EngineLoop.Run(30);
-
-        Assert.True(target.isDeath);
-        Assert.False(target.gameObject.activeSelf);
-        Assert.InRange(cam.transform.position.z, 5f, 19f);
-    }
-
-    [Fact]
-    public void ShotBesideTheTargetMissesAndUnknownArrowGivesNoManager()
-    {
-        Assert.Null(ArrowManager.getInstance(999, 1));
-
-        TargetObject target = Target(new Vector3(0f, 0f, 20f));
-        TargetManager manager = TargetManager.Instance(null);
-        ArrowObject arrow = Arrows(2)[0];
-        LocalMoveCamera cam = new GameObject("TrackCamera").AddComponent<Camera>().gameObject.AddComponent<LocalMoveCamera>();
-
-        ShootData data = Analysed(arrow.arrowHeader.position, new Vector3(5f, 0f, 20f), manager);
-        Assert.False(data.getHited);
-        cam.OnTrackEx(data, arrow.arrowHeader, manager, null, true);
-        // Busy: a second track is refused while the camera follows.
-        cam.OnTrackEx(data, target.transform, manager, null, true);
-        Assert.InRange(cam.transform.position.z, 0f, 5f);
-        arrow.Shoot(data, manager, 1f, cam);
-        EngineLoop.Run(30);
-
-        Assert.Equal(1, target.life);
-        Assert.False(arrow.gameObject.activeSelf);
-        // The round over, the camera is back and takes the next track.
-        cam.OnReset();
-        cam.OnMiss();
-        cam.OnTrackEx(data, target.transform, manager, null, true);
-        Assert.Equal(20f, cam.transform.position.z, 0);
+        Assert.Equal(1, player.WeaponsBullets[3]);
     }
 
     private static UIWind_Indicator WindIndicator(out Text number)
@@ -233,29 +179,32 @@ public class AreaETests : EngineTest
         return ui;
     }
 
+    // Job 8: the field's third round always blows (3 to 6); its strength is shown, and a shot
+    // straight ahead into the open (aimed 100 ahead, 100/60 s of flight) lands as far aside as the
+    // wind carries it. A round the field has no row for is calm.
     [Fact]
-    public void RoundWindIsDrawnFromTheSeedAndShownAsItsAngle()
+    public void TheRoundsWindIsShownAndCarriesTheShotAside()
     {
-        RoundFactorGCfg windy = new RoundFactorGCfg { WindRate = 100, MinWindPower = 3, MaxWindPower = 3 };
+        quarolio.FieldDataDefine field = quarolio.DBManager.Instance.Tables.GetFieldDataByID(1);
         WindManager wind = WindManager.Instance;
-        wind.Init(7);
-        wind.CalcWind(windy);
-        Vector3 first = wind.realWindWithBuff;
-        Assert.Equal(3f, first.magnitude, 3);
-        Assert.Equal(0f, first.y);
+        wind.Init(1);
+        wind.CalcWind(WindManager.GetRoundFactor(field, 3));
+        Vector3 blow = wind.realWindWithBuff;
+        Assert.InRange(blow.magnitude, 3f, 6f);
 
         UIWind_Indicator ui = WindIndicator(out Text number);
-        ui.showWindUI(new Vector3(1f, 0f, 0f), new Vector3(1f, 0f, 0f));
-        Assert.Equal("90", number.text);
+        ui.showWindUI(wind.realWind, blow);
+        Assert.Equal(Math.Round(blow.magnitude, 1).ToString(), number.text);
 
-        // The same seed gives the same wind; a calm round and a closed wind push nothing.
-        wind.Init(7);
-        wind.CalcWind(windy);
-        Assert.Equal(first, wind.realWindWithBuff);
-        wind.OnOpenOrCloseWind(true);
-        Assert.Equal(Vector3.zero, wind.WindWithRotation(null));
-        wind.OnOpenOrCloseWind(false);
-        wind.CalcWind(new RoundFactorGCfg { WindRate = 0, MinWindPower = 3, MaxWindPower = 5 });
+        Shooter shooter = ShooterScene(Player(1), s => { });
+        DragAndRelease(shooter, 0f);
+        EngineLoop.Run(60);
+        ShootData shot = shooter.statistic.getCurRound();
+        Vector3 aside = shot.pps.result_nowind - shot.targetWPos;
+        Assert.Equal(blow.x * 100f / 60f, aside.x, 1);
+        Assert.Equal(blow.z * 100f / 60f, aside.z, 1);
+
+        wind.CalcWind(WindManager.GetRoundFactor(field, 9));
         Assert.Equal(Vector3.zero, wind.realWindWithBuff);
     }
 }

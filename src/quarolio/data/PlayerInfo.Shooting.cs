@@ -2,11 +2,9 @@ using UnityEngine;
 
 namespace quarolio.data
 {
-    // What the shooter reads of the player: the weapon in hand, its bullets, and the target being
-    // shot at in this battle (not saved).
+    // What the shooter reads of the player: the weapon in hand and its bullets.
     public sealed partial class PlayerInfo
     {
-        public GameObject pTarget;
         public bool IsCombo;
 
         public int weaponID

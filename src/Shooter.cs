@@ -600,6 +600,7 @@ public partial class Shooter : MonoBehaviour
         if (this.Status == Shoot_Status.Drawing || this.Status == Shoot_Status.Aiming)
         {
             SetStatusIdle();
+            armCtrl.OnIdle();
             OnAimCancel?.Invoke(true);
         }
     }
@@ -988,12 +989,20 @@ public partial class Shooter : MonoBehaviour
     /// <param name="weaponType">弓箭类型</param>
     IEnumerator Fire_Machinegun(bool isInteractive, ShootResult_Raycast sr, Vector3 fireStartPos, Global.WeaponType weaponType, Action<ShootData> postFire)
     {
-        yield break;
+        return Fire_Machinegun(isInteractive, fireStartPos, weaponType, postFire);
     }
 
+    // A burst: the arm's bullets of one shot leave one after another (each taking a bullet while
+    // the magazine has one), every bullet a shot of its own; the last one ends the burst.
     IEnumerator Fire_Machinegun(bool isInteractive, Vector3 fireStartPos, Global.WeaponType weaponType, Action<ShootData> postFire)
     {
-        yield break;
+        for (int i = 1; i < armCtrl.bulletsInOneShoot && mCurPlayer.CheckStaminaAndTipping(); i++)
+        {
+            mCurPlayer.WeaponsBullets[mCurPlayer.weaponID]--;
+            StartCoroutine(Fire(fireStartPos, weaponType, statistic.addRound));
+            yield return new WaitForSeconds(armCtrl.oneBulletShootDelay);
+        }
+        yield return Fire(fireStartPos, weaponType, postFire);
     }
 
     #endregion
@@ -1772,7 +1781,7 @@ public partial class Shooter
         }
         this.Status = Shoot_Status.Loosing;
         mCurPlayer.WeaponsBullets[mCurPlayer.weaponID]--;
-        StartCoroutine(Fire(this.mArrowObj.transform.position, Global.WeaponType.Bow, data =>
+        Action<ShootData> shotOver = data =>
         {
             statistic.addRound(data);
             armCtrl.OnReload();
@@ -1781,7 +1790,11 @@ public partial class Shooter
                 camTrack.OnReset();
                 OnShootReady();
             });
-        }));
+        };
+        // An arm that fires several bullets a shot fires them as a burst.
+        StartCoroutine(armCtrl.bulletsInOneShoot > 1
+            ? Fire_Machinegun(false, this.mArrowObj.transform.position, Global.WeaponType.Machinegun, shotOver)
+            : Fire(this.mArrowObj.transform.position, Global.WeaponType.Bow, shotOver));
         return MoveEndStatus.Loosing;
     }
 

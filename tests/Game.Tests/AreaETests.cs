@@ -132,6 +132,22 @@ public class AreaETests : EngineTest
         Assert.Equal(35, shooter.statistic.getCurRound().hitDamage);
     }
 
+    // An arm that fires three bullets a shot, with two bullets left, fires both and no more: the
+    // target takes two attacks.
+    [Fact]
+    public void ABurstFiresTheArmsBulletsWhileTheMagazineHasThem()
+    {
+        TargetObject ahead = Target(new Vector3(0f, 0f, 20f));
+        PlayerInfo player = Player(2);
+        Shooter shooter = ShooterScene(player, s => { });
+        shooter.armCtrl.bulletsInOneShoot = 3;
+        shooter.armCtrl.oneBulletShootDelay = 0.1f;
+        DragAndRelease(shooter, 0f);
+        EngineLoop.Run(60);
+        Assert.Equal(0, player.WeaponsBullets[3]);
+        Assert.Equal(30, ahead.life);
+    }
+
     [Fact]
     public void EmptyMagazineDoesNotDrawAndCancelButtonDropsTheShot()
     {
@@ -179,7 +195,8 @@ public class AreaETests : EngineTest
         return ui;
     }
 
-    // Job 8: the field's third round always blows (3 to 6); its strength is shown, and a shot
+    // Job 8: the field's third round always blows (3 to 6), a fifth of it taken off by the chosen
+    // mate's wind resistance; the strength left is shown, and a shot
     // straight ahead into the open (aimed 100 ahead, 100/60 s of flight) lands as far aside as the
     // wind carries it. A round the field has no row for is calm.
     [Fact]
@@ -187,10 +204,12 @@ public class AreaETests : EngineTest
     {
         quarolio.FieldDataDefine field = quarolio.DBManager.Instance.Tables.GetFieldDataByID(1);
         WindManager wind = WindManager.Instance;
+        DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect = 2;
         wind.Init(1);
         wind.CalcWind(WindManager.GetRoundFactor(field, 3));
         Vector3 blow = wind.realWindWithBuff;
-        Assert.InRange(blow.magnitude, 3f, 6f);
+        Assert.InRange(wind.realWind.magnitude, 3f, 6f);
+        Assert.Equal(0.8f * wind.realWind.magnitude, blow.magnitude, 3);
 
         UIWind_Indicator ui = WindIndicator(out Text number);
         ui.showWindUI(wind.realWind, blow);
@@ -206,5 +225,6 @@ public class AreaETests : EngineTest
 
         wind.CalcWind(WindManager.GetRoundFactor(field, 9));
         Assert.Equal(Vector3.zero, wind.realWindWithBuff);
+        DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect = 0;
     }
 }

@@ -121,42 +121,12 @@ public class AreaFTests : EngineTest
 
     // The practice battle as its scene holds it (challenge 1, its enemies born 8 ahead of the
     // player's camera), after its first frame.
+    // The practice battle's scene (area G's), with its monsters born 8 m ahead.
     private static PracticeShootView StartPractice()
     {
-        GameObject go = new GameObject("PracticeShootView");
-        go.SetActive(false);
-        PracticeShootView view = go.AddComponent<PracticeShootView>();
-        Transform ui = go.transform;
-        foreach (string button in new[] { "btn_Pause", "btn_changeMagazine", "btn_fire" })
-            Set(view, button, Make<Button>(button, ui));
-        foreach (string text in new[] { "levelText", "remainBullets" })
-            Set(view, text, Make<Text>(text, ui));
-        Make<Text>("Text", ui.Find("btn_fire"));
-        Set(view, "mask", Make<Image>("mask", ui));
-        Set(view, "attackedAni", Make<Animation>("attackedAni", ui));
-        view.levelBg = new GameObject("levelBg");
-        view.crosshair = Make<CrosshairsMonitor>("crosshair", ui);
-        view.awardManager = Make<AwardRoomManager>("awardManager", ui);
-        view.playHp = Make<PlayerHpBarCtrl>("playHp", ui);
-        view.playHp.playerHpSlider = Make<Slider>("hp", ui);
-        view.mainRoot = new GameObject("mainRoot");
-        view.mainRoot.AddComponent<AudioSource>();
-        view.ball = Make<Transform>("ball", view.mainRoot.transform);
-        Make<Transform>("Arrow_Point", view.ball);
-        Make<Transform>("Camera_Point", view.ball);
-        view.target = Make<Transform>("target", view.mainRoot.transform);
-        view.mainCamera = Make<Camera>("camera", view.mainRoot.transform);
-        view.monsterMgr = Make<MonsterMgr>("monsters", view.mainRoot.transform);
+        PracticeShootView view = AreaGTests.MakeBattle();
         view.monsterBornList.Add(Make<Transform>("born", view.mainRoot.transform));
         view.monsterBornList[0].position = new Vector3(0f, 0f, 8f);
-        view.targetSpawnMgr = Make<TargetSpawnMgr>("targets", view.mainRoot.transform);
-        GameObject shooter = new GameObject("shooter");
-        shooter.SetActive(false);
-        view.shooter = shooter.AddComponent<Shooter>();
-        view.shooter.input = Make<VELVEREN.Util.InputManager>("input", shooter.transform);
-        shooter.SetActive(true);
-        go.SetActive(true);
-        EngineLoop.RunFrame();
         return view;
     }
 

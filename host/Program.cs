@@ -1,5 +1,5 @@
 // The start: does Unity's part and no more. It makes the objects the boot scene holds (Global, SplashView with its
-// children, SceneMgr), starts the backend stand-in and runs the player loop for the frames given (default 300).
+// children, SceneMgr, the data root AGameRoot), starts the backend stand-in and runs the player loop for the frames given (default 300).
 // Usage: dotnet run --project host [-- FRAMES] [--no-backend]
 using System;
 using System.Collections.Generic;
@@ -25,7 +25,8 @@ public static class Program
         BootScene();
         EngineLoop.Run(frames);
         Console.WriteLine("ran " + frames + " frames; scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name
-            + "; login: " + (DataManager.instance.LoginPlayFabId ?? "none"));
+            + "; login: " + (DataManager.instance.LoginPlayFabId ?? "none")
+            + "; data: " + (AWCore.Core.DCore != null && AWCore.Core.DCore.DataReady ? "ready" : "not ready"));
         server?.Dispose();
     }
 
@@ -33,6 +34,7 @@ public static class Program
     public static SplashView BootScene()
     {
         new GameObject("Global").AddComponent<Global>();
+        new GameObject("AGameRoot").AddComponent<VELVEREN.AGameRoot>();
         GameObject splashObject = new GameObject("SplashView");
         SplashView splash = splashObject.AddComponent<SplashView>();
         splash.btn = Child(splashObject, "btn").AddComponent<Button>();

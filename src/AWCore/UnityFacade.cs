@@ -19,6 +19,7 @@ namespace AWCore
         {
             RegisterCommand(NotificationName.ReadCfg, () => new ReadCfgCommand());
             RegisterCommand(NotificationName.StartUp, () => new StartupCommand());
+            RegisterCommand(EventsEnum.STARTUP, () => new ReadLocalCommand());
         }
     }
 }

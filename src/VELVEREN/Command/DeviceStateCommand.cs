@@ -22,8 +22,10 @@ namespace VELVEREN.Command
             param.OnEnter(this);
         }
 
+        // The launched app makes its data core; it reads the local files once the config tables are read (STARTUP).
         public void OnGameLaunched(StateParam<DeviceState> obj)
         {
+            AWCore.Core.DCore = new DataCore();
         }
 
         public void OnPaused(StateParam<DeviceState> obj)

@@ -40,6 +40,7 @@ public partial class @Global : MonoBehaviour
         }
         set
         {
+            _currLevel = value;
         }
     }
 

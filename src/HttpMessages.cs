@@ -11,8 +11,12 @@ public class MessageBuilder<T> where T : new()
     }
 }
 
+// The build's channel and platform, which the resource addresses are for.
 public class GetResourceAddressRequest
 {
+    public string Channel = VELVEREN.CoreBase.Channel;
+    public string Platform = VELVEREN.CoreBase.Platform;
+
     public static MessageBuilder<GetResourceAddressRequest> CreateBuilder()
     {
         return new MessageBuilder<GetResourceAddressRequest>();
@@ -31,8 +35,11 @@ public class GetResourceAddressReply
     public List<ResourceAddressConfig> Configs = new List<ResourceAddressConfig>();
 }
 
+// The saved login whose init data is asked for.
 public class GetInitRequest
 {
+    public string PlayFabId = DataManager.APPDATA.PlayFabId;
+
     public static MessageBuilder<GetInitRequest> CreateBuilder()
     {
         return new MessageBuilder<GetInitRequest>();

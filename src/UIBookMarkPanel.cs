@@ -265,9 +265,10 @@ public class UIBookMarkPanel : MonoBehaviour
         IsOpenWeaponShop = UnLockOtherWeapon();
     }
 
+    // The player owns a weapon besides the one every player starts with.
     private bool UnLockOtherWeapon()
     {
-        return default(bool);
+        return quarolio.DBManager.Instance.Tables.Weapon.Exists(w => w.id != Global.DefaultArmID && WeaponManager.IsOwned(w));
     }
 
     public void RefreshLayout()

@@ -1,4 +1,4 @@
-// Stand-in for the game's backend (not available): listens on loopback and answers each request with the reply named by its path in replies.json beside it ("{base}" in a reply becomes the server's own address).
+// Stand-in for the game's backend (not available): listens on loopback and answers each request with the reply named by its path in replies.json beside it ("{base}" in a reply becomes the server's own address, "{Name}" the request's field Name).
 using System;
 using System.IO;
 using System.Net;
@@ -54,6 +54,13 @@ namespace GameServer
                 JsonElement reply;
                 bool known = replies.TryGetProperty(name, out reply);
                 string body = known ? reply.GetRawText().Replace("{base}", BaseUrl) : "{\"Code\":404,\"Msg\":\"no reply for " + name + "\"}";
+                using (StreamReader reader = new StreamReader(context.Request.InputStream))
+                {
+                    string request = reader.ReadToEnd();
+                    if (request.StartsWith("{"))
+                        foreach (JsonProperty field in JsonDocument.Parse(request).RootElement.EnumerateObject())
+                            body = body.Replace("{" + field.Name + "}", field.Value.ToString());
+                }
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 context.Response.StatusCode = known ? 200 : 404;
                 context.Response.ContentType = "application/json";

@@ -32,18 +32,23 @@ public class AreaCTests : EngineTest
         UrlManager.BaseUrl = baseUrl;
     }
 
-    // Job 1, through the program's start (host/): the boot asks the backend for the addresses, picks the environment, fetches the init data, waits for
-    // Facebook, and the login goes on through the loading scene toward the main menu.
+    // Job 1, through the program's start (host/): the boot asks the backend for the addresses of its channel, picks the environment, fetches the
+    // saved login's init data, starts the player's data, waits for Facebook, and the login goes on through the loading scene toward the main menu.
     [Fact]
     public void BootReachesTheLoginAndGoesOnToTheMainMenu()
     {
+        Directory.CreateDirectory(dataDir);
+        File.WriteAllText(Path.Combine(dataDir, "appdata.json"), "{\"PlayFabId\":\"5F2A9C1E7B3D4A60\"}");
+        File.WriteAllText(Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":7}");
         Program.Main(new[] { "30" });
 
         Assert.Equal(DataManager.ENVIRONMENT.PRODUCT_TEST, DataManager.instance.environment);
         Assert.False(UrlManager.isUse);
-        Assert.Equal(UrlManager.BaseUrl + "res/", CacheData.instance.ResourceUrl);
+        Assert.Equal(UrlManager.BaseUrl + "res/official/android/", CacheData.instance.ResourceUrl);
         Assert.True(DataManager.instance.InitFinish);
         Assert.Equal("5F2A9C1E7B3D4A60", DataManager.instance.LoginPlayFabId);
+        Assert.True(AWCore.Core.DCore.DataReady);
+        Assert.Equal(7, VELVEREN.Data.PlayerProxy.Instance.maxlevel);
         Assert.Equal(1, DataManager.instance.playerSaveData.playerContrastTest["newGuide"]);
         Assert.Equal(Global.SCENE_TEST, PlayerPrefs.GetFloat("LoadingLevel"));
         Assert.Equal("GameLoading", SceneManager.GetActiveScene().name);

@@ -55,6 +55,7 @@ namespace VELVEREN.Data
 			}
 			_param.Initialize(uData.user);
 			Instance = this;
+			Global.currLevel = maxlevel;
 		}
 
 		public LocalUser getLocalData()

@@ -39,5 +39,18 @@ public class CachedManager {
 		return obj;
 	}
 
-	public void clearAll() { ; }
+	// Unloads the cached bundles and forgets every cached object; the next load reads them again.
+	public void clearAll()
+	{
+		if (cachedAb != null)
+		{
+			foreach (AssetBundle ab in cachedAb.Values)
+			{
+				if (ab != null)
+					ab.Unload(true);
+			}
+		}
+		cachedAb = null;
+		cachedObj = null;
+	}
 }

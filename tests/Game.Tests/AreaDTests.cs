@@ -246,12 +246,22 @@ public class AreaDTests : EngineTest
         DataCore core = StartData();
         Assert.False(core.DataReady);
 
+    }
+
+    // Job 36: a downloaded hotfix newer than the one applied is applied at the data start (its cfg taken, the shipped
+    // bundles kept), and the data then becomes ready; the next start finds it applied.
+    [Fact]
+    public void NewerHotfixIsAppliedAndTheDataBecomesReady()
+    {
         Write(Path.Combine(dataDir, "hotfix.ver"), "3");
-        File.Delete(Path.Combine(dataDir, "localcache", "ab_cfgs", "default.cfg"));
-        core.ReadLocalFile();
-        EngineLoop.Run(2);
+        Write(Path.Combine(dataDir, "localcache", "ab_cfgs", "default.cfg"), "{\"YOUR_AB_VERSION_KEY\": 0}");
+        DataCore core = StartData();
+
         Assert.Equal("HotfixVersion.Format1", HotfixManager.Instance.hotfixVersionFormat);
-        Assert.False(core.DataReady);
+        Assert.Equal(3, PlayerPrefs.GetInt("hotfix.ver"));
+        Assert.True(File.Exists(Path.Combine(dataDir, "localcache", "ab_cfgs", "gen.0.cfg")));
+        Assert.True(core.DataReady);
+        Assert.Equal(ABVersion.ReadVerState.Latest, new HotfixVersion().LogicNeedUpdate());
     }
 
     // Job 36: resources and scenes load through the loader, with its cache.

@@ -154,7 +154,7 @@ namespace VELVEREN.Data
         /// Reads the target version from a cfg and returns early when its folder already exists
         /// under AB_STREAM_DIR_Path. Otherwise it replaces the version folders in streamingPath.
         /// </summary>
-        private void overWriteAB()
+        public void overWriteAB()
         {
             var val = 0;
             var path = string.Empty;

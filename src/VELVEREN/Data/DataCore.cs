@@ -80,6 +80,7 @@ namespace VELVEREN.Data
                 {
                     HotfixManager.Instance.hotfixVersionFormat = "HotfixVersion.Format1";
                     HotfixManager.Instance.hotfixVersionIO = hotfixVersion;
+                    HotfixManager.Instance.applyHotfix(this);
                 }
                 else
                 {
@@ -88,6 +89,7 @@ namespace VELVEREN.Data
                     {
                         HotfixManager.Instance.hotfixVersionFormat = "HotfixVersion.Format2";
                         HotfixManager.Instance.hotfixVersionIO = n2Version;
+                        HotfixManager.Instance.applyHotfix(this);
                     }
                     else
                     {

@@ -73,10 +73,13 @@ public class LoadingView : MonoBehaviour
 		mAudio.enabled = !mute;
 	}
 
-	// The loading scene: loads the level SceneMgr stored under "LoadingLevel", its progress going to the view through the mediator.
+	// The loading scene: shows itself (silent when the music is off) with its slide moving, and loads the level SceneMgr stored under
+	// "LoadingLevel", its progress going to the view through the mediator.
 	private void Start()
 	{
 		UnityFacade.Instance.RegisterMediator(new LoadingMediator());
+		showLoadingView(!CacheData.instance.ShouldPlayAudio(), UMessage.LoadingView);
+		slide.jumpLoop();
 		StartCoroutine(LoadLevel());
 	}
 

@@ -36,6 +36,7 @@ public class SplashView : MonoBehaviour
         ShowLoading();
         mediator = new SplashMediator();
         UnityFacade.Instance.RegisterMediator(mediator);
+        btn.onClick.AddListener(LoginBtn);
         StartCoroutine(WaitData());
     }
 
@@ -52,9 +53,13 @@ public class SplashView : MonoBehaviour
         }
     }
 
+    // The tap on the start button, once it shows, logs in.
     void LoginBtn()
     {
-
+        if (btnEnabled)
+        {
+            showLogin();
+        }
     }
 
     void JumpToBattle(bool isFirst)
@@ -99,6 +104,7 @@ public class SplashView : MonoBehaviour
         // CacheData must already hold a login response with PlayerInfo at this point.
         DataManager.instance.LoginPlayFabId = CacheData.instance.LoginDataResponse.PlayerInfo.PlayerID;
         delayTakePlace();
-        showLogin();
+        GetComponent<LoadingUI>().OnLoaded();
+        SwitchBtn(true);
     }
 }

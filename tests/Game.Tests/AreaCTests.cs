@@ -100,23 +100,38 @@ public class AreaCTests : EngineTest
         Assert.False(PlayerPrefs.HasKey("LoadingLevel"));
     }
 
-    // Job 16: the scene manager stores the level and opens the loading scene, whose view loads that level and shows
-    // the progress through its mediator.
+    // Job 16: the scene manager stores the level and opens the loading scene, whose view shows itself (silent, as the
+    // music is off) with its slide moving, loads that level and shows the progress through its mediator.
     [Fact]
     public void LoadSceneGoesThroughTheLoadingSceneToTheLevel()
     {
+        PlayerPrefs.SetInt("setting.Music", 0);
         new GameObject("SceneMgr").AddComponent<SceneMgr>().LoadScene(3);
         Assert.Equal(3f, PlayerPrefs.GetFloat("LoadingLevel"));
         Assert.Equal("GameLoading", SceneManager.GetActiveScene().name);
 
         GameObject go = new GameObject("LoadingView");
+        Animation anim = go.AddComponent<Animation>();
+        anim.clip = new AnimationClip { name = "loading", wrapMode = WrapMode.Loop };
+        AudioListener audio = go.AddComponent<AudioListener>();
         LoadingView view = go.AddComponent<LoadingView>();
         Image bar = Child(go, "progress").AddComponent<Image>();
         bar.fillAmount = 0.5f;
+        GameObject canvas = Child(go, "canvas");
+        canvas.SetActive(false);
+        LoadingSlide slide = go.AddComponent<LoadingSlide>();
+        RectTransform rt = Child(go, "slide").AddComponent<RectTransform>();
+        Set(slide, "rt_slide", rt);
+        Set(slide, "STEP", 0.25f);
+        Set(view, "slide", slide);
+        Set(view, "goCanvas", canvas);
         Set(view, "progress", bar);
         Set(view, "progress_highlight", Child(go, "highlight").AddComponent<Image>());
         EngineLoop.Run(1);
         Assert.Equal(0f, bar.fillAmount);
+        Assert.True(canvas.activeSelf && anim.IsPlaying("loading"));
+        Assert.False(audio.enabled);
+        Assert.Equal(rt.rect.width * 0.25f, rt.localPosition.x, 3);
         EngineLoop.Run(2);
 
         Assert.Equal("Level3", SceneManager.GetActiveScene().name);

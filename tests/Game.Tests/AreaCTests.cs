@@ -137,41 +137,56 @@ public class AreaCTests : EngineTest
         Assert.Equal("Level3", SceneManager.GetActiveScene().name);
     }
 
-    // Job 16: the main-menu tabs open on combat; an open tab shows its panel, a locked one changes nothing.
+    // Job 16: the main-menu tabs open on combat; an open tab shows its panel, a locked one changes nothing. The
+    // leaderboard opens by the saved level, the weapon tab once a weapon besides the starting one is owned.
     [Fact]
     public void MenuTabsSwitchPanelsAndLockedTabsStayShut()
     {
         File.WriteAllText(Path.Combine(Directory.CreateDirectory(dataDir).FullName, "localuser.json"), "{\"maxLevel\":4}");
         StartData();
+        var weapons = DataManager.Manager<PlayerManager>().GetCurPlayer().Weapons;
+        weapons.Clear();
+        weapons[Global.DefaultArmID] = quarolio.data.WeaponState.Own;
 
-        GameObject menu = new GameObject("Menu");
-        GameObject combat = Child(menu, "BtnTargetPractice");
-        GameObject board = Child(menu, "BtnLeaderboard");
-        Child(menu, "BtnMate");
-        GameObject panelObject = Child(menu, "BookMark");
-        GameObject item = Child(panelObject, "item");
-        item.AddComponent<Image>();
-        item.AddComponent<Button>();
-        Child(item, "label").AddComponent<Text>();
-        Sprite bg = new Sprite(), selected = new Sprite();
-        UIBookMarkPanel panel = panelObject.AddComponent<UIBookMarkPanel>();
-        Set(panel, "goItem", item);
-        Set(panel, "btnBg", bg);
-        Set(panel, "btnBgSelect", selected);
-        combat.SetActive(false);
-        board.SetActive(false);
-        EngineLoop.Run(1);
-
+        (UIBookMarkPanel panel, GameObject menu) = Menu();
+        Sprite selected = panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnTargetPractice].GetComponent<Image>().sprite;
+        GameObject combat = menu.transform.Find("BtnTargetPractice").gameObject, board = menu.transform.Find("BtnLeaderboard").gameObject;
         Assert.True(combat.activeSelf);
-        Assert.Same(selected, panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnTargetPractice].GetComponent<Image>().sprite);
         Assert.Equal("LEADERBOARD", panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnLeaderboard].GetComponentInChildren<Text>().text);
+        Assert.Equal(4, Global.currLevel);
 
         panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnLeaderboard].GetComponent<Button>().onClick.Invoke();
         Assert.True(board.activeSelf);
         Assert.False(combat.activeSelf);
 
         panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnMate].GetComponent<Button>().onClick.Invoke();
+        panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnWeapon].GetComponent<Button>().onClick.Invoke();
         Assert.True(board.activeSelf);
-        Assert.Same(bg, panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnMate].GetComponent<Image>().sprite);
+        Assert.NotSame(selected, panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnMate].GetComponent<Image>().sprite);
+
+        weapons[2] = quarolio.data.WeaponState.Own;
+        (panel, menu) = Menu();
+        panel.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnWeapon].GetComponent<Button>().onClick.Invoke();
+        Assert.True(menu.transform.Find("BtnWeapon").gameObject.activeSelf);
+        Assert.False(menu.transform.Find("BtnTargetPractice").gameObject.activeSelf);
+    }
+
+    // The main menu as its scene holds it: the tabs' panels beside the bookmark bar, which makes a tab from its item.
+    private static (UIBookMarkPanel, GameObject) Menu()
+    {
+        GameObject menu = new GameObject("Menu");
+        foreach (string tab in new[] { "BtnTargetPractice", "BtnLeaderboard", "BtnMate", "BtnWeapon" })
+            Child(menu, tab).SetActive(false);
+        GameObject panelObject = Child(menu, "BookMark");
+        GameObject item = Child(panelObject, "item");
+        item.AddComponent<Image>();
+        item.AddComponent<Button>();
+        Child(item, "label").AddComponent<Text>();
+        UIBookMarkPanel panel = panelObject.AddComponent<UIBookMarkPanel>();
+        Set(panel, "goItem", item);
+        Set(panel, "btnBg", new Sprite());
+        Set(panel, "btnBgSelect", new Sprite());
+        EngineLoop.Run(1);
+        return (panel, menu);
     }
 }

@@ -44,6 +44,7 @@ public partial class ArrowManager {
 			// The old arrows are destroyed before the prefab name changes, so the queue never
 			// holds arrows from two prefabs.
 			arb.ClearAll();		// 화살이 달라졌으니까 이전 것들을 다 파괴
+			arb._resLoader.clearAll();	// and the old arrow's cached effects go with them
 			
 			arb.mArrowData = mArrowData;
 			arb._loader._arrowNameToLoad = mArrowData.prefabName;

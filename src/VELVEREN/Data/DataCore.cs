@@ -71,8 +71,9 @@ namespace VELVEREN.Data
                 CreateABVersion();
             }
             // The version sources are tried in order: AB version, hotfix format 1, then format 2.
-            // Data loading starts only when all three report UpUpdating or a later state. The
-            // comparison depends on the declaration order of ReadVerState.
+            // A newer hotfix is applied, and the files read again; data loading starts when all
+            // three report UpUpdating or a later state. The comparison depends on the declaration
+            // order of ReadVerState.
             if (abVer.LogicNeedUpdate() >= ABVersion.ReadVerState.UpUpdating)
             {
                 HotfixVersion hotfixVersion = new HotfixVersion();

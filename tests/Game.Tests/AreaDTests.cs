@@ -245,7 +245,6 @@ public class AreaDTests : EngineTest
 
         DataCore core = StartData();
         Assert.False(core.DataReady);
-
     }
 
     // Job 36: a downloaded hotfix newer than the one applied is applied at the data start (its cfg taken, the shipped

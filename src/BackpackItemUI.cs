@@ -23,30 +23,46 @@ public class BackpackItemUI : MonoBehaviour
 		btn_Select.onClick.AddListener(OnSelectWeapon);
 		btn_Equip.onClick.AddListener(OnEquip);
 		btn_Purchase.onClick.AddListener(OnPurchase);
+		btn_ByAd.onClick.AddListener(OnClickByAd);
+		btn_RnadomAd.onClick.AddListener(OnClickRandomAd);
 	}
 
 	[Token(Token = "0x6000C6C")]
 	[Address(RVA = "0x986EE0", Offset = "0x986EE0", VA = "0x986EE0")]
+	// Shows the weapon's grade, icon and state.
 	public void InitializeData()
 	{
+		SetWeaponLevel((WeaponGrade)weaponItem.grade);
+		SetWeaponIcon();
+		InitState();
 	}
 
 	[Token(Token = "0x6000C6D")]
 	[Address(RVA = "0x986FD8", Offset = "0x986FD8", VA = "0x986FD8")]
 	private void SetWeaponLevel(WeaponGrade weaponGrade)
 	{
+		weaponLevel.sprite = Resources.Load<Sprite>("UI/" + (int)weaponGrade);
 	}
 
 	[Token(Token = "0x6000C6E")]
 	[Address(RVA = "0x9871F4", Offset = "0x9871F4", VA = "0x9871F4")]
 	private void SetWeaponIcon()
 	{
+		weaponIcon.sprite = Resources.Load<Sprite>("WeaponDefine/" + weaponId);
 	}
 
 	[Token(Token = "0x6000C6F")]
 	[Address(RVA = "0x987350", Offset = "0x987350", VA = "0x987350")]
+	// A weapon had can be put in use (its mark shows while it is); one not had is bought with
+	// coins, or with an ad when that is its price.
 	private void InitState()
 	{
+		bool had = Singleton<WeaponCenter>.Instance.GetWeaponUnlock(weaponItem);
+		bool byAd = weaponItem.currentcyType == (int)CurrencyType.RewardAdView;
+		go_Equip.SetActive(had);
+		go_Puechase.SetActive(!had && !byAd);
+		go_ByAd.SetActive(!had && byAd);
+		equipLogo.SetActive(Singleton<WeaponCenter>.Instance.defaultWeapon[weaponType].id == weaponId);
 	}
 
 	[Token(Token = "0x6000C70")]
@@ -94,8 +110,16 @@ public class BackpackItemUI : MonoBehaviour
 
 	[Token(Token = "0x6000C77")]
 	[Address(RVA = "0x9887FC", Offset = "0x9887FC", VA = "0x9887FC")]
+	// The weapon is got by watching an ad.
 	private void OnClickByAd()
 	{
+		AppInit.Instance.mAppsFlyer.PlayVideo(VideoType.VideoSmall, watched =>
+		{
+			if (watched)
+			{
+				OnPlayAdComplete();
+			}
+		});
 	}
 
 	[Token(Token = "0x6000C78")]
@@ -134,12 +158,14 @@ public class BackpackItemUI : MonoBehaviour
 	[Address(RVA = "0x988F58", Offset = "0x988F58", VA = "0x988F58")]
 	private void OnClickRandomAd()
 	{
+		OnClickByAd();
 	}
 
 	[Token(Token = "0x6000C7B")]
 	[Address(RVA = "0x9891A0", Offset = "0x9891A0", VA = "0x9891A0")]
 	private void OnPlayAdComplete()
 	{
+		OnReceiveWeapon();
 	}
 
 	[Token(Token = "0x6000C7C")]
@@ -156,8 +182,11 @@ public class BackpackItemUI : MonoBehaviour
 
 	[Token(Token = "0x6000C7E")]
 	[Address(RVA = "0x989450", Offset = "0x989450", VA = "0x989450")]
+	// The backpack gives this weapon as its ad reward.
 	public void OnReceiveWeapon()
 	{
+		backpackPanel.adWeapon = weaponItem;
+		backpackPanel.OnAdRewardClick();
 	}
 
 	/// <summary>
@@ -407,6 +436,7 @@ public class BackpackItemUI : MonoBehaviour
 		text_weaponName.text = weapon.name;
 		price.text = weapon.price.ToString();
 		CreateModel(weapon.id);
+		InitializeData();
 	}
 
 	// Makes the weapon's model anew on the item.

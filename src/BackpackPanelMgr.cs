@@ -177,6 +177,7 @@ public class BackpackPanelMgr : MonoBehaviour
         // The panel's purchase panel and coin tip sit under it; it opens on the rifle tab.
         purchaseSuss = GetComponentInChildren<PurchaseSuccess>(true);
         NoEnoughCoin = GetComponentInChildren<PurchaseTip>(true).gameObject;
+        purchaseSuss.OnPurchaseClose = OnPurchaseClose;
         btn_Riflt.onClick.AddListener(OnChooseRiflt);
         btn_Shotgun.onClick.AddListener(OnChooseShotGun);
         OnInit(WeaponType.Rifle);
@@ -249,6 +250,7 @@ public class BackpackPanelMgr : MonoBehaviour
         // When the default weapon is not in the list, no model is put on display.
         if (key != null)
         {
+            curItemUI = key.GetComponent<BackpackItemUI>();
             OnModelDisplay(key.GetComponent<BackpackItemUI>().weaponInfo.id.ToString());
         }
         // Rebuilt on every OnInit, so every type starts without a current item.
@@ -539,6 +541,12 @@ public class BackpackPanelMgr : MonoBehaviour
         if (preType == WeaponType.ShotGun)
         {
             PropertiesShow(isRifle: false);
+        }
+        // The ammo panel of the backpack, where it has one, shows this weapon's bullets.
+        UIWeaponBulletInfo bulletInfo = GetComponentInChildren<UIWeaponBulletInfo>(true);
+        if (bulletInfo != null)
+        {
+            bulletInfo.OnWeaponChange(mWeapon);
         }
     }
 
@@ -874,8 +882,11 @@ public class BackpackPanelMgr : MonoBehaviour
         LocalSaveModule.HasLookAdCount = 0;
     }
 
+    // The purchase panel closed: it hides, and a type still without a current item gets one.
     private void OnPurchaseClose()
     {
+        purchaseSuss.gameObject.SetActive(false);
+        Refresh();
     }
 
     /// <summary>
@@ -905,6 +916,7 @@ public class BackpackPanelMgr : MonoBehaviour
         purchaseSuss.gameObject.SetActive(true);
         purchaseSuss.Init(currWeapon);
         Singleton<WebUnlockMgr>.Instance.SubmitChange(WeaponCenter.WeaponC2WUnlockIndex[currWeapon.id]);
+        OnPurchaseSuccess(currWeapon);
     }
 
     private void TipOfNoEnoughCoin(WeaponDefine currWeapon)

@@ -34,10 +34,10 @@ public class IapUIController : MonoBehaviour
 	}
 	public void SetCoinText(int coins) {}
 	/// <summary>
-	/// Android success is private, while the iOS one is public; both take a list of purchased bag
-	/// names.
+	/// Android success (called by the packs when the store answers paid) and the iOS one both take
+	/// a list of purchased bag names.
 	/// </summary>
-	private void OnPurchaseSuccessAndroid(List<string> bagNames) 
+	public void OnPurchaseSuccessAndroid(List<string> bagNames) 
 	{
 		// Each pack named (by its reward id) is given.
 		foreach (IapUIItemController pack in new[] { packCtrl_1, packCtrl_2, packCtrl_3 })

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,9 +18,12 @@ public class IapUIItemController : MonoBehaviour
 
 	private void Start()
 	{
+		btnPurchase.onClick.AddListener(OnPurchase);
 	}
+	// The pack is bought in the store by its reward id.
 	private void OnPurchase()
 	{
+		OnClickPurchase(rewardID.ToString());
 	}
 	// The pack is paid: its coins are the player's (saved) and it shows as got.
 	public void OnPurchaseSuccess()
@@ -33,12 +37,12 @@ public class IapUIItemController : MonoBehaviour
 	/// </summary>
 	public void OnClickPurchase(string sku)
 	{
-		// Bought in the store through the game's purchase path: paid, the pack is given; unpaid,
-		// the tip plays and nothing is given.
+		// Bought in the store through the game's purchase path: paid, the store panel gives the
+		// pack bought; unpaid, the tip plays and nothing is given.
 		OnBuy buy = new OnBuy();
 		buy.iap_name = sku;
 		buy.quantity = rewardCoins;
-		buy.payCallback = OnPurchaseSuccess;
+		buy.payCallback = () => mIapCtrl.OnPurchaseSuccessAndroid(new List<string> { sku });
 		buy.payfailCallback = () => tipAni.Play();
 		Singleton<OnBuy>.Instance.BuyThingsForProps(buy);
 	}

@@ -45,8 +45,8 @@ public partial class PlayerData
         return Player.Coins;
     }
 
-    // A weapon had can be equipped, one of the table not had bought; an id without a weapon
-    // leads into the fight.
+    // A weapon had can be equipped, one of the table not had bought (the menu shows Enter for the
+    // weapon in use); an id without a weapon leads into the fight.
     public static PlayerBtnState GetButtonState(int id)
     {
         WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(id);

@@ -109,12 +109,16 @@ public class PracticeMainPanel : MonoBehaviour
 
         for (var i = 0; i <= weaponList.Count; i++)
             if (i == weaponList.Count)
-                mWeapon.Add(maxWeaponId + 1);
+            {
+                // The weapon on sale next; none when every weapon is had.
+                if (PlayerData.weaponDataManager.dictOfWeapons.ContainsKey(maxWeaponId + 1))
+                    mWeapon.Add(maxWeaponId + 1);
+            }
             else
                 mWeapon.Add(weaponList[i]);
 
-        // weaponList is now the sorted ids plus one extra last entry, maxWeaponId + 1. For
-        // example, owned [3,1,2] with max 5 gives [1,2,3,6].
+        // weaponList is now the sorted ids plus the one on sale, maxWeaponId + 1. For example,
+        // owned [3,1,2] with max 5 gives [1,2,3,6].
         weaponList.Clear();
         // From here weaponList and mWeapon are the same list, so mWeapon.Count below equals the
         // carousel length.
@@ -206,6 +210,8 @@ public class PracticeMainPanel : MonoBehaviour
     private void OnClickDailyGold()
     {
         AudioManager.OnClickButton();
+        if (!ixdato.CSAdManager.Instance.CanPlayDailyGoldAD())
+            return;
         SDKManager.instance.ShowRewardVideo("DailyGold", delegate (bool success, string reward, int amount)
         {
             if (!success)
@@ -390,7 +396,7 @@ public class PracticeMainPanel : MonoBehaviour
         curWeapon = quarolio.SharedConfigManager.weaponctrl.WeaponCtrlEntry[id];
         // 更改UI
         var state = weaponList[index] == PlayerData.weaponDataManager.GetCurWaponId()
-            ? quarolio.PlayerBtnState.Equip
+            ? quarolio.PlayerBtnState.Enter
             : PlayerData.GetButtonState(weaponList[index]);
 
         // The previously shown button is hidden before the new state's button is shown.
@@ -507,6 +513,10 @@ public class PracticeMainPanel : MonoBehaviour
         curWeapon = quarolio.SharedConfigManager.weaponctrl.WeaponCtrlEntry[id];
         // This stores the weapon Id, not the carousel index.
         GameUserData.SetInt(Const.GWCurIndex, curWeapon.id); // 存储当前使用的武器
+        // The weapon in use now leads into the fight.
+        ProUtil.SetGOActive(preBtnState, false);
+        btnEnter.gameObject.SetActive(true);
+        preBtnState = btnEnter.gameObject;
     }
 
     /// <summary>

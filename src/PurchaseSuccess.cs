@@ -99,6 +99,7 @@ public class PurchaseSuccess : MonoBehaviour
     private void Start()
     {
         BtnPurchase.onClick.AddListener(OnPurchase);
+        btnClose.onClick.AddListener(OnClose);
     }
 
     // Shows the weapon got (or, from the shop, offered at its price): its image, name, properties
@@ -159,8 +160,14 @@ public class PurchaseSuccess : MonoBehaviour
         shopPanel.OnClickPurchase((CurrencyType)mWeapon.currentcyType);
     }
 
+    // Hides the panel and tells the one that showed it.
     private void OnClose()
     {
+        gameObject.SetActive(false);
+        if (OnPurchaseClose != null)
+        {
+            OnPurchaseClose();
+        }
     }
 
     // The weapon's image, name and description, as the backpack fills them (currWeapon and weaponName).

@@ -81,7 +81,7 @@ public class UIWeaponBulletInfo : MonoBehaviour
 		}
 	}
 
-	private void OnWeaponChange(WeaponDefine mWeapon)
+	public void OnWeaponChange(WeaponDefine mWeapon)
 	{
 		// A null weapon leaves the previous weapon and display unchanged.
 		if (mWeapon != null)

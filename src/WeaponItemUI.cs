@@ -67,12 +67,31 @@ public class WeaponItemUI : MonoBehaviour
     [SerializeField]
     private Image mask; // 0xD0
 
+    // Shows the weapon of weaponId in the shop it was made under: name, price, currency, grade,
+    // icon and whether it is had and in use; a click picks it.
     public void InitializeData()
     {
+        weaponItem = Singleton<WeaponCenter>.Instance.weaponDic[weaponId];
+        weaponShop = GetComponentInParent<WeaponShopPanel>();
+        weaponType = weaponItem.type;
+        currencyType = (CurrencyType)weaponItem.currentcyType;
+        weaponGrade = (WeaponGrade)weaponItem.grade;
+        weaponName.text = weaponItem.name;
+        weaponPriceTxt.text = weaponItem.price.ToString();
+        isOwend = Singleton<WeaponCenter>.Instance.GetWeaponUnlock(weaponItem);
+        isEquip = Singleton<WeaponCenter>.Instance.defaultWeapon[weaponType] == weaponItem;
+        SetCurrencyKind(weaponItem);
+        SetWeaponLevel(weaponGrade);
+        LoadWeaponIcon();
+        ShowWeaponState();
+        GetComponent<Button>().onClick.AddListener(OnClick);
     }
 
+    // The price shows while the weapon is not had; the equip mark while it is in use.
     private void ShowWeaponState()
     {
+        price.SetActive(!isOwend);
+        equip.SetActive(isEquip);
     }
 
     private string SetUnlockCondition(int level, int weaponID)
@@ -82,14 +101,32 @@ public class WeaponItemUI : MonoBehaviour
 
     private void SetCurrencyKind(WeaponDefine weapon)
     {
+        switch ((CurrencyType)weapon.currentcyType)
+        {
+            case CurrencyType.Coin:
+                currencyKind.sprite = img_Coin;
+                break;
+            case CurrencyType.Dollar:
+                currencyKind.sprite = img_Dollar;
+                break;
+            case CurrencyType.Diamond:
+                currencyKind.sprite = img_Diamond;
+                break;
+            default:
+                currencyKind.sprite = img_Ad;
+                break;
+        }
     }
 
+    // The grade sprite, as the backpack loads it ("UI/<grade>").
     private void SetWeaponLevel(WeaponGrade weaponGrade)
     {
+        weaponLevel.sprite = Resources.Load<Sprite>("UI/" + (int)weaponGrade);
     }
 
     private void LoadWeaponIcon()
     {
+        weaponIcon.sprite = Resources.Load<Sprite>("WeaponDefine/" + weaponId);
     }
 
     public void ResetCurretInfo()

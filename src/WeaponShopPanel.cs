@@ -24,6 +24,7 @@ public class WeaponShopPanel : MonoBehaviour
 		NoEnoughCoin = GetComponentInChildren<PurchaseTip>(true).gameObject;
 		currEquiped = new Dictionary<Global.WeaponType, WeaponItemUI>();
 		equip_purchase.onClick.AddListener(OnClikEquipOrPurchase);
+		btn_Back.onClick.AddListener(OnClickBack);
 		typeManager.shopPanel = this;
 		typeManager.WeaponShopInit(weaponType);
 	}
@@ -37,41 +38,65 @@ public class WeaponShopPanel : MonoBehaviour
 		return null;
 	}
 
+	// The weapon's name and its properties graded 0-10, as the backpack shows them.
 	private void ShowWeaponInfo(quarolio.WeaponDefine mWeapon)
 	{
+		quarolio.WeaponParameter parameter = mWeapon.weaponParameter;
+		currChioseWeapon.text = mWeapon.name;
+		prepareSpeedRatioText.text = GetPrepareSpeedRatio(parameter.PrepareSpeed).ToString();
+		bulletSpeedRatioText.text = GetBulletSpeedRatio(parameter.BulletSpeed).ToString();
+		magnificationRatioText.text = GetScopeFOVRatio(parameter.Scope).ToString();
+		cartridgeCapacityTxt.text = GetCartridgeCapacity(parameter.BulletCapacity).ToString();
+		attackRangeTxt.text = GetAttackRange(parameter.AttackRange).ToString();
+	}
+
+	// Grade 1-10 by bucket: bucket i covers [min + interval*i, min + interval*(i+1)); outside, 0.
+	private static int GetRatio(float value, float min, float interval)
+	{
+		int result = 0;
+		for (int i = 0; i < 10; i++)
+		{
+			if (min + interval * i <= value && value < min + interval * (i + 1))
+			{
+				result = i + 1;
+			}
+		}
+		return result;
 	}
 
 	private int GetPrepareSpeedRatio(float speed)
 	{
-		return default(int);
+		return GetRatio(speed, GameConst.WEAPON_ATTRIBUTES_SPEED_MIN, GameConst.WEAPON_ATTRIBUTES_SPEED_INTERVAL);
 	}
 
 	private int GetBulletSpeedRatio(int speed)
 	{
-		return default(int);
+		return GetRatio(speed, GameConst.WEAPON_ATTRIBUTES_BULLET_MIN, GameConst.WEAPON_ATTRIBUTES_BULLET_INTERVAL);
 	}
 
 	private int GetScopeFOVRatio(int fov)
 	{
-		return default(int);
+		return GetRatio(fov, GameConst.WEAPON_ATTRIBUTES_FOV_MIN, GameConst.WEAPON_ATTRIBUTES_FOV_INTERVAL);
 	}
 
 	private int GetAttackRange(float range)
 	{
-		return default(int);
+		return GetRatio(range, GameConst.WEAPON_ATTRIBUTES_RANGE_MIN, GameConst.WEAPON_ATTRIBUTES_RANGE_INTERVAL);
 	}
 
 	private int GetCartridgeCapacity(int Capacity)
 	{
-		return default(int);
+		return GetRatio(Capacity, GameConst.WEAPON_ATTRIBUTES_CAPACITY_MIN, GameConst.WEAPON_ATTRIBUTES_CAPACITY_INTERVAL);
 	}
 
 	private void SetPropertyVaule(float vaule, Transform mTrans)
 	{
 	}
 
+	// Leaves the shop.
 	private void OnClickBack()
 	{
+		gameObject.SetActive(false);
 	}
 
 	private void ReloadMap()
@@ -201,7 +226,8 @@ public class WeaponShopPanel : MonoBehaviour
 	{
 	}
 
-	// Shows the weapon picked (by id): its price on the buy button, shown while the player lacks it.
+	// Shows the weapon picked (by id): its price on the buy button, shown while the player lacks it,
+	// and its properties.
 	public void OnModelDisplay(string currID)
 	{
 		currWeaponID = currID;
@@ -209,6 +235,7 @@ public class WeaponShopPanel : MonoBehaviour
 		price = currWeapon.price;
 		purchaseTxt.text = price.ToString();
 		goPurchase.SetActive(!Singleton<WeaponCenter>.Instance.GetWeaponUnlock(currWeapon));
+		ShowWeaponInfo(currWeapon);
 	}
 
 	private void SetBgColor()

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -61,6 +62,8 @@ public class WeaponTypeManager : MonoBehaviour
 
     private void Start()
     {
+        btn_Riflt.onClick.AddListener(OnChooseRiflt);
+        btn_Shotgun.onClick.AddListener(OnChooseShotGun);
         // Opening always starts on the rifle class, so one class and its panel are visible from
         // the first frame.
         OnChooseRiflt();
@@ -88,6 +91,7 @@ public class WeaponTypeManager : MonoBehaviour
         select_ShotGun.SetActive(false);
 
         PropertiesShow(true);
+        InitWeaponModel(Global.WeaponType.RIFLE);
     }
 
     void OnChooseShotGun()
@@ -101,6 +105,7 @@ public class WeaponTypeManager : MonoBehaviour
         select_ShotGun.SetActive(true);
 
         PropertiesShow(false);
+        InitWeaponModel(Global.WeaponType.SHOTGUN);
     }
 
     //武器种类初始化
@@ -155,8 +160,9 @@ public class WeaponTypeManager : MonoBehaviour
         LayoutRebuilder.ForceRebuildLayoutImmediate(content.GetComponent<RectTransform>());
     }
 
+    // The shop's weapons of the type, in shop order.
     private List<int> GetTypeWeapons(Global.WeaponType type) {
-        List<int> list = null;
+        List<int> list = Singleton<WeaponCenter>.Instance.weaponList.Where(w => w.type == type).Select(w => w.id).ToList();
         return list;
     }
 
@@ -165,6 +171,22 @@ public class WeaponTypeManager : MonoBehaviour
         // Created on first use and kept across later calls.
         if (itemDic == null)
             itemDic = new Dictionary<int, WeaponItemUI>();
+        if (typeList == null)
+            typeList = new Dictionary<Global.WeaponType, List<GameObject>>();
+        // A type's items are made once, under its child of content.
+        if (!typeList.ContainsKey(type))
+        {
+            typeList[type] = new List<GameObject>();
+            GameObject prefab = Resources.Load<GameObject>("UI/WeaponItemUI");
+            foreach (int id in GetTypeWeapons(type))
+            {
+                WeaponItemUI item = Instantiate(prefab, content.transform.Find(type.ToString())).GetComponent<WeaponItemUI>();
+                item.weaponId = id;
+                item.InitializeData();
+                itemDic[id] = item;
+                typeList[type].Add(item.gameObject);
+            }
+        }
 
         // StartCoroutine runs SetWeaponType up to its first yield at once, so it looks up the old
         // preType before it is overwritten below; preType starts at the enum's zero value.

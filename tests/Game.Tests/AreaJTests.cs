@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using quarolio.data;
 using UnityEngine;
@@ -66,7 +67,7 @@ public class AreaJTests : EngineTest
 
     // The backpack as its scene holds it: the UI camera, the item prefab, the panel with its purchase
     // panel and coin tip; its first frame opens it on the rifles.
-    private static BackpackPanelMgr OpenBackpack(int coins)
+    private static BackpackPanelMgr OpenBackpack(int coins, bool ammoPanel = false)
     {
         Player.Coins = coins;
         GameObject cam = new GameObject("UICamera");
@@ -79,17 +80,27 @@ public class AreaJTests : EngineTest
         Wire(backpack, 0);
         Child<PurchaseSuccess>(root, false);
         Child<PurchaseTip>(root, false);
+        if (ammoPanel)
+            new GameObject("video").transform.SetParent(Child<UIWeaponBulletInfo>(root, true).transform.Find("btnAdd"), false);
         root.SetActive(true);
         EngineLoop.RunFrame();
         return backpack;
     }
 
+    // The shop as its scene holds it: the item prefab, the type manager's content with one child
+    // per type, the purchase panel and coin tip; its first frame builds the rifles.
     private static WeaponShopPanel OpenShop()
     {
+        GameObject prefab = Resources.Load<GameObject>("UI/WeaponItemUI");
+        prefab.AddComponent<Button>();
+        Wire(prefab.AddComponent<WeaponItemUI>(), 1);
         GameObject root = new GameObject("WeaponShop");
         root.SetActive(false);
         WeaponShopPanel shop = root.AddComponent<WeaponShopPanel>();
         Wire(shop, 0);
+        Transform content = Field<RectTransform>(Manager(shop), "content");
+        foreach (Global.WeaponType type in new[] { Global.WeaponType.RIFLE, Global.WeaponType.SHOTGUN })
+            new GameObject(type.ToString()).transform.SetParent(content, false);
         Child<PurchaseSuccess>(root, false);
         Child<PurchaseTip>(root, false);
         root.SetActive(true);
@@ -97,14 +108,9 @@ public class AreaJTests : EngineTest
         return shop;
     }
 
-    private static WeaponItemUI ShopItem(WeaponShopPanel shop, int weaponId)
-    {
-        WeaponItemUI item = new GameObject("item" + weaponId).AddComponent<WeaponItemUI>();
-        item.weaponId = weaponId;
-        item.weaponShop = shop;
-        item.OnClick();
-        return item;
-    }
+    private static WeaponTypeManager Manager(WeaponShopPanel shop) => shop.GetComponentInChildren<WeaponTypeManager>(true);
+
+    private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
     // Job 18: the backpack opens on the rifles with the common one in use; the 320-coin rifle is bought
     // with 500 coins (180 left, owned, saved), then put in use.
@@ -151,38 +157,43 @@ public class AreaJTests : EngineTest
         Assert.False(backpack.GetComponentInChildren<PurchaseSuccess>(true).gameObject.activeSelf);
     }
 
-    // Job 18's ammo: while the refill countdown runs the add button is hidden; at 0 the clip is full again.
+    // Job 18's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use)
+    // and the refill countdown; at 0 the clip is full again.
     [Fact]
-    public void AmmoRefillCountdownFillsTheClip()
+    public void BackpackShowsTheSavedBulletsAndRefillsTheClip()
     {
         DataManager.Instance.mRefreshWeaponData.reAmmoTime = 1f;
         DataManager.Instance.backpackWeapons.Clear();
-        GameObject root = new GameObject("ammo");
-        root.SetActive(false);
-        UIWeaponBulletInfo info = root.AddComponent<UIWeaponBulletInfo>();
-        Wire(info, 0);
-        Button add = (Button)typeof(UIWeaponBulletInfo).GetField("btnAdd", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(info);
-        new GameObject("video").transform.SetParent(add.transform, false);
-        root.SetActive(true);
-        quarolio.WeaponDefine rifle = Singleton<WeaponCenter>.Instance.weaponDic[5];
+        Player.WeaponsBullets[6] = 12;
+        BackpackPanelMgr backpack = OpenBackpack(0, true);
+        UIWeaponBulletInfo info = backpack.GetComponentInChildren<UIWeaponBulletInfo>();
+        Text countDown = Field<Text>(info, "countDownText");
 
-        typeof(UIWeaponBulletInfo).GetMethod("OnWeaponChange", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(info, new object[] { rifle });
-        Assert.False(add.gameObject.activeSelf);
+        Assert.Equal("12", Field<Text>(info, "curBullets").text);
+        Assert.True(countDown.gameObject.activeSelf);
         EngineLoop.Run(40);
 
-        Assert.Equal(30, DataManager.Instance.backpackWeapons[5].currentClip);
+        Assert.Equal(20, DataManager.Instance.backpackWeapons[6].currentClip);
         Assert.Equal(0f, DataManager.Instance.mRefreshWeaponData.reAmmoTime);
-        Assert.True(add.gameObject.activeSelf);
+        Assert.False(countDown.gameObject.activeSelf);
     }
 
-    // Job 19: a weapon picked in the shop is bought with coins by the buy button, then put in use by it.
+    // Job 19: the shop opens with its rifles, names and prices; one picked is bought with coins by
+    // the buy button, then put in use by it.
     [Fact]
     public void ShopBuysTheWeaponPickedWithCoinsThenEquipsIt()
     {
         Player.Coins = 500;
         WeaponShopPanel shop = OpenShop();
-        WeaponItemUI item = ShopItem(shop, 5);
+        WeaponItemUI item = Manager(shop).itemDic[5];
+        Assert.Equal(new[] { 0, 5, 6 }, Manager(shop).itemDic.Keys.OrderBy(id => id));
+        Assert.Equal("Assault Rifle", Field<Text>(item, "weaponName").text);
+        Assert.Equal("320", Field<Text>(item, "weaponPriceTxt").text);
+        Assert.True(Field<GameObject>(Manager(shop).itemDic[6], "equip").activeSelf);
 
+        item.GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("Assault Rifle", Field<Text>(shop, "currChioseWeapon").text);
+        Assert.Equal("4", Field<Text>(shop, "bulletSpeedRatioText").text);
         Click(shop, "equip_purchase");
 
         Assert.Equal(180, Player.Coins);
@@ -203,9 +214,10 @@ public class AreaJTests : EngineTest
     {
         Player.Dollars = 100;
         WeaponShopPanel shop = OpenShop();
-        ShopItem(shop, 4);
+        Click(Manager(shop), "btn_Shotgun");
+        Manager(shop).itemDic[4].GetComponent<Button>().onClick.Invoke();
 
-        shop.OnEquipOrPurchase();
+        Click(shop, "equip_purchase");
 
         PurchaseTip tip = shop.GetComponentInChildren<PurchaseTip>(true);
         Assert.True(tip.gameObject.activeSelf);
@@ -225,17 +237,19 @@ public class AreaJTests : EngineTest
         Wire(store, 0);
         IapUIItemController pack = store.packCtrl_1;
         pack.rewardCoins = 1000;
+        pack.rewardID = 1;
+        pack.mIapCtrl = store;
         pack.getIt.SetActive(false);
         root.SetActive(true);
         EngineLoop.RunFrame();
 
-        pack.OnClickPurchase("coins_1000");
+        pack.btnPurchase.onClick.Invoke();
 
         Assert.Equal(0, Player.Coins);
         Assert.False(pack.getIt.activeSelf);
 
         Billing.Store.AnswerNextPurchasePaid();
-        pack.OnClickPurchase("coins_1000");
+        pack.btnPurchase.onClick.Invoke();
 
         Assert.Equal(1000, new PlayerManager().GetCurPlayer().Coins);
         Assert.True(pack.getIt.activeSelf);

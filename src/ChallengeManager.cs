@@ -143,6 +143,14 @@ public partial class ChallengeManager
         practiceChallengeData = 
             practiceChallengeData.OrderByDescending(d => d.Key).ToDictionary(p => p.Key, p => p.Value);
 
+        // The challenge list's stages take the targets of their level.
+        foreach (StageWrapperData stage in DataManager.Instance.gameWrapperData.DefaultGameDataList)
+        {
+            ChallengeDataDefine built;
+            if (commonChallengeData.TryGetValue(stage.challengeData.level, out built) || practiceChallengeData.TryGetValue(stage.challengeData.level, out built))
+                stage.challengeData.contants = built.contants;
+        }
+
         #endregion
     }
 

@@ -9,10 +9,12 @@ public partial class ChallengeManager
     public List<ChallengeInfo> ChallengeInfos = System.Enum.GetValues(typeof(GameMode)).Cast<GameMode>()
         .Select(mode => new ChallengeInfo { Mode = (int)mode }).ToList();
 
-    // A level's challenge file (Config/Challenge/<level>): its base mode, then its sub-mode.
+    // A level's challenge file (Config/Challenge/<level>): its base mode, then its sub-mode. A level
+    // without a file is a common one played single (GetGameType's default).
     public List<string> GetChallengeFileData(int level)
     {
-        return Resources.Load<TextAsset>("Config/Challenge/" + level).text.Trim().Split(',').ToList();
+        TextAsset file = Resources.Load<TextAsset>("Config/Challenge/" + level);
+        return (file != null ? file.text : "START_COMMON,S_PLAY_SP").Trim().Split(',').ToList();
     }
 
     // The challenges of a mode's stages, in stage order.

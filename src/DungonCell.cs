@@ -126,6 +126,12 @@ public class DungonCell : System.IComparable<DungonCell>
         {
             RandomLevel();
         }
+
+        // The config's sort fixes a bullet box or a gun factory.
+        if (define.sort == (int)DungonManager.DungonType.GunFactory || define.sort == (int)DungonManager.DungonType.Bullet)
+        {
+            dungonType = (DungonManager.DungonType)define.sort;
+        }
     }
 
     /// <summary>
@@ -141,9 +147,8 @@ public class DungonCell : System.IComparable<DungonCell>
     /// </summary>
     public void RandomLevel()
     {
-        // WeaponLevel must be 1, 2 or 3, or the lookup throws. levelID is a position from 1 to 10,
-        // not a LevelDefine key, so level 2 still gives 1..10 rather than 11..20. LevelDefineDict
-        // must hold keys 1 to 30.
+        // WeaponLevel must be 1, 2 or 3, or the lookup throws. levelID is one of the weapon level's
+        // ten levels: level 2 gives 11..20. LevelDefineDict must hold keys 1 to 30.
         int lv = DataManager.Manager<PlayerManager>().GetCurPlayer().PlayerDungon.WeaponLevel;
         DungonKindsDefine defineKindDefine = GameTools.GetDungonKindDefine(kindID);
         Dictionary<int, List<LevelDefine>> weaponLevel = new Dictionary<int, List<LevelDefine>>
@@ -174,7 +179,7 @@ public class DungonCell : System.IComparable<DungonCell>
 
         List<LevelDefine> levels = weaponLevel[lv];
         int rand = UnityEngine.Random.Range(1, levels.Count + 1);
-        levelID = rand;
+        levelID = levels[rand - 1].ID;
         state = DungonManager.DungonCellState.Select;
         dungonType = (DungonManager.DungonType)defineKindDefine.dungonType;
     }

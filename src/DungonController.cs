@@ -134,6 +134,13 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
         mScrollContent = gunParent.GetComponent<RectTransform>();
         canvasRect = GetComponent<RectTransform>();
         ownGunPrefab = Resources.Load<GameObject>("UI/DungonOwnWeaponItem");
+        // Opening the dungeon builds its map when there is none, anew when its period is over; a
+        // kind the tables lack builds none, and the screen is left.
+        if (DungonManager.Instance.GetDungonDict() == null && !DungonManager.Instance.BuildDungon(DungonLevelManager.Instance.GetLeftTime() <= 0))
+        {
+            OnPressBackBtn();
+            return;
+        }
         RefreshAllUI();
         ListenerExtension.AddListener<int, int>(LevelChengeEvent.ON_REFRESH_DUNGON_CELL, OnRefreshDungonCell);
         // The map is drawn again whenever the dungeon records a passed cell.

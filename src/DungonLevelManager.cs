@@ -70,11 +70,17 @@ public class DungonLevelManager : Singleton<DungonLevelManager>
         return stand != null ? stand.infoID : 0;
     }
 
+    // The seconds left until the dungeon refreshes (none when its period never started).
+    public int GetLeftTime()
+    {
+        long start = DataManager.Manager<PlayerManager>().GetCurPlayer().PlayerDungon.CurPrizeTalentTimestamp;
+        return start == 0 ? 0 : DungonManager.DungonRefreshTime - (int)DataManager.Manager<ServerTimeSync>().CurServerTimestamp.subtract(start).TotalSeconds;
+    }
+
     // The time left until the dungeon refreshes, as h:mm:ss.
     public string GetExpiredTimeStr()
     {
-        long start = DataManager.Manager<PlayerManager>().GetCurPlayer().PlayerDungon.CurPrizeTalentTimestamp;
-        int leftTime = DungonManager.DungonRefreshTime - (int)DataManager.Manager<ServerTimeSync>().CurServerTimestamp.subtract(start).TotalSeconds;
+        int leftTime = GetLeftTime();
         return (leftTime / 3600).toStr("0") + ":" + (leftTime % 3600 / 60).toStr("00") + ":" + (leftTime % 60).toStr("00");
     }
 

@@ -262,6 +262,8 @@ public class DungonManager : Singleton<DungonManager>
         PlayerInfo player = GameCenter.fcData.Manager<PlayerManager>().GetCurPlayer();
         DungonKindsDefine dungonKind = GameTools.GetDungonKindDefineByMapID(player.PlayerDungon.MapID);
         List<DungonInfoDefine> dungonInfoDefineList = DBManager.Instance.GetDungonInfoList(dungonKind.dungonCategory);
+        // A new period starts a new map: the cells passed in the last one are not kept.
+        player.PlayerDungon.PassDungon.Clear();
 
         if (dungonKind.Num == 1)
         {
@@ -525,15 +527,13 @@ public class DungonManager : Singleton<DungonManager>
 
         DungonManager.Instance.RecordDungonProgress(infoID);
 
+        // RecordDungonProgress counted the pass; a boss won pays its award.
         PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
-        switch (dungonDict[infoID].dungonType)
+        BossAward award = GenerateBossAward(infoID);
+        if (award != null)
         {
-            case DungonType.Sniper:
-                player.varLong[(int)PlayerSystemInfo.PlayerInfoLong.SniperDungonPass]++;
-                break;
-            case DungonType.Shotgun:
-                player.varLong[(int)PlayerSystemInfo.PlayerInfoLong.ShootgunDungonPass]++;
-                break;
+            DataMgr.Purse.AddCoin(award.gold);
+            player.TalentPoint += award.talentNum;
         }
         DataManager.Instance.OnlySendUpdatePlayersInfo(player);
     }
@@ -623,9 +623,7 @@ public class DungonManager : Singleton<DungonManager>
     }
 
     /// <summary>
-    /// Returns null when the map is not built or the infoID is absent. Otherwise it returns the
-    /// cell whose state was set last, which may be the retyped neighbour rather than infoID's own
-    /// cell.
+    /// Returns null when the map is not built or the infoID is absent, else infoID's own cell.
     /// </summary>
     public DungonCell RefreshDungonCellData(int infoID, DungonCellState newState)
     {
@@ -650,22 +648,20 @@ public class DungonManager : Singleton<DungonManager>
                 case DungonType.GunFactory:
                     DungonCell cellForChange;
                     // On a Sniper, Shotgun or GunFactory pass, the first cell in the broken list
-                    // becomes a boss. Sniper becomes BossSniper, and the other two become
-                    // BossShootgun. boxIndex, levelID and rowNum are copied across. The broken
-                    // list must not be empty, or First() throws.
-                    if (dungonDict.TryGetValue(aimCell.brokenCellIndex.First(), out cellForChange))
+                    // (another cell, not passed yet) becomes a boss, open to attack. Sniper
+                    // becomes BossSniper, and the other two become BossShootgun. boxIndex,
+                    // levelID and rowNum are copied across.
+                    int bossID = aimCell.brokenCellIndex.FirstOrDefault();
+                    if (bossID != aimCell.infoID && dungonDict.TryGetValue(bossID, out cellForChange) && cellForChange.state != DungonCellState.Passed)
                     {
                         // The link cleanup runs before the copy, so the new boss has an empty
                         // broken list and no linked cell still points to it.
-                        RemoveBrokenCellData(aimCell.brokenCellIndex.First());
+                        RemoveBrokenCellData(bossID);
                         cellForChange.boxIndex = aimCell.boxIndex;
                         cellForChange.dungonType = aimCell.dungonType == DungonType.Sniper ? DungonType.BossSniper : DungonType.BossShootgun;
                         cellForChange.levelID = aimCell.levelID;
                         cellForChange.rowNum = aimCell.rowNum;
-                        // From here the boss cell is the one set Passed and the one whose links
-                        // are processed. The original cell was already set at the first
-                        // assignment.
-                        aimCell = cellForChange;
+                        cellForChange.state = DungonCellState.Select;
                     }
                     break;
             }
@@ -677,22 +673,27 @@ public class DungonManager : Singleton<DungonManager>
 
         if (newState == DungonCellState.Passed)
         {
-            // Every linked end point becomes Passed, and so does every cell in each linked cell's
-            // broken list.
+            // The linked cells not reached yet open to attack (a battle gets its level and type
+            // then), and the cells seen from them become visible.
             var linkCell = dungonDict.Where(x => aimCell.linkCellIndex.Contains(x.Key));
 
             foreach (KeyValuePair<int, DungonCell> kv in linkCell)
             {
-                if (kv.Value.IsEndPoint())
+                if (kv.Value.state != DungonCellState.Other && kv.Value.state != DungonCellState.CanSee)
                 {
-                    kv.Value.state = DungonCellState.Passed;
+                    continue;
                 }
-
-                var brokenCell = dungonDict.Where(y => kv.Value.brokenCellIndex.Contains(y.Key));
-
-                foreach (KeyValuePair<int, DungonCell> kvx in brokenCell)
+                if (kv.Value.dungonType == DungonType.Born)
                 {
-                    kvx.Value.state = DungonCellState.Passed;
+                    kv.Value.RandomLevel();
+                }
+                kv.Value.state = DungonCellState.Select;
+
+                var seeCell = dungonDict.Where(y => kv.Value.seeCellIndex.Contains(y.Key) && y.Value.state == DungonCellState.Other);
+
+                foreach (KeyValuePair<int, DungonCell> kvx in seeCell)
+                {
+                    kvx.Value.state = DungonCellState.CanSee;
                 }
             }
         }
@@ -734,6 +735,8 @@ public class DungonManager : Singleton<DungonManager>
             {
                 BossAward award = new BossAward();
                 DungonKindsDefine dungonKind = GameTools.GetDungonKindDefine(bgHeight);
+                award.gold = dungonKind.fixedGoldAward;
+                award.talentNum = dungonKind.talentAward;
                 RandomWeaponAward(dungonKind, award);
                 RandomEquipAward(dungonKind, award);
                 return award;

@@ -24,11 +24,14 @@ public class DungonOpenTimeController : MonoBehaviour
 
     void Update()
     {
-        PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
-
-        // Seconds left in the 48-hour period. For example, 3725 gives "1:02:05". After expiry the
-        // value is negative and is shown as it is.
-        int leftTime = DungonManager.DungonRefreshTime - (int)DataManager.Manager<ServerTimeSync>().CurServerTimestamp.subtract(player.PlayerDungon.CurPrizeTalentTimestamp).TotalSeconds;
+        // Seconds left in the 48-hour period. For example, 3725 gives "1:02:05". When it is over
+        // (or never started) the dungeon is built anew and its map drawn again.
+        int leftTime = DungonLevelManager.Instance.GetLeftTime();
+        if (leftTime <= 0 && DungonManager.Instance.BuildDungon(true))
+        {
+            DEventSys.Instance.SendEvent("BuildDungonMap");
+            leftTime = DungonLevelManager.Instance.GetLeftTime();
+        }
 
         // The text is rebuilt only when the second changes or the whole-second part of deltaTime
         // changes.

@@ -72,8 +72,8 @@ public partial class DungonSettlePanel : MonoBehaviour
             DungonKindsDefine dungonKind = GameTools.GetDungonKindDefineByMapID(CurPlayer.PlayerDungon.MapID);
             kv.set("Dungeon_id", dungonKind.Num);
         });
-        // 地牢通关 计算奖励
-        LevelDefine level = LevelSys.Instance().GetLevelDefineById(DungonManager.Instance.bgHeight);
+        // 地牢通关 计算奖励: the level played in the entered cell
+        LevelDefine level = LevelSys.Instance().GetLevelDefineById(DungonLevelManager.Instance.mPrepareLevelId);
         if (isWin)
         {
             // 通关记录和分数
@@ -95,6 +95,11 @@ public partial class DungonSettlePanel : MonoBehaviour
             OnSettle(callBack);
 
             HandleRewardData(level);
+            // The coins shown are paid.
+            if (level != null)
+            {
+                DataMgr.Purse.AddCoin(GameTools.GetGold(level));
+            }
         }
         else
         {

@@ -358,6 +358,8 @@ public partial class @Global : MonoBehaviour
     {
         Loader.AtlasMng.instance.start();
 
+        ChallengeManager.instance.InitChallengeData();
+
         TimerManager.instance.StartTimer();
 
     }

@@ -24,7 +24,7 @@ namespace quarolio
 
 		public int rowNum;
 
-		// 3 marks a gun-factory cell.
+		// A fixed cell kind (DungonManager.DungonType): 3 marks a gun factory, 4 a bullet box.
 		public int sort;
 
 		// z is the layer and x the place in it.

@@ -8,6 +8,7 @@ using quarolio.data;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using GameServer;
 using Xunit;
 
 // Area K: challenge mode (job 20), the dungeon map and progress (21), the dungeon screens (22).
@@ -68,63 +69,55 @@ public class AreaKTests : EngineTest
         Assert.False(DungonManager.Instance.IsEmptyBullet());
     }
 
-    // Job 21: a won battle cell is recorded in the saved player and stays passed on the next build.
-    [Fact]
-    public void AFinishedBattleCellIsSavedAndStaysPassedAfterARebuild()
-    {
-        Player.PlayerDungon.MapID = 5;
-        DungonManager.Instance.BuildDungon(false);
-        int cellID = DungonManager.Instance.GetDungonDict().Values.First(c => c.dungonType == DungonManager.DungonType.Sniper).infoID;
-
-        DungonManager.Instance.FinishBattleLevelCell(cellID);
-
-        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[cellID].state);
-        Assert.Equal(3, Player.varLong[(int)ProtoDefine.PlayerSystemInfo.PlayerInfoLong.DungonDepth]);
-        PlayerInfo saved = new PlayerManager().GetCurPlayer();
-        Assert.Contains(cellID, saved.PlayerDungon.PassDungon);
-
-        Assert.True(DungonManager.Instance.BuildDungon(false));
-        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[cellID].state);
-        Assert.Equal(cellID, DungonLevelManager.Instance.GetStandIndex());
-    }
-
-    // Job 21 rules: a kind the tables lack builds nothing; a refresh keeps the map whole and the
+    // Job 21 rules: a kind the tables lack builds nothing, and the dungeon screen leaves it; when
+    // the period is over the timer builds the map anew, without the cells passed before, and the
     // opening-time countdown (job 22) starts its 48 hours again.
     [Fact]
-    public void AnUnknownKindBuildsNoDungeonAndARefreshRestartsTheCountdown()
+    public void AnUnknownKindIsRefusedAndAnExpiredPeriodRefreshesTheMap()
     {
+        EngineLoop.SceneNames = new List<string> { "Boot", "main", "Game" };
         Player.PlayerDungon.MapID = 99;
         Assert.False(DungonManager.Instance.BuildDungon(false));
+        MakeDungonScreen();
+        EngineLoop.RunFrame();
         Assert.Null(DungonManager.Instance.GetDungonDict());
+        Assert.Equal("main", SceneManager.GetActiveScene().name);
 
         Player.PlayerDungon.MapID = 5;
-        Assert.True(DungonManager.Instance.BuildDungon(true));
-        Assert.Equal(8, DungonManager.Instance.GetDungonDict().Count);
+        Player.PlayerDungon.PassDungon.Add(5001);
+        Player.PlayerDungon.CurPrizeTalentTimestamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 49 * 3600;
         GameObject timer = new GameObject("DungonTimer");
         GameObject bg = Child<Image>(timer, "timebg").gameObject;
         Text label = Child<Text>(ChildObject(bg, "DungonTime"), "DungonLefttimeLabel");
         timer.AddComponent<DungonOpenTimeController>();
         EngineLoop.RunFrame();
         Assert.Contains(label.text, new[] { "48:00:00", "47:59:59" });
+        Assert.Equal(8, DungonManager.Instance.GetDungonDict().Count);
+        Assert.Equal(DungonManager.DungonCellState.Select, DungonManager.Instance.GetDungonDict()[5001].state);
+        Assert.Empty(Player.PlayerDungon.PassDungon);
     }
 
-    // Job 20: the achievements make the common and practice challenge tables, highest level first (no level 0).
+    // Job 20: the game's start makes the common and practice challenge tables from the achievements
+    // (highest level first, no level 0, the larger of two targets), and the challenge list's stages
+    // take the targets of their level; a level without a challenge file is a common one.
     [Fact]
-    public void ChallengeTablesAreBuiltFromTheAchievements()
+    public void TheGameStartBuildsTheChallengeTablesAndTheListReadsThem()
     {
+        using (BackendServer server = new BackendServer())
+        {
+            UrlManager.BaseUrl = server.BaseUrl;
+            Program.BootScene();
+            EngineLoop.Run(30);
+        }
         ChallengeManager manager = ChallengeManager.instance;
 
-        manager.InitChallengeData();
-
         Assert.Equal(new[] { 4, 3, 1 }, manager.commonChallengeData.Keys);
-        Assert.Equal(2000, manager.commonChallengeData[1].contants[13007]);
-        Assert.Equal(60, manager.commonChallengeData[1].contants[13004]);
-        Assert.Equal(20, manager.practiceChallengeData[2].contants[13006]);
-        Assert.Equal(Global.GameType.PractiseMelee, manager.GetGameType(2));
-        Assert.Equal(Global.GameType.Multi, manager.GetGameType(4));
-        Assert.Equal(Global.GameType.Single, manager.GetGameType(1));
-        // Of two targets of one type and level the larger stays; a level-0 grant makes no challenge.
         Assert.Equal(800, manager.commonChallengeData[3].contants[13001]);
+        Assert.Equal(60, manager.commonChallengeData[1].contants[13004]);
+        List<StageWrapperData> stages = DataManager.Instance.gameWrapperData.DefaultGameDataList;
+        Assert.Equal(2000, stages[0].challengeData.contants[13007]);
+        Assert.Equal(20, stages[1].challengeData.contants[13006]);
+        Assert.Equal(new[] { "START_COMMON", "S_PLAY_SP" }, manager.GetChallengeFileData(99));
     }
 
     // Job 20: a challenge item shows its stage and a click enters the level.
@@ -167,6 +160,14 @@ public class AreaKTests : EngineTest
 
         DungonCellController cellPrefab = Resources.Load<DungonCellController>("UI/DungonCell");
         GameObject cellGo = cellPrefab.gameObject;
+        if (cellPrefab.openBtn == null)
+            MakePrefabs(cellPrefab);
+        return MakeScreen(cellGo);
+    }
+
+    private void MakePrefabs(DungonCellController cellPrefab)
+    {
+        GameObject cellGo = cellPrefab.gameObject;
         cellGo.SetActive(false);
         cellGo.AddComponent<RectTransform>();
         cellPrefab.openBtn = Child<Button>(cellGo, "openBtn");
@@ -185,7 +186,11 @@ public class AreaKTests : EngineTest
             typeof(DungonOwnWeaponItemCtrl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(gunCtrl, Child<Image>(ownGun, name));
         foreach (string name in new[] { "weaponName", "bulletCount" })
             typeof(DungonOwnWeaponItemCtrl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(gunCtrl, Child<Text>(ownGun, name));
+        MakeEnterPanelPrefab();
+    }
 
+    private DungonController MakeScreen(GameObject cellGo)
+    {
         GameObject screen = new GameObject("DungonScreen");
         screen.SetActive(false);
         screen.AddComponent<RectTransform>().sizeDelta = new Vector2(640, 1136);
@@ -242,7 +247,6 @@ public class AreaKTests : EngineTest
         EngineLoop.SceneNames = new List<string> { "Boot", "main", "Game" };
         Player.PlayerDungon.MapID = 5;
         DungonManager.Instance.BuildDungon(false);
-        MakeEnterPanelPrefab();
         DungonController map = MakeDungonScreen();
 
         DungonCellController[] cells = map.cellParent.GetComponentsInChildren<DungonCellController>();
@@ -269,7 +273,6 @@ public class AreaKTests : EngineTest
     {
         Player.PlayerDungon.MapID = 5;
         DungonManager.Instance.BuildDungon(false);
-        MakeEnterPanelPrefab();
         DungonController map = MakeDungonScreen();
         DungonCellController[] cells = map.cellParent.GetComponentsInChildren<DungonCellController>();
 
@@ -280,33 +283,67 @@ public class AreaKTests : EngineTest
         Assert.Null(UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>());
     }
 
-    // Job 22: the settlement of a won dungeon battle passes the entered cell and leaves for the main menu.
-    [Fact]
-    public void AWonSettlementPassesTheEnteredCellAndQuitsToTheMainMenu()
+    // Job 22's settlement, as the battle scene holds it.
+    private static DungonSettlePanel MakeSettle()
     {
-        Player.PlayerDungon.MapID = 5;
-        DungonManager.Instance.BuildDungon(false);
-        int cellID = DungonManager.Instance.GetDungonDict().Values.First(c => c.dungonType == DungonManager.DungonType.Sniper).infoID;
-        DungonLevelManager.Instance.EnterCellID = cellID;
         GameObject go = new GameObject("settle");
         go.SetActive(false);
         DungonSettlePanel settle = go.AddComponent<DungonSettlePanel>();
-        foreach (string name in new[] { "goRewardItem" })
-            typeof(DungonSettlePanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, ChildObject(go, name));
-        typeof(DungonSettlePanel).GetField("score", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, Child<Text>(go, "score"));
+        Set(settle, "goRewardItem", ChildObject(go, "goRewardItem"));
+        Set(settle, "score", Child<Text>(go, "score"));
         foreach (string name in new[] { "transWin", "tranFail" })
-            typeof(DungonSettlePanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, ChildObject(go, name).transform);
+            Set(settle, name, ChildObject(go, name).transform);
         foreach (string name in new[] { "btnFailQuit", "mButton" })
-            typeof(DungonSettlePanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settle, Child<Button>(go, name));
+            Set(settle, name, Child<Button>(go, name));
         go.SetActive(true);
-        bool called = false;
+        return settle;
+    }
 
-        settle.OnDungonSettle(Player, true, () => called = true);
+    // Opens the dungeon screen, taps the cell, enters its level and wins its battle.
+    private DungonSettlePanel WinCell(int cellID)
+    {
+        DungonController map = MakeDungonScreen();
+        MakeEnterPanelPrefab();
+        map.cellParent.GetComponentsInChildren<DungonCellController>().First(c => c.GetCell().infoID == cellID).openBtn.onClick.Invoke();
+        UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>().btnEnter.onClick.Invoke();
+        DungonSettlePanel settle = MakeSettle();
+        settle.OnDungonSettle(Player, true, null);
+        return settle;
+    }
 
-        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[cellID].state);
+    // Jobs 21-22: opening the dungeon with no map builds one; a won battle's settlement pays the
+    // level's coins once, passes the cell (saved, counted once), opens the cell beyond and turns
+    // the broken neighbour into a boss; the boss won pays its award; the cells beyond are a bullet
+    // box and a gun factory; a rebuild keeps the passed cell.
+    [Fact]
+    public void AWonCellPaysOpensTheWayOnAndTheBossPaysItsAward()
+    {
+        EngineLoop.SceneNames = new List<string> { "Boot", "main", "Game" };
+        Player.PlayerDungon.MapID = 5;
+
+        DungonSettlePanel settle = WinCell(5001);
+
+        Dictionary<int, DungonCell> cells = DungonManager.Instance.GetDungonDict();
         Assert.Equal("100  Ax", ((Text)typeof(DungonSettlePanel).GetField("score", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(settle)).text);
-        ((Button)typeof(DungonSettlePanel).GetField("btnFailQuit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(settle)).onClick.Invoke();
-        Assert.True(called);
-        Assert.Equal("main", SceneManager.GetActiveScene().name);
+        Assert.Equal(100, Player.Coins);
+        Assert.Equal(DungonManager.DungonCellState.Passed, cells[5001].state);
+        Assert.Equal(DungonManager.DungonCellState.Select, cells[5003].state);
+        Assert.InRange(cells[5003].levelID, 1, 10);
+        Assert.Equal(DungonManager.DungonType.BossSniper, cells[5002].dungonType);
+        Assert.Equal(DungonManager.DungonCellState.Select, cells[5002].state);
+        Assert.Equal(DungonManager.DungonCellState.Other, cells[5004].state);
+        Assert.Equal(DungonManager.DungonType.Bullet, cells[5004].dungonType);
+        Assert.Equal(DungonManager.DungonType.GunFactory, cells[5005].dungonType);
+        PlayerInfo saved = new PlayerManager().GetCurPlayer();
+        Assert.Equal(1, saved.varLong[(int)ProtoDefine.PlayerSystemInfo.PlayerInfoLong.SniperDungonPass]);
+        Assert.Equal(3, saved.varLong[(int)ProtoDefine.PlayerSystemInfo.PlayerInfoLong.DungonDepth]);
+        Assert.Contains(5001, saved.PlayerDungon.PassDungon);
+
+        WinCell(5002);
+
+        Assert.Equal(100 + 100 + 300, Player.Coins);
+        Assert.Equal(2, Player.TalentPoint);
+        Assert.True(DungonManager.Instance.BuildDungon(false));
+        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[5001].state);
     }
 }

@@ -535,6 +535,14 @@ public class PracticeShootView : BaseShootView
 		{
 			AchievementsProxy.UpdateNumTask("ClearEdition", 1);
 		}
+		// A dungeon cell's fight ends in the dungeon's settlement that its scene holds: won when
+		// every enemy was cleared.
+		DungonSettlePanel dungonSettle = FindObjectOfType<DungonSettlePanel>();
+		if (dungonSettle != null)
+		{
+			dungonSettle.OnDungonSettle(DataManager.Manager<PlayerManager>().GetCurPlayer(), gameResult.isAllMonsterClearFlag, null);
+			return;
+		}
 		// The game-over task is queued only from TryShowTH's callback.
 		th.TryShowTH(delegate
 		{

@@ -299,7 +299,8 @@ public class AreaKTests : EngineTest
         return settle;
     }
 
-    // Opens the dungeon screen, taps the cell, enters its level and wins its battle.
+    // Opens the dungeon screen, taps the cell, enters its level and wins its battle: its enemies
+    // all cleared (each dies on its attack), the battle ends when the player falls.
     private DungonSettlePanel WinCell(int cellID)
     {
         DungonController map = MakeDungonScreen();
@@ -307,7 +308,10 @@ public class AreaKTests : EngineTest
         map.cellParent.GetComponentsInChildren<DungonCellController>().First(c => c.GetCell().infoID == cellID).openBtn.onClick.Invoke();
         UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>().btnEnter.onClick.Invoke();
         DungonSettlePanel settle = MakeSettle();
-        settle.OnDungonSettle(Player, true, null);
+        PracticeShootView battle = AreaGTests.MakeBattle();
+        for (int i = 0; i < 3; i++)
+            battle.OnPlayerBeAttack(34, true);
+        EngineLoop.Run(200);
         return settle;
     }
 

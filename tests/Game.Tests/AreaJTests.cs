@@ -157,6 +157,24 @@ public class AreaJTests : EngineTest
         Assert.False(backpack.GetComponentInChildren<PurchaseSuccess>(true).gameObject.activeSelf);
     }
 
+    // Job 18's ad button: the ad watched, the backpack gives the item's weapon (saved) and shows it;
+    // its panel closed, the backpack goes on.
+    [Fact]
+    public void BackpackAdButtonGivesTheWeaponAfterTheAd()
+    {
+        BackpackPanelMgr backpack = OpenBackpack(0);
+        PurchaseSuccess shown = backpack.GetComponentInChildren<PurchaseSuccess>(true);
+
+        Click(backpack.itemDic[0], "btn_ByAd");
+
+        Assert.Equal(WeaponState.Own, new PlayerManager().GetCurPlayer().Weapons[0]);
+        Assert.Equal("Rifle", Field<Text>(shown, "weaponName").text);
+        EngineLoop.RunFrame();
+        Click(shown, "btnClose");
+        Assert.False(shown.gameObject.activeSelf);
+        Assert.Equal(0, Player.Coins);
+    }
+
     // Job 18's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use)
     // and the refill countdown; at 0 the clip is full again.
     [Fact]

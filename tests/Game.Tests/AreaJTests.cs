@@ -197,7 +197,7 @@ public class AreaJTests : EngineTest
     }
 
     // Job 19: the shop opens with its rifles, names and prices; one picked is bought with coins by
-    // the buy button, then put in use by it.
+    // the buy button, then put in use by it; the back button leaves the shop.
     [Fact]
     public void ShopBuysTheWeaponPickedWithCoinsThenEquipsIt()
     {
@@ -224,6 +224,9 @@ public class AreaJTests : EngineTest
         Assert.Equal(180, Player.Coins);
         Assert.Equal(5, Player.WeaponsInUse[(int)Global.WeaponType.Rifle]);
         Assert.True(item.isEquip);
+
+        Click(shop, "btn_Back");
+        Assert.False(shop.gameObject.activeSelf);
     }
 
     // A weapon sold for dollars with too few dollars: the tip names the currency, nothing is paid or got.

@@ -13,6 +13,18 @@ public class EvaluationPanel : MonoBehaviour
 	[Address(RVA = "0x1852894", Offset = "0x1852894", VA = "0x1852894")]
 	private void Awake()
 	{
+		// Each star button under its node picks its count; the images under the other node light up to it.
+		btnStarList = node_star_btn.GetComponentsInChildren<Button>();
+		imgStarList = new Transform[node_star_img.childCount];
+		for (int i = 0; i < imgStarList.Length; i++)
+		{
+			int star = i + 1;
+			imgStarList[i] = node_star_img.GetChild(i);
+			btnStarList[i].onClick.AddListener(() => { selectIndex = star; OnSelectStar(); });
+		}
+		btn_rate.onClick.AddListener(OnClickRate);
+		btn_RateOnStore.onClick.AddListener(RateOnStore);
+		btn_bg.onClick.AddListener(OnLater);
 	}
 
 	// Token: 0x06000433 RID: 1075
@@ -27,6 +39,8 @@ public class EvaluationPanel : MonoBehaviour
 	[Address(RVA = "0x1852E98", Offset = "0x1852E98", VA = "0x1852E98")]
 	private void RateOnStore()
 	{
+		JumpGooglePlay();
+		OnLater();
 	}
 
 	// Token: 0x06000435 RID: 1077
@@ -34,6 +48,7 @@ public class EvaluationPanel : MonoBehaviour
 	[Address(RVA = "0x1853330", Offset = "0x1853330", VA = "0x1853330")]
 	private void OnLater()
 	{
+		Object.Destroy(gameObject);
 	}
 
 	// Token: 0x06000436 RID: 1078
@@ -41,6 +56,11 @@ public class EvaluationPanel : MonoBehaviour
 	[Address(RVA = "0x185356C", Offset = "0x185356C", VA = "0x185356C")]
 	private void OnClickRate()
 	{
+		// Four or five stars ask for the store's rating; fewer show the thanks for the feedback.
+		if (selectIndex >= 4)
+			SetRateOnStoreInfo();
+		else if (selectIndex > 0)
+			feedBack.SetActive(true);
 	}
 
 	// Token: 0x06000437 RID: 1079
@@ -48,6 +68,9 @@ public class EvaluationPanel : MonoBehaviour
 	[Address(RVA = "0x1853570", Offset = "0x1853570", VA = "0x1853570")]
 	private void SetRateOnStoreInfo()
 	{
+		node_star_btn.gameObject.SetActive(false);
+		btn_rate.gameObject.SetActive(false);
+		btn_RateOnStore.gameObject.SetActive(true);
 	}
 
 	// Token: 0x06000438 RID: 1080
@@ -69,6 +92,7 @@ public class EvaluationPanel : MonoBehaviour
 	[Address(RVA = "0x1852FE4", Offset = "0x1852FE4", VA = "0x1852FE4")]
 	private void JumpGooglePlay()
 	{
+		Application.OpenURL("market://details?id=" + Application.identifier);
 	}
 
 	// Token: 0x0600043B RID: 1083
@@ -76,6 +100,9 @@ public class EvaluationPanel : MonoBehaviour
 	[Address(RVA = "0x18539F8", Offset = "0x18539F8", VA = "0x18539F8")]
 	private void OnSelectStar()
 	{
+		for (int i = 0; i < imgStarList.Length; i++)
+			imgStarList[i].gameObject.SetActive(i < selectIndex);
+		btn_rate.image.sprite = selectIndex > 0 ? btn_red : btn_gray;
 	}
 
 	// Token: 0x0600043C RID: 1084

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class PausePanelManager : MonoBehaviour
 {
@@ -48,7 +49,7 @@ public class PausePanelManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Replay passes 1 and home passes 0. The method runs the same steps either way.
+	/// Replay passes 1 and home passes 0: home loads the lobby, replay the battle's scene again.
 	/// </summary>
 	void DoJob(int stageId)
 	{
@@ -67,6 +68,7 @@ public class PausePanelManager : MonoBehaviour
 
 		Facade.Instance<FxManager>().Dispose();
 		PlayerHealth.Intance.UnInit();
+		SceneManager.LoadScene(stageId == 0 ? "main" : SceneManager.GetActiveScene().name);
 	}
 
 	/// <summary>

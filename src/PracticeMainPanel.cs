@@ -289,8 +289,16 @@ public class PracticeMainPanel : MonoBehaviour
             }
     }
 
+    // Entering ends the finger's step: it is saved as done and the finger hides.
     public void ChangeGuide()
     {
+        var player = DataManager.Manager<PlayerManager>().GetCurPlayer();
+        if (player.Guide == quarolio.data.Guide.FingerEnter)
+        {
+            player.Guide = quarolio.data.Guide.None;
+            DataManager.Manager<PlayerManager>().Save();
+        }
+        EndGuide();
     }
     
     public void EndGuide()
@@ -488,6 +496,7 @@ public class PracticeMainPanel : MonoBehaviour
     private void OnClickBtnEnter()
     {
         AudioManager.OnClickButton();
+        ChangeGuide();
 
         // PracticeFight is recorded as the previous status before switching to it.
         GameMain.gs.EnterPreGameStatus(GameStatus.PracticeFight);

@@ -222,7 +222,7 @@ public class SettingView : MonoBehaviour
 
     private void ToEvaluate()
     {
-        Application.OpenURL("https://itunes.apple.com/cn/app/idYOUR_APP_ID?mt=8");
+        Application.OpenURL("market://details?id=" + Application.identifier);
     }
 
     private void QuitGame()

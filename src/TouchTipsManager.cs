@@ -1,7 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.EventSystems;
 
-public class TouchTipsManager : MonoBehaviour
+public class TouchTipsManager : MonoBehaviour, IPointerDownHandler
 {
 
     public bool isAnimated { get; private set; }
@@ -49,6 +50,13 @@ public class TouchTipsManager : MonoBehaviour
     }
     private float _screenHeight = 0.0f;
 
+    // A touch on the tips' area shows the tip where it landed, cutting short one still showing.
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        interrupt();
+        tryShowTips(eventData.position);
+    }
+
     public void tryShowTips(Vector3 screenTouchPos)
     {
         if (goTips != null)
@@ -83,8 +91,7 @@ public class TouchTipsManager : MonoBehaviour
             {
                 yield return null; //等待一帧
 
-                // While interrupted, the loop still waits out the full duration and then runs the
-                // closing steps.
+                // An interrupt stops this loop and runs the closing steps itself.
                 if (bInterrupt)
                     continue;
                 // The rate is 1.8 times the game time, so _TTime is 18 at 10 s.
@@ -107,6 +114,8 @@ public class TouchTipsManager : MonoBehaviour
         if (isAnimated)
         {
             bInterrupt = true;
+            StopAllCoroutines();
+            State.isBuilded = false;
             if (doQuitWork != null)
                 doQuitWork();
             goTips.SetActive(false);

@@ -90,12 +90,16 @@ public partial class UIGuidePanel : MonoBehaviour {
 
     void Start() {
         btnClose.onClick.AddListener(OnClose);
+        // A player whose guide is not through sees its next step as the battle screen opens.
+        if (GuideManager.step <= (int)GuideWordsType.AssistantIntroduce)
+            OnInit(GuideManager.step, GetComponentInParent<ShootView>(), null);
+        else
+            gameObject.SetActive(false);
     }
 
     /// <summary>
     /// Counts fixed time only while isInDelayTime is set, and closes the panel once delayTime
-    /// reaches 10 s. When playSound is set, the close and the reset wait for the PlayPrepareGuide
-    /// callback.
+    /// reaches 10 s. When playSound is set, the close waits for the PlayPrepareGuide callback.
     /// </summary>
     private void FixedUpdate()
     {
@@ -105,19 +109,19 @@ public partial class UIGuidePanel : MonoBehaviour {
 
             if (delayTime >= 10f)
             {
+                // The countdown ends here, so the sound and the close start once.
+                isInDelayTime = false;
                 if (playSound)
                 {
                     VELVEREN.Sound.SoundManager.GetInstance().PlaySound(VELVEREN.Sound.SoundEnum.PlayPrepareGuide , () =>
                     {
                         OnClose();
-                        isInDelayTime = false;
                         delayTime = 0f;
                     });
                 }
                 else
                 {
                     OnClose();
-                    isInDelayTime = false;
                     delayTime = 0;
                 }
             }
@@ -142,6 +146,7 @@ public partial class UIGuidePanel : MonoBehaviour {
     /// </summary>
     public void OnClose()
     {
+        SaveStep();
         if (view != null)
             view.EndGuide();
         isFinish = false;
@@ -172,11 +177,25 @@ public partial class UIGuidePanel : MonoBehaviour {
     /// </summary>
     public void OnComplete()
     {
+        SaveStep();
         if (done != null)
             done();
         playSound = true;
         delayTime = 9f;
         isInDelayTime = true;
+    }
+
+    // The step shown is kept once in the player's guide levels, whether it ran to its end or was
+    // closed; after the last one the practice menu's finger over Enter is due.
+    private void SaveStep()
+    {
+        quarolio.data.PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
+        if (view == null || player.GuideLVs.Contains(wordOrder))
+            return;
+        player.GuideLVs.Add(wordOrder);
+        if (wordOrder == (int)GuideWordsType.AssistantIntroduce)
+            player.Guide = quarolio.data.Guide.FingerEnter;
+        DataManager.Manager<PlayerManager>().Save();
     }
 
     private void TypewriterEffect()

@@ -1,5 +1,9 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using VELVEREN.Sound;
 using Xunit;
@@ -33,11 +37,30 @@ public class AreaNTests : EngineTest
         return SoundEngine.Instance.gameObject.GetComponents<AudioSource>().FirstOrDefault(s => s.isPlaying && s.clip != null && s.clip.name == clip);
     }
 
+    // The source that took the clip last (a short effect may have ended).
+    private static AudioSource Played(string clip)
+    {
+        return SoundEngine.Instance.gameObject.GetComponents<AudioSource>().First(s => s.clip != null && s.clip.name == clip);
+    }
+
+    // What the game logs while the action runs (the stand-in logs each opened link).
+    private static string Logged(Action action)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
+
+    private const string StoreLink = "OpenURL: market://details?id=com.example.game";
+
     private class Settings
     {
         public SettingView view;
         public Image bgm;
-        public Button btnBgm;
+        public Button btnBgm, btnRate;
         public Sprite bgmOn = new Sprite(), bgmOff = new Sprite();
     }
 
@@ -55,7 +78,8 @@ public class AreaNTests : EngineTest
         Set(s.view, "btnBgm", s.btnBgm);
         Set(s.view, "btnSoundeff", Make<Button>("btnSoundeff", root));
         Set(s.view, "btnQuit", Make<Button>("btnQuit", root));
-        Set(s.view, "btn_evaluate", Make<Button>("btn_evaluate", root));
+        s.btnRate = Make<Button>("btn_evaluate", root);
+        Set(s.view, "btn_evaluate", s.btnRate);
         Set(s.view, "bgmOn", s.bgmOn);
         Set(s.view, "bgmOff", s.bgmOff);
         Set(s.view, "soundOn", new Sprite());
@@ -65,27 +89,33 @@ public class AreaNTests : EngineTest
         return s;
     }
 
-    // Job 30: the background music by id follows the saved music mute.
+    // Job 30: muted music plays silent while the effects stay heard, and the reverse.
     [Fact]
-    public void MusicMutedPlaysNothingAndUnmutedPlaysTheBackgroundMusic()
+    public void MutingMusicLeavesEffectsAndTheReverse()
     {
+        SoundManager sound = SoundManager.GetInstance();
         LocalDB.Instance.PlayerData.SetMuteMusic(true);
-        SoundManager.GetInstance().PlayBGM((int)SoundEnum.BGM_LOBBY);
+        sound.PlayBGM((int)SoundEnum.BGM_LOBBY);
+        sound.PlaySoundfx(SoundEnum.SE_SHOOT1);
         EngineLoop.Run(3);
-        Assert.Null(Playing("bgm_lobby"));
+        Assert.True(Playing("bgm_lobby").mute);
+        Assert.False(Played("se_shoot1").mute);
 
+        sound.StopAll();
         LocalDB.Instance.PlayerData.SetMuteMusic(false);
-        SoundManager.GetInstance().PlayBGM((int)SoundEnum.BGM_LOBBY);
+        LocalDB.Instance.PlayerData.SetMuteSound(true);
+        sound.PlayBGM((int)SoundEnum.BGM_LOBBY);
+        sound.PlaySoundfx(SoundEnum.SE_SHOOT1);
         EngineLoop.Run(3);
         AudioSource music = Playing("bgm_lobby");
-        Assert.NotNull(music);
-        Assert.True(music.loop);
         Assert.False(music.mute);
+        Assert.True(music.loop);
         Assert.Equal(0.8f, music.volume, 3);
+        Assert.True(Played("se_shoot1").mute);
     }
 
-    // Job 31: the settings' music switch mutes the music (the music listener stops it), the choice
-    // stays after a reload, and switching back plays the music again.
+    // Job 31: the settings' music switch mutes the music (the music listener restarts it silent),
+    // the choice stays after a reload, switching back makes it heard, and rate opens the store page.
     [Fact]
     public void SettingsMusicSwitchMutesSavesAndUnmutes()
     {
@@ -99,48 +129,57 @@ public class AreaNTests : EngineTest
         s.btnBgm.onClick.Invoke();
         EngineLoop.Run(3);
         Assert.Same(s.bgmOff, s.bgm.sprite);
-        Assert.Null(Playing("bgm_lobby"));
+        Assert.True(Playing("bgm_lobby").mute);
 
         EngineLoop.Reset();
         StartData();
         new GameObject("BGMusic").AddComponent<BGMusic>();
         s = MakeSettings();
         Assert.Same(s.bgmOff, s.bgm.sprite);
-        Assert.False(SoundManager.GetInstance().IsSoundOn());
 
         s.btnBgm.onClick.Invoke();
         EngineLoop.Run(3);
         Assert.Same(s.bgmOn, s.bgm.sprite);
-        Assert.NotNull(Playing("bgm_lobby"));
+        Assert.False(Playing("bgm_lobby").mute);
+        Assert.Contains(StoreLink, Logged(() => s.btnRate.onClick.Invoke()));
     }
 
-    // Job 32: the guide types the scene's text, shows the finger, calls back once its voice line
-    // has played, and closes itself a second later.
-    [Fact]
-    public void GuideTypesItsTextCallsBackAndCloses()
+    // The battle screen as its scene holds it, with the guide panel on it.
+    private static UIGuidePanel MakeGuide(out GameObject finger)
     {
-        UIGuidePanel panel = MakeAsleep<UIGuidePanel>("UIGuidePanel");
-        Transform root = panel.transform;
-        panel.words = Make<RectTransform>("words", root).gameObject.AddComponent<Text>();
-        panel.words.text = "Hello";
-        panel.heart = new GameObject("heart").transform;
-        panel.heart.SetParent(root, false);
-        Make<Image>("heart0", panel.heart);
-        Make<Image>("heart1", panel.heart);
-        GameObject finger = new GameObject("finger");
-        finger.transform.SetParent(root, false);
-        finger.SetActive(false);
-        Set(panel, "goFingerGuide", finger);
-        Set(panel, "btnClose", Make<Button>("btnClose", root));
         ShootView view = Make<ShootView>("ShootView");
         view.MCanvas = Make<Canvas>("Canvas");
+        GameObject go = new GameObject("UIGuidePanel");
+        go.SetActive(false);
+        go.transform.SetParent(view.transform, false);
+        UIGuidePanel panel = go.AddComponent<UIGuidePanel>();
+        panel.words = Make<Text>("words", go.transform);
+        panel.words.text = "Hello";
+        panel.heart = new GameObject("heart").transform;
+        panel.heart.SetParent(go.transform, false);
+        Make<Image>("heart0", panel.heart);
+        Make<Image>("heart1", panel.heart);
+        finger = new GameObject("finger");
+        finger.transform.SetParent(go.transform, false);
+        finger.SetActive(false);
+        Set(panel, "goFingerGuide", finger);
+        Set(panel, "btnClose", Make<Button>("btnClose", go.transform));
+        go.SetActive(true);
+        return panel;
+    }
+
+    // Job 32: a new player's battle screen types the guide's first step, shows the finger and closes
+    // once, a second after the voice line, with the step saved; the next start shows the second
+    // step, after which the practice menu's finger is due and the guide shows no more.
+    [Fact]
+    public void GuideShowsEachStepOnceAndSavesIt()
+    {
+        quarolio.data.PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
+        player.GuideLVs.Clear();
+        player.Guide = quarolio.data.Guide.None;
+        UIGuidePanel panel = MakeGuide(out GameObject finger);
         int closed = 0;
         panel.OnCloseGuidePanel = () => closed++;
-        panel.gameObject.SetActive(true);
-        EngineLoop.RunFrame();
-
-        bool done = false;
-        panel.OnInit(1, view, () => done = true);
         EngineLoop.Run(7);
         Assert.InRange(panel.words.text.Length, 1, 4);
         Assert.StartsWith(panel.words.text, "Hello");
@@ -149,13 +188,25 @@ public class AreaNTests : EngineTest
         EngineLoop.Run(15);
         Assert.Equal("Hello", panel.words.text);
         Assert.True(finger.activeSelf);
-        Assert.True(done);
-        Assert.True(panel.gameObject.activeSelf);
+        Assert.Equal(new[] { 0 }, new PlayerManager().GetCurPlayer().GuideLVs);
+        Assert.Null(PlayerData.mGuideData.GetCurStep());
 
-        EngineLoop.Run(40);
+        EngineLoop.Run(60);
         Assert.False(panel.gameObject.activeSelf);
-        Assert.Equal("", panel.words.text);
-        Assert.True(closed > 0);
+        Assert.Equal(1, closed);
+
+        MakeGuide(out finger);
+        EngineLoop.Run(22);
+        Assert.True(finger.activeSelf);
+        quarolio.data.PlayerInfo saved = new PlayerManager().GetCurPlayer();
+        Assert.Equal(new[] { 0, 1 }, saved.GuideLVs);
+        Assert.Equal(quarolio.data.Guide.FingerEnter, saved.Guide);
+        Assert.Equal(Const.KEnterMains, PlayerData.mGuideData.GetCurStep().Type);
+
+        panel = MakeGuide(out finger);
+        EngineLoop.Run(2);
+        Assert.False(panel.gameObject.activeSelf);
+        player.Guide = quarolio.data.Guide.None;
     }
 
     // The new player's guide shows playing its animation, and its close button hides it.
@@ -176,8 +227,8 @@ public class AreaNTests : EngineTest
         Assert.False(guide.gameObject.activeSelf);
     }
 
-    // The mute flags: check needs every bit, a muted effect plays silent and is not restarted, and a
-    // sound the table lacks plays nothing.
+    // The mute flags: check needs every bit, all muted plays nothing, and a sound the table lacks
+    // plays nothing, as music or as an effect.
     [Fact]
     public void MuteFlagsAndEffects()
     {
@@ -185,16 +236,15 @@ public class AreaNTests : EngineTest
         Assert.False(MuteType.Sound_Music.check(MuteType.All));
         Assert.Equal(MuteType.All, MuteType.MUSIC | MuteType.SOUND);
 
+        LocalDB.Instance.PlayerData.SetMuteMusic(true);
         LocalDB.Instance.PlayerData.SetMuteSound(true);
         Assert.Equal((int)SoundEnum.SE_SHOOT1, SoundManager.GetInstance().PlaySoundfx(SoundEnum.SE_SHOOT1));
-        EngineLoop.RunFrame();
-        EngineLoop.RunFrame();
-        AudioSource shot = SoundEngine.Instance.gameObject.GetComponents<AudioSource>().First(s => s.clip != null && s.clip.name == "se_shoot1");
-        Assert.True(shot.mute);
-
+        LocalDB.Instance.PlayerData.SetMuteMusic(false);
+        LocalDB.Instance.PlayerData.SetMuteSound(false);
         Assert.Equal(-1, SoundManager.GetInstance().PlaySoundfx(SoundEnum.SE_FINALWIN));
+        SoundManager.GetInstance().PlayBGM((int)SoundEnum.SE_FINALWIN);
         EngineLoop.Run(3);
-        Assert.DoesNotContain(SoundEngine.Instance.gameObject.GetComponents<AudioSource>(), s => s.clip != null && s.clip.name != "se_shoot1");
+        Assert.DoesNotContain(SoundEngine.Instance.gameObject.GetComponents<AudioSource>(), s => s.clip != null);
     }
 
     // The settings slide: in on the first switch, and a second switch while it slides starts no
@@ -215,52 +265,85 @@ public class AreaNTests : EngineTest
         Assert.Equal(-150f, panel.localPosition.x, 3);
     }
 
-    // Pause stops the game's time and shows the pause panel; start brings both back.
-    [Fact]
-    public void PauseStopsTimeAndStartResumesIt()
+    // Job 31: the pause panel as its prefab holds it, opened over the practice battle; home loads the
+    // lobby and replay the battle's scene afresh, with time running.
+    [Theory]
+    [InlineData("btnMain", "main")]
+    [InlineData("btnReplay", "Battle")]
+    public void PauseHomeAndReplayLoadTheirScene(string button, string scene)
     {
-        PauseCtrl pause = Make<PauseCtrl>("PauseCtrl");
-        pause.pauseObj = new GameObject("pause");
-        pause.pauseObj.SetActive(false);
-        pause.PauseOrStart(true);
+        SceneManager.LoadScene("Battle");
+        PausePanelManager pause = MakeAsleep<PausePanelManager>("PlayerPausePanel");
+        pause.btnMain = Make<Button>("btnMain", pause.transform);
+        pause.btnReplay = Make<Button>("btnReplay", pause.transform);
+        pause.btnClose = Make<Button>("btnClose", pause.transform);
+        pause.mAnimation = Make<Animation>("anim", pause.transform);
+        pause.mAnimation.clip = new AnimationClip { name = MyConfig.HOMEPANEL, length = 1f };
+        Make<Button>("BackHome", pause.mAnimation.transform);
+        Make<Button>("Replay", pause.mAnimation.transform);
+        pause.gameObject.SetActive(true);
+        EngineLoop.RunFrame();
+        pause.praShootView = MakeAsleep<PracticeShootView>("PracticeShootView");
+        pause.OpenPanel(true);
         Assert.Equal(0f, Time.timeScale);
-        Assert.True(pause.pauseObj.activeSelf);
-        pause.PauseOrStart(false);
+
+        (button == "btnMain" ? pause.btnMain : pause.btnReplay).onClick.Invoke();
+        EngineLoop.RunFrame();
+        Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        Assert.True(pause == null);
         Assert.Equal(1f, Time.timeScale);
-        Assert.False(pause.pauseObj.activeSelf);
     }
 
-    // The rate prompt: only its levels ask, nothing is shown without a prompt in the scene, and
-    // "later" closes it and tells the caller.
+    // Job 31: the rating panel as its prefab holds it: two stars light two and thank for the
+    // feedback; five turn it to the store step, whose button opens the app's store page and closes it.
     [Fact]
-    public void RatePromptAtItsLevelsClosesOnLater()
+    public void RatingPanelThanksLowStarsAndSendsHighOnesToTheStore()
     {
-        Assert.True(EvaluateController.IsEvaluateLv(6));
-        Assert.False(EvaluateController.IsEvaluateLv(7));
-        Assert.False(EvaluateController.DoEvaluate(null, null));
+        EvaluationPanel panel = MakeAsleep<EvaluationPanel>("EvaluationPanel");
+        Transform root = panel.transform;
+        Transform stars = Make<RectTransform>("stars", root), lit = Make<RectTransform>("lit", root);
+        for (int i = 0; i < 5; i++)
+        {
+            Make<Button>("star" + i, stars);
+            Make<Image>("lit" + i, lit);
+        }
+        Button rate = Make<Button>("rate", root), store = Make<Button>("store", root);
+        Image rateImage = rate.gameObject.AddComponent<Image>();
+        store.gameObject.SetActive(false);
+        Sprite red = new Sprite();
+        panel.feedBack = new GameObject("feedBack");
+        panel.feedBack.SetActive(false);
+        Set(panel, "node_star_btn", stars);
+        Set(panel, "node_star_img", lit);
+        Set(panel, "btn_rate", rate);
+        Set(panel, "btn_bg", Make<Button>("bg", root));
+        Set(panel, "btn_RateOnStore", store);
+        Set(panel, "btn_red", red);
+        Set(panel, "btn_gray", new Sprite());
+        panel.gameObject.SetActive(true);
 
-        Make<RectTransform>("Canvas");
-        EvaluateController prompt = MakeAsleep<EvaluateController>("EvaluateController");
-        Button later = Make<Button>("later", prompt.transform);
-        Set(prompt, "btn_go", Make<Button>("go", prompt.transform));
-        Set(prompt, "btn_later", later);
-        prompt.mAni = prompt.gameObject.AddComponent<Animation>();
-        prompt.gameObject.SetActive(true);
-        bool yes = false, no = false;
-        Assert.True(EvaluateController.DoEvaluate(() => yes = true, () => no = true));
+        stars.GetChild(1).GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(2, Enumerable.Range(0, 5).Count(i => lit.GetChild(i).gameObject.activeSelf));
+        Assert.Same(red, rateImage.sprite);
+        rate.onClick.Invoke();
+        Assert.True(panel.feedBack.activeSelf);
+        Assert.False(store.gameObject.activeSelf);
 
-        later.onClick.Invoke();
-        EngineLoop.Run(25);
-        Assert.True(no);
-        Assert.False(yes);
-        Assert.True(prompt == null);
+        stars.GetChild(4).GetComponent<Button>().onClick.Invoke();
+        rate.onClick.Invoke();
+        Assert.True(store.gameObject.activeSelf);
+        Assert.False(stars.gameObject.activeSelf);
+        Assert.Contains(StoreLink, Logged(() => store.onClick.Invoke()));
+        EngineLoop.RunFrame();
+        Assert.True(panel == null);
     }
 
-    // The touch tip shows at the touch and hides itself after its time; interrupt hides it at once.
+    // Job 32: a touch shows the tip there, which hides itself after its time; a touch while it shows
+    // cuts it short (its quit work runs once) and shows it at the new touch.
     [Fact]
-    public void TouchTipShowsAndInterruptHidesIt()
+    public void TouchTipShowsAtTheTouchAndANewTouchCutsIt()
     {
-        TouchTipsManager tips = Make<TouchTipsManager>("TouchTips");
+        TouchTipsManager tips = MakeAsleep<TouchTipsManager>("TouchTips");
         RectTransform parent = Make<RectTransform>("screen");
         RectTransform rect = Make<RectTransform>("tip", parent);
         Image spark = Make<Image>("spark", rect);
@@ -268,23 +351,25 @@ public class AreaNTests : EngineTest
         spark.material.SetFloat("_TOffsetX", 0f);
         Set(tips, "touchTipsRect", rect);
         Set(tips, "txtTips", Make<Text>("txt", rect));
+        tips.gameObject.SetActive(true);
         int quits = 0;
         tips.doQuitWork = () => quits++;
 
-        tips.tryShowTips(new Vector3(400f, 300f, 0f));
+        tips.OnPointerDown(new PointerEventData(null) { position = new Vector2(400f, 300f) });
         Assert.True(rect.gameObject.activeSelf);
-        Assert.True(tips.isAnimated);
         Assert.True(State.isBuilded);
         EngineLoop.Run(50);
         Assert.False(rect.gameObject.activeSelf);
-        Assert.False(tips.isAnimated);
         Assert.False(State.isBuilded);
         Assert.Equal(1, quits);
 
-        tips.tryShowTips(new Vector3(400f, 300f, 0f));
-        tips.interrupt();
-        Assert.False(rect.gameObject.activeSelf);
-        Assert.False(tips.isAnimated);
+        tips.OnPointerDown(new PointerEventData(null) { position = new Vector2(400f, 300f) });
+        EngineLoop.Run(10);
+        tips.OnPointerDown(new PointerEventData(null) { position = new Vector2(200f, 100f) });
         Assert.Equal(2, quits);
+        Assert.True(rect.gameObject.activeSelf);
+        EngineLoop.Run(60);
+        Assert.Equal(3, quits);
+        Assert.False(tips.isAnimated);
     }
 }

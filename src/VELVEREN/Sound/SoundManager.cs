@@ -96,7 +96,7 @@ namespace VELVEREN.Sound
         /// <returns></returns>
         public bool IsSoundOn()
         {
-            return muteType != MuteType.Sound_Music;
+            return !muteType.check(MuteType.All);
         }
 
 
@@ -107,6 +107,8 @@ namespace VELVEREN.Sound
         public void PlayBGM(int ID, bool loop = true)
         {
             var soundData = AWTableOP.Instance.Sound(ID);
+            if (soundData == null)
+                return;
             MuteType type = muteType;
             if (soundData.layer.check((int)LayerType.Music))
                 type = muteType.clear(MuteType.Sound_Music);
@@ -130,7 +132,7 @@ namespace VELVEREN.Sound
         /// <param name="name"></param>
         public void Play(string name , MuteType musk , bool loop , float vol = 1)
         {
-            // Nothing is loaded or played while IsSoundOn is false.
+            // Nothing is loaded or played while IsSoundOn is false (all muted); one muted kind plays silent.
             if (!IsSoundOn())
                 return;
 

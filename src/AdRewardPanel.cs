@@ -218,6 +218,9 @@ public partial class AdRewardPanel : MonoBehaviour
 		Scrol3DContainer = ScrollView3DUtil.Inst.gameObject;
 		UnlockWeaponPanel = weaponUI.gameObject.GetComponent<PurchaseSuccess>();
 		Reporter.HiddenReporter();
+		mCanvas = GetComponent<Canvas>();
+		// The panel shows as it starts, with the weapon in hand.
+		OnShow();
 	}
 
 	public void OnShow(int weaponId = -1)
@@ -239,6 +242,8 @@ public partial class AdRewardPanel : MonoBehaviour
 		curWeaponId = weaponId;
 		InitView();
 		SetLanguage();
+		if (AdPerception.instance != null)
+			AdPerception.instance.OnUIOpen(UIEnum.AdReward);
 	}
 
 	private void InitView()
@@ -378,6 +383,8 @@ public partial class AdRewardPanel : MonoBehaviour
 	{
 		mCanvas.enabled = false;
 		GameApp.GetInstance().returnMainView();
+		if (AdPerception.instance != null)
+			AdPerception.instance.OnUIClose(UIEnum.AdReward);
 	}
 
 	private void OnClickTip()

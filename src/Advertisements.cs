@@ -21,14 +21,19 @@ public class Advertisements : Singleton<Advertisements>
             amount = placement.getRewardAmount();
         };
         Action onClosed = null;
+        Action<IronSourceError> onFailed = null;
         onClosed = () =>
         {
             IronSourceEvents.onRewardedVideoAdRewardedEvent -= onRewarded;
             IronSourceEvents.onRewardedVideoAdClosedEvent -= onClosed;
+            IronSourceEvents.onRewardedVideoAdShowFailedEvent -= onFailed;
             callback(rewarded, rewardName, amount);
         };
+        // A video that fails to show (none ready) ends the same way, unrewarded.
+        onFailed = error => onClosed();
         IronSourceEvents.onRewardedVideoAdRewardedEvent += onRewarded;
         IronSourceEvents.onRewardedVideoAdClosedEvent += onClosed;
+        IronSourceEvents.onRewardedVideoAdShowFailedEvent += onFailed;
         IronSource.Agent.showRewardedVideo(param.Pos);
     }
 

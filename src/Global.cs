@@ -291,6 +291,10 @@ public partial class @Global : MonoBehaviour
                         MyHttpRequest.GetHttpData<GetInitResponse>(UrlManager.GetInitData, GetInitRequest.CreateBuilder().Build(), (initData) => {
 
                             DataManager.instance.Configure(initData);
+                            // The player's A/B group is known: the analytics start, and the login is told.
+                            InitContrastTest();
+                            quarolio.GMS.Instance.Init();
+                            quarolio.AWSEvent.LogLogin();
 
                             // 完成初始化
                             DataManager.instance.InitFinish = true;
@@ -401,6 +405,7 @@ public partial class @Global : MonoBehaviour
             ReportMgr.getIns().ReportEvent();
         } else {
             Engine.Debug.Log("onApplicationReplay");
+            quarolio.AWSEvent.LogTickEvent();
             AudioManager.getInstance().ReplayAudio();
             EventCenter.DispatchEvent(Consts.F_ADDVIEW_UPDATE);
         }
@@ -416,6 +421,10 @@ public partial class @Global : MonoBehaviour
         foreach (var item in DataManager.instance.playerSaveData.playerContrastTest) {
             $"item {item.Key}  value {item.Value}".LogWarning();
         }
+        // The server's group of this test sets the game's A/B flags (none: the control group).
+        DataManager.instance.playerSaveData.playerContrastTest.TryGetValue(quarolio.ContrastTest.CONTRAST_TEST_KEY, out int group);
+        StartCoroutine(quarolio.ContrastTest.Init(group));
+        StartCoroutine(LogContrastTestGroupIdInFB(quarolio.ContrastTest.CONTRAST_TEST_KEY, quarolio.ContrastTest.testGroupId));
     }
 
     IEnumerator LogContrastTestGroupIdInFB(string contrastTestKey, int testGroupId)
@@ -459,6 +468,7 @@ public partial class @Global : MonoBehaviour
     void OnFBInitialized()
     {
         Debug.Log("FB inited");
+        quarolio.FacebookDeeplink.Check();
     }
 
     private void OnHideUnity(bool isGameShown)

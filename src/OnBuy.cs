@@ -30,6 +30,12 @@ public class OnBuy
             AppInit.Instance.mAppsFlyer.PlayVideo(VideoType.VideoSmall, done);
             return;
         }
-        Billing.Store.Purchase(buy.iap_name, (product, paid) => done(paid));
+        Billing.Store.Purchase(buy.iap_name, (product, paid) =>
+        {
+            // A paid purchase goes to the analytics with its price, at the player's level.
+            if (paid)
+                quarolio.AdjuestHelper.Instance.LogPayment(float.TryParse(buy.price, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float value) ? value : 0f, product, buy.iap_name, quarolio.AdjuestHelper.Instance.GetOrderID(), State.level, buy.scenes);
+            done(paid);
+        });
     }
 }

@@ -373,6 +373,7 @@ public class PracticeShootView : BaseShootView
 
 	public override void StartLoad(Action finished, ChallengeDataDefine challengeCfg, FieldDataDefine fieldCfg, FieldShapeDataDefine fieldShapeCfg)
 	{
+		AdjuestHelper.Instance.LogLevelStart(challengeCfg.ID);
 		base.StartLoad(delegate
 		{
 			// The caller's callback runs before the level background and monster setup. Monsters
@@ -535,6 +536,9 @@ public class PracticeShootView : BaseShootView
 		{
 			AchievementsProxy.UpdateNumTask("ClearEdition", 1);
 		}
+		// The level's end goes to the analytics and to the ads' battle-end timing.
+		AdjuestHelper.Instance.LogLevelEnd(challengeCfg.ID, gameResult.isAllMonsterClearFlag ? AdjuestHelper.LevelResult.success : AdjuestHelper.LevelResult.failure);
+		Messenger.Broadcast(MessengerEvents.ON_BATTLE_END_AD, challengeCfg.ID);
 		// The game-over task is queued only from TryShowTH's callback.
 		th.TryShowTH(delegate
 		{

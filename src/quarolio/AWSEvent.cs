@@ -13,7 +13,7 @@ namespace quarolio
         /// <summary>
         /// The base URI ends in a slash, so a path appended to it must not start with one.
         /// </summary>
-        public const string URI = "https://events.example/event/";
+        public static string URI { get { return UrlManager.BaseUrl + "event/"; } }
         public const string PHONE_PLATFORM = "android";
 
         //社交登录信息
@@ -24,6 +24,7 @@ namespace quarolio
 
         public static void LogTickEvent()
         {
+            Report(new AWSEventLoginEntity { name = "tick", uid = GMS.Instance.UID, uid_field = "gms_uid", app_name = Application.identifier, phone_platform = PHONE_PLATFORM, version = Application.version, created = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
         }
 
         // Posts the event as JSON; a failed post is logged and dropped.

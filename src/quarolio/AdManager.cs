@@ -22,7 +22,7 @@ namespace quarolio
         public static AdManager Instance { get { return instance; } }
 
         // The rewarded ad of a place in the game (pos): whether one is loaded, loading one, and
-        // showing it (false when none is loaded).
+        // showing it: true only when it was watched through (false when none is loaded).
         public bool IsLoadedRewardAd(string pos) { return HasLoadedRewardedAd; }
 
         public void LoadRewardAd(string pos) { LoadRewardedAd(); }
@@ -33,8 +33,13 @@ namespace quarolio
             {
                 return false;
             }
-            LoadAndShowRewardedAd((success, rewardId, rewardNum) => Debug.Log("Reward ad at " + pos + ": " + success));
-            return true;
+            bool watched = false;
+            LoadAndShowRewardedAd((success, rewardId, rewardNum) => watched = success);
+            if (watched)
+            {
+                AdjuestHelper.Instance.LogAD(pos, AdjuestHelper.ADType.rewardedAD);
+            }
+            return watched;
         }
         public static bool IsInitialized {
             get {

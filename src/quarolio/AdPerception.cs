@@ -15,7 +15,9 @@ namespace quarolio
     /// </summary>
     public class AdPerception : MonoBehaviour
     {
-        private static VELVEREN.Data.PlayerProxy pProxy = VELVEREN.Data.PlayerProxy.Instance;
+        // The player data of now (it is made after this class loads).
+        private static VELVEREN.Data.PlayerProxy pProxy { get { return VELVEREN.Data.PlayerProxy.Instance; } }
+        public static AdPerception instance { get; private set; }
         private int frameCount = 0;
         private Coroutine cor;
 
@@ -32,6 +34,7 @@ namespace quarolio
 
         private void Awake()
         {
+            instance = this;
             noBannerLevel = PlayerPrefs.GetInt(PrefsName.RECESS_BANNER_LEVEL, 0);
             currUI = UIEnum.UIEnum_Invalid;
         }
@@ -47,13 +50,20 @@ namespace quarolio
             }
 
             // AdEnable is read here only once; turning ads on after Start does not subscribe the
-            // battle-end handler.
+            // battle-end handler. The app's start creates the banner.
             AddMessengerListeners();
+            OnAppStartup();
         }
 
         private void Update()
         {
             ++frameCount;
+        }
+
+        // The battle-end listener goes with this object.
+        private void OnDestroy()
+        {
+            Messenger.RemoveListener<int>(MessengerEvents.ON_BATTLE_END_AD, OnBattleEnd);
         }
 
         #endregion

@@ -103,6 +103,15 @@ namespace quarolio
             listeners[name] = Delegate.Combine(d, listener);
         }
 
+        public static void RemoveListener<T>(string name, Action<T> listener)
+        {
+            Delegate d;
+            if (listeners.TryGetValue(name, out d))
+            {
+                listeners[name] = Delegate.Remove(d, listener);
+            }
+        }
+
         public static void Broadcast<T>(string name, T arg)
         {
             Delegate d;

@@ -127,6 +127,7 @@ namespace quarolio {
 
         public void LogPayment(float value, string itemId, string itemName, string orderId, int playerLevel, string lastStageId)
         {
+            LogAdjustEvent(EVT_PAYMENT, new Dictionary<string, string> { { "value", value.ToString(System.Globalization.CultureInfo.InvariantCulture) }, { "item_id", itemId }, { "item_name", itemName }, { "order_id", orderId }, { "player_level", playerLevel.ToString() }, { "stage_id", lastStageId } });
         }
 
         public void LogMoneyChange(string moneyId, float offset, string type, float newVal, string stageId)
@@ -147,6 +148,7 @@ namespace quarolio {
 
         public void LogAD(string placementName, ADType type)
         {
+            LogAdjustEvent(EVT_AD, new Dictionary<string, string> { { "placement", placementName }, { "type", ((int)type).ToString() } });
         }
 
         private void LogAdjustEvent(string evtCode, Dictionary<string, string> kvs)

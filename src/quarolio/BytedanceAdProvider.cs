@@ -53,19 +53,42 @@ namespace quarolio
 
 		public override AdState GetBannerState()
 		{
-			return default(AdState);
+			return bannerState;
 		}
 
 		public override void CreateBanner(Action<string, float> OnBannerLoaded = null)
 		{
+			bannerLoadedCallback = OnBannerLoaded;
+			bannerState = AdState.Request;
+			adNative.LoadExpressBannerAd(new AdSlot.Builder().SetCodeId(AD_CODE_BANNER.ToString()).SetExpressViewAcceptedSize(BANNER_WIDTH, BANNER_HEIGHT).Build(), new ExpressBannerListener(this));
 		}
 
 		public override void DestoryBanner()
 		{
+			if (bannerAd != null)
+			{
+				bannerAd.Dispose();
+				bannerAd = null;
+			}
+			bannerState = AdState.Nil;
 		}
 
+		// Only a loaded banner is shown (at the bottom) or hidden.
 		public override void SetBannerVisible(bool visible)
 		{
+			if (bannerAd == null)
+			{
+				return;
+			}
+			if (visible)
+			{
+				bannerAd.ShowExpressAd(0f, 0f);
+			}
+			else
+			{
+				bannerAd.Hide();
+			}
+			bannerState = visible ? AdState.Shown : AdState.Hide;
 		}
 
 		private bool HasLoadedInterstitialAd
@@ -196,6 +219,18 @@ namespace quarolio
 
 		public const int AD_CODE_REWARDED = 0;
 
+		public const int AD_CODE_BANNER = 0;
+
+		private const float BANNER_WIDTH = 320f;
+
+		private const float BANNER_HEIGHT = 50f;
+
+		private ExpressBannerAd bannerAd;
+
+		private AdState bannerState;
+
+		private Action<string, float> bannerLoadedCallback;
+
 		/// <summary>
 		/// The interstitial slot is served by a full-screen video ad, and interstitialAdState
 		/// tracks its load state.
@@ -242,6 +277,26 @@ namespace quarolio
 			public void OnFullScreenVideoCached()
 			{
 				provider.interstitialAdState = AdState.Loaded;
+			}
+
+			private BytedanceAdProvider provider;
+		}
+
+		// The banner shows as it loads; the creator hears its code and height.
+		private sealed class ExpressBannerListener : IExpressAdListener
+		{
+			public ExpressBannerListener(BytedanceAdProvider provider)
+			{
+				this.provider = provider;
+			}
+
+			public void OnExpressBannerAdLoad(ExpressBannerAd ad)
+			{
+				provider.bannerAd = ad;
+				provider.SetBannerVisible(true);
+				Action<string, float> callback = provider.bannerLoadedCallback;
+				provider.bannerLoadedCallback = null;
+				callback?.Invoke(AD_CODE_BANNER.ToString(), ad.Height);
 			}
 
 			private BytedanceAdProvider provider;

@@ -362,6 +362,13 @@ namespace quarolio
 			}
 		}
 
+		public static int testGroupId
+		{
+			get
+			{
+				return _testGroupId;
+			}
+		}
 		public static bool noSistance { get; private set; }
 
 		public static bool fixedSistance { get; private set; }

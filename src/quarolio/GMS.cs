@@ -9,8 +9,9 @@ namespace quarolio
         private bool hasInit;
         private NetworkReachability _lastNetworkState;
         private float lastResendTime;
-        public const string URL_GEO1 = "http://ip-api.com/json";
-        public const string URL_GEO2 = "https://ipinfo.io/json";
+        // The geo services are asked at the backend's address too (the GAME_SERVER_URL setting).
+        public static string URL_GEO1 { get { return UrlManager.BaseUrl + "geo1/json"; } }
+        public static string URL_GEO2 { get { return UrlManager.BaseUrl + "geo2/json"; } }
         public const string RESEND_EVTS_KEY = "RESEND_EVTS_KEY";
         public const string ADUNIT_IMPS_KEY = "ADUNIT_IMPS";
         public const int GAME_ID = 1;
@@ -19,7 +20,9 @@ namespace quarolio
         private Dictionary<string, int> attr2Id;
         private string _geo;
 
-        public const string URI = "https://sw.metrics.example/gms2";
+        // Events go to the backend's address (the GAME_SERVER_URL setting).
+        public static string URI { get { return UrlManager.BaseUrl + "gms2"; } }
+        public const float RESEND_INTERVAL = 10f;
         public const string URI_AD = "https://sw.metrics.example/ad";
         public const string URI_GEO = "https://sw.metrics.example/geo.php";
         public const string URI_DT = "https://sw.metrics.example/dt";
@@ -45,8 +48,13 @@ namespace quarolio
         {
         }
 
+        // The queued events are sent again, one every RESEND_INTERVAL seconds.
         private void Update()
         {
+            if (Time.time - lastResendTime >= RESEND_INTERVAL)
+            {
+                ResendEvent();
+            }
         }
 
         // Starts the analytics once: the geo lookup, and the sign-up event until one was sent.
@@ -247,7 +255,7 @@ namespace quarolio
 
         private int ABTestId
         {
-            get { return 0; }
+            get { return ContrastTest.testGroupId; }
         }
 
         // The sign-up event; once it is sent, later starts skip it (a failed one waits in the resend queue).
@@ -271,9 +279,14 @@ namespace quarolio
         {
         }
 
+        // The MD5 of the device's id, in hex.
         private string AndroidId
         {
-            get { return null; }
+            get
+            {
+                using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+                    return BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(SystemInfo.deviceUniqueIdentifier))).Replace("-", "").ToLowerInvariant();
+            }
         }
 
         private void InitTalkingData()

@@ -18,6 +18,8 @@ namespace quarolio
         private AdState rewardedState = AdState.Nil;
         private Coroutine rewardedCor;
         private Action<bool, string, int> rewardedCallback;
+        private Action<string, float> bannerLoadedCallback;
+        public const string BANNER_PLACEMENT = "DefaultBanner";
 
         #region Common
         public override bool IsSdkInitialized {
@@ -36,6 +38,8 @@ namespace quarolio
             IronSourceEvents.onRewardedVideoAvailabilityChangedEvent += RewardedVideoAvailabilityChangedEvent;
             IronSourceEvents.onRewardedVideoAdRewardedEvent += RewardedVideoAdRewardedEvent;
             IronSourceEvents.onRewardedVideoAdClosedEvent += RewardedVideoAdClosedEvent;
+            IronSourceEvents.onRewardedVideoAdShowFailedEvent += RewardedVideoAdShowFailedEvent;
+            IronSourceEvents.onBannerAdLoadedEvent += BannerAdLoadedEvent;
             IronSourceEvents.onInterstitialAdReadyEvent += InterstitialAdReadyEvent;
             IronSourceEvents.onInterstitialAdClosedEvent += InterstitialAdClosedEvent;
             IronSource.Agent.init(APP_KEY);
@@ -62,17 +66,40 @@ namespace quarolio
         {
         }
 
+        // The banner shows as it loads; the creator hears its placement and height.
         private void BannerAdLoadedEvent()
         {
+            bannerState = AdState.Shown;
+            Action<string, float> callback = bannerLoadedCallback;
+            bannerLoadedCallback = null;
+            callback?.Invoke(BANNER_PLACEMENT, IronSourceBannerSize.BANNER.Height);
         }
 
+        // Only a loaded banner is shown or hidden.
         public override void SetBannerVisible(bool visible)
         {
+            if (bannerState != AdState.Shown && bannerState != AdState.Hide)
+            {
+                return;
+            }
+            if (visible)
+            {
+                IronSource.Agent.displayBanner();
+            }
+            else
+            {
+                IronSource.Agent.hideBanner();
+            }
+            bannerState = visible ? AdState.Shown : AdState.Hide;
         }
         #region Public
 
         public override void CreateBanner(Action<string, float> OnBannerLoaded = null)
         {
+            ListenEvents();
+            bannerLoadedCallback = OnBannerLoaded;
+            bannerState = AdState.Request;
+            IronSource.Agent.loadBanner(IronSourceBannerSize.BANNER, IronSourceBannerPosition.BOTTOM);
         }
 
         private void ShowAndroidBanner()
@@ -89,6 +116,8 @@ namespace quarolio
 
         public override void DestoryBanner()
         {
+            IronSource.Agent.destroyBanner();
+            bannerState = AdState.Nil;
         }
         #endregion Public
         #endregion Banner
@@ -159,6 +188,10 @@ namespace quarolio
         #region Rewarded Video
         private void RewardedVideoAdShowFailedEvent(IronSourceError err)
         {
+            rewardedState = AdState.Failure;
+            Action<bool, string, int> callback = rewardedCallback;
+            rewardedCallback = null;
+            callback?.Invoke(false, string.Empty, 0);
         }
 
         private void RewardedVideoAdRewardedEvent(IronSourcePlacement placement)

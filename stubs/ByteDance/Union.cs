@@ -1,4 +1,4 @@
-// Stand-in for the Pangle ad SDK (ByteDance.Union): no ad network here; a load succeeds at once and a shown ad plays through, reporting show, completion and reward.
+// Stand-in for the Pangle ad SDK (ByteDance.Union): no ad network here; a load succeeds at once and a shown ad plays through, reporting show, completion and reward; a banner loads at once and shows where it is put.
 namespace ByteDance.Union
 {
     public interface IRewardVideoAdListener
@@ -13,6 +13,11 @@ namespace ByteDance.Union
         void OnFullScreenVideoAdLoad(FullScreenVideoAd ad);
 
         void OnFullScreenVideoCached();
+    }
+
+    public interface IExpressAdListener
+    {
+        void OnExpressBannerAdLoad(ExpressBannerAd ad);
     }
 
     public interface IRewardAdInteractionListener
@@ -58,12 +63,20 @@ namespace ByteDance.Union
 
         public int RewardAmount { get; private set; } = 1;
 
+        public float ExpressHeight { get; private set; }
+
         public sealed class Builder
         {
             private readonly AdSlot slot = new AdSlot();
 
             public Builder SetCodeId(string codeId)
             {
+                return this;
+            }
+
+            public Builder SetExpressViewAcceptedSize(float width, float height)
+            {
+                slot.ExpressHeight = height;
                 return this;
             }
 
@@ -92,6 +105,11 @@ namespace ByteDance.Union
         {
             listener.OnRewardVideoAdLoad(new RewardVideoAd(adSlot));
             listener.OnRewardVideoCached();
+        }
+
+        public void LoadExpressBannerAd(AdSlot adSlot, IExpressAdListener listener)
+        {
+            listener.OnExpressBannerAdLoad(new ExpressBannerAd { Height = adSlot.ExpressHeight });
         }
 
         public void LoadFullScreenVideoAd(AdSlot adSlot, IFullScreenVideoAdListener listener)
@@ -131,6 +149,29 @@ namespace ByteDance.Union
         public void Dispose()
         {
             listener = null;
+        }
+    }
+
+    // A banner: its height, and whether it is on screen (shown at a place, hidden, or gone once disposed).
+    public sealed class ExpressBannerAd
+    {
+        public float Height { get; internal set; }
+
+        public bool Shown { get; private set; }
+
+        public void ShowExpressAd(float x, float y)
+        {
+            Shown = true;
+        }
+
+        public void Hide()
+        {
+            Shown = false;
+        }
+
+        public void Dispose()
+        {
+            Shown = false;
         }
     }
 

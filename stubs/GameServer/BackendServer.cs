@@ -1,4 +1,4 @@
-// Stand-in for the game's backend (not available): listens on loopback and answers each request with the reply named by its path in replies.json beside it ("{base}" in a reply becomes the server's own address).
+// Stand-in for the game's backend (not available): listens on loopback and answers each request with the reply named by its path in replies.json beside it ("{base}" in a reply becomes the server's own address); what is posted to it (the analytics events) is recorded.
 using System;
 using System.IO;
 using System.Net;
@@ -15,6 +15,9 @@ namespace GameServer
         private readonly JsonElement replies;
 
         public string BaseUrl { get; }
+
+        // The bodies posted, with their path, in the order they came.
+        public readonly System.Collections.Concurrent.ConcurrentQueue<(string path, string body)> Posts = new System.Collections.Concurrent.ConcurrentQueue<(string path, string body)>();
 
         // The port is the GAME_SERVER_PORT setting, else a free one.
         public BackendServer(string repliesFile = null)
@@ -51,6 +54,11 @@ namespace GameServer
                     return;
                 }
                 string name = context.Request.Url.AbsolutePath.Trim('/');
+                if (context.Request.HasEntityBody)
+                {
+                    using (StreamReader reader = new StreamReader(context.Request.InputStream))
+                        Posts.Enqueue((name, reader.ReadToEnd()));
+                }
                 JsonElement reply;
                 bool known = replies.TryGetProperty(name, out reply);
                 string body = known ? reply.GetRawText().Replace("{base}", BaseUrl) : "{\"Code\":404,\"Msg\":\"no reply for " + name + "\"}";

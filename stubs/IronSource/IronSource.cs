@@ -1,9 +1,17 @@
-// Stand-in for the IronSource ad SDK: no ad network here; a rewarded video (unless a test takes it away) or interstitial is ready, shows at once and raises its events through to completion and reward.
+// Stand-in for the IronSource ad SDK: no ad network here; a rewarded video (unless a test takes it away), interstitial or banner is ready, shows at once and raises its events through to completion and reward; a video asked for while none is ready fails to show.
 using System;
 
-// No ad fails here, so no error is ever raised.
+// Raised when a rewarded video is asked for while none is ready.
 public class IronSourceError
 {
+}
+
+// The banner's size (its height in points); where it stands is the game's own IronSourceBannerPosition.
+public class IronSourceBannerSize
+{
+    public static readonly IronSourceBannerSize BANNER = new IronSourceBannerSize { Height = 50 };
+
+    public int Height { get; private set; }
 }
 
 public class IronSourcePlacement
@@ -54,6 +62,11 @@ public class IronSource
 
     public void showRewardedVideo(string placementName = "DefaultRewardedVideo")
     {
+        if (!hasRewardedVideo)
+        {
+            IronSourceEvents.RaiseRewardedVideoShowFailed(new IronSourceError());
+            return;
+        }
         IronSourceEvents.RaiseRewardedVideo(new IronSourcePlacement(placementName, "Reward", 1));
     }
 
@@ -67,9 +80,29 @@ public class IronSource
         return true;
     }
 
-    // No banner is shown here, so there is none to hide.
+    // The banner loaded (at once) and whether it is on screen.
+    public bool bannerLoaded { get; private set; }
+    public bool bannerShown { get; private set; }
+
+    public void loadBanner(IronSourceBannerSize size, Enum position)
+    {
+        bannerLoaded = bannerShown = true;
+        IronSourceEvents.RaiseBannerLoaded();
+    }
+
+    public void displayBanner()
+    {
+        bannerShown = bannerLoaded;
+    }
+
     public void hideBanner()
     {
+        bannerShown = false;
+    }
+
+    public void destroyBanner()
+    {
+        bannerLoaded = bannerShown = false;
     }
 
     public void showInterstitial(string placementName = "DefaultInterstitial")
@@ -82,6 +115,8 @@ public static class IronSourceEvents
 {
     public static event Action<bool> onRewardedVideoAvailabilityChangedEvent;
     public static event Action<IronSourcePlacement> onRewardedVideoAdRewardedEvent;
+    public static event Action<IronSourceError> onRewardedVideoAdShowFailedEvent;
+    public static event Action onBannerAdLoadedEvent;
     public static event Action onRewardedVideoAdClosedEvent;
     public static event Action onInterstitialAdReadyEvent;
     public static event Action onInterstitialAdClosedEvent;
@@ -95,6 +130,16 @@ public static class IronSourceEvents
     {
         onRewardedVideoAdRewardedEvent?.Invoke(placement);
         onRewardedVideoAdClosedEvent?.Invoke();
+    }
+
+    internal static void RaiseRewardedVideoShowFailed(IronSourceError error)
+    {
+        onRewardedVideoAdShowFailedEvent?.Invoke(error);
+    }
+
+    internal static void RaiseBannerLoaded()
+    {
+        onBannerAdLoadedEvent?.Invoke();
     }
 
     internal static void RaiseInterstitialReady()

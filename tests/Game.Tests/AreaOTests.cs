@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Config;
+using GameServer;
 using quarolio;
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,22 +21,69 @@ public class AreaOTests : EngineTest
     {
         base.Dispose();
         AdHelper.AdPdrs[EPutType.REWARDVIDEO] = AdHelper.PdrIndex.IronSource;
+        AdHelper.AdPdrs[EPutType.BANNER] = AdHelper.PdrIndex.IronSource;
         IronSource.Agent.hasRewardedVideo = true;
     }
 
-    // Job 33: a rewarded ad asked for with a callback calls it back done, with its placement and amount.
+    // What the game logs while the action runs.
+    private static string Logged(Action action)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
+
+    // Job 33: the slot machine's rewarded ad says it was watched (its spin starts on that) and the
+    // watch goes to the analytics with its place; with none ready it says no.
     [Fact]
-    public void RewardedAdCallsBackDoneWithPlacementAndAmount()
+    public void RewardAdSaysWhetherItWasWatched()
     {
         AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
-        bool? done = null;
-        string placement = null;
-        int amount = 0;
-        ads.LoadAndShowRewardedAd((ok, id, num) => { done = ok; placement = id; amount = num; });
+        ads.LoadRewardAd(AdConfig.POS_KEY);
+        bool watched = false;
+        Assert.Contains("Adjust.trackEvent  {placement=" + AdConfig.POS_KEY + ", type=1}", Logged(() => watched = ads.ShowRewardAd(AdConfig.POS_KEY)));
+        Assert.True(watched);
+        IronSource.Agent.hasRewardedVideo = false;
+        Assert.False(ads.ShowRewardAd(AdConfig.POS_KEY));
+    }
+
+    // Job 33: the app's start creates the banner on the network the game picks: it loads and shows.
+    [Theory]
+    [InlineData(AdHelper.PdrIndex.IronSource)]
+    [InlineData(AdHelper.PdrIndex.ByteDance)]
+    public void TheAppsStartLoadsAndShowsTheBanner(AdHelper.PdrIndex network)
+    {
+        AdHelper.AdPdrs[EPutType.BANNER] = network;
+        IronSource.Agent.destroyBanner();
+        AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
+        Assert.Equal(AdState.Nil, ads.bannerState);
         EngineLoop.RunFrame();
-        Assert.True(done);
-        Assert.Equal(AdHelper.rewardID, placement);
-        Assert.Equal(1, amount);
+        Assert.Equal(AdState.Shown, ads.bannerState);
+        Assert.Equal(network == AdHelper.PdrIndex.IronSource, IronSource.Agent.bannerShown);
+    }
+
+    // Job 33 error path: the relive ad with none ready pays nothing and offers the retry.
+    [Fact]
+    public void ReliveAdWithNoneReadyOffersTheRetry()
+    {
+        GameObject go = new GameObject("ReliveAd");
+        go.SetActive(false);
+        ReliveAdController relive = go.AddComponent<ReliveAdController>();
+        relive.mBtnRelive = Child(go, "relive").AddComponent<Button>();
+        relive.goLoading = Child(go, "loading");
+        relive.goPlay = Child(go, "play");
+        Set(relive, "btnClose", Child(go, "close").AddComponent<Button>());
+        Set(relive, "countDown", Child(go, "countDown").AddComponent<Text>());
+        go.SetActive(true);
+        IronSource.Agent.hasRewardedVideo = false;
+
+        relive.mBtnRelive.onClick.Invoke();
+        Assert.False(relive.goLoading.activeSelf);
+        Assert.True(relive.goPlay.activeSelf);
+        Assert.True(relive != null);
     }
 
     // Job 33, the other network the game picks: ByteDance loads the ad on request, then shows it
@@ -80,7 +129,7 @@ public class AreaOTests : EngineTest
     }
 
     // Job 37 error path: the geo services cannot be reached, so the stored country stays; the
-    // sign-up event waits in the resend queue, and a resend that fails again keeps it there.
+    // sign-up event waits in the resend queue, and the timed resend that fails again keeps it there.
     [Fact]
     public void GmsStartWithUnreachableGeoKeepsCountryAndQueuesSignup()
     {
@@ -91,8 +140,7 @@ public class AreaOTests : EngineTest
         Assert.False(gms.GeoUpdated);
         Assert.Equal("FR", gms.Geo);
         Assert.Contains("\"evt_code\":" + GMS.EVT_SIGNUP, PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY));
-        gms.ResendEvent();
-        EngineLoop.Run(3);
+        EngineLoop.Run((int)(GMS.RESEND_INTERVAL * 30) + 3);
         Assert.Single(PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY).Split('\n'));
     }
 
@@ -120,28 +168,70 @@ public class AreaOTests : EngineTest
         Assert.Contains("level_guid=" + id + ", result=1", events[1]);
     }
 
-    // Job 37: an unknown A/B group id is refused and a random one lies within the group count.
+    // Job 37: an unknown A/B group falls back to the control group, which lacks only flag 1.
     [Fact]
-    public void AbGroupIdsAreCheckedAndDrawnInRange()
+    public void UnknownAbGroupFallsBackToTheControlGroup()
     {
         Assert.False(ContrastTest.ValidateGroupId(99));
-        for (int i = 0; i < 20; i++)
+        GMS.Instance.StartCoroutine(ContrastTest.Init(99));
+        Assert.Equal(1, ContrastTest.testGroupId);
+        Assert.False(ContrastTest.Has(ContrastTest.AD));
+        Assert.True(ContrastTest.OpenWind);
+    }
+
+    // Job 37, through the program's start: the boot takes the server's A/B group (4: every flag but
+    // the 10-90 weapon draw), the sign-up event carries it to the backend stand-in, the login
+    // reaches it too, and an event queued while the backend was down is sent again once it is up.
+    [Fact]
+    public void BootTakesTheServersGroupAndDeliversTheEvents()
+    {
+        string baseUrl = UrlManager.BaseUrl;
+        List<string> names = EngineLoop.SceneNames;
+        BackendServer server = new BackendServer();
+        try
         {
-            Assert.True(ContrastTest.ValidateGroupId(ContrastTest.RandomGroupId()));
+            EngineLoop.SceneNames = new List<string> { Scenes.BOOT, "GameLoading", "Test" };
+            EngineLoop.Reset();
+            DataManager.instance.InitFinish = false;
+            UrlManager.BaseUrl = "http://127.0.0.1:1/";
+            GMS.Instance.LogEvent(GMS.EVT_TICK, "offline", null);
+            EngineLoop.Run(3);
+            Assert.Contains("offline", PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY));
+
+            UrlManager.BaseUrl = server.BaseUrl;
+            Program.BootScene();
+            EngineLoop.Run(30);
+            Assert.Equal(4, ContrastTest.testGroupId);
+            Assert.False(ContrastTest.weaponAwardIn10_90);
+            Assert.True(ContrastTest.IsLimitBullet);
+            Assert.Contains(server.Posts, p => p.path == "gms2" && p.body.Contains("\"abtest_id\":4,") && p.body.Contains("\"evt_code\":" + GMS.EVT_SIGNUP));
+            Assert.Contains(server.Posts, p => p.path == "event" && p.body.Contains("\"name\":\"login\"") && p.body.Contains(GMS.Instance.UID));
+
+            EngineLoop.Run((int)(GMS.RESEND_INTERVAL * 30));
+            Assert.Contains(server.Posts, p => p.path == "gms2" && p.body.Contains("\"evt_data\":\"offline\""));
+            Assert.Equal("", PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY));
+        }
+        finally
+        {
+            server.Dispose();
+            UrlManager.BaseUrl = baseUrl;
+            EngineLoop.SceneNames = names;
         }
     }
 
     // Job 33, the ad-reward panel: opening it draws a weapon type and centres that weapon (the
-    // seed draws the rifle, weapon 0); watching the ad grants and saves the drawn weapon's fragments.
+    // seed draws the rifle, weapon 0) with the banner shown; watching the ad grants and saves the
+    // drawn weapon's fragments; back hides the banner and loads an interstitial.
     [Fact]
     public void AdRewardPanelDrawsAWeaponAndTheAdGrantsItsFragments()
     {
-        new GameObject("Ads").AddComponent<AdManager>();
+        AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
         MainView main = new GameObject("Main").AddComponent<MainView>();
         main.BottomMenu = new BottomMenuView { HomeBtn = Child(main.gameObject, "Home").AddComponent<Button>(), ShopBtn = Child(main.gameObject, "Shop").AddComponent<Button>() };
         ScrollView3DUtil scroll = new GameObject("Scroll").AddComponent<ScrollView3DUtil>();
         scroll.modelRoot = Child(scroll.gameObject, "Models").transform;
         GameObject go = new GameObject("AdRewardPanel");
+        go.AddComponent<Canvas>();
         AdRewardPanel panel = go.AddComponent<AdRewardPanel>();
         foreach (string name in new[] { "btnAd", "btnAdLoad", "btnBack", "btnTip", "btnCountDown", "btnLeft", "btnRight", "btn_close" })
             Set(panel, name, Child(go, name).AddComponent<Button>());
@@ -154,11 +244,11 @@ public class AreaOTests : EngineTest
         Set(panel, "AnimItems", new[] { Child(go, "icon").AddComponent<image_dispear>().gameObject }.ToList());
         Set(panel, "weaponUI", Child(go, "weaponUI").AddComponent<ShopWeaponUI>());
         panel.languageInfo = new LanguageInfoNewVersion();
-        EngineLoop.RunFrame();
         DataManager.Manager<PlayerManager>().GetCurPlayer().WeaponFragments.TryGetValue(0, out int before);
         UnityEngine.Random.InitState(3);
-        panel.OnShow();
+        EngineLoop.RunFrame();
         Assert.Equal(0, scroll.GetCurrCenterItemWeaponID());
+        Assert.Equal(AdState.Shown, ads.bannerState);
         Assert.NotNull(scroll.modelRoot.Find("0"));
         go.transform.Find("btnAd").GetComponent<TriggerListener>().OnPointerDown(null);
         EngineLoop.Run(2);
@@ -166,5 +256,9 @@ public class AreaOTests : EngineTest
         int count = int.Parse(go.transform.Find("txtTip2").GetComponent<Text>().text.TrimStart('x'));
         Assert.InRange(count, 5, 9);
         Assert.Equal(before + count, new PlayerManager().GetCurPlayer().WeaponFragments[0]);
+
+        go.transform.Find("btnBack").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(AdState.Hide, ads.bannerState);
+        Assert.Equal(AdState.Loaded, ads.interstitialAdState);
     }
 }

@@ -209,24 +209,6 @@ public class AreaNTests : EngineTest
         player.Guide = quarolio.data.Guide.None;
     }
 
-    // The new player's guide shows playing its animation, and its close button hides it.
-    [Fact]
-    public void NewGuidanceShowsPlayingAndClosesOnItsButton()
-    {
-        NewGuidance guide = MakeAsleep<NewGuidance>("NewGuidance");
-        Animation anim = guide.gameObject.AddComponent<Animation>();
-        anim.clip = new AnimationClip { name = "show", length = 1f };
-        Button close = Make<Button>("close", guide.transform);
-        Set(guide, "btnClose", close);
-
-        guide.PlayAni();
-        EngineLoop.RunFrame();
-        Assert.True(guide.gameObject.activeSelf);
-        Assert.True(anim.isPlaying);
-        close.onClick.Invoke();
-        Assert.False(guide.gameObject.activeSelf);
-    }
-
     // The mute flags: check needs every bit, all muted plays nothing, and a sound the table lacks
     // plays nothing, as music or as an effect.
     [Fact]

@@ -116,18 +116,6 @@ public class AreaOTests : EngineTest
         Assert.Contains(UnityEngine.Object.FindObjectsOfType<Text>(), t => t.text == "No ad is ready, try again later");
     }
 
-    // Job 37: an event sent while the network fails waits in the resend queue.
-    [Fact]
-    public void EventSentOfflineWaitsInResendQueue()
-    {
-        GMS gms = GMS.Instance;
-        bool? sent = null;
-        gms.LogEvent(GMS.EVT_TICK, "tick", ok => sent = ok);
-        EngineLoop.Run(3);
-        Assert.False(sent);
-        Assert.Contains("\"evt_data\":\"tick\"", PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY));
-    }
-
     // Job 37 error path: the geo services cannot be reached, so the stored country stays; the
     // sign-up event waits in the resend queue, and the timed resend that fails again keeps it there.
     [Fact]

@@ -13,6 +13,15 @@ public class ArmController : MonoBehaviour
 	{
 	}
 
+	private float attackPercent;
+
+	private float reloadSpeedPercent;
+
+	private void UpdateHitDamage()
+	{
+		currHitDamage = Mathf.RoundToInt(baseBodyDamage * (1f + attackPercent));
+	}
+
 	private void Update()
 	{
 	}
@@ -25,20 +34,31 @@ public class ArmController : MonoBehaviour
 	{
 	}
 
+	// A percent is a fraction: 0.2 adds a fifth to the attack.
 	public void AddAttackPercent(float percent)
 	{
+		attackPercent += percent;
+		UpdateHitDamage();
 	}
 
 	public void ReplaceAttackPercent(float percent)
 	{
 	}
 
+	// A faster reload: 0.5 makes it one and a half times as fast.
 	public void AddReloadSpeed(float percent)
 	{
+		reloadSpeedPercent += percent;
 	}
 
 	public void ReplaceReloadSpeed(float number)
 	{
+	}
+
+	// The seconds between a shot and the next: the weapon's reload, shortened by the bonus.
+	public float reloadDuration
+	{
+		get { return changeMagazineSpeed / (1f + reloadSpeedPercent); }
 	}
 
 	public bool IsIdle

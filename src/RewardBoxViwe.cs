@@ -67,6 +67,9 @@ public class RewardBoxViwe : MonoBehaviour {
 
         mEquipmentList = Data.allMateEquipmentDefine();
         mWeaponList = Data.allWeaponDefine();
+        BtnAd.onClick.AddListener(OnClickAd);
+        BtnNext.onClick.AddListener(OnNextLevel);
+        BtnLoading.onClick.AddListener(OnPurchaseClose);
         InitBtnEnabled();
         InitRewardItem();
     }
@@ -215,7 +218,8 @@ public class RewardBoxViwe : MonoBehaviour {
                 LeanTween.scale(ItemList[index], new Vector3(ItemList[index].transform.localScale.x / 2, ItemList[index].transform.localScale.y / 2, 1), 2.5f).setEaseOutExpo();
             });
         } else {
-            var type = RewardBoxType.Other;
+            // The items' kinds follow the box's rewards: coins, box, cash, weapon, then the custom wei.
+            var type = (RewardBoxType)((int)RewardBoxType.Coin + (int)rewardItemType);
             var maxScale = 1.3f;
             var tend = 3.5f;//运行时间
             var tstart = 1;//宝箱打开的时候
@@ -400,26 +404,30 @@ public class RewardBoxViwe : MonoBehaviour {
                 Box_Open.SetActive(true);
         }
 
-        // Runs before the switch, so these coins are added and the treasure level reset even for
-        // types that return through default.
-        CombatRuntimeData.Instance.AddCoin(rewardCount[0]);
+        // Runs before the switch, so the treasure level is reset even for types that return
+        // through default.
         CombatRuntimeData.Instance.CurrentOceanTreasureLevel = 0;
 
-        // rewardCount slots by type: 0 coins, 1 OpenBox, 2 cash, 3 weapon id, 5 Wei.
+        // rewardCount slots by type: 0 coins, 1 OpenBox, 2 cash, 3 weapon id, 5 Wei. Each type
+        // pays what it shows: coins, a treasure key a box, dollars, the weapon.
         switch (type) {
             case RewardBoxType.Coin:
+                CombatRuntimeData.Instance.AddCoin(rewardCount[0]);
                 Box_OpenImg.Switch(false);
                 Box_OpenTxt.text = "x" + rewardCount[0];
                 break;
             case RewardBoxType.OpenBox:
+                ModeInfoCtrl.ctrl.AddItem(BagItemEnum.Item_TreasureKey, rewardCount[1]);
                 Box_OpenImg.Switch(false);
                 Box_OpenTxt.text = "x" + rewardCount[1];
                 break;
             case RewardBoxType.Cash:
+                MoneySys.Instance.AddContribution(rewardCount[2]);
                 Box_OpenImg.Switch(false);
                 Box_OpenTxt.text = "$" + rewardCount[2];
                 break;
             case RewardBoxType.Weapon:
+                Singleton<WeaponCenter>.Instance.UnlockWeapon(rewardCount[3]);
                 // Reuse an existing instance so the weapon is never spawned twice; GetWeaponReward
                 // shares this field.
                 if (curWeapon == null)
@@ -432,6 +440,7 @@ public class RewardBoxViwe : MonoBehaviour {
                 Box_OpenImg.Switch(false);
                 break;
             case RewardBoxType.Wei:
+                MoneySys.Instance.AddContribution(rewardCount[5]);
                 Box_OpenImg.Switch(false);
                 Box_OpenTxt.text = "$" + rewardCount[5];
                 break;
@@ -706,6 +715,23 @@ public class RewardBoxViwe : MonoBehaviour {
         if (Box != null)
             Box.GetComponent<RewardBox>().AppendItem(rewardBoxItem);
         PlayRewardAd();
+    }
+
+    /// <summary>
+    /// The ad for the box's weapon: the loading shows while it plays (AdCor waits for it). Watched,
+    /// the weapon is queued and the level goes on; not watched, the tip tells the player so.
+    /// </summary>
+    private void OnClickAd() {
+        BtnLoading.gameObject.SetActive(true);
+        AdCor = StartCoroutine(_Util.DelayCallback(30f, () => AdCor = null));
+        AdMgr.Instance.ShowRewardVedio(AdMgr.PostionType.unlock, (success, name, amount) => {
+            if (success) {
+                OnPurchaseSuccess(rewardCount[3]);
+            } else {
+                OnPurchaseClose();
+                TipOfNoEnoughCoin();
+            }
+        });
     }
 
     private void OnPurchaseClose() {

@@ -170,7 +170,13 @@ public partial class RewardInfoContrl : MonoBehaviour
 
 	private void Init()
 	{
-		// A value of 0 means no reward. For example, level 7 reads the key "HasReward7".
+		// A value of 0 means no reward. For example, level 7 reads the key "HasReward7". A level's
+		// reward is drawn when its first battle starts.
+		if (!LocalSave.HasKey("HasReward" + Globe.player.info.Level.ToString()))
+		{
+			this.rewardID = RewardRandomInfo.GetRewardItemID(Globe.player.info.Level);
+			RewardRandomInfo.SetRewardID(this.GetChangeReward(), Globe.player.info.Level, this.rewardID);
+		}
 		this.rewardID = LocalSave.GetInt("HasReward" + Globe.player.info.Level.ToString(), 0);
 		// With Pause set, the per-level value is replaced by the stage draw and the view is
 		// treated as a dungeon.
@@ -262,14 +268,21 @@ public partial class RewardInfoContrl : MonoBehaviour
 		gameObject.transform.localPosition = new Vector3(0f, GlobeVar.GetPlayerCenterOffset().y + 3f, 0f);
 	}
 
+	// The weapon in hand gets a clip more of bullets (saved).
 	private void OnReceiveRewardBullets()
 	{
+		quarolio.data.PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
+		player.WeaponsBullets.TryGetValue(player.weaponID, out int bullets);
+		player.WeaponsBullets[player.weaponID] = bullets + quarolio.DBManager.Instance.Tables.GetWeaponByid(player.weaponID).clip;
+		DataManager.Manager<PlayerManager>().Save();
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.go_bullet, Globe.player.transform);
 		gameObject.transform.localPosition = new Vector3(0f, GlobeVar.GetPlayerCenterOffset().y + 3f, 0f);
 	}
 
+	// The arm hits a fifth harder for the rest of the battle.
 	private void OnReceiveRewardAttackRange()
 	{
+		FindObjectOfType<ArmController>().AddAttackPercent(0.2f);
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.go_attackRange, Globe.player.transform);
 		gameObject.transform.localPosition = new Vector3(0f, GlobeVar.GetPlayerCenterOffset().y + 3f, 0f);
 	}
@@ -297,19 +310,10 @@ public partial class RewardInfoContrl : MonoBehaviour
 		}
 	}
 
+	// The arm reloads half as fast again for the rest of the battle.
 	private void OnReceiveRewardSpeedCut()
 	{
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		list2.Add(115);
-		GlobeVar.SendCmdChooseWeapons(list, list2);
-		GlobeVar.ChangePlayerWeaponId();
-		// Weapon 115 is equipped together with the current melee weapon.
-		Globe.player.EquipWeapon(new int[]
-		{
-			115,
-			GlobeRunTime.weaponMASTMelee.Id
-		});
+		FindObjectOfType<ArmController>().AddReloadSpeed(0.5f);
 		RecordSysCtrl.Instance.isClean = true;
 	}
 
@@ -382,14 +386,29 @@ public partial class RewardInfoContrl : MonoBehaviour
 					{
 						RewardRandomInfo.DrawTheAnalysis((RewardType)rewardInfo.rewardChange);
 						this.flag = 1f;
+						// The row's buff goes on the player as its kind says.
+						if (rewardInfo.RewardType == Enum_RewardItemType.Bullet)
+						{
+							this.OnReceiveRewardBullets();
+						}
+						else if (rewardInfo.RewardType == Enum_RewardItemType.AttackRange)
+						{
+							this.OnReceiveRewardAttackRange();
+						}
+						else
+						{
+							this.OnReceiveRewardTime();
+						}
 						this.OnRewardBuff();
 					}
 				}
 			}
 		}
-		// The draw result is stored on every call, including when rewardID is 0.
+		// The draw result is stored on every call, including when rewardID is 0; the level's reward
+		// is used up.
 		LotteryResults changeReward = this.GetChangeReward();
-		RewardRandomInfo.SetRewardID(changeReward, this.currLevel, 0);
+		RewardRandomInfo.SetRewardID(changeReward, Globe.player.info.Level, 0);
+		this.rewardID = 0;
 		UnityEngine.Debug.Log(string.Concat(new object[]
 		{
 			"新随机类型对应ID_key: ",

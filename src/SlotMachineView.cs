@@ -213,8 +213,8 @@ public class SlotMachineView : MonoBehaviour
 
     private void SelectComplete()
     {
-        // With no queued results, waits 1.1 s, rebuilds the keys, reports "ed" and turns a first
-        // draw into draw-again.
+        // With no queued results, waits 1.1 s, rebuilds the keys, gives and shows the prize the
+        // machine stopped at, reports "ed" and turns a first draw into draw-again.
         if (ResList.Count <= 0)
         {
             Delayltd = LeanTween.value(0, 1, 1.1f)
@@ -226,6 +226,11 @@ public class SlotMachineView : MonoBehaviour
                 {
                     StopKeysAnim();
                     ClearState();
+                    if (Item != null)
+                    {
+                        RewardPanel.OnShow(new List<RewardItemData> { Item.Data });
+                        HandleRewardData(Item.RewardType, Item.Index);
+                    }
                     Item = null;
                     EventMgr.Dispatch(EventKey.HandleLotteryData, new object[] { "ed", true });
                     if (BtnStatus == LotteryType.LTY_DRAW)
@@ -249,7 +254,6 @@ public class SlotMachineView : MonoBehaviour
                 var curId = ResList[0];
                 ResList.RemoveAt(0);
                 TipMessage();
-                RewardPanel.OnShow(new List<RewardItemData> { Items[curId].Data });
                 HandleRewardData(Items[curId].RewardType, Items[curId].Index);
                 PlayMachine();
             });
@@ -265,8 +269,6 @@ public class SlotMachineView : MonoBehaviour
                 if (BtnStatus == LotteryType.LTY_DRAW)
                 {
                     PlayMachine();
-                    // The prize of a draw that started, given when the machine stops.
-                    if (LtyStatus == LotteryStatus.LTY_BEGIN && ResList.Count == 0) ResList.Add(TargId);
                 }
                 else
                 {

@@ -135,15 +135,15 @@ public class TreaseureManager : IxdatoSingleton<TreaseureManager>
             }
             return a.id.CompareTo(b.id);
         });
-        // Returns the first box with a star or crown flag that reads true, where a missing key
-        // counts as true. Returns null when every flag is stored false.
+        // Returns the first box whose star or crown is not claimed yet. Returns null when every
+        // box is claimed.
         for (int i = 0; i < this.treasureList.Count; i++)
         {
-            if (PlayerPrefsManager.GetBool("getStarReward" + this.treasureList[i].id, true))
+            if (!PlayerPrefsManager.GetBool("getStarReward" + this.treasureList[i].id, false))
             {
                 return this.treasureList[i];
             }
-            if (PlayerPrefsManager.GetBool("getCrownReward" + this.treasureList[i].id, true))
+            if (!PlayerPrefsManager.GetBool("getCrownReward" + this.treasureList[i].id, false))
             {
                 return this.treasureList[i];
             }

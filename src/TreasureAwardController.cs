@@ -57,14 +57,16 @@ public class TreasureAwardController : MonoBehaviour
     private void Awake()
     {
         this.mCloseBtnColor = this.closeBtn.image.color;
+        this.closeBtn.onClick.AddListener(new UnityEngine.Events.UnityAction(this.OnCloseBtnClick));
     }
 
     /// <summary>
     /// boxIndex must be valid for boxSp_open. boxData is looked up on the first call only and
-    /// reused for later gun ids.
+    /// reused for later gun ids. Each open picks its own reward case.
     /// </summary>
     public void OpenBox(int gunID, int addFragment, int boxIndex)
     {
+        this.mMaxFragmentNum = -1;
         this.mBoxIndex = boxIndex;
         this.mGunID = gunID;
         this.boxOpen.sprite = this.boxSp_open[boxIndex];
@@ -153,11 +155,6 @@ public class TreasureAwardController : MonoBehaviour
                 num5 = 0;
                 break;
         }
-        // Turns the -1 marker into 0 so Update compares against a non-negative bound.
-        if (this.mMaxFragmentNum == -1)
-        {
-            this.mMaxFragmentNum = 0;
-        }
         addFragment += num5;
         // The bonus is added before the total is recomputed, so it is stored and counted in the
         // slider share.
@@ -189,9 +186,12 @@ public class TreasureAwardController : MonoBehaviour
                 GameData.Instance.PlayerProp.GunStatusData.CheckGunUnLock();
             }
             int num8 = num2 - num7;
+            // The slider runs from the fragments had to the new total, then the box opens.
             this.mCurFragmentNum = num7;
+            this.mMaxFragmentNum = num2;
             // num8 always equals addFragment, so this is 1 whenever addFragment is non-zero.
             this.mSliderPercent = (float)num8 / addFragment;
+            this.isSliderUpdate = true;
         }
         else
         {
@@ -201,7 +201,8 @@ public class TreasureAwardController : MonoBehaviour
     }
 
     /// <summary>
-    /// Swaps in the closed sprite, shows the open box and replays its animation from frame 0.
+    /// Swaps in the closed sprite, shows the open box and replays its animation from frame 0; the
+    /// close button then shows.
     /// </summary>
     private void OnComplete()
     {
@@ -213,7 +214,7 @@ public class TreasureAwardController : MonoBehaviour
         this.anim.Play();
         MySceneManager.Instance.GetSound().PlayOneShot(SoundType.Push);
         this.isSliderUpdate = false;
-        this.closeBtn.gameObject.SetActive(false);
+        this.closeBtn.gameObject.SetActive(true);
     }
 
     /// <summary>
@@ -259,14 +260,13 @@ public class TreasureAwardController : MonoBehaviour
     }
 
     /// <summary>
-    /// Advances one fragment per frame. With mMaxFragmentNum 4, each step removes 0.25 and it
-    /// finishes after 4 frames.
+    /// Advances one fragment per frame and finishes once the count reaches mMaxFragmentNum.
     /// </summary>
     private void Update()
     {
         if (this.isSliderUpdate)
         {
-            if (this.mSliderPercent <= 0f && this.mCurFragmentNum >= this.mMaxFragmentNum)
+            if (this.mCurFragmentNum >= this.mMaxFragmentNum)
             {
                 this.isSliderUpdate = false;
                 this.OnComplete();

@@ -60,8 +60,8 @@ public class TreasureBoxCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Math.Max keeps the index at 0 or above when currentStep is 0. Only an Obtained box opens the
-    /// result.
+    /// Math.Max keeps the index at 0 or above when currentStep is 0. Only a box that can be obtained
+    /// opens the result, and only once: it is obtained then.
     /// </summary>
     private void OnBtnClick()
     {
@@ -71,8 +71,9 @@ public class TreasureBoxCtrl : MonoBehaviour
             {
                 GlobalData.RefreshMap = true;
             }
-            if (mIsObtain == ObtainState.Obtained)
+            if (mIsObtain == ObtainState.CanObtain)
             {
+                mIsObtain = ObtainState.Obtained;
                 HideBar(true);
                 bar.fillAmount = 1;
                 mGv.ShowResult(mGunID, mFragmentNum);
@@ -120,8 +121,8 @@ public class TreasureBoxCtrl : MonoBehaviour
             UnityEngine.Debug.LogError("数值有误,expect>0");
         }
         int num5 = this.mCostNum + this.mPreCostNum;
-        // Obtained needs both flags. Otherwise mIsObtain keeps whatever value it had from an
-        // earlier call.
+        // Obtained needs both flags, or the box opened from this slot; otherwise the slot of the
+        // current step can be obtained once its bar is full.
         if (PlayerPrefsManager.GetBool("getStarReward" + data.id, false) && PlayerPrefsManager.GetBool("getCrownReward" + data.id, false))
         {
             this.mIsObtain = TreasureBoxCtrl.ObtainState.Obtained;
@@ -151,6 +152,11 @@ public class TreasureBoxCtrl : MonoBehaviour
         }
         else
         {
+            if (this.mIsObtain != ObtainState.Obtained)
+            {
+                this.mIsObtain = bar.fillAmount >= 1 ? ObtainState.CanObtain : ObtainState.NoObtain;
+                noGet.SetActive(this.mIsObtain == ObtainState.NoObtain);
+            }
             canGet.SetActive(bar.fillAmount >= 1);
             redSign.SetActive(bar.fillAmount >= 1);
             if ((num == 4 && this.mGunID <= 4) || this.mIsObtain == ObtainState.Obtained)

@@ -97,7 +97,7 @@ public class TreasureController : MonoBehaviour
             boxData = TreaseureManager.Instance.GetFirstTreasure();
             if (boxData == null)
             {
-                // Falls back to box 300 when no box has a flag that reads true.
+                // Falls back to box 300 when every box is claimed.
                 boxData = TreasureBoxDefine.GetValue(300);
             }
         }

@@ -71,9 +71,11 @@ public class AreaLTests : EngineTest
         return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
     }
 
-    // The map's view with its gun level marks ("0" to "10") and its box award panel.
+    // The map's scene manager and view with its gun level marks ("0" to "10") and its box award
+    // panel, whose close button shows once a box has opened.
     private static GameView Map()
     {
+        UI("scene").AddComponent<MySceneManager>();
         TreasureAwardController award = Make<TreasureAwardController>("award", a =>
         {
             a.boxSp_open = new[] { new Sprite() };
@@ -81,6 +83,7 @@ public class AreaLTests : EngineTest
             a.boxOpen = UI("boxOpen", a.transform).AddComponent<Image>();
             a.boxOpen.gameObject.AddComponent<Animation>().clip = new AnimationClip { length = 0.5f };
         });
+        award.closeBtn.gameObject.SetActive(false);
         return Make<GameView>("map", gv =>
         {
             gv.gunLevels = Enumerable.Range(0, 11).Select(i => UI(i.ToString(), gv.transform)).ToArray();
@@ -100,71 +103,82 @@ public class AreaLTests : EngineTest
         }, frame.transform);
     }
 
-    // Job 23: on a fresh player the map starts at box 300 (step 15) whose gun (weapon 4) is not
-    // had; opening the box with the gun's 30 fragments pays the star bonus, saves the fragments,
-    // gives the gun and claims the star.
-    [Fact]
-    public void TreasureMapStartsAtItsFirstBoxAndOpeningItGivesTheGun()
+    // The treasure panel on the map, its four box slots under it.
+    private static TreasureController Panel(GameView gv)
     {
-        GameView gv = Map();
-        TreasureController panel = Make<TreasureController>("treasure", p =>
+        return Make<TreasureController>("treasure", p =>
         {
             p.gv = gv;
             p.boxArray = Enumerable.Range(0, 4).Select(i => Slot(i, p.transform)).ToArray();
             p.gunLevels = gv.gunLevels;
         });
+    }
+
+    // Job 23: a fresh player's map starts at its first box (box 1, the crossbow's, step 1). With the
+    // crossbow's 30 fragments collected its slot can be obtained: a tap opens it once (30 more
+    // fragments and the star's 2, saved; the crossbow given; the star claimed), the slider ends in
+    // the opened box, a second tap pays nothing, and the close button reloads the map.
+    [Fact]
+    public void TreasureMapOpensItsFirstBoxOnceWhenItsFragmentsAreCollected()
+    {
+        Player.WeaponFragments[2] = 30;
+        GameView gv = Map();
+        TreasureController panel = Panel(gv);
         EngineLoop.Run(2);
 
-        Assert.Equal(15, gv.currentStep);
-        Assert.Equal("9", panel.allNumber.text);
+        Assert.Equal(1, gv.currentStep);
         Assert.Equal(TreasureBoxCtrl.ObtainState.NoObtain, panel.boxArray[0].BoxObtainState());
-        Assert.Equal(0.5f, panel.boxArray[0].bar.fillAmount);
-        Assert.True(gv.gunLevels[10].activeSelf);
+        Assert.Equal(TreasureBoxCtrl.ObtainState.CanObtain, panel.boxArray[1].BoxObtainState());
+        Assert.True(panel.boxArray[1].canGet.activeSelf);
 
-        gv.award.OpenBox(400004, 30, 0);
+        panel.boxArray[1].btn.onClick.Invoke();
+        EngineLoop.Run(40);
+        panel.boxArray[1].btn.onClick.Invoke();
+        EngineLoop.Run(40);
 
-        Assert.Equal(35, Saved.WeaponFragments[4]);
-        Assert.Equal(WeaponState.Own, Saved.Weapons[4]);
-        Assert.True(PlayerPrefsManager.GetBool("getStarReward300"));
-        Assert.False(PlayerPrefsManager.GetBool("getCrownReward300"));
+        Assert.Equal(62, Saved.WeaponFragments[2]);
+        Assert.Equal(WeaponState.Own, Saved.Weapons[2]);
+        Assert.True(PlayerPrefsManager.GetBool("getStarReward1"));
+        Assert.True(gv.award.boxOpen.gameObject.activeSelf);
+        Assert.True(gv.award.closeBtn.gameObject.activeSelf);
+
+        gv.award.closeBtn.onClick.Invoke();
+        EngineLoop.Run(1);
+        Assert.True(gv == null);
+        Assert.True(GlobalData.RefreshMap);
     }
 
-    // The box slot and the claim flags the map rests on: a box reads as obtainable once its
-    // collected fragments reach the gun's, and a part set reads 1 where an unset part reads 0; a
-    // zero or negative add changes nothing.
+    // A box whose fragments are not all collected stays closed: its slot reads not obtainable and a
+    // tap pays nothing; once every box is claimed the map falls back to its last box (300, step 15).
     [Fact]
-    public void BoxSlotFillsWithFragmentsAndClaimBitsReadBack()
+    public void BoxWithoutItsFragmentsStaysClosedAndAClaimedMapShowsItsLastBox()
     {
+        Player.WeaponFragments[2] = 10;
         GameView gv = Map();
-        TreaseureManager.Instance.Init();
-        TreasureBoxCtrl slot = Slot(0, null);
-        TreasureBoxDefine box = TreasureBoxDefine.GetValue(1);
+        TreasureController panel = Panel(gv);
+        EngineLoop.Run(2);
 
-        slot.InitData(box, gv);
-        Assert.False(slot.canGet.activeSelf);
-        Assert.True(slot.star.activeSelf);
+        Assert.Equal(TreasureBoxCtrl.ObtainState.NoObtain, panel.boxArray[1].BoxObtainState());
+        Assert.False(panel.boxArray[1].canGet.activeSelf);
+        panel.boxArray[1].btn.onClick.Invoke();
+        EngineLoop.Run(40);
+        Assert.Equal(10, Player.WeaponFragments[2]);
+        Assert.False(PlayerPrefsManager.GetBool("getStarReward1"));
 
-        GameData.Instance.PlayerProp.GunStatusData.FragmentDic[2] = 30;
-        slot.InitData(box, gv);
-        Assert.Equal(1f, slot.bar.fillAmount);
-        Assert.True(slot.canGet.activeSelf);
-
-        MethodInfo setBit = typeof(TreasureAwardController).GetMethod("SetBit", BindingFlags.NonPublic | BindingFlags.Instance);
-        MethodInfo checkBit = typeof(TreasureAwardController).GetMethod("CheckBit", BindingFlags.NonPublic | BindingFlags.Instance);
-        int bits = (int)setBit.Invoke(gv.award, new object[] { 0, 2 });
-        Assert.Equal(1, checkBit.Invoke(gv.award, new object[] { bits, 2 }));
-        Assert.Equal(0, checkBit.Invoke(gv.award, new object[] { bits, 1 }));
-        Assert.Equal(1, checkBit.Invoke(gv.award, new object[] { 0b101, 2 }));
-
-        gv.award.OpenBox(400004, 0, 0);
-        Assert.False(Saved.WeaponFragments.ContainsKey(4));
-        Assert.False(PlayerPrefsManager.GetBool("getStarReward300"));
+        foreach (int id in new[] { 1, 2, 300 })
+            foreach (string claim in new[] { "getStarReward", "getCrownReward" })
+                PlayerPrefsManager.SetBool(claim + id, true);
+        GameView second = Map();
+        Panel(second);
+        EngineLoop.Run(2);
+        Assert.Equal(15, second.currentStep);
     }
 
-    // Job 24: choosing an item of the reward box plays its opening and gives the level's coins
-    // (level 1 rewards 100), saved.
+    // Job 24: each item of the reward box plays its opening and pays what it drew: the coins item
+    // the level's coins (level 1 rewards 100), the cash item dollars and no coins, saved. The ad
+    // button's ad queues the box's weapon and goes on to the next level, saved.
     [Fact]
-    public void RewardBoxOpenedGivesTheLevelsCoins()
+    public void RewardBoxItemsPayWhatTheyDrewAndTheAdGoesToTheNextLevel()
     {
         Global.assessmentLevel = 1;
         LoadingUIMgr loading = Make<LoadingUIMgr>("loading", l =>
@@ -172,6 +186,8 @@ public class AreaLTests : EngineTest
             l.Rect = UI("rect", l.transform).AddComponent<LoadingUIMgr.LoadingRect>();
             l.Rect.gameObject.AddComponent<CanvasGroup>();
         });
+        StartData();
+        UI("bundle").AddComponent<BundleController>();
         GameObject container = UI("Container");
         foreach (var (content, count) in new[] { ("Content1", 2), ("ContentCustom", 6), ("Content2", 3) })
         {
@@ -191,23 +207,36 @@ public class AreaLTests : EngineTest
             Set(v, "Container", container);
             Set(v, "Box", box);
             Set(v, "Fx_Box", fx);
-        });
+            Set(v, "Box_OpenImg", UI("Box_OpenImg", v.transform));
+            ((GameObject)Get(v, "Box_OpenImg")).AddComponent<Image>();
+        }, UI("window", UI("canvas").transform).transform);
         EngineLoop.Run(2);
 
         Transform first = container.transform.Find("Content1").GetChild(0);
         Assert.True(first.gameObject.activeSelf);
         first.GetComponent<Button>().onClick.Invoke();
         EngineLoop.Run(300);
-
-        Assert.Single(box.GetComponent<RewardBox>().items);
         Assert.Equal(100, Saved.Coins);
+        Assert.Equal(0, Saved.Dollars);
+
+        container.transform.Find("Content2").GetChild(0).GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Run(300);
+        Assert.Equal(2, box.GetComponent<RewardBox>().items.Count);
+        Assert.Equal(100, Saved.Coins);
+        Assert.True(Saved.Dollars >= 1);
+
+        ((Button)Get(view, "BtnAd")).onClick.Invoke();
+        EngineLoop.Run(300);
+        Assert.Equal(RewardItemType.Weapon, box.GetComponent<RewardBox>().items[2].rewardItemType);
+        Assert.Equal("1", PlayerPrefs.GetString("OceanLevel"));
     }
 
-    // A slot machine draw: the ring turns, stops, and one prize is shown and given (a coin prize
-    // of index 3 is 30000 coins, its item one fragment of equipment 1); the second turn that
-    // follows gives nothing and leaves the button on draw-again.
+    // A slot machine draw costs a key (or 100 jewels): with neither the draw is refused and gives
+    // nothing; with two keys it takes one, the ring turns, stops, and one prize is shown and given
+    // (a coin prize of index 3 is 30000 coins, its item one fragment of equipment 1), and the
+    // button goes to draw-again.
     [Fact]
-    public void SlotMachineDrawGivesExactlyOnePrize()
+    public void SlotMachineDrawIsPaidForAndGivesExactlyOnePrize()
     {
         SlotMachineReward reward = Make<SlotMachineReward>("reward", r =>
         {
@@ -237,7 +266,14 @@ public class AreaLTests : EngineTest
 
         ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
         EngineLoop.Run(1200);
+        Assert.Equal(0, Player.Coins);
+        Assert.Equal(LotteryType.LTY_DRAW, Get(machine, "BtnStatus"));
 
+        Player.Keys = 2;
+        ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
+        EngineLoop.Run(1200);
+
+        Assert.Equal(1, Saved.Keys);
         Assert.Equal(30000, Saved.Coins);
         Assert.Equal(1, Saved.FragmentCollected[1]);
         Assert.Single((List<RewardItemData>)Get(reward, "Datas"));

@@ -280,14 +280,20 @@ public class AreaLTests : EngineTest
         Assert.Equal(LotteryType.LTY_DRAW_AGAIN, Get(machine, "BtnStatus"));
     }
 
-    // Job 25: the level's reward (bullets, id 14) is taken through an ad: the bullets effect goes
-    // on the player, the draw is counted and the level's reward is used up.
-    [Fact]
-    public void InBattleRewardTakenThroughAnAdGivesTheBuff()
+    // A battle of this level as its scene holds it: the player (weapon 3, a clip of 5, in hand;
+    // 10 bullets), the arm (attack 10, reload 2 s), the pause panel and the reward view, started
+    // with the random draw seeded.
+    private static RewardInfoContrl Battle(int level, int seed)
     {
-        Global.assessmentLevel = 3;
+        Global.assessmentLevel = level;
+        Player.WeaponInUseCS = 3;
+        Player.WeaponsBullets[3] = 10;
+        DataManager.Manager<PlayerManager>().Save();
         UI("player").AddComponent<Globe.GlobePlayer>();
-        RewardRandomInfo.SetRewardID(LotteryResults.RewardBuff, 3, 14);
+        ArmController arm = UI("arm").AddComponent<ArmController>();
+        arm.baseBodyDamage = 10;
+        arm.currHitDamage = 10;
+        arm.changeMagazineSpeed = 2f;
         PauseCtrl pause = Make<PauseCtrl>("pause");
         pause.pauseObj.SetActive(false);
         RewardInfoContrl info = Make<RewardInfoContrl>("rewardInfo", r =>
@@ -296,17 +302,37 @@ public class AreaLTests : EngineTest
                 UI("button", UI("part" + i, r.transform).transform).AddComponent<Button>();
             r.pauseCtrl = pause;
         });
-        GameObject bullets = (GameObject)Get(info, "go_bullet");
-        bullets.name = "bullets";
+        UnityEngine.Random.InitState(seed);
         EngineLoop.Run(2);
+        return info;
+    }
 
-        ((Button)Get(info, "btnAD")).onClick.Invoke();
-        EngineLoop.Run(5);
+    // Job 25: the level's reward is drawn when its battle starts (seeded: bullets 14, attack 15,
+    // reload 17, or none) and taken through the ad: the arm or the weapon in hand changes for the
+    // battle (a clip more of bullets, saved; a fifth more attack; reload 1.5 times as fast), and
+    // the level's reward is used up, so a second ad changes nothing.
+    [Theory]
+    [InlineData(3, 14)]
+    [InlineData(10, 15)]
+    [InlineData(4, 17)]
+    [InlineData(1, 0)]
+    public void InBattleRewardTakenThroughAnAdChangesTheBattleOnce(int seed, int reward)
+    {
+        RewardInfoContrl info = Battle(3, seed);
+        ArmController arm = UnityEngine.Object.FindObjectOfType<ArmController>();
+        Assert.Equal(reward, PlayerPrefsManager.GetInt("HasReward3"));
 
-        Assert.NotNull(Globe.player.transform.Find("bullets(Clone)"));
-        Assert.Equal(1, PlayerPrefsManager.GetInt("DrawTheAnalysis_" + RewardType.ChangeBulletRange));
+        for (int ad = 0; ad < 2; ad++)
+        {
+            ((Button)Get(info, "btnAD")).onClick.Invoke();
+            EngineLoop.Run(5);
+        }
+
+        Assert.Equal(reward == 14 ? 15 : 10, Saved.WeaponsBullets[3]);
+        Assert.Equal(reward == 15 ? 12 : 10, arm.currHitDamage);
+        Assert.Equal(reward == 17 ? 2f / 1.5f : 2f, arm.reloadDuration, 3);
+        Assert.Equal(0, PlayerPrefsManager.GetInt("HasReward3"));
         Assert.False(((Image)Get(info, "lightCircul")).gameObject.activeSelf);
-        Assert.Equal((int)LotteryResults.RewardBuff, PlayerPrefsManager.GetInt("LotteryNumber"));
     }
 
     // The tips and the flying items refuse what they do not know: an item id missing from the item

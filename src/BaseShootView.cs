@@ -90,9 +90,11 @@ public class BaseShootView : MonoBehaviour {
         if (fieldMgr == null)
             fieldMgr = gameObject.AddComponent<FieldManager>();
         quarolio.WeaponDefine weapon = quarolio.DBManager.Instance.Tables.GetWeaponByid(DataManager.Manager<PlayerManager>().GetCurPlayer().WeaponInUseCS);
+        // The chosen mate's extra-shot skill gives its shots more.
+        quarolio.GameMateDefine shotMate = UIManager.GetGameMateBySkillType(Global.MateSkillType.AddShootTimes);
         _fsm.startParams = new DataUpdateConst.PracticeStartStruct {
             hp = (int)StaticConstants.maxHp,
-            bullet = weapon != null ? weapon.clipCapcity : 0,
+            bullet = weapon != null ? weapon.clipCapcity + (shotMate != null ? (int)shotMate.skillResult : 0) : 0,
             schemeID = challengeCfg.ID
         };
         InitPlayerPro(_fsm.startParams.hp, _fsm.startParams.bullet);

@@ -27,6 +27,7 @@ public class DataProcessManager
     public void GetNewEquipmentChipData(int equipId, int count)
     {
         Player.FragmentCollected[equipId] = GetEquipmentChipData(equipId).IntgralChip + count;
+        PlayerModel.I.CheckAddMate();
         DataManager.Manager<PlayerManager>().Save();
     }
 

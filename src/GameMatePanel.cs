@@ -111,6 +111,8 @@ public class GameMatePanel : MonoBehaviour
     /// </summary>
     void Awake()
     {
+        btnEquip.onClick.AddListener(OnClickEquip);
+
         btnLeft.onClick.AddListener(() =>
         {
             MusicMgr.Instance.PlayBtnSound("Button-key");
@@ -209,6 +211,7 @@ public class GameMatePanel : MonoBehaviour
                 UnityEngine.Events.UnityAction action = delegate () {
                     if (gameMate != null)
                     {
+                        ClaimMate(gameMate, goBtn);
                         OnClickBtn(mateEquipment.gameObject);
                         OnClickBtnChange(goBtn);
                         CreatMateModel(1);
@@ -291,6 +294,7 @@ public class GameMatePanel : MonoBehaviour
             UnityEngine.Events.UnityAction action2 = delegate() {
                 if (gameMateInitial != null)
                 {
+                    ClaimMate(gameMateInitial, goBtn2);
                     OnClickBtn(mateEquipment2.gameObject);
                     OnClickBtnChange(goBtn2);
                     CreatMateModel(gameMateInitial.MateId);
@@ -335,15 +339,31 @@ public class GameMatePanel : MonoBehaviour
     }
 
     /// <summary>
+    /// A tap on a mate whose red point shows (all its fragments collected, not claimed yet) claims
+    /// it: the mate is the player's, its head shows and its red point goes.
+    /// </summary>
+    void ClaimMate(GameMateDefine gameMate, GameObject goBtn)
+    {
+        if (GameHelper.Instance.mateRedDic.ContainsKey(gameMate.MateId) || GameHelper.Instance.mateStateDic[gameMate.MateId] != gameMate.hMaxExp)
+        {
+            return;
+        }
+        UIManager.SetMateOwn(gameMate.MateId);
+        GameHelper.Instance.mateRedDic[gameMate.MateId] = true;
+        goBtn.GetComponent<MateButton>().SetUI(true, gameMate.HeadFrame, LoadSprite(gameMate.HeadIcon_CN));
+        goBtn.GetComponent<MateButton>().ShowRedPoint(false);
+    }
+
+    /// <summary>
     /// The count reads "equipped/total", for example 3/5 against five fragment rows for the mate.
-    /// btnEquip is always disabled here. goEquiped shows only for an owned mate with an equipped
-    /// fragment, and goLocked only for a mate not owned.
+    /// btnEquip is enabled for an owned mate with finished equipment. goEquiped shows only for the
+    /// mate with its equipment on, and goLocked only for a mate not owned.
     /// </summary>
     private void InitEquipmentState(GameMateDefine gameMate)
     {
         int mateId = gameMate.MateId;
         textCount.text = neo.MessageRecorder.Instance.GetEquipCount(mateId) + "/" + GameTable.EquipFragment.GetData().FindAll(x => x.MateId == mateId).Count;
-        btnEquip.enabled = false;
+        btnEquip.enabled = neo.MessageRecorder.Instance.GetMateIsHave(mateId) && neo.MessageRecorder.Instance.GetEquipCount(mateId) > 0;
         goEquiped.SetActive(false);
         goLocked.SetActive(false);
         if (neo.MessageRecorder.Instance.GetMateIsHave(mateId))
@@ -409,8 +429,8 @@ public class GameMatePanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Takes off any equipped fragment, then refreshes the recorder's button state and the mate ids
-    /// before redrawing.
+    /// Takes off any equipped fragment, else puts the mate's on, then refreshes the recorder's
+    /// button state and the mate ids before redrawing.
     /// </summary>
     void OnClickEquip()
     {
@@ -418,6 +438,10 @@ public class GameMatePanel : MonoBehaviour
         if (define != null)
         {
             MessageCtrl.TakeOff(curGameMate.MateId, define);
+        }
+        else
+        {
+            MessageCtrl.PutOn(curGameMate.MateId);
         }
 
         neo.MessageRecorder.Instance.UpdateBtnBand();

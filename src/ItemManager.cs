@@ -16,6 +16,7 @@ public class ItemManager : Singleton<ItemManager>
         {
             player.FragmentCollected.TryGetValue(itemId, out int had);
             player.FragmentCollected[itemId] = had + count;
+            PlayerModel.I.CheckAddMate();
         }
         if (save)
         {

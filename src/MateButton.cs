@@ -21,8 +21,8 @@ public class MateButton : MonoBehaviour
         head.sprite = headSprite;
     }
 
-    public void ShowRedPoint()
+    public void ShowRedPoint(bool show = true)
     {
-        redPoint.SetActive(true);
+        redPoint.SetActive(show);
     }
 }

@@ -33,6 +33,7 @@ public class MateSkillContrl : MonoBehaviour
 
 	void Awake()
 	{
+		btn_removeWind.onClick.AddListener(OnClickRemoveWind);
 	}
 
 	void Start()

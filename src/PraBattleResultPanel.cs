@@ -107,6 +107,9 @@ public partial class PraBattleResultPanel : MonoBehaviour
 		levelCoins.text = pass.ToString();
 		currLevel.text = param.currlevel.ToString();
 		sumCoins = kill + head + param.residueHp + pass;
+		// The chosen mate's gold skill and the gold talent raise the coins.
+		quarolio.GameMateDefine goldMate = UIManager.GetGameMateBySkillType(Global.MateSkillType.AddGoldsOutput);
+		sumCoins += Mathf.RoundToInt(sumCoins * ((goldMate != null ? goldMate.skillResult : 0f) + TalentModel.Instance.GetTalentValue(2)));
 		totalCoins.text = sumCoins.ToString();
 		go_Win.SetActive(gameView.isWin);
 		go_fail.SetActive(!gameView.isWin);

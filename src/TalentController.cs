@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using quarolio;
 using System;
+using System.Linq;
 using static Config.TalentConfig;
 
 public class TalentController : MonoBehaviour
@@ -201,9 +202,10 @@ public class TalentController : MonoBehaviour
         // or cash is below the draw's cost.
         GetCostPoint();
         if (mIsUpdate || TalentDefineProvider.SkillCount <= Player.Talent.skillList.Count || !WeaponNode.IsEnough(WeaponNode.Type.Tili, mCostPoint) || !WeaponNode.IsEnough(WeaponNode.Type.Cash, mCostPoint)) return;
-        // The slot is drawn by its chance (in percent, so the roll is 1 to 100). GetRandomTalent
-        // gives the 1-based slot, so cur is 0 to Count-1.
-        int cur = GetRandomTalent(TalentSkillRates, 101) - 1;
+        // The slot is drawn by its chance (in percent) among the talents below their top level.
+        // GetRandomTalent gives the 1-based slot, so cur is 0 to Count-1.
+        Dictionary<int, int> rates = TalentSkillRates.Where(r => !Player.Talent.skillList.Contains(skills[r.Key - 1].GetTalentData().ID)).ToDictionary(r => r.Key, r => r.Value);
+        int cur = GetRandomTalent(rates, rates.Values.Sum() + 1) - 1;
         mCurDrawID = cur + 1;
         mIsUpdate = true;
         mLastUpdateTime = Time.time;

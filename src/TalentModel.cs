@@ -20,6 +20,13 @@ public class TalentModel : Singleton<TalentModel>
         get { return CurPlayer.TalentSkills.Where(t => t.Value >= DBManager.Instance.GetConfigById<TalentDefine>(t.Key).maxLevel).Select(t => t.Key).ToList(); }
     }
 
+    // What the player's talents of this type raise, as a fraction: increaseParam percent a level
+    // (type 2 the coins of a level, type 5 the wind resistance).
+    public float GetTalentValue(int type)
+    {
+        return CurPlayer.TalentSkills.Sum(t => DBManager.Instance.GetConfigById<TalentDefine>(t.Key).type == type ? DBManager.Instance.GetConfigById<TalentDefine>(t.Key).increaseParam * t.Value / 100f : 0f);
+    }
+
     public int GetDrawCount()
     {
         return CurPlayer.DrawTalentCount;

@@ -74,11 +74,11 @@ public class TalentSkillController : MonoBehaviour
 
     public void RefreshLevelInfo()
     {
-        // In this branch level becomes 1 and the label is updated before the same row is inserted.
+        // The drawn talent rises a level, up to its top level, and its row is written.
+        level = Mathf.Min(level + 1, mTalent.maxLevel);
+        levelNum.text = "LV." + (level + 1);
         if (Player.Talent.CheckIsUpgradeByID(mTalent.ID))
         {
-            level = Player.Talent.CheckIsUpgradeByID(mTalent.ID) ? 1 : level;
-            levelNum.text = "LV." + (level + 1);
             OperationDatabaseManager.Instance.InsertNewData("AccountTalent", "'" + Player.Instance().accountID + "', '" + mTalent.ID + "', '" + level + "'");
             return;
         }

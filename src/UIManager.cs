@@ -278,13 +278,18 @@ public class UIManager: MonoBehaviour
 
     }
 
+    // The player's chosen mate when the player has it and its skill is of this type, else null.
     public static GameMateDefine GetGameMateBySkillType(MateSkillType type)
     {
-        return null;
+        GameMateDefine mate = DBManager.Instance.Tables.GetGameMateByID(DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect);
+        return mate != null && mate.mateSkillType == (int)type && global::neo.MessageRecorder.Instance.GetMateIsHave(mate.ID) ? mate : null;
     }
 
+    // The mate is the player's from now on (saved).
     public static void SetMateOwn(int mateId)
     {
+        DataManager.Manager<PlayerManager>().GetCurPlayer().MateStates[mateId] = quarolio.data.MateState.MateOwn;
+        DataManager.Manager<PlayerManager>().Save();
     }
 
     private void OnDestroy()

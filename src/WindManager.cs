@@ -39,7 +39,7 @@ public class WindManager
         }
     }
 
-    // A closed wind (a mate's skill) no longer pushes shots until it is opened again.
+    // A closed wind (a mate's skill) no longer pushes shots: the round drawn next is calm, then the wind opens.
     public void OnOpenOrCloseWind(bool close)
     {
         windClosed = close;
@@ -75,7 +75,11 @@ public class WindManager
     public void CalcWind(RoundFactorGCfg round_factor)
     {
         m_activatedWindForce = Vector3.zero;
-        if (scriptRandom.next(100) < round_factor.WindRate)
+        if (windClosed)
+        {
+            windClosed = false;
+        }
+        else if (scriptRandom.next(100) < round_factor.WindRate)
         {
             float power = scriptRandom.next(round_factor.MinWindPower, round_factor.MaxWindPower + 1);
             float angle = scriptRandom.next(360) * Mathf.Deg2Rad;
@@ -108,8 +112,8 @@ public class WindManager
     }
 
     public Vector3 realWind { get{ return windClosed ? Vector3.zero : m_activatedWindForce; } }
-    // The wind a shot feels: what the player's wind resistance leaves of it.
-    public Vector3 realWindWithBuff { get { return realWind * (1f - windResistance); } }
+    // The wind a shot feels: what the player's wind resistance (and the wind talent) leaves of it.
+    public Vector3 realWindWithBuff { get { return realWind * (1f - windResistance - TalentModel.Instance.GetTalentValue(5)); } }
 
     public Vector3 WindWithRotation(Transform transform)
     {

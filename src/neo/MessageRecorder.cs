@@ -57,10 +57,10 @@ namespace neo
             return GetFinished(mateId).Count;
         }
 
-        // The equipment an owned mate goes out with: its first finished one; null while none is finished or the mate is not owned.
+        // The equipment the mate has on: its first finished one while it is the player's chosen mate; null otherwise.
         public MateEquipmentDefine GetMateEquipId(int mateId)
         {
-            return GetMateIsHave(mateId) ? GetFinished(mateId).FirstOrDefault() : null;
+            return GetMateIsHave(mateId) && Player.CurMateSelect == mateId ? GetFinished(mateId).FirstOrDefault() : null;
         }
     }
 }

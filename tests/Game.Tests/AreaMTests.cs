@@ -5,6 +5,7 @@ using quarolio;
 using quarolio.data;
 using UnityEngine;
 using UnityEngine.UI;
+using VELVEREN.Data;
 using Xunit;
 
 // Area M: mates and their skills (job 26), talent draws (job 27).
@@ -92,6 +93,7 @@ public class AreaMTests : EngineTest
             Set(mateButton, "frame", Make<Image>("frame", btn.transform));
             Set(mateButton, "head", Make<Image>("front", btn.transform));
             Set(mateButton, "redPoint", Child(btn.transform, "redPoint"));
+            btn.transform.Find("redPoint").gameObject.SetActive(false);
             if (i > 1)
                 MakeItem(btn);
             Make<Image>("Image", slot);
@@ -125,69 +127,65 @@ public class AreaMTests : EngineTest
         return s;
     }
 
-    // Job 26: the page lists the mates with their fragments; equipping an owned mate with its
-    // equipment finished makes it the player's mate, kept after a reload.
+    private static Button Equip(MateScene s) => s.panel.transform.Find("equip").GetComponent<Button>();
+
+    // Job 26: a mate with all its fragments shows its red point; a tap claims it (the player's,
+    // saved, its red point gone, unlocked), the equip button puts its equipment on (it is the
+    // player's mate, saved) and a second press takes it off.
     [Fact]
-    public void EquippingAnOwnedMateSelectsItAndSavesIt()
+    public void AMateWithAllItsFragmentsIsClaimedAndEquipped()
     {
-        Player.MateStates[2] = MateState.MateOwn;
         Player.FragmentCollected[2] = 20;
         MateScene s = MakeMateScene();
-
         Assert.Equal("0/1", s.count.text);
         Assert.True(s.locked.activeSelf);
         Assert.NotNull(s.model.GetChild(0).GetComponent<TouchStatus>());
-        Assert.True(s.content.Find("mate2/btn/redPoint").gameObject.activeSelf);
+        GameObject redPoint = s.content.Find("mate2/btn/redPoint").gameObject;
+        Assert.True(redPoint.activeSelf);
 
         s.Btn(2).onClick.Invoke();
-        MateEquipmentItem item = s.Btn(2).GetComponent<MateEquipmentItem>();
+        Assert.Equal(MateState.MateOwn, Saved.MateStates[2]);
+        Assert.False(redPoint.activeSelf);
         Assert.Equal("20", s.Btn(2).transform.Find("cur").GetComponent<Text>().text);
         Assert.Equal("/20", s.Btn(2).transform.Find("all").GetComponent<Text>().text);
         Assert.Equal("1/1", s.count.text);
         Assert.False(s.locked.activeSelf);
+        Assert.False(s.equiped.activeSelf);
 
-        Call(s.panel, "OnClickEquip");
-
-        Assert.Equal(2, Player.CurMateSelect);
+        Equip(s).onClick.Invoke();
         Assert.Equal(2, Saved.CurMateSelect);
         Assert.True(s.equiped.activeSelf);
-
-        // Fragments received later show on the item.
-        Player.FragmentCollected[2] = 25;
-        item.OnReceiveFragment();
-        Assert.Equal("25", s.Btn(2).transform.Find("cur").GetComponent<Text>().text);
+        Equip(s).onClick.Invoke();
+        Assert.Equal(0, Saved.CurMateSelect);
+        Assert.False(s.equiped.activeSelf);
     }
 
-    // A mate short of fragments, or not owned, is not equipped: the mate chosen before stays.
+    // A mate short of fragments is not claimed nor equipped: it stays locked and the mate chosen
+    // before stays.
     [Fact]
-    public void MatesWithoutAllFragmentsOrNotOwnedCannotBeEquipped()
+    public void AMateShortOfFragmentsIsNotClaimedNorEquipped()
     {
-        Player.CurMateSelect = 2;
-        Player.MateStates[3] = MateState.MateOwn;
+        Player.CurMateSelect = 1;
         Player.FragmentCollected[3] = 29;
-        Player.FragmentCollected[4] = 40;
         MateScene s = MakeMateScene();
 
         s.Btn(3).onClick.Invoke();
-        Call(s.panel, "OnClickEquip");
-        Assert.Equal(2, Player.CurMateSelect);
-        Assert.False(s.equiped.activeSelf);
-        Assert.Equal("0/1", s.count.text);
-
-        s.Btn(4).onClick.Invoke();
-        Call(s.panel, "OnClickEquip");
-        Assert.Equal(2, Saved.CurMateSelect);
+        Equip(s).onClick.Invoke();
+        Assert.False(Player.MateStates.ContainsKey(3));
+        Assert.Equal(1, Player.CurMateSelect);
         Assert.True(s.locked.activeSelf);
-        Assert.False(s.content.Find("mate5/btn/front").gameObject.activeSelf);
+        Assert.False(s.equiped.activeSelf);
+        Assert.False(s.content.Find("mate3/btn/redPoint").gameObject.activeSelf);
     }
 
     // Job 26 in battle: the chosen mate's skill shows its info, and the remove-wind skill its
-    // button, which calms the wind of the next round.
+    // button, which calms the wind now and for the next round only.
     [Fact]
     public void BattleShowsTheChosenMatesSkillAndRemovesTheWind()
     {
         Player.CurMateSelect = 4;
         Player.MateStates[4] = MateState.MateOwn;
+        Player.TalentSkills[5] = 2;
         GameObject root = new GameObject("MateSkill");
         root.SetActive(false);
         MateSkillContrl skills = root.AddComponent<MateSkillContrl>();
@@ -217,9 +215,48 @@ public class AreaMTests : EngineTest
         WindManager.Instance.Init(1);
         WindManager.Instance.CalcWind(new RoundFactorGCfg { WindRate = 100, MinWindPower = 5, MaxWindPower = 5 });
         Assert.NotEqual(Vector3.zero, WindManager.Instance.realWind);
-        Call(skills, "OnClickRemoveWind");
+        skills.btn_removeWind.onClick.Invoke();
         Assert.Equal(Vector3.zero, WindManager.Instance.realWind);
         Assert.False(skills.btn_removeWind.gameObject.activeSelf);
+        RoundFactorGCfg windy = new RoundFactorGCfg { WindRate = 100, MinWindPower = 5, MaxWindPower = 5 };
+        WindManager.Instance.CalcWind(windy);
+        Assert.Equal(Vector3.zero, WindManager.Instance.realWind);
+        WindManager.Instance.CalcWind(windy);
+        Assert.NotEqual(Vector3.zero, WindManager.Instance.realWind);
+        Assert.Equal(WindManager.Instance.realWind * 0.9f, WindManager.Instance.realWindWithBuff);
+    }
+
+    // The practice result of a won level 2 (3 kills, 2 head shots, 4 hp left: 35 coins) for a
+    // returning player who has mate 1 (gold +10%) chosen and the gold talent at level 1 (+3%):
+    // the coins rise by 13%, to 40.
+    [Fact]
+    public void TheGoldMateAndTalentRaiseTheCoinsOfALevel()
+    {
+        Player.MateStates[1] = MateState.MateOwn;
+        Player.CurMateSelect = 1;
+        Player.TalentSkills[2] = 1;
+        PraBattleResultPanel panel = new GameObject("result").AddComponent<PraBattleResultPanel>();
+        Transform root = panel.transform;
+        panel.gameView = new GameObject("view").AddComponent<GameView>();
+        panel.gameView.bParam.param.IsWin = true;
+        panel.killCoins = Make<Text>("kill", root);
+        panel.headShotCoins = Make<Text>("head", root);
+        panel.hpCoins = Make<Text>("hp", root);
+        panel.levelCoins = Make<Text>("level", root);
+        panel.currLevel = Make<Text>("current", root);
+        Text total = Make<Text>("total", root);
+        Set(panel, "totalCoins", total);
+        panel.go_Win = Child(root, "win");
+        panel.go_fail = Child(root, "fail");
+        panel.mAnimation = Make<Animation>("anim", root);
+        PlayerShootParam param = PlayerShootParam.create();
+        param.currlevel = 2;
+        param.killEnemeys = 3;
+        param.headShot = 2;
+        param.residueHp = 4;
+
+        panel.showWinOrLose(param);
+        Assert.Equal("40", total.text);
     }
 
     private class TalentScene
@@ -284,38 +321,45 @@ public class AreaMTests : EngineTest
         button.GetComponent<UIEventTrigger>().OnPointerDown(null);
     }
 
-    // Job 27: a draw with enough points spends the cost, spins, shows the talent drawn by the
-    // chances of the table (here only the fifth slot has any) and, once taken, raises its level
-    // and counts the draw.
+    // Job 27: a draw with enough points spends its cost (5, 10, 15), spins, shows the talent drawn
+    // by the chances of the table (here only the fifth slot has any) and, once taken, raises its
+    // level by one up to its top level (3), counting the draws; a draw never lands on a talent at
+    // its top level.
     [Fact]
-    public void DrawSpendsThePointsAndLevelsOneTalent()
+    public void DrawsSpendThePointsAndLevelATalentToItsTop()
     {
         List<string> rates = DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates;
         rates.Clear();
         rates.AddRange(new[] { "0", "0", "0", "0", "1", "0" });
-        Player.TalentPoint = 10;
-        Player.Hp = 10;
+        Player.TalentPoint = 50;
+        Player.Hp = 100;
         TalentScene s = MakeTalentScene();
-        Assert.Equal("10", s.page.havePonit.text);
-        Assert.Equal("LV.1", s.page.skills[5].levelNum.text);
+        Assert.Equal("50", s.page.havePonit.text);
+        Assert.Equal("LV.1", s.page.skills[4].levelNum.text);
+        int fifth = DBManager.Instance.Tables.Talent[4].ID;
+
+        for (int draw = 0; draw < 3; draw++)
+        {
+            Press(s.page.drawBtn);
+            EngineLoop.Run(120);
+            Assert.True(s.page.resultPanel.activeSelf);
+            Assert.Equal(draw.ToString(), s.page.preLevelNum.text);
+            Assert.Equal((draw + 1).ToString(), s.page.curLevelNum.text);
+            Press(s.page.okBtn);
+            Assert.Equal(draw + 1, Saved.TalentSkills[fifth]);
+        }
+        Assert.Equal(20, Saved.TalentPoint);
+        Assert.Equal(3, Saved.DrawTalentCount);
+        Assert.Equal("LV.4", s.page.skills[4].levelNum.text);
+        Assert.Equal(DBManager.Instance.GetConfigById<TalentDefine>(fifth).dirs[1], s.page.skillTips.text);
+        Assert.True(s.combat.activeSelf);
 
         Press(s.page.drawBtn);
-        Assert.Equal(5, Player.TalentPoint);
         EngineLoop.Run(120);
-
-        Assert.True(s.page.resultPanel.activeSelf);
-        Assert.Equal("0", s.page.preLevelNum.text);
-        Assert.Equal("1", s.page.curLevelNum.text);
-
         Press(s.page.okBtn);
-        PlayerInfo saved = Saved;
-        Assert.Equal(5, saved.TalentPoint);
-        Assert.Equal(1, saved.DrawTalentCount);
-        KeyValuePair<int, int> drawn = Assert.Single(saved.TalentSkills);
-        Assert.Equal(DBManager.Instance.Tables.Talent[4].ID, drawn.Key);
-        Assert.Equal(0, drawn.Value);
-        Assert.Equal(DBManager.Instance.GetConfigById<TalentDefine>(drawn.Key).dirs[0], s.page.skillTips.text);
-        Assert.True(s.combat.activeSelf);
+        Assert.Equal(0, Saved.TalentPoint);
+        Assert.Equal(3, Saved.TalentSkills[fifth]);
+        Assert.Equal(1, Saved.TalentSkills[DBManager.Instance.Tables.Talent[5].ID]);
     }
 
     // Each draw costs more (5, then 10): without enough points, or with every talent at its top
@@ -339,7 +383,7 @@ public class AreaMTests : EngineTest
 
         Player.Hp = 10;
         for (int id = 1; id <= 6; id++)
-            Player.TalentSkills[id] = 1;
+            Player.TalentSkills[id] = 3;
         Press(s.page.drawBtn);
         Assert.Equal(10, Player.TalentPoint);
     }

@@ -233,8 +233,8 @@ public class AreaLTests : EngineTest
 
     // A slot machine draw costs a key (or 100 jewels): with neither the draw is refused and gives
     // nothing; with two keys it takes one, the ring turns, stops, and one prize is shown and given
-    // (a coin prize of index 3 is 30000 coins, its item one fragment of equipment 1), and the
-    // button goes to draw-again.
+    // (a coin prize of index 3 is 30000 coins, its item one fragment of equipment 1: the 20th, so
+    // mate 1 is being collected), and the button goes to draw-again.
     [Fact]
     public void SlotMachineDrawIsPaidForAndGivesExactlyOnePrize()
     {
@@ -270,12 +270,14 @@ public class AreaLTests : EngineTest
         Assert.Equal(LotteryType.LTY_DRAW, Get(machine, "BtnStatus"));
 
         Player.Keys = 2;
+        Player.FragmentCollected[1] = 19;
         ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
         EngineLoop.Run(1200);
 
         Assert.Equal(1, Saved.Keys);
         Assert.Equal(30000, Saved.Coins);
-        Assert.Equal(1, Saved.FragmentCollected[1]);
+        Assert.Equal(20, Saved.FragmentCollected[1]);
+        Assert.Equal(MateState.MateCollecting, Saved.MateStates[1]);
         Assert.Single((List<RewardItemData>)Get(reward, "Datas"));
         Assert.Equal(LotteryType.LTY_DRAW_AGAIN, Get(machine, "BtnStatus"));
     }

@@ -9,8 +9,8 @@ public class ArmController : MonoBehaviour
 	{
 	}
 
-	// The arm takes the weapon's numbers: its attack, reload time and draw speed, with no battle
-	// bonus yet; it starts idle.
+	// The arm takes the weapon's numbers: its attack, reload time and draw speed, with the player's
+	// talent of a faster reload (type 4) and no battle bonus yet; it starts idle.
 	public void InitWeaponInfo(int weaponID, quarolio.data.PlayerInfo player)
 	{
 		WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponID);
@@ -19,7 +19,7 @@ public class ArmController : MonoBehaviour
 		changeMagazineSpeed = weapon.reload;
 		shootingPreparationSpeed = weapon.shootingPreparationRatio * (config != null ? config.ShootingPreparationSpeed : 1f);
 		attackPercent = 0f;
-		reloadSpeedPercent = 0f;
+		reloadSpeedPercent = TalentModel.Instance.GetTalentValue(4);
 		currCritRate = 0f;
 		UpdateHitDamage();
 		_isIdle = true;

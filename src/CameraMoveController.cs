@@ -60,6 +60,11 @@ public class CameraMoveController : MonoBehaviour {
     /// </summary>
     void UpdateCurRound()
     {
+        // The battle may start after the tool: its targets' root and manager are taken once they are there.
+        if (mTargetGroup == null)
+            mTargetGroup = GM.trans_target;
+        if (mTargetMgr == null)
+            mTargetMgr = GetTargetManager();
         if (mTargetMgr == null)
             return;
         var roundID = mTargetMgr.GetGameLogicEngine().CurRoundID();

@@ -169,7 +169,7 @@ public class BaseShootView : MonoBehaviour {
     public ScoreManager getScoreManager() { return scoreMgr; }
 
     protected void InitPlayerPro(int hp, int bullet) {
-        playerPro = new PlayerPro(hp, bullet);
+        DataManager.Manager<PlayerManager>().GetCurPlayer().battlePlayer = playerPro = new PlayerPro(hp, bullet);
     }
 
     // An enemy fewer in the round; the round is cleared when none is left.
@@ -214,7 +214,7 @@ public class BaseShootView : MonoBehaviour {
     }
 
     // Fires count shots, each costing the round's bullets, then calls done.
-    protected void FireBall(int count, Action done) {
+    public void FireBall(int count, Action done) {
         for (int i = 0; i < count && playerPro.CostBullet(bulletCostCount); i++)
             ShootStatics.ShootTimes++;
         OnFillBulletsEnd();

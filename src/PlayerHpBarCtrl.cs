@@ -22,10 +22,11 @@ public class PlayerHpBarCtrl : MonoBehaviour
 		playerHpSlider.value = curHp / StaticConstants.maxHp;
 	}
 
-	// A hit: the bar drops by the damage, not below empty.
+	// A hit: the interior bar shows at once where the health is going, not below empty; the bar
+	// above slides down to it as the health follows over the hit reaction (SetPlayerHp).
 	public void PlayerHPChange(int damage)
 	{
-		SetPlayerHp(Mathf.Max(0f, playerHpSlider.value * StaticConstants.maxHp - damage));
+		interiorSlider.value = Mathf.Max(0f, playerHpSlider.value - damage / StaticConstants.maxHp);
 	}
 
 	public void PlayerRelive()

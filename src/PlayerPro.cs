@@ -25,14 +25,31 @@ public class PlayerPro
         return hp <= 0;
     }
 
-    // Health changes by value (a hit is negative) within 0 and full health; a dead player's
-    // health stays at 0 until relived.
+    // The frames of a hit reaction (the battle's countdown after a hit), the loss of the hits
+    // still to come off and the frames left to take it.
+    public const int HitFrames = 30;
+    private int hurt;
+    private int hurtFrames;
+
+    // A hit (a negative value) is felt over the frames of its reaction: each frame passed (a
+    // positive value counts frames) takes an even share, so that by the reaction's end all of it
+    // is off. Health stays within 0 and full; a dead player's stays at 0 until relived.
     public void incHP(int value)
     {
-        if (isDead())
+        if (value < 0)
+        {
+            hurt -= value;
+            hurtFrames = HitFrames;
             return;
-        hp = Mathf.Clamp(hp + value, 0, maxHp);
-        if (isDead() && lifeCountChanged != null)
+        }
+        bool alive = !isDead();
+        for (; value > 0 && hurtFrames > 0; value--, hurtFrames--)
+        {
+            int loss = Mathf.CeilToInt((float)hurt / hurtFrames);
+            hurt -= loss;
+            hp = Mathf.Max(0, hp - loss);
+        }
+        if (alive && isDead() && lifeCountChanged != null)
             lifeCountChanged(0);
     }
 
@@ -64,6 +81,7 @@ public class PlayerPro
     public void ResetState(bool refill)
     {
         hp = maxHp;
+        hurt = hurtFrames = 0;
         fireAnimNeedTimes = 0;
         if (refill)
             bullets = maxBullets;
@@ -80,6 +98,7 @@ public class PlayerPro
     public void PlayerRelive()
     {
         hp = maxHp;
+        hurt = hurtFrames = 0;
         if (lifeCountChanged != null)
             lifeCountChanged(1);
     }

@@ -1000,7 +1000,7 @@ public partial class Shooter : MonoBehaviour
     {
         for (int i = 1; i < armCtrl.bulletsInOneShoot && mCurPlayer.CheckStaminaAndTipping(); i++)
         {
-            mCurPlayer.WeaponsBullets[mCurPlayer.weaponID]--;
+            baseView.FireBall(1, null);
             StartCoroutine(Fire(fireStartPos, weaponType, statistic.addRound));
             yield return new WaitForSeconds(armCtrl.oneBulletShootDelay);
         }
@@ -1773,7 +1773,7 @@ public partial class Shooter
         return _Util.DelayCallback(delay, action);
     }
 
-    // The release: a drawn or aimed shot takes a bullet and fires, and the shooter is ready again
+    // The release: a drawn or aimed shot takes a bullet of the battle's magazine and fires, and the shooter is ready again
     // once the shot is over and the arm has reloaded; anything else is a cancel.
     private MoveEndStatus AnimpationEventShootTrigger()
     {
@@ -1782,7 +1782,7 @@ public partial class Shooter
             return MoveEndStatus.Canceling;
         }
         this.Status = Shoot_Status.Loosing;
-        mCurPlayer.WeaponsBullets[mCurPlayer.weaponID]--;
+        baseView.FireBall(1, null);
         Action<ShootData> shotOver = data =>
         {
             statistic.addRound(data);

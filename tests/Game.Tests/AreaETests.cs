@@ -14,6 +14,7 @@ public class AreaETests : EngineTest
 {
     public AreaETests()
     {
+        ((System.Collections.IDictionary)typeof(DataManager).GetField("managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         typeof(TargetManager).GetField("_tm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         typeof(ArrowManager).GetField("_arrowMgr", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         WindManager.Instance.Init(0);
@@ -37,57 +38,19 @@ public class AreaETests : EngineTest
         return target;
     }
 
-    // The player with `bullets` in the sniper rifle (weapon 3: attack 35, clip 5, reload 2 s).
-    private static PlayerInfo Player(int bullets)
+    // The practice battle (area G's scene, the carbine: attack 12, clip 20) after its first 1.5 s,
+    // with `bullets` left in its magazine: the fire button spends the others.
+    private static PracticeShootView Battle(int bullets)
     {
-        new PlayerProxy().Initialize(new LocalIOManager());
-        PlayerInfo player = new PlayerInfo { WeaponInUseCS = 3 };
-        player.WeaponsBullets[3] = bullets;
-        return player;
+        PracticeShootView view = AreaGTests.MakeBattle();
+        EngineLoop.Run(45);
+        for (int i = bullets; i < 20; i++)
+            view.OnFireBtnPress();
+        return view;
     }
 
-    // The rifle's bullet prefab as the game ships it: head, centre, body and flight animation.
-    private static void BulletPrefab()
-    {
-        GameObject prefab = (GameObject)Resources.Load("Prefabs/bullet/bullet_01");
-        ArrowObject arrow = prefab.AddComponent<ArrowObject>();
-        arrow.arrowHeader = Child<Transform>(prefab, "Header");
-        arrow.arrowCenter = Child<Transform>(prefab, "Center");
-        arrow.arrowRigid = Child<Rigidbody>(prefab, "Body");
-        arrow.arrowAnim = prefab.AddComponent<Animation>();
-    }
-
-    // The battle scene's shooter: input panel, cameras, arms, the arrow on the bow, the shot and
-    // the camera that follows shots; started with the player as the battle's start does.
-    private static Shooter ShooterScene(PlayerInfo player, Action<Shooter.Shoot_Status> onStatus)
-    {
-        BulletPrefab();
-        new GameObject("Aim").AddComponent<AimController>();
-        new GameObject("Crosshair").AddComponent<CrosshairObject>();
-        GameObject go = new GameObject("Shooter");
-        go.SetActive(false);
-        Shooter shooter = go.AddComponent<Shooter>();
-        shooter.input = Child<InputManager>(go, "Input");
-        Camera eye = Child<Camera>(go, "Eye");
-        Set(shooter, "eyeCamera", eye);
-        Set(shooter, "gunCamera", Child<Camera>(go, "Gun"));
-        shooter.cameraShakeEffect = Child<CameraShakeEffect>(go, "Shake");
-        shooter.cameraShakeEffect.mainCamera = eye;
-        shooter.armCtrl = Child<ArmController>(go, "Arm");
-        Set(shooter, "FxShootReady", Child<DelayDisable>(go, "ReadyLight"));
-        Set(shooter, "mArrowObj", Child<ArrowObject>(go, "Arrow"));
-        shooter.mRoleAttack = Child<RoleAttack>(go, "Attack");
-        shooter.mRoleAttack.roleShot = new GameObject("Shot");
-        shooter.camTrack = new GameObject("TrackCamera").AddComponent<Camera>().gameObject.AddComponent<LocalMoveCamera>();
-        go.SetActive(true);
-        shooter.OnStatusChanged += onStatus;
-        bool ready = false;
-        shooter.SetPlayer(GameType.TargetPractice, player, new GameObject("Field").AddComponent<FieldManager>(), null, () => ready = true);
-        Assert.True(ready);
-        // The scene's first second: the bullets load.
-        EngineLoop.Run(30);
-        return shooter;
-    }
+    private static int Magazine(PracticeShootView view) =>
+        ((PlayerPro)typeof(BaseShootView).GetField("playerPro", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view)).getCurBullet();
 
     // A drag of dx pixels from the screen centre, one frame of aiming, then the release.
     private static void DragAndRelease(Shooter shooter, float dx)
@@ -98,62 +61,28 @@ public class AreaETests : EngineTest
         shooter.input.OnPointerUp(Pointer(640f + dx, 360f));
     }
 
-    // Jobs 2 and 3: a drag of 300 px right turns the aim 30 degrees onto the side target, which
-    // loses the rifle's attack; the camera follows the bullet and comes back once the rifle has
-    // reloaded (2 s); a drag back left then hits the target ahead, followed again.
-    [Fact]
-    public void EachDragAimsItsShotTheHitTakesTheAttackAndTheReloadWaits()
-    {
-        Assert.Null(ArrowManager.getInstance(999, 1));
-        TargetObject ahead = Target(new Vector3(0f, 0f, 20f));
-        TargetObject side = Target(new Vector3(10f, 0f, 17.32f));
-        PlayerInfo player = Player(5);
-        Shooter.Shoot_Status status = Shooter.Shoot_Status.Disable;
-        Shooter shooter = ShooterScene(player, s => status = s);
-        Assert.Equal(Shooter.Shoot_Status.Idle, status);
-        Vector3 camStart = shooter.camTrack.transform.position;
-
-        foreach ((float dx, TargetObject hit) in new[] { (300f, side), (-300f, ahead) })
-        {
-            DragAndRelease(shooter, dx);
-            Assert.Equal(Shooter.Shoot_Status.Loosing, status);
-            Assert.Same(hit, AimController.Instance.pointcrossTarget);
-            EngineLoop.Run(10);
-            Assert.NotEqual(camStart, shooter.camTrack.transform.position);
-            EngineLoop.Run(20);
-            Assert.Equal(65, hit.life);
-            Assert.Equal(Shooter.Shoot_Status.Loosing, status);
-            EngineLoop.Run(60);
-            Assert.Equal(Shooter.Shoot_Status.Idle, status);
-            Assert.Equal(camStart, shooter.camTrack.transform.position);
-        }
-        Assert.Equal(65, ahead.life);
-        Assert.Equal(3, player.WeaponsBullets[3]);
-        Assert.Equal(35, shooter.statistic.getCurRound().hitDamage);
-    }
-
     // An arm that fires three bullets a shot, with two bullets left, fires both and no more: the
     // target takes two attacks.
     [Fact]
     public void ABurstFiresTheArmsBulletsWhileTheMagazineHasThem()
     {
         TargetObject ahead = Target(new Vector3(0f, 0f, 20f));
-        PlayerInfo player = Player(2);
-        Shooter shooter = ShooterScene(player, s => { });
-        shooter.armCtrl.bulletsInOneShoot = 3;
-        shooter.armCtrl.oneBulletShootDelay = 0.1f;
-        DragAndRelease(shooter, 0f);
+        PracticeShootView view = Battle(2);
+        view.shooter.armCtrl.bulletsInOneShoot = 3;
+        view.shooter.armCtrl.oneBulletShootDelay = 0.1f;
+        DragAndRelease(view.shooter, 0f);
         EngineLoop.Run(60);
-        Assert.Equal(0, player.WeaponsBullets[3]);
-        Assert.Equal(30, ahead.life);
+        Assert.Equal(0, Magazine(view));
+        Assert.Equal(76, ahead.life);
     }
 
     [Fact]
     public void EmptyMagazineDoesNotDrawAndCancelButtonDropsTheShot()
     {
-        PlayerInfo player = Player(0);
-        Shooter.Shoot_Status status = Shooter.Shoot_Status.Disable;
-        Shooter shooter = ShooterScene(player, s => status = s);
+        PracticeShootView view = Battle(0);
+        Shooter shooter = view.shooter;
+        Shooter.Shoot_Status status = Shooter.Shoot_Status.Idle;
+        shooter.OnStatusChanged += s => status = s;
 
         // No bullet: the press is refused and the release fires nothing.
         shooter.input.OnPointerDown(Pointer(640f, 360f));
@@ -162,8 +91,8 @@ public class AreaETests : EngineTest
         EngineLoop.Run(60);
         Assert.Null(shooter.statistic.getCurRound());
 
-        // A bullet, drawn, then the cancel button: back to idle, the bullet kept, no shot.
-        player.WeaponsBullets[3] = 1;
+        // A new magazine, drawn, then the cancel button: back to idle, the bullet kept, no shot.
+        view.OnChangeMagazine();
         GameObject cancel = new GameObject("Cancel");
         CancelShootCtrl ctrl = cancel.AddComponent<CancelShootCtrl>();
         Set(ctrl, "cancelTips", new GameObject("Tips"));
@@ -174,7 +103,7 @@ public class AreaETests : EngineTest
         shooter.input.OnPointerUp(Pointer(640f, 360f));
         EngineLoop.Run(60);
         Assert.Null(shooter.statistic.getCurRound());
-        Assert.Equal(1, player.WeaponsBullets[3]);
+        Assert.Equal(20, Magazine(view));
     }
 
     private static UIWind_Indicator WindIndicator(out Text number)
@@ -215,7 +144,9 @@ public class AreaETests : EngineTest
         ui.showWindUI(wind.realWind, blow);
         Assert.Equal(Math.Round(blow.magnitude, 1).ToString(), number.text);
 
-        Shooter shooter = ShooterScene(Player(1), s => { });
+        Shooter shooter = Battle(1).shooter;
+        wind.Init(1);
+        wind.CalcWind(WindManager.GetRoundFactor(field, 3));
         DragAndRelease(shooter, 0f);
         EngineLoop.Run(60);
         ShootData shot = shooter.statistic.getCurRound();

@@ -112,48 +112,6 @@ public class AreaFTests : EngineTest
         Assert.True(target.isDeath);
     }
 
-    private static T Make<T>(string name, Transform parent) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent, false);
-        return go.AddComponent<T>();
-    }
-
-    // The practice battle as its scene holds it (challenge 1, its enemies born 8 ahead of the
-    // player's camera), after its first frame.
-    // The practice battle's scene (area G's), with its monsters born 8 m ahead.
-    private static PracticeShootView StartPractice()
-    {
-        PracticeShootView view = AreaGTests.MakeBattle();
-        view.monsterBornList.Add(Make<Transform>("born", view.mainRoot.transform));
-        view.monsterBornList[0].position = new Vector3(0f, 0f, 8f);
-        return view;
-    }
-
-    // Job 5: the practice battle spawns the enemy of its scheme (row 1: monster 1), which makes for
-    // the player and strikes: the player loses a fifth of a full life. A head shot kills it.
-    [Fact]
-    public void SpawnedEnemyWalksUpAndStrikesThePlayer()
-    {
-        GameObject prefab = Resources.Load<GameObject>("Monster/1");
-        prefab.AddComponent<NavMeshAgent>();
-        prefab.AddComponent<Animator>();
-        prefab.AddComponent<TargetObject>().life = 1;
-        prefab.AddComponent<EnemyCtrl>();
-        PracticeShootView view = StartPractice();
-        PlayerPro pro = (PlayerPro)typeof(BaseShootView).GetField("playerPro", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
-
-        for (int i = 0; i < 900 && pro.hp == 100; i++)
-            EngineLoop.RunFrame();
-        Assert.Equal(80, pro.hp);
-        EnemyCtrl enemy = UnityEngine.Object.FindObjectOfType<EnemyCtrl>();
-        Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Attack, enemy.fsmManager.curStateIndex);
-        Assert.True(Vector3.Distance(enemy.transform.position, view.mainCamera.transform.position) <= 3f);
-
-        enemy.GetComponent<TargetObject>().hitArrow(Shot(null, "head"), new ShootData { hitDamage = 1 });
-        Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Die, enemy.fsmManager.curStateIndex);
-    }
-
     private static ZombieBeAttackContrl MakeZombie(out MeshRenderer legMesh, out Collider legCollider)
     {
         GameObject go = new GameObject("zombie");

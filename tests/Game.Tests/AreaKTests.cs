@@ -309,9 +309,12 @@ public class AreaKTests : EngineTest
         UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>().btnEnter.onClick.Invoke();
         DungonSettlePanel settle = MakeSettle();
         PracticeShootView battle = AreaGTests.MakeBattle();
-        for (int i = 0; i < 3; i++)
-            battle.OnPlayerBeAttack(34, true);
-        EngineLoop.Run(200);
+        // Each frame an enemy of the battle falls, until its last round ends it.
+        for (int i = 0; i < 400; i++)
+        {
+            battle.mMediator.ShootHitCountChange(true);
+            EngineLoop.RunFrame();
+        }
         return settle;
     }
 

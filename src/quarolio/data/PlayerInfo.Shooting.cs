@@ -2,10 +2,12 @@ using UnityEngine;
 
 namespace quarolio.data
 {
-    // What the shooter reads of the player: the weapon in hand and its bullets.
+    // What the shooter reads of the player: the weapon in hand and the magazine of its battle.
     public sealed partial class PlayerInfo
     {
         public bool IsCombo;
+        // The player of the battle being fought (set at its start): its clip is the magazine fired from.
+        public PlayerPro battlePlayer;
 
         public int weaponID
         {
@@ -17,11 +19,10 @@ namespace quarolio.data
             get { return ArmID; }
         }
 
-        // True while the weapon in hand has a bullet left; otherwise tells the player so.
+        // True while the battle's magazine has a bullet left; otherwise tells the player so.
         public bool CheckStaminaAndTipping()
         {
-            int bullets;
-            if (WeaponsBullets.TryGetValue(weaponID, out bullets) && bullets > 0)
+            if (battlePlayer != null && battlePlayer.getCurBullet() > 0)
             {
                 return true;
             }

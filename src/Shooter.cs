@@ -1773,8 +1773,9 @@ public partial class Shooter
         return _Util.DelayCallback(delay, action);
     }
 
-    // The release: a drawn or aimed shot takes a bullet of the battle's magazine and fires, and the shooter is ready again
-    // once the shot is over and the arm has reloaded; anything else is a cancel.
+    // The release: a drawn or aimed shot takes a bullet of the battle's magazine and fires, and
+    // the shooter is ready again once the shot is over and the arm has reloaded; anything else is
+    // a cancel.
     private MoveEndStatus AnimpationEventShootTrigger()
     {
         if (this.Status != Shoot_Status.Drawing && this.Status != Shoot_Status.Aiming)

@@ -10,7 +10,7 @@ public class ArmController : MonoBehaviour
 	}
 
 	// The arm takes the weapon's numbers: its attack, reload time and draw speed, with the player's
-	// talent of a faster reload (type 4) and no battle bonus yet; it starts idle.
+	// talents of a steadier aim (type 1) and a faster reload (type 4) and no battle bonus yet; it starts idle.
 	public void InitWeaponInfo(int weaponID, quarolio.data.PlayerInfo player)
 	{
 		WeaponDefine weapon = DBManager.Instance.Tables.GetWeaponByid(weaponID);
@@ -20,6 +20,7 @@ public class ArmController : MonoBehaviour
 		shootingPreparationSpeed = weapon.shootingPreparationRatio * (config != null ? config.ShootingPreparationSpeed : 1f);
 		attackPercent = 0f;
 		reloadSpeedPercent = TalentModel.Instance.GetTalentValue(4);
+		accuracyRate = TalentModel.Instance.GetTalentValue(1);
 		currCritRate = 0f;
 		UpdateHitDamage();
 		_isIdle = true;

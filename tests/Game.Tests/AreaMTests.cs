@@ -259,6 +259,22 @@ public class AreaMTests : EngineTest
         Assert.Equal("40", total.text);
     }
 
+    // The battle takes the chosen mate's extra shots and the player's talents: mate 3 (one more
+    // shot) makes the clip of 20 start at 21, the reload talent at level 2 (+10%) shortens the
+    // arm's 2 s reload and the steady-hand talent at level 2 (+10%) makes the aim 10% more accurate.
+    [Fact]
+    public void TheBattleTakesTheExtraShotMateAndTheArmsTalents()
+    {
+        Player.MateStates[3] = MateState.MateOwn;
+        Player.CurMateSelect = 3;
+        Player.TalentSkills[4] = 2;
+        Player.TalentSkills[1] = 2;
+        PracticeShootView view = AreaGTests.MakeBattle();
+        Assert.Equal("21", view.transform.Find("remainBullets").GetComponent<Text>().text);
+        Assert.Equal(2f / 1.1f, view.shooter.armCtrl.reloadDuration, 3);
+        Assert.Equal(0.1f, view.shooter.armCtrl.accuracyRate, 3);
+    }
+
     private class TalentScene
     {
         public TalentController page;

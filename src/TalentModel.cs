@@ -21,7 +21,7 @@ public class TalentModel : Singleton<TalentModel>
     }
 
     // What the player's talents of this type raise, as a fraction: increaseParam percent a level
-    // (type 2 the coins of a level, type 5 the wind resistance).
+    // (type 1 the aim's accuracy, type 2 the coins of a level, type 4 the reload speed, type 5 the wind resistance).
     public float GetTalentValue(int type)
     {
         return CurPlayer.TalentSkills.Sum(t => DBManager.Instance.GetConfigById<TalentDefine>(t.Key).type == type ? DBManager.Instance.GetConfigById<TalentDefine>(t.Key).increaseParam * t.Value / 100f : 0f);

@@ -12,7 +12,8 @@ public class FunctionOpenRecord
     public void SetCurrRecord()
     {
         LastRecord = PlayerPrefs.GetInt(Key, 0);
-        PlayerPrefs.SetInt(Key, Global.currLevel);
+        // The boot calls this before the player's data starts, so the level is the saved one.
+        PlayerPrefs.SetInt(Key, new VELVEREN.Data.LocalIOManager().readUserData().maxLevel);
         PlayerPrefs.Save();
     }
 }

@@ -579,7 +579,7 @@ public class PracticeShootView : BaseShootView
 			AchievementsProxy.UpdateNumTask("ClearEdition", 1);
 		}
 		// The level's end goes to the analytics and to the ads' battle-end timing.
-		AdjuestHelper.Instance.LogLevelEnd(challengeCfg.ID, gameResult.isAllMonsterClearFlag ? AdjuestHelper.LevelResult.success : AdjuestHelper.LevelResult.failure);
+		AdjuestHelper.Instance.LogLevelEnd(challengeCfg.ID, param.win ? AdjuestHelper.LevelResult.success : AdjuestHelper.LevelResult.failure);
 		Messenger.Broadcast(MessengerEvents.ON_BATTLE_END_AD, challengeCfg.ID);
 		// A dungeon cell's fight ends in the dungeon's settlement that its scene holds: won when
 		// every enemy was cleared.

@@ -49,6 +49,7 @@ public class AreaCTests : EngineTest
         Assert.Equal("5F2A9C1E7B3D4A60", DataManager.instance.LoginPlayFabId);
         Assert.True(AWCore.Core.DCore.DataReady);
         Assert.Equal(7, VELVEREN.Data.PlayerProxy.Instance.maxlevel);
+        Assert.Equal(7, PlayerPrefs.GetInt("FunctionOpenRecord"));
         Assert.Equal(1, DataManager.instance.playerSaveData.playerContrastTest["newGuide"]);
         Assert.Equal(Global.SCENE_TEST, PlayerPrefs.GetFloat("LoadingLevel"));
         Assert.Equal("GameLoading", SceneManager.GetActiveScene().name);

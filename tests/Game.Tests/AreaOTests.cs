@@ -116,6 +116,22 @@ public class AreaOTests : EngineTest
         Assert.Contains(UnityEngine.Object.FindObjectsOfType<Text>(), t => t.text == "No ad is ready, try again later");
     }
 
+    // Job 33 and 37, through the battle: its start and its end go to Adjust under one id, the lost
+    // battle's end as a failure, and the ads' battle-end timing loads the interstitial.
+    [Fact]
+    public void BattleStartAndEndAreLoggedAndTheEndLoadsTheInterstitial()
+    {
+        AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
+        PracticeShootView view = null;
+        string id = Regex.Match(Logged(() => view = AreaGTests.MakeBattle()), "LEVEL_START_TOKEN {level_id=1, level_guid=([0-9]+)}").Groups[1].Value;
+        Assert.NotEmpty(id);
+        for (int i = 0; i < 3; i++)
+            view.OnPlayerBeAttack(34, false);
+        Assert.NotEqual(AdState.Loaded, ads.interstitialAdState);
+        Assert.Contains("LEVEL_END_TOKEN {level_id=1, level_guid=" + id + ", result=2,", Logged(() => EngineLoop.Run(161)));
+        Assert.Equal(AdState.Loaded, ads.interstitialAdState);
+    }
+
     // Job 37 error path: the geo services cannot be reached, so the stored country stays; the
     // sign-up event waits in the resend queue, and the timed resend that fails again keeps it there.
     [Fact]
@@ -130,30 +146,6 @@ public class AreaOTests : EngineTest
         Assert.Contains("\"evt_code\":" + GMS.EVT_SIGNUP, PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY));
         EngineLoop.Run((int)(GMS.RESEND_INTERVAL * 30) + 3);
         Assert.Single(PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY).Split('\n'));
-    }
-
-    // Job 37: a level's start and end events go to Adjust under one id, the end with its result.
-    [Fact]
-    public void LevelStartAndEndShareOneId()
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        try
-        {
-            AdjuestHelper.Instance.LogLevelStart(3);
-            EngineLoop.Run(2);
-            AdjuestHelper.Instance.LogLevelEnd(3, AdjuestHelper.LevelResult.success);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        string[] events = log.ToString().Split('\n').Where(l => l.StartsWith("Adjust.trackEvent")).ToArray();
-        Assert.Equal(2, events.Length);
-        string id = Regex.Match(events[0], "level_guid=([1-9][0-9]*)").Groups[1].Value;
-        Assert.NotEmpty(id);
-        Assert.Contains("level_guid=" + id + ", result=1", events[1]);
     }
 
     // Job 37: an unknown A/B group falls back to the control group, which lacks only flag 1.

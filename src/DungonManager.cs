@@ -534,6 +534,15 @@ public class DungonManager : Singleton<DungonManager>
         {
             DataMgr.Purse.AddCoin(award.gold);
             player.TalentPoint += award.talentNum;
+            // The weapons and equipment drawn for it are given too.
+            foreach (weaponAward wa in award.awardWeapon)
+            {
+                ItemManager.Instance.InItProp((int)Global.ItemType.Weapon, wa.id, wa.count, false);
+            }
+            foreach (equipAward ea in award.awardEquip)
+            {
+                ItemManager.Instance.InItProp((int)Global.ItemType.Equipment, ea.id, ea.count, false);
+            }
         }
         DataManager.Instance.OnlySendUpdatePlayersInfo(player);
     }

@@ -317,8 +317,9 @@ public class AreaKTests : EngineTest
 
     // Jobs 21-22: opening the dungeon with no map builds one; a won battle's settlement pays the
     // level's coins once, passes the cell (saved, counted once), opens the cell beyond and turns
-    // the broken neighbour into a boss; the boss won pays its award; the cells beyond are a bullet
-    // box and a gun factory; a rebuild keeps the passed cell.
+    // the broken neighbour into a boss; the boss won pays its award (gold, talent points and the
+    // weapon drawn); the cells beyond are a bullet box and a gun factory; a rebuild keeps the
+    // passed cell.
     [Fact]
     public void AWonCellPaysOpensTheWayOnAndTheBossPaysItsAward()
     {
@@ -347,6 +348,7 @@ public class AreaKTests : EngineTest
 
         Assert.Equal(100 + 100 + 300, Player.Coins);
         Assert.Equal(2, Player.TalentPoint);
+        Assert.Equal(WeaponState.Own, new PlayerManager().GetCurPlayer().Weapons[4]);
         Assert.True(DungonManager.Instance.BuildDungon(false));
         Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[5001].state);
     }

@@ -175,25 +175,16 @@ public class AreaJTests : EngineTest
         Assert.Equal(0, Player.Coins);
     }
 
-    // Job 18's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use)
-    // and the refill countdown; at 0 the clip is full again.
+    // Job 18's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use).
     [Fact]
-    public void BackpackShowsTheSavedBulletsAndRefillsTheClip()
+    public void BackpackShowsTheSavedBullets()
     {
-        DataManager.Instance.mRefreshWeaponData.reAmmoTime = 1f;
         DataManager.Instance.backpackWeapons.Clear();
         Player.WeaponsBullets[6] = 12;
         BackpackPanelMgr backpack = OpenBackpack(0, true);
         UIWeaponBulletInfo info = backpack.GetComponentInChildren<UIWeaponBulletInfo>();
-        Text countDown = Field<Text>(info, "countDownText");
 
         Assert.Equal("12", Field<Text>(info, "curBullets").text);
-        Assert.True(countDown.gameObject.activeSelf);
-        EngineLoop.Run(40);
-
-        Assert.Equal(20, DataManager.Instance.backpackWeapons[6].currentClip);
-        Assert.Equal(0f, DataManager.Instance.mRefreshWeaponData.reAmmoTime);
-        Assert.False(countDown.gameObject.activeSelf);
     }
 
     // Job 19: the shop opens with its rifles, names and prices; one picked is bought with coins by

@@ -67,9 +67,10 @@ public partial class EnterViewPanel : MonoBehaviour
     [SerializeField]
     private TargetInfo targetInfo;
     public AdWeaponView adWeapon;
-    // A level entered becomes the base level the level map centres on.
+    // A level entered is the one played, and the base level the level map centres on.
     public static void OnLevelEnter(int level)
     {
+        LevelSys.Instance().CurLevel = level;
         LevelTypeTools.SetBaseLevel(level);
     }
     void Start()

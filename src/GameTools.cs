@@ -14,7 +14,8 @@ public static class GameTools
         return DBManager.Instance.Tables.GetDungonKindsByID(kindID);
     }
 
-    // The player's dungeon keeps the kind it was built from as its map id.
+    // The player's dungeon keeps the kind it was built from as its map id; a player with none yet
+    // (map id 0) starts with the first kind.
     public static DungonKindsDefine GetDungonKindDefineByMapID()
     {
         return GetDungonKindDefineByMapID(DataManager.Manager<PlayerManager>().GetCurPlayer().PlayerDungon.MapID);
@@ -22,7 +23,7 @@ public static class GameTools
 
     public static DungonKindsDefine GetDungonKindDefineByMapID(int mapID)
     {
-        return GetDungonKindDefine(mapID);
+        return mapID == 0 ? DBManager.Instance.Tables.DungonKinds.FirstOrDefault() : GetDungonKindDefine(mapID);
     }
 
     public static WeaponDefine GetWeaponDefine(int weaponID)

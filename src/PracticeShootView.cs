@@ -203,11 +203,11 @@ public class PracticeShootView : BaseShootView
 		{
 			 this.OnFireBtnPress(); 
 		});
-		// The practice plays the challenge of the level last entered (else the first) on its field; it
+		// The practice plays the challenge of the level being played (else the first) on its field; it
 		// loads before the state machine starts, which runs after Awake, so the "NORMAL_GAME"
 		// listeners are already registered.
 		TableData tables = DBManager.Instance.Tables;
-		ChallengeDataDefine challenge = tables.ChallengeData.Find(c => c.level == LevelHelper.getBaseLevel()) ?? tables.ChallengeData[0];
+		ChallengeDataDefine challenge = tables.ChallengeData.Find(c => c.level == LevelSys.Instance().CurLevel) ?? tables.ChallengeData[0];
 		FieldDataDefine field = tables.GetFieldDataByID(challenge.FieldID);
 		this.StartLoad(this.SetCrossHair, challenge, field, tables.GetFieldShapeDataByID(field.FieldShapeID));
 		this._fsm.StartStateMachine(DataUpdateConst.kStateConditionType.NORMAL_GAME);

@@ -69,6 +69,17 @@ public class AreaKTests : EngineTest
         Assert.False(DungonManager.Instance.IsEmptyBullet());
     }
 
+    // Job 22: a new player (no dungeon yet) opening the dungeon screen gets a map of the first kind, saved as theirs.
+    [Fact]
+    public void ANewPlayerOpeningTheDungeonGetsTheFirstKind()
+    {
+        Assert.Equal(0, Player.PlayerDungon.MapID);
+        MakeDungonScreen();
+        EngineLoop.RunFrame();
+        Assert.Equal(1, Player.PlayerDungon.MapID);
+        Assert.Equal(4, DungonManager.Instance.GetDungonDict().Count);
+    }
+
     // Job 21 rules: a kind the tables lack builds nothing, and the dungeon screen leaves it; when
     // the period is over the timer builds the map anew, without the cells passed before, and the
     // opening-time countdown (job 22) starts its 48 hours again.

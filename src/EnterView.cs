@@ -327,6 +327,8 @@ public partial class EnterView : MonoBehaviour
         {
             return;
         }
+        // The stage entered is the level its battle plays.
+        EnterViewPanel.OnLevelEnter(_challenge.level);
         play.SetActive(false);
         loading.SetActive(true);
 

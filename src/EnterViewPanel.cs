@@ -67,7 +67,7 @@ public partial class EnterViewPanel : MonoBehaviour
     [SerializeField]
     private TargetInfo targetInfo;
     public AdWeaponView adWeapon;
-    // A level entered becomes the base level the level map centres on.
+    // A level entered becomes the base level: the one its battle plays and the level map centres on.
     public static void OnLevelEnter(int level)
     {
         LevelTypeTools.SetBaseLevel(level);

@@ -570,6 +570,8 @@ public class PracticeShootView : BaseShootView
 		param.win = gameResult.isAllMonsterClearFlag && !playerPro.isDead();
 		param.currlevel = challengeCfg.level;
 		param.cur_round = GameSys.Instance.CurOrder;
+		// The best round: the highest level the player has passed.
+		param.highest = VELVEREN.Data.PlayerProxy.Instance.maxlevel;
 		param.residueHp = playerPro.hp;
 		param.score = (int)ShootStatics.Score;
 		ShootStatics.SetScoreZero();

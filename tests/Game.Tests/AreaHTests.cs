@@ -16,6 +16,12 @@ public class AreaHTests : EngineTest
         StaticConstants.RecordEnterGame = false;
     }
 
+    public override void Dispose()
+    {
+        base.Dispose();
+        IronSource.Agent.hasRewardedVideo = true;
+    }
+
     private static T Make<T>(string name, Transform parent = null) where T : Component
     {
         GameObject go = new GameObject(name);
@@ -134,44 +140,40 @@ public class AreaHTests : EngineTest
         Assert.Equal("Fight", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
 
-    // A won level (in the battle of challenge 2) shows the win state, the boxes passed up to the
-    // best round and the next one, keys and coins at the key levels; the key of the next level
-    // flies in with the box count, the next button comes 2 s later, and the reward shows the money
-    // and closes that box's claim.
+    // A won battle of level 1, with levels up to 3 passed before, opens the won level's result: the
+    // boxes passed up to the best round and the next one, keys and coins at the key levels; the keys
+    // fly in, the next button comes 2 s later, and the reward closes that box's claim.
     [Fact]
-    public void WonLevelShowsBoxesKeysAndNextThenTheRewardShowsTheMoney()
+    public void AWonBattleShowsTheBoxesUpToTheBestLevelKeysAndNextThenTheRewardClosesItsBox()
     {
-        AreaGTests.MakeBattle(2);
-        GameObject go = new GameObject("BattleResultPanel");
-        go.SetActive(false);
-        ResultScene s = BuildResult(go);
-        go.SetActive(true);
-        PlayerShootParam param = PlayerShootParam.create();
-        param.win = true;
-        param.highest = 3;
-        param.box = 5;
-        param.money = 40;
+        System.IO.Directory.CreateDirectory(dataDir);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":3}");
+        ResultScene s = BuildResult(GameOverPrefab());
+        PracticeShootView view = AreaGTests.MakeBattle();
+        foreach (int frames in new[] { 10, 0, 225, 0, 40 })
+        {
+            view.mMediator.ShootHitCountChange(true);
+            EngineLoop.Run(frames);
+        }
 
-        s.panel.ShowWinOrLose(param, null);
-        EngineLoop.RunFrame();
-
-        Assert.True(s.win.activeSelf);
-        Assert.False(s.fail.activeSelf);
-        Assert.Equal("2", s.win.GetComponentInChildren<Text>().text);
+        BattleResultPanel panel = Object.FindObjectOfType<BattleResultPanel>();
+        Transform win = panel.transform.Find("Win");
+        Assert.True(win.gameObject.activeSelf);
+        Assert.False(panel.transform.Find("Fail").gameObject.activeSelf);
+        Assert.Equal("1", win.GetComponentInChildren<Text>().text);
         Assert.True(s.endEffect.activeSelf);
-        Assert.False(s.next.interactable);
-        BattleResultItem[] items = s.dots.GetComponentsInChildren<BattleResultItem>();
+        BattleResultItem[] items = panel.transform.Find("Dots").GetComponentsInChildren<BattleResultItem>();
         Assert.Equal(new[] { "dot_1_1", "dot_2_1", "dot_3_1", "dot_4_1" }, items.Where(i => i.name.StartsWith("dot_")).Select(i => i.name));
         Assert.Equal(6, items.Count(i => i.transform.Find("Key").gameObject.activeSelf));
         Assert.Equal(6, items.Count(i => i.transform.Find("Coin").gameObject.activeSelf));
 
-        EngineLoop.Run(130);
-        Assert.Equal("5", s.keys.GetComponent<Text>().text);
-        Assert.True(s.next.interactable);
+        EngineLoop.Run(20);
+        Assert.Equal("3", panel.transform.Find("Dots/Keys").GetComponent<Text>().text);
+        EngineLoop.Run(110);
+        Assert.True(panel.transform.Find("Next").GetComponent<Button>().interactable);
 
-        s.reward.onClick.Invoke();
-        Assert.Equal("40", s.panel.transform.Find("Dollar").GetComponent<Text>().text);
-        Assert.False(GameObject.Find("dot_2_1").transform.GetChild(12).GetComponent<Button>().interactable);
+        panel.transform.Find("Reward").GetComponent<Button>().onClick.Invoke();
+        Assert.False(GameObject.Find("dot_1_1").transform.GetChild(12).GetComponent<Button>().interactable);
     }
 
     // While the login flow runs a level switch does nothing: the panel stays and nothing is sent.
@@ -236,8 +238,8 @@ public class AreaHTests : EngineTest
     }
 
     // The practice result counts the round's coins (kills, head shots, hp left, the won level): a
-    // won result left through Next pays them once; the ad pays them doubled, and leaving then pays
-    // nothing more.
+    // won result left through Next pays them once; a failed ad pays nothing, the ad shown pays them
+    // doubled, and leaving then pays nothing more.
     [Fact]
     public void PracticeResultPaysItsCoinsOnNextOrDoubledByTheAdOnce()
     {
@@ -266,6 +268,10 @@ public class AreaHTests : EngineTest
         Assert.Equal(coins + 35, Saved.Coins);
 
         panels[1].showWinOrLose(param);
+        IronSource.Agent.hasRewardedVideo = false;
+        panels[1].OnClickAd();
+        Assert.Equal(coins + 35, Player.Coins);
+        IronSource.Agent.hasRewardedVideo = true;
         panels[1].OnClickAd();
         Assert.Equal(coins + 105, Player.Coins);
         EngineLoop.Run(70);
@@ -345,7 +351,8 @@ public class AreaHTests : EngineTest
         Assert.False(s.settle.gameObject.activeSelf);
     }
 
-    // The double shows the ad, after which twice the shown amount is paid, once.
+    // The double shows the ad, after which twice the shown amount is paid, once; an ad that fails to
+    // show pays nothing and leaves the double to try again.
     [Fact]
     public void TheDoubleAfterTheAdPaysTwiceTheAmountOnce()
     {
@@ -355,6 +362,12 @@ public class AreaHTests : EngineTest
 
         s.settle.OnSettleCurrency(Settlement(75));
         EngineLoop.Run(35);
+        IronSource.Agent.hasRewardedVideo = false;
+        s.twice.onClick.Invoke();
+        EngineLoop.Run(5);
+        Assert.Equal(coins, Player.Coins);
+        Assert.True(s.twice.gameObject.activeSelf);
+        IronSource.Agent.hasRewardedVideo = true;
         s.twice.onClick.Invoke();
         EngineLoop.Run(120);
 

@@ -308,7 +308,8 @@ public class AreaITests : EngineTest
     }
 
     // Job 15: with level 1 passed, stage 2's dialog shows level 2; its box (paid 200 coins) gives the shotgun
-    // the player lacked and the level's coins once, and play enters the stage without paying them again.
+    // the player lacked and the level's coins once, and play enters the stage (the level its battle plays)
+    // without paying them again.
     [Fact]
     public void EnteringAnOpenStagePaysItsBoxOnce()
     {
@@ -326,6 +327,7 @@ public class AreaITests : EngineTest
         view.transform.Find("btnPlay").GetComponent<Button>().onClick.Invoke();
         EngineLoop.Run(10);
         Assert.Equal(2, loaded.ID);
+        Assert.Equal(2, LevelHelper.getBaseLevel());
         Assert.Equal(115, player.Coins);
     }
 

@@ -573,6 +573,7 @@ public class PracticeShootView : BaseShootView
 		// The best round: the highest level the player has passed.
 		param.highest = VELVEREN.Data.PlayerProxy.Instance.maxlevel;
 		param.residueHp = playerPro.hp;
+		param.killEnemeys = mMediator.killCount;
 		param.score = (int)ShootStatics.Score;
 		ShootStatics.SetScoreZero();
 		// The clear-edition achievement counts only when all monsters were cleared.

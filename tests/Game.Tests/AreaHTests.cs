@@ -115,6 +115,17 @@ public class AreaHTests : EngineTest
         EngineLoop.Run(170);
     }
 
+    // The practice battle of level 1, won: each of its five enemies killed in turn, the player standing.
+    private static void WinBattle()
+    {
+        PracticeShootView view = AreaGTests.MakeBattle();
+        foreach (int frames in new[] { 10, 0, 225, 0, 40 })
+        {
+            view.mMediator.ShootHitCountChange(true);
+            EngineLoop.Run(frames);
+        }
+    }
+
     // Job 9: the battle's end opens the level result with that battle's level (challenge 2 is level
     // 2) and its loss, the replay button 2 s later; replay switches to that level's fight.
     [Fact]
@@ -149,12 +160,7 @@ public class AreaHTests : EngineTest
         System.IO.Directory.CreateDirectory(dataDir);
         System.IO.File.WriteAllText(System.IO.Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":3}");
         ResultScene s = BuildResult(GameOverPrefab());
-        PracticeShootView view = AreaGTests.MakeBattle();
-        foreach (int frames in new[] { 10, 0, 225, 0, 40 })
-        {
-            view.mMediator.ShootHitCountChange(true);
-            EngineLoop.Run(frames);
-        }
+        WinBattle();
 
         BattleResultPanel panel = Object.FindObjectOfType<BattleResultPanel>();
         Transform win = panel.transform.Find("Win");
@@ -222,19 +228,22 @@ public class AreaHTests : EngineTest
 
     private static string Label(Component panel, string name) => panel.transform.Find(name).GetComponent<Text>().text;
 
-    // The practice battle's end opens its result with the battle's level and loss: the hp left (none)
-    // and no level coins.
+    // The practice battle's end opens its result with the battle's level and win: its kills, the hp left
+    // and the won level's coins.
     [Fact]
     public void TheBattlesEndOpensThePracticeResultWithItsNumbers()
     {
         Make<GameView>("GameView");
         BuildPractice(GameOverPrefab());
-        LoseBattle(2);
+        WinBattle();
 
         PraBattleResultPanel panel = Object.FindObjectOfType<PraBattleResultPanel>();
-        Assert.Equal(new[] { "2", "0", "0", "0" }, new[] { "CurrLevel", "Hp", "Level", "Total" }.Select(n => Label(panel, n)));
-        Assert.True(panel.go_fail.activeSelf);
-        Assert.False(panel.go_Win.activeSelf);
+        LevelDefine level = LevelSys.Instance().GetLevelDefineById(1);
+        int kill = 5 * level.coinsBullet;
+        Assert.Equal(new[] { "1", kill + "", "100", level.coinsStar1 + "", kill + 100 + level.coinsStar1 + "" },
+            new[] { "CurrLevel", "Kill", "Hp", "Level", "Total" }.Select(n => Label(panel, n)));
+        Assert.True(panel.go_Win.activeSelf);
+        Assert.False(panel.go_fail.activeSelf);
     }
 
     // The practice result counts the round's coins (kills, head shots, hp left, the won level): a

@@ -210,13 +210,13 @@ public class CountdownSettlement : MonoBehaviour
             // int.Parse, which throws on anything else.
             dollarText.text = "0";
             diamondText.text = "0";
+            PlayfigureAni(0.5f);
         }
         else
         {
             //扔到奶牛场
             JavaScriptInterface.Inst.call_FF_BonusBox(param, view.MilkRewardItemID);
         }
-        PlayfigureAni(0.5f);
     }
 
     // The reward of the 2D unlock panel: the amounts to settle, with that panel shown.

@@ -384,7 +384,7 @@ public class AreaHTests : EngineTest
         Assert.False(s.settle.gameObject.activeSelf);
     }
 
-    // Outside the coin modes the settlement's bonus box pays its coins.
+    // Outside the coin modes the settlement's bonus box pays its coins, with no claim of its own to show.
     [Fact]
     public void OutsideTheCoinModesTheBonusBoxPaysTheSettlement()
     {
@@ -393,8 +393,10 @@ public class AreaHTests : EngineTest
         int coins = Player.Coins;
 
         s.settle.OnSettleCurrency(Settlement(40));
+        EngineLoop.Run(35);
 
         Assert.Equal(coins + 40, Saved.Coins);
+        Assert.False(s.receive.gameObject.activeSelf);
     }
 
     // A treasure settlement that brought nothing shows the not-enough-coin tip and pays nothing.

@@ -16,6 +16,12 @@ public class AreaHTests : EngineTest
         StaticConstants.RecordEnterGame = false;
     }
 
+    public override void Dispose()
+    {
+        base.Dispose();
+        IronSource.Agent.hasRewardedVideo = true;
+    }
+
     private static T Make<T>(string name, Transform parent = null) where T : Component
     {
         GameObject go = new GameObject(name);
@@ -109,6 +115,17 @@ public class AreaHTests : EngineTest
         EngineLoop.Run(170);
     }
 
+    // The practice battle of level 1, won: each of its five enemies killed in turn, the player standing.
+    private static void WinBattle()
+    {
+        PracticeShootView view = AreaGTests.MakeBattle();
+        foreach (int frames in new[] { 10, 0, 225, 0, 40 })
+        {
+            view.mMediator.ShootHitCountChange(true);
+            EngineLoop.Run(frames);
+        }
+    }
+
     // Job 9: the battle's end opens the level result with that battle's level (challenge 2 is level
     // 2) and its loss, the replay button 2 s later; replay switches to that level's fight.
     [Fact]
@@ -134,44 +151,35 @@ public class AreaHTests : EngineTest
         Assert.Equal("Fight", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
 
-    // A won level (in the battle of challenge 2) shows the win state, the boxes passed up to the
-    // best round and the next one, keys and coins at the key levels; the key of the next level
-    // flies in with the box count, the next button comes 2 s later, and the reward shows the money
-    // and closes that box's claim.
+    // A won battle of level 1, with levels up to 3 passed before, opens the won level's result: the
+    // boxes passed up to the best round and the next one, keys and coins at the key levels; the keys
+    // fly in, the next button comes 2 s later, and the reward closes that box's claim.
     [Fact]
-    public void WonLevelShowsBoxesKeysAndNextThenTheRewardShowsTheMoney()
+    public void AWonBattleShowsTheBoxesUpToTheBestLevelKeysAndNextThenTheRewardClosesItsBox()
     {
-        AreaGTests.MakeBattle(2);
-        GameObject go = new GameObject("BattleResultPanel");
-        go.SetActive(false);
-        ResultScene s = BuildResult(go);
-        go.SetActive(true);
-        PlayerShootParam param = PlayerShootParam.create();
-        param.win = true;
-        param.highest = 3;
-        param.box = 5;
-        param.money = 40;
+        System.IO.Directory.CreateDirectory(dataDir);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":3}");
+        ResultScene s = BuildResult(GameOverPrefab());
+        WinBattle();
 
-        s.panel.ShowWinOrLose(param, null);
-        EngineLoop.RunFrame();
-
-        Assert.True(s.win.activeSelf);
-        Assert.False(s.fail.activeSelf);
-        Assert.Equal("2", s.win.GetComponentInChildren<Text>().text);
+        BattleResultPanel panel = Object.FindObjectOfType<BattleResultPanel>();
+        Transform win = panel.transform.Find("Win");
+        Assert.True(win.gameObject.activeSelf);
+        Assert.False(panel.transform.Find("Fail").gameObject.activeSelf);
+        Assert.Equal("1", win.GetComponentInChildren<Text>().text);
         Assert.True(s.endEffect.activeSelf);
-        Assert.False(s.next.interactable);
-        BattleResultItem[] items = s.dots.GetComponentsInChildren<BattleResultItem>();
+        BattleResultItem[] items = panel.transform.Find("Dots").GetComponentsInChildren<BattleResultItem>();
         Assert.Equal(new[] { "dot_1_1", "dot_2_1", "dot_3_1", "dot_4_1" }, items.Where(i => i.name.StartsWith("dot_")).Select(i => i.name));
         Assert.Equal(6, items.Count(i => i.transform.Find("Key").gameObject.activeSelf));
         Assert.Equal(6, items.Count(i => i.transform.Find("Coin").gameObject.activeSelf));
 
-        EngineLoop.Run(130);
-        Assert.Equal("5", s.keys.GetComponent<Text>().text);
-        Assert.True(s.next.interactable);
+        EngineLoop.Run(20);
+        Assert.Equal("3", panel.transform.Find("Dots/Keys").GetComponent<Text>().text);
+        EngineLoop.Run(110);
+        Assert.True(panel.transform.Find("Next").GetComponent<Button>().interactable);
 
-        s.reward.onClick.Invoke();
-        Assert.Equal("40", s.panel.transform.Find("Dollar").GetComponent<Text>().text);
-        Assert.False(GameObject.Find("dot_2_1").transform.GetChild(12).GetComponent<Button>().interactable);
+        panel.transform.Find("Reward").GetComponent<Button>().onClick.Invoke();
+        Assert.False(GameObject.Find("dot_1_1").transform.GetChild(12).GetComponent<Button>().interactable);
     }
 
     // While the login flow runs a level switch does nothing: the panel stays and nothing is sent.
@@ -220,24 +228,27 @@ public class AreaHTests : EngineTest
 
     private static string Label(Component panel, string name) => panel.transform.Find(name).GetComponent<Text>().text;
 
-    // The practice battle's end opens its result with the battle's level and loss: the hp left (none)
-    // and no level coins.
+    // The practice battle's end opens its result with the battle's level and win: its kills, the hp left
+    // and the won level's coins.
     [Fact]
     public void TheBattlesEndOpensThePracticeResultWithItsNumbers()
     {
         Make<GameView>("GameView");
         BuildPractice(GameOverPrefab());
-        LoseBattle(2);
+        WinBattle();
 
         PraBattleResultPanel panel = Object.FindObjectOfType<PraBattleResultPanel>();
-        Assert.Equal(new[] { "2", "0", "0", "0" }, new[] { "CurrLevel", "Hp", "Level", "Total" }.Select(n => Label(panel, n)));
-        Assert.True(panel.go_fail.activeSelf);
-        Assert.False(panel.go_Win.activeSelf);
+        LevelDefine level = LevelSys.Instance().GetLevelDefineById(1);
+        int kill = 5 * level.coinsBullet;
+        Assert.Equal(new[] { "1", kill + "", "100", level.coinsStar1 + "", kill + 100 + level.coinsStar1 + "" },
+            new[] { "CurrLevel", "Kill", "Hp", "Level", "Total" }.Select(n => Label(panel, n)));
+        Assert.True(panel.go_Win.activeSelf);
+        Assert.False(panel.go_fail.activeSelf);
     }
 
     // The practice result counts the round's coins (kills, head shots, hp left, the won level): a
-    // won result left through Next pays them once; the ad pays them doubled, and leaving then pays
-    // nothing more.
+    // won result left through Next pays them once; a failed ad pays nothing, the ad shown pays them
+    // doubled, and leaving then pays nothing more.
     [Fact]
     public void PracticeResultPaysItsCoinsOnNextOrDoubledByTheAdOnce()
     {
@@ -266,6 +277,10 @@ public class AreaHTests : EngineTest
         Assert.Equal(coins + 35, Saved.Coins);
 
         panels[1].showWinOrLose(param);
+        IronSource.Agent.hasRewardedVideo = false;
+        panels[1].OnClickAd();
+        Assert.Equal(coins + 35, Player.Coins);
+        IronSource.Agent.hasRewardedVideo = true;
         panels[1].OnClickAd();
         Assert.Equal(coins + 105, Player.Coins);
         EngineLoop.Run(70);
@@ -345,7 +360,8 @@ public class AreaHTests : EngineTest
         Assert.False(s.settle.gameObject.activeSelf);
     }
 
-    // The double shows the ad, after which twice the shown amount is paid, once.
+    // The double shows the ad, after which twice the shown amount is paid, once; an ad that fails to
+    // show pays nothing and leaves the double to try again.
     [Fact]
     public void TheDoubleAfterTheAdPaysTwiceTheAmountOnce()
     {
@@ -355,6 +371,12 @@ public class AreaHTests : EngineTest
 
         s.settle.OnSettleCurrency(Settlement(75));
         EngineLoop.Run(35);
+        IronSource.Agent.hasRewardedVideo = false;
+        s.twice.onClick.Invoke();
+        EngineLoop.Run(5);
+        Assert.Equal(coins, Player.Coins);
+        Assert.True(s.twice.gameObject.activeSelf);
+        IronSource.Agent.hasRewardedVideo = true;
         s.twice.onClick.Invoke();
         EngineLoop.Run(120);
 
@@ -362,7 +384,7 @@ public class AreaHTests : EngineTest
         Assert.False(s.settle.gameObject.activeSelf);
     }
 
-    // Outside the coin modes the settlement's bonus box pays its coins.
+    // Outside the coin modes the settlement's bonus box pays its coins, with no claim of its own to show.
     [Fact]
     public void OutsideTheCoinModesTheBonusBoxPaysTheSettlement()
     {
@@ -371,8 +393,10 @@ public class AreaHTests : EngineTest
         int coins = Player.Coins;
 
         s.settle.OnSettleCurrency(Settlement(40));
+        EngineLoop.Run(35);
 
         Assert.Equal(coins + 40, Saved.Coins);
+        Assert.False(s.receive.gameObject.activeSelf);
     }
 
     // A treasure settlement that brought nothing shows the not-enough-coin tip and pays nothing.

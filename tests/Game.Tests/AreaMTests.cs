@@ -270,7 +270,7 @@ public class AreaMTests : EngineTest
         Player.TalentSkills[4] = 2;
         Player.TalentSkills[1] = 2;
         PracticeShootView view = AreaGTests.MakeBattle();
-        Assert.Equal("21", view.transform.Find("remainBullets").GetComponent<Text>().text);
+        Assert.Equal(21, AreaGTests.Pro(view).getCurBullet());
         Assert.Equal(2f / 1.1f, view.shooter.armCtrl.reloadDuration, 3);
         Assert.Equal(0.1f, view.shooter.armCtrl.accuracyRate, 3);
     }

@@ -592,6 +592,13 @@ public class PracticeShootView : BaseShootView
 			dungonSettle.OnDungonSettle(DataManager.Manager<PlayerManager>().GetCurPlayer(), gameResult.isAllMonsterClearFlag, null);
 			return;
 		}
+		// A won level is passed: the player's progress goes on to it, saved.
+		VELVEREN.Data.PlayerProxy proxy = VELVEREN.Data.PlayerProxy.Instance;
+		if (param.win && param.currlevel > proxy.maxlevel)
+		{
+			proxy.maxlevel = param.currlevel;
+			proxy.asyncSave(null);
+		}
 		// The game-over task is queued only from TryShowTH's callback.
 		th.TryShowTH(delegate
 		{

@@ -229,7 +229,7 @@ public class AreaHTests : EngineTest
     private static string Label(Component panel, string name) => panel.transform.Find(name).GetComponent<Text>().text;
 
     // The practice battle's end opens its result with the battle's level and win: its kills, the hp left
-    // and the won level's coins.
+    // and the won level's coins; the new player's progress goes on to the won level, saved.
     [Fact]
     public void TheBattlesEndOpensThePracticeResultWithItsNumbers()
     {
@@ -244,6 +244,7 @@ public class AreaHTests : EngineTest
             new[] { "CurrLevel", "Kill", "Hp", "Level", "Total" }.Select(n => Label(panel, n)));
         Assert.True(panel.go_Win.activeSelf);
         Assert.False(panel.go_fail.activeSelf);
+        Assert.Contains("\"maxLevel\":1", System.IO.File.ReadAllText(System.IO.Path.Combine(dataDir, "localuser.json")));
     }
 
     // The practice result counts the round's coins (kills, head shots, hp left, the won level): a

@@ -82,6 +82,7 @@ public partial class BattleResultPanel : MonoBehaviour
         BtnReplay.onClick.AddListener(Replay);
         BtnFailReplay.onClick.AddListener(Replay);
         BtnFailHome.onClick.AddListener(BackBtnOnClick);
+        BtnNext.onClick.AddListener(EnterLevelOnClick);
     }
 
     private void SetPathPostion()
@@ -726,6 +727,8 @@ public partial class BattleResultPanel : MonoBehaviour
         MagicUtil.StartEventTiming();
 
         PlayerProxy player = GameSys.Instance._ModelMgr.GetModel<PlayerProxy>();
+        // The next level is entered.
+        JumpToScene(CurrLevel + 2);
     }
 
     private void Replay()
@@ -805,6 +808,8 @@ public partial class BattleResultPanel : MonoBehaviour
 
         UserProxy _userProxy = (UserProxy)GameSys.Instance._ModelMgr.GetModel<UserProxy>();
         _userProxy.miscData.major_info.stage_id = level;
+        // The level switched to is the one the next fight plays.
+        EnterViewPanel.OnLevelEnter(level);
         
         PlayerProxy _myProxy = PlayerProxy.Instance;
         // Pulls maxlevel down to the target level when it is higher, so after this it is

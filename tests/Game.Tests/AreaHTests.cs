@@ -180,6 +180,10 @@ public class AreaHTests : EngineTest
 
         panel.transform.Find("Reward").GetComponent<Button>().onClick.Invoke();
         Assert.False(GameObject.Find("dot_1_1").transform.GetChild(12).GetComponent<Button>().interactable);
+
+        panel.transform.Find("Next").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(2, GameSys.Instance._ModelMgr.GetModel<UserProxy>().miscData.major_info.stage_id);
+        Assert.Equal(2, LevelSys.Instance().CurLevel);
     }
 
     // While the login flow runs a level switch does nothing: the panel stays and nothing is sent.

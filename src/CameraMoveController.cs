@@ -243,15 +243,26 @@ public class CameraMoveController : MonoBehaviour {
         }
     }
 
+    // Saves the round on show: its targets' body values, and the level's opened and moved rigid bodies, under the round.
     void PressBtn_NewRoundStart()
     {
-        if (mShooter == null)
+        if (mShooter == null || mLevelData == null)
             return;
 
         var targets = mShooter.targetDatas;
         if (targets == null || targets.Count == 0)
             return;
 
+        List<TargetDataDefine> modifyTargets = new List<TargetDataDefine>();
+        foreach (var kvp in targets)
+            ModifyTargetData(kvp.Value, modifyTargets);
+        ModifyLevelRoundData2Excel(modifyTargets, mLevelID, CurRound(), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.openRigiBody), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.moveRigiBody));
+        mSaveResult = "保存成功";
+    }
+
+    int CurRound()
+    {
+        return mTargetMgr != null ? mTargetMgr.GetGameLogicEngine().CurRoundID() : 0;
     }
 
     /// <summary>
@@ -449,7 +460,7 @@ public class CameraMoveController : MonoBehaviour {
         // 修改关卡物理数据(levelphysicdefine.xml)
         PhysicLevelData_Modify physicModify = new PhysicLevelData_Modify();
         physicModify.Init();
-        physicModify.Modify(modifyTargets, mLevelID, mTargetMgr != null ? mTargetMgr.GetGameLogicEngine().CurRoundID() : 0, new Dictionary<int, List<int>>(), new Dictionary<int, List<int>>());
+        physicModify.Modify(modifyTargets, mLevelID, CurRound(), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.openRigiBody), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.moveRigiBody));
 
         // 修改关卡数据(leveldefine.xml)
         ModifyLevelData(mLevelData);

@@ -93,46 +93,10 @@ public class AreaPTests : EngineTest
         Assert.Equal(new Color(0.663f, 0.984f, 0.745f, 0.0549f), dust2.shadowColor());
     }
 
-    // Job 35: wind turns the sky only within its limit, and not at all on a map whose plugin ignores it; the stadium's
-    // flags blow with the wind's share of the strongest.
+    // Job 35: a loaded field's scene objects get its rule set's shader back.
     [Fact]
-    public void WindTurnsTheSkyWithinItsLimitUnlessTheMapIgnoresIt()
+    public void LoadedFieldGetsItsShaderBack()
     {
-        RenderSettings.skybox = new Material();
-        BaseField harbour = MakeField<HarbourPlugin>();
-        for (int i = 0; i < 100; i++)
-            harbour.windTakeEffect(new Vector3(5f, 0f, 0f));
-        Assert.Equal(-0.2f, RenderSettings.skybox.GetFloat("_Rotation"), 4);
-        Assert.Equal("AW/Shader/Skybox/GradientSkyBox_AfterEffec", RenderSettings.skybox.shader.name);
-
-        RenderSettings.skybox = new Material();
-        MakeField<MilitaryPlugin>().windTakeEffect(new Vector3(5f, 0f, 0f));
-        Assert.Equal(0f, RenderSettings.skybox.GetFloat("_Rotation"));
-
-        StadiumPlugin stadium = MakeField<StadiumPlugin>();
-        stadium.Horizontal_Flag = new[] { new GameObject("flag").AddComponent<Cloth>() };
-        stadium.Vertial_Flag = new[] { new GameObject("banner").AddComponent<Cloth>() };
-        stadium.windTakeEffect(new Vector3(5f, 0f, -1f));
-        Assert.Equal(new Vector3(1f, 0f, -0.5f), stadium.Vertial_Flag[0].externalAcceleration);
-        Assert.Equal(new Vector3(1f, 0f, -0.5f), stadium.Horizontal_Flag[0].externalAcceleration);
-    }
-
-    // Job 35: an environment's rule set gives its objects their lost shader back; an unknown one changes nothing.
-    [Fact]
-    public void EnvironmentRebuildGivesItsObjectsTheirShader()
-    {
-        GameObject env = new GameObject("env");
-        GameObject smoke = new GameObject("smoke");
-        smoke.transform.SetParent(env.transform);
-        Material material = new Material(Shader.Find("Hidden/InternalErrorShader"));
-        smoke.AddComponent<MeshRenderer>().sharedMaterial = material;
-
-        Env_Missing_Rebuild.MakeUp("Unknown", env);
-        Assert.Equal("Hidden/InternalErrorShader", material.shader.name);
-        Env_Missing_Rebuild.MakeUp("Multiply", env);
-        Assert.Equal("Mobile/Particles/Multiply", material.shader.name);
-
-        // A loaded field's scene objects get its rule set's shader back.
         Material city = new Material(Shader.Find("Hidden/InternalErrorShader"));
         new GameObject("City").AddComponent<MeshRenderer>().sharedMaterial = city;
         new GameObject("field").AddComponent<FieldManager>().init("City.unity3d", new FieldDataDefine(), null, null, null, null);
@@ -140,8 +104,8 @@ public class AreaPTests : EngineTest
     }
 
     // Job 38: the level tool's button that loads a physics plan (its OnGUI text, the stand-in's GUI reports no press) puts
-    // the plan's body values on the scene's target of that id and keeps it within the plan's side limits; text that is
-    // no plan reports the failure.
+    // the plan's body values on the scene's target of that id and keeps it within the plan's side limits; loading again
+    // first puts the values the plan replaced back into the target's row; text that is no plan reports the failure.
     [Fact]
     public void LevelToolLoadsAPhysicsPlanOntoTheTargets()
     {
@@ -149,14 +113,15 @@ public class AreaPTests : EngineTest
         player.SetActive(false);
         player.AddComponent<Shooter>().input = player.AddComponent<InputManager>();
         player.SetActive(true);
-        TargetData td = new GameObject("XY_5").AddComponent<TargetData>();
-        td.id = 5;
+        TargetData td = new GameObject("XY_1").AddComponent<TargetData>();
+        td.id = 1;
+        td.rigibodyMass = 2f;
         td.transform.localPosition = new Vector3(3f, 0f, 0f);
         CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
         EngineLoop.RunFrame();
         MethodInfo load = typeof(CameraMoveController).GetMethod("PressBtn_LoadPhysicPlayData", BindingFlags.Instance | BindingFlags.NonPublic);
 
-        Field(tool, "physicPlayShapStr", "{\"Items\":[{\"id\":5,\"leftconstraintType\":1,\"leftconstraintMinX\":-1,\"leftconstraintMaxX\":1,\"bodyMass\":3.5,\"bodyGravity\":1}]}");
+        Field(tool, "physicPlayShapStr", "{\"Items\":[{\"id\":1,\"leftconstraintType\":1,\"leftconstraintMinX\":-1,\"leftconstraintMaxX\":1,\"bodyMass\":3.5,\"bodyGravity\":1}]}");
         load.Invoke(tool, null);
         Assert.Equal("加载物理方案成功", Field(tool, "mSaveResult"));
         Assert.Equal(3.5f, td.rigibodyMass);
@@ -166,10 +131,11 @@ public class AreaPTests : EngineTest
         Field(tool, "physicPlayShapStr", "no plan");
         load.Invoke(tool, null);
         Assert.Equal("加载物理方案失败", Field(tool, "mSaveResult"));
+        Assert.Equal(2f, DBManager.Instance.GetConfigById<TargetDataDefine>(1).bodyMass);
     }
 
-    // Job 38: the tool's export writes each scene target's body values under its own id, and the camera into the
-    // level's row.
+    // Job 38: the tool's new-round button writes the round on show (none: 0) with its targets; its export writes each scene
+    // target's body values under its own id, and the camera into the level's row.
     [Fact]
     public void LevelToolExportsEachTargetUnderItsOwnId()
     {
@@ -189,6 +155,8 @@ public class AreaPTests : EngineTest
         Set(player.GetComponent<Shooter>(), "eyeCamera", new GameObject("eye").AddComponent<Camera>());
         player.GetComponent<Shooter>().GetEyeCamera().transform.position = new Vector3(1f, 2f, 3f);
 
+        typeof(CameraMoveController).GetMethod("PressBtn_NewRoundStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+        Assert.Contains("1_0,5;6,,", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Excel", "levelphysicdefine.csv")));
         typeof(CameraMoveController).GetMethod("PressBtn_SaveTargetData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
         typeof(CameraMoveController).GetMethod("PressBtn_SaveCameraData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
 

@@ -110,6 +110,7 @@ public class BaseShootView : MonoBehaviour {
         RegisterUI();
         LoadScene(ab_sceneFileName, fieldCfg, fieldShapeCfg);
         // The level's targets: its first round loads and shows.
+        State.level = challengeCfg.level;
         GM.Instance.switchLevel();
         targetMgr = TargetManager.Instance(mMediator);
         targetMgr.load(0, GD.getCurrMarktable(), null, GM.game_type);

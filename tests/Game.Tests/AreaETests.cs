@@ -106,55 +106,46 @@ public class AreaETests : EngineTest
         Assert.Equal(20, Magazine(view));
     }
 
-    private static UIWind_Indicator WindIndicator(out Text number)
+    // The battle's wind indicator, as its scene holds it.
+    internal static UIWind_Indicator WindIndicator()
     {
         GameObject go = new GameObject("Wind");
         go.SetActive(false);
         UIWind_Indicator ui = go.AddComponent<UIWind_Indicator>();
         Set(ui, "mAnimation", Child<Animation>(go, "Anim"));
-        number = Child<Text>(go, "Num");
-        Set(ui, "txt_WindNum", number);
+        Set(ui, "txt_WindNum", Child<Text>(go, "Num"));
         Set(ui, "img_Indicator", Child<Image>(go, "Indicator"));
         Set(ui, "anchor", Child<Transform>(go, "Anchor"));
         Set(ui, "anchorInd", Child<Transform>(go, "AnchorInd"));
         Set(ui, "windInitPos", Child<Transform>(go, "InitPos"));
         Set(ui, "windChange", Child<Text>(go, "Change"));
         go.SetActive(true);
-        ui.OnInit();
         return ui;
     }
 
-    // Job 8: the field's third round always blows (3 to 6), a fifth of it taken off by the chosen
-    // mate's wind resistance; the strength left is shown, and a shot
-    // straight ahead into the open (aimed 100 ahead, 100/60 s of flight) lands as far aside as the
-    // wind carries it. A round the field has no row for is calm.
+    // Job 8: the battle's first round blows (challenge 1 draws a force of 1), a fifth of it taken
+    // off by the chosen mate's wind resistance; the strength left is shown, and a shot straight
+    // ahead into the open (aimed 100 ahead, 100/60 s of flight) lands as far aside as the wind
+    // carries it. A round the field has no row for is calm.
     [Fact]
     public void TheRoundsWindIsShownAndCarriesTheShotAside()
     {
-        quarolio.FieldDataDefine field = quarolio.DBManager.Instance.Tables.GetFieldDataByID(1);
-        WindManager wind = WindManager.Instance;
         DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect = 2;
-        wind.Init(1);
-        wind.CalcWind(WindManager.GetRoundFactor(field, 3));
+        PracticeShootView view = Battle(1);
+        WindManager wind = WindManager.Instance;
         Vector3 blow = wind.realWindWithBuff;
-        Assert.InRange(wind.realWind.magnitude, 3f, 6f);
-        Assert.Equal(0.8f * wind.realWind.magnitude, blow.magnitude, 3);
+        Assert.Equal(1f, wind.realWind.magnitude, 3);
+        Assert.Equal(0.8f, blow.magnitude, 3);
+        Assert.Equal("0.8", view.windIndicator.transform.Find("Num").GetComponent<Text>().text);
 
-        UIWind_Indicator ui = WindIndicator(out Text number);
-        ui.showWindUI(wind.realWind, blow);
-        Assert.Equal(Math.Round(blow.magnitude, 1).ToString(), number.text);
-
-        Shooter shooter = Battle(1).shooter;
-        wind.Init(1);
-        wind.CalcWind(WindManager.GetRoundFactor(field, 3));
-        DragAndRelease(shooter, 0f);
+        DragAndRelease(view.shooter, 0f);
         EngineLoop.Run(60);
-        ShootData shot = shooter.statistic.getCurRound();
+        ShootData shot = view.shooter.statistic.getCurRound();
         Vector3 aside = shot.pps.result_nowind - shot.targetWPos;
         Assert.Equal(blow.x * 100f / 60f, aside.x, 1);
         Assert.Equal(blow.z * 100f / 60f, aside.z, 1);
 
-        wind.CalcWind(WindManager.GetRoundFactor(field, 9));
+        wind.CalcWind(WindManager.GetRoundFactor(quarolio.DBManager.Instance.Tables.GetFieldDataByID(1), 9));
         Assert.Equal(Vector3.zero, wind.realWindWithBuff);
         DataManager.Manager<PlayerManager>().GetCurPlayer().CurMateSelect = 0;
     }

@@ -18,7 +18,6 @@ public class AreaFTests : EngineTest
     {
         base.Dispose();
         GameConfig.Instance.mMediator = null;
-        State.level = 1;
     }
 
     private static void Call(object owner, string name, params object[] args)
@@ -26,14 +25,8 @@ public class AreaFTests : EngineTest
         owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
     }
 
-    // The battle of a level starts: its first round loads and shows.
-    private static BaseShootView StartBattle(int level = 1)
-    {
-        State.level = level;
-        BaseShootView view = new GameObject("battle").AddComponent<BaseShootView>();
-        view.StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
-        return view;
-    }
+    // The practice battle of a challenge starts: its level's first round loads and shows.
+    private static BaseShootView StartBattle(int challenge = 1) => AreaGTests.MakeBattle(challenge);
 
     private static ShootResult Shot(Collider collider = null, params string[] hitPoints)
     {
@@ -75,7 +68,7 @@ public class AreaFTests : EngineTest
     [Fact]
     public void EnemyWalksItsPathTurnsAttacksAndDies()
     {
-        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        StartBattle();
         ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject player = new GameObject("player");
         player.transform.position = new Vector3(10f, 0f, 8f);
@@ -277,7 +270,7 @@ public class AreaFTests : EngineTest
     [Fact]
     public void FallingBlockBreaksOnAHardLanding()
     {
-        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        StartBattle();
         ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("block");
         Rigidbody body = go.AddComponent<Rigidbody>();
@@ -377,11 +370,10 @@ public class AreaFTests : EngineTest
         Assert.Equal(3, new List<List_String_Factory.Ids>(lists)[1].getOnlyItem());
         Assert.Null(List_String_Factory.Parse("12,,13"));
 
-        TargetManager manager = StartBattle(3).targetMgr;
+        TargetManager manager = StartBattle().targetMgr;
         Assert.Equal(1, manager.GetRemainEnemys(0));
-        Assert.Null(manager.FindObject(0, 1));
-        TargetObject only = manager.FindObject(0, 2);
-        only.hitArrow(Shot(), new ShootData { hitDamage = 3 });
+        Assert.Null(manager.FindObject(0, 2));
+        manager.FindObject(0, 1).hitArrow(Shot(), new ShootData { hitDamage = 1 });
         Assert.Equal(0, manager.GetRemainEnemys(0));
         Assert.Throws<KeyNotFoundException>(() => manager.GetRemainEnemys(1));
     }

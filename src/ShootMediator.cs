@@ -1,12 +1,11 @@
 using PureMVC.Patterns.Mediator;
 using UnityEngine;
 
-// The battle's mediator: where the player stands, the camera it sees through, the shots that
+// The battle's mediator: the camera the player sees through (where the player stands), the shots that
 // hit and the kills, and the battle's shot statistics.
 public class ShootMediator : Mediator
 {
     public Camera mainCamera;
-    public Transform player;
     public Statistic status = new Statistic();
     public int hitCount;
     public int killCount;
@@ -15,8 +14,6 @@ public class ShootMediator : Mediator
 
     public Vector3 GetPlayerPos()
     {
-        if (player != null)
-            return player.position;
         return mainCamera != null ? mainCamera.transform.position : Vector3.zero;
     }
 

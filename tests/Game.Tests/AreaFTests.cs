@@ -70,9 +70,8 @@ public class AreaFTests : EngineTest
     {
         StartBattle();
         ShootMediator mediator = GameConfig.Instance.mMediator;
-        GameObject player = new GameObject("player");
-        player.transform.position = new Vector3(10f, 0f, 8f);
-        mediator.player = player.transform;
+        Transform player = mediator.mainCamera.transform;
+        player.position = new Vector3(10f, 0f, 8f);
         EnemyPathfinding path = new GameObject("path").AddComponent<EnemyPathfinding>();
         PathPointInfo first = new GameObject("p1").AddComponent<PathPointInfo>();
         PathPointInfo second = new GameObject("p2").AddComponent<PathPointInfo>();
@@ -95,7 +94,7 @@ public class AreaFTests : EngineTest
         Assert.True(Vector3.Distance(go.transform.position, second.transform.position) <= 3f);
         Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Attack, enemy.fsmManager.curStateIndex);
         Assert.True(animator.GetBool("Attack"));
-        Vector3 toPlayer = player.transform.position - go.transform.position;
+        Vector3 toPlayer = player.position - go.transform.position;
         toPlayer.y = 0f;
         Assert.True(Vector3.Dot(go.transform.forward, toPlayer.normalized) > 0.99f);
 
@@ -384,7 +383,7 @@ public class AreaFTests : EngineTest
     [Fact]
     public void HitsThatDoNotKillLeaveTheTargetStanding()
     {
-        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        StartBattle();
         ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("enemy");
         go.AddComponent<NavMeshAgent>();
@@ -411,8 +410,9 @@ public class AreaFTests : EngineTest
         Assert.Equal(1, mediator.killCount);
 
         ZombieBeAttackContrl zombie = MakeZombie(out MeshRenderer legMesh, out Collider legCollider);
+        int bodies = UnityEngine.Object.FindObjectsOfType<Rigidbody>().Length;
         zombie.Shot(Shot(new GameObject("Tail").AddComponent<BoxCollider>()), new ShootData { damageType = DamageType.EXPLOSION }, 5);
         Assert.Empty(zombie.beAttackedCount);
-        Assert.Null(UnityEngine.Object.FindObjectOfType<Rigidbody>());
+        Assert.Equal(bodies, UnityEngine.Object.FindObjectsOfType<Rigidbody>().Length);
     }
 }

@@ -35,7 +35,7 @@ public class AreaFTests : EngineTest
         return sr;
     }
 
-    // Job 4: level 2 has two rounds. Its battle shows round 0 (rows 1 and 2; row 1's prefab has a
+    // Job 4: level 2 (challenge 2's) has two rounds. Its battle shows round 0 (rows 1 and 2; row 1's prefab has a
     // spawn point); a shot takes the weapon's damage off a target's life; once round 0 is cleared
     // round 1 (row 2) loads and shows.
     [Fact]

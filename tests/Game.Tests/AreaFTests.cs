@@ -18,7 +18,6 @@ public class AreaFTests : EngineTest
     {
         base.Dispose();
         GameConfig.Instance.mMediator = null;
-        State.level = 1;
     }
 
     private static void Call(object owner, string name, params object[] args)
@@ -26,14 +25,8 @@ public class AreaFTests : EngineTest
         owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
     }
 
-    // The battle of a level starts: its first round loads and shows.
-    private static BaseShootView StartBattle(int level = 1)
-    {
-        State.level = level;
-        BaseShootView view = new GameObject("battle").AddComponent<BaseShootView>();
-        view.StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
-        return view;
-    }
+    // The practice battle of a challenge starts: its level's first round loads and shows.
+    private static BaseShootView StartBattle(int challenge = 1) => AreaGTests.MakeBattle(challenge);
 
     private static ShootResult Shot(Collider collider = null, params string[] hitPoints)
     {
@@ -42,7 +35,7 @@ public class AreaFTests : EngineTest
         return sr;
     }
 
-    // Job 4: level 2 has two rounds. Its battle shows round 0 (rows 1 and 2; row 1's prefab has a
+    // Job 4: level 2 (challenge 2's) has two rounds. Its battle shows round 0 (rows 1 and 2; row 1's prefab has a
     // spawn point); a shot takes the weapon's damage off a target's life; once round 0 is cleared
     // round 1 (row 2) loads and shows.
     [Fact]
@@ -75,11 +68,10 @@ public class AreaFTests : EngineTest
     [Fact]
     public void EnemyWalksItsPathTurnsAttacksAndDies()
     {
-        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        StartBattle();
         ShootMediator mediator = GameConfig.Instance.mMediator;
-        GameObject player = new GameObject("player");
-        player.transform.position = new Vector3(10f, 0f, 8f);
-        mediator.player = player.transform;
+        Transform player = mediator.mainCamera.transform;
+        player.position = new Vector3(10f, 0f, 8f);
         EnemyPathfinding path = new GameObject("path").AddComponent<EnemyPathfinding>();
         PathPointInfo first = new GameObject("p1").AddComponent<PathPointInfo>();
         PathPointInfo second = new GameObject("p2").AddComponent<PathPointInfo>();
@@ -102,7 +94,7 @@ public class AreaFTests : EngineTest
         Assert.True(Vector3.Distance(go.transform.position, second.transform.position) <= 3f);
         Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Attack, enemy.fsmManager.curStateIndex);
         Assert.True(animator.GetBool("Attack"));
-        Vector3 toPlayer = player.transform.position - go.transform.position;
+        Vector3 toPlayer = player.position - go.transform.position;
         toPlayer.y = 0f;
         Assert.True(Vector3.Dot(go.transform.forward, toPlayer.normalized) > 0.99f);
 
@@ -277,7 +269,7 @@ public class AreaFTests : EngineTest
     [Fact]
     public void FallingBlockBreaksOnAHardLanding()
     {
-        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        StartBattle();
         ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("block");
         Rigidbody body = go.AddComponent<Rigidbody>();
@@ -377,11 +369,10 @@ public class AreaFTests : EngineTest
         Assert.Equal(3, new List<List_String_Factory.Ids>(lists)[1].getOnlyItem());
         Assert.Null(List_String_Factory.Parse("12,,13"));
 
-        TargetManager manager = StartBattle(3).targetMgr;
+        TargetManager manager = StartBattle().targetMgr;
         Assert.Equal(1, manager.GetRemainEnemys(0));
-        Assert.Null(manager.FindObject(0, 1));
-        TargetObject only = manager.FindObject(0, 2);
-        only.hitArrow(Shot(), new ShootData { hitDamage = 3 });
+        Assert.Null(manager.FindObject(0, 2));
+        manager.FindObject(0, 1).hitArrow(Shot(), new ShootData { hitDamage = 1 });
         Assert.Equal(0, manager.GetRemainEnemys(0));
         Assert.Throws<KeyNotFoundException>(() => manager.GetRemainEnemys(1));
     }
@@ -392,7 +383,7 @@ public class AreaFTests : EngineTest
     [Fact]
     public void HitsThatDoNotKillLeaveTheTargetStanding()
     {
-        new GameObject("battle").AddComponent<BaseShootView>().StartLoad(() => { }, quarolio.DBManager.Instance.Tables.GetChallengeDataByID(1), null, null);
+        StartBattle();
         ShootMediator mediator = GameConfig.Instance.mMediator;
         GameObject go = new GameObject("enemy");
         go.AddComponent<NavMeshAgent>();
@@ -419,8 +410,9 @@ public class AreaFTests : EngineTest
         Assert.Equal(1, mediator.killCount);
 
         ZombieBeAttackContrl zombie = MakeZombie(out MeshRenderer legMesh, out Collider legCollider);
+        int bodies = UnityEngine.Object.FindObjectsOfType<Rigidbody>().Length;
         zombie.Shot(Shot(new GameObject("Tail").AddComponent<BoxCollider>()), new ShootData { damageType = DamageType.EXPLOSION }, 5);
         Assert.Empty(zombie.beAttackedCount);
-        Assert.Null(UnityEngine.Object.FindObjectOfType<Rigidbody>());
+        Assert.Equal(bodies, UnityEngine.Object.FindObjectsOfType<Rigidbody>().Length);
     }
 }

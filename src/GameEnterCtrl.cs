@@ -26,6 +26,8 @@ public class GameEnterCtrl : MonoBehaviour
 
     private void Awake()
     {
+        // The level is loaded through the scene's SceneMgr, as the level chosen elsewhere is.
+        loadScene = level => FindObjectOfType<SceneMgr>().LoadScene(level);
     }
 
     // The enter button: enters the level shown.

@@ -170,6 +170,9 @@ public class UIBookMarkPanel : MonoBehaviour
     private void Start()
     {
         OnInit();
+        // The talent page among the tabs goes back to combat through this bar.
+        foreach (TalentController talent in transform.parent.GetComponentsInChildren<TalentController>(true))
+            talent.SetBookMarkPanel(this);
         OnInitByType(UIBtnType.BtnTargetPractice);
     }
 

@@ -7,6 +7,12 @@ namespace quarolio
     {
         [SerializeField] private GameObject endEffect;
 
+        // The judge stands on the captain: its object is the battle's captain.
+        private void Awake()
+        {
+            global::Player.Captain = gameObject;
+        }
+
         public void playEndEffect()
         {
             endEffect.SetActive(true);

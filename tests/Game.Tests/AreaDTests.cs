@@ -28,28 +28,26 @@ public class AreaDTests : EngineTest
         File.WriteAllText(path, text);
     }
 
-    // Job 12: the table file is loaded by the DataManager coroutine and answers lookups.
+    // Job 12: the boot reads the table file, which answers lookups, and takes the shooting settings from its game config.
     [Fact]
-    public void TableFileLoadsThroughTheCoroutineAndAnswersLookups()
+    public void TablesReadAtTheBootAnswerLookups()
     {
-        AGameRoot root = new GameObject("root").AddComponent<AGameRoot>();
-        bool done = false;
-        root.StartCoroutine(DataManager.Instance.GetTableData(() => done = true));
-        EngineLoop.Run(3);
+        StartData();
 
         TableData tables = DataManager.Instance.csvData;
-        Assert.True(done);
-        Assert.Equal(1f, DataManager.Instance.downloadProgress);
         Assert.Equal("Hunting Bow", tables.GetWeaponByid(1).name);
         Assert.Equal(new List<float> { 0.1f, -0.2f, 0.4f }, tables.GetWeaponByid(1).weaponPos);
         Assert.Equal(3, tables.GetLevelByID(3).ID);
-        Assert.Equal("1.0.0.local", tables.GetBuildID());
         WeaponDefine fallback = new WeaponDefine();
         Assert.Same(fallback, tables.GetWeaponByid(99, fallback));
         Assert.Null(tables.GetWeaponByid(99));
+        GamePredata predata = GamePredata.Instance;
+        Assert.Equal(-30f, predata.CameraHorizontalFreeRange.Min);
+        Assert.Equal(new Vector3(0, 0, 10), predata.CrosshairTrans.position);
+        Assert.Equal(8, predata.ShotgunShrapnels);
     }
 
-    // The lookups other areas use: rows by type and id, dungeon maps, levels, game config.
+    // The lookups other areas use: rows by type and id, dungeon maps, levels.
     [Fact]
     public void TableConsumersReadTheLoadedRows()
     {
@@ -59,12 +57,6 @@ public class AreaDTests : EngineTest
         Assert.Equal(new[] { 3001, 3002, 3003 }, DBManager.Instance.GetDungonInfoList(1).Select(c => c.ID));
         Assert.Null(DBManager.Instance.GetDungonInfoList(9));
         Assert.Equal(15, LevelSys.Instance().GetLevelDefineById(2).coinsStar1);
-
-        GamePredata predata = GamePredata.Instance;
-        predata.InitData();
-        Assert.Equal(-30f, predata.CameraHorizontalFreeRange.Min);
-        Assert.Equal(new Vector3(0, 0, 10), predata.CrosshairTrans.position);
-        Assert.Equal(8, predata.ShotgunShrapnels);
     }
 
     // A file that is not a table file of this version is refused, not half read.

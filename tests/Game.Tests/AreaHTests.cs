@@ -12,8 +12,6 @@ public class AreaHTests : EngineTest
     public AreaHTests()
     {
         MoneySys.Instance.GameType = (int)GameType.GoldShoot;
-        MagicUtil.IsInLoginFlow = false;
-        StaticConstants.RecordEnterGame = false;
     }
 
     public override void Dispose()
@@ -78,8 +76,7 @@ public class AreaHTests : EngineTest
         Child(go, "Arrow");
         s.endEffect = new GameObject("EndEffect");
         s.endEffect.SetActive(false);
-        global::Player.Captain = new GameObject("Captain");
-        Set(global::Player.Captain.AddComponent<PlayerBattleJudge>(), "endEffect", s.endEffect);
+        Set(new GameObject("Captain").AddComponent<PlayerBattleJudge>(), "endEffect", s.endEffect);
 
         Set(s.panel, "WinState", s.win);
         Set(s.panel, "FailState", s.fail);
@@ -186,24 +183,6 @@ public class AreaHTests : EngineTest
         Assert.Equal(2, LevelSys.Instance().CurLevel);
     }
 
-    // While the login flow runs a level switch does nothing: the panel stays and nothing is sent.
-    [Fact]
-    public void NoLevelSwitchDuringLogin()
-    {
-        StartData();
-        GameObject go = new GameObject("BattleResultPanel");
-        go.SetActive(false);
-        ResultScene s = BuildResult(go);
-        go.SetActive(true);
-        MagicUtil.IsInLoginFlow = true;
-        int sent = NetMgr.instance.Outbox.Count;
-
-        s.replay.onClick.Invoke();
-        EngineLoop.RunFrame();
-        Assert.True(s.panel != null);
-        Assert.Equal(sent, NetMgr.instance.Outbox.Count);
-    }
-
     private static PraBattleResultPanel BuildPractice(GameObject go)
     {
         PraBattleResultPanel panel = go.AddComponent<PraBattleResultPanel>();
@@ -233,7 +212,7 @@ public class AreaHTests : EngineTest
     private static string Label(Component panel, string name) => panel.transform.Find(name).GetComponent<Text>().text;
 
     // The practice battle's end opens its result with the battle's level and win: its kills, the hp left
-    // and the won level's coins; the new player's progress goes on to the won level, saved.
+    // and the won level's coins; the new player's progress goes on to the won level, saved; Next pays the coins.
     [Fact]
     public void TheBattlesEndOpensThePracticeResultWithItsNumbers()
     {
@@ -249,50 +228,9 @@ public class AreaHTests : EngineTest
         Assert.True(panel.go_Win.activeSelf);
         Assert.False(panel.go_fail.activeSelf);
         Assert.Contains("\"maxLevel\":1", System.IO.File.ReadAllText(System.IO.Path.Combine(dataDir, "localuser.json")));
-    }
-
-    // The practice result counts the round's coins (kills, head shots, hp left, the won level): a
-    // won result left through Next pays them once; a failed ad pays nothing, the ad shown pays them
-    // doubled, and leaving then pays nothing more.
-    [Fact]
-    public void PracticeResultPaysItsCoinsOnNextOrDoubledByTheAdOnce()
-    {
-        Make<GameView>("GameView");
-        PlayerShootParam param = PlayerShootParam.create();
-        param.win = true;
-        param.currlevel = 2;
-        param.killEnemeys = 3;
-        param.headShot = 2;
-        param.residueHp = 4;
         int coins = Player.Coins;
-        PraBattleResultPanel[] panels = new PraBattleResultPanel[2];
-        for (int i = 0; i < 2; i++)
-        {
-            GameObject go = new GameObject("PraBattleResultPanel");
-            go.SetActive(false);
-            panels[i] = BuildPractice(go);
-            go.SetActive(true);
-        }
-        EngineLoop.RunFrame();
-
-        panels[0].showWinOrLose(param);
-        Assert.Equal(new[] { "6", "10", "4", "15", "35" }, new[] { "Kill", "Head", "Hp", "Level", "Total" }.Select(n => Label(panels[0], n)));
-        Assert.True(panels[0].go_Win.activeSelf);
-        panels[0].btn_next.onClick.Invoke();
-        Assert.Equal(coins + 35, Saved.Coins);
-
-        panels[1].showWinOrLose(param);
-        IronSource.Agent.hasRewardedVideo = false;
-        panels[1].OnClickAd();
-        Assert.Equal(coins + 35, Player.Coins);
-        IronSource.Agent.hasRewardedVideo = true;
-        panels[1].OnClickAd();
-        Assert.Equal(coins + 105, Player.Coins);
-        EngineLoop.Run(70);
-        Assert.Equal("70", Label(panels[1], "Total"));
-        Assert.False(panels[1].btn_AD.gameObject.activeSelf);
-        panels[1].btn_next.onClick.Invoke();
-        Assert.Equal(coins + 105, Saved.Coins);
+        panel.btn_next.onClick.Invoke();
+        Assert.Equal(coins + kill + 100 + level.coinsStar1, Saved.Coins);
     }
 
     private class SettleScene

@@ -350,10 +350,9 @@ public class AreaITests : EngineTest
     [Fact]
     public void LevelEntryLoadsOnlyListedLevels()
     {
+        new GameObject("scenes").AddComponent<SceneMgr>();
         GameEnterCtrl ctrl = new GameObject("enter").AddComponent<GameEnterCtrl>();
         ctrl.curLevel = Child(ctrl.gameObject, "level").AddComponent<Text>();
-        SceneMgr scenes = new GameObject("scenes").AddComponent<SceneMgr>();
-        ctrl.loadScene = scenes.LoadScene;
 
         ctrl.curLevel.text = "15";
         ctrl.OnEnter();

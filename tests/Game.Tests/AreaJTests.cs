@@ -9,12 +9,6 @@ using Xunit;
 // Area J: the backpack (job 18), the weapon shop and the in-app packs (job 19).
 public class AreaJTests : EngineTest
 {
-    public AreaJTests()
-    {
-        // A fresh player: the cached one is dropped and read again from the (empty) prefs.
-        typeof(PlayerManager).GetField("curPlayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DataManager.Manager<PlayerManager>(), null);
-    }
-
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
 
     // Sets the component's scene references as a scene would: each one a child object holding what the

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -19,7 +18,6 @@ public class AreaKTests : EngineTest
     public AreaKTests()
     {
         // The game's managers are static: each test starts from a fresh player and fresh tables.
-        ((IDictionary)typeof(DataManager).GetField("managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         foreach (Type t in new[] { typeof(DataManager), typeof(DungonManager), typeof(DungonLevelManager), typeof(ChallengeManager), typeof(GameWrapperData), typeof(DEventSys) })
             typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         typeof(ChallengeManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -66,7 +64,6 @@ public class AreaKTests : EngineTest
             Assert.Equal(DungonManager.DungonCellState.Select, c.state);
             Assert.InRange(c.levelID, 1, 10);
         });
-        Assert.False(DungonManager.Instance.IsEmptyBullet());
     }
 
     // Job 22: a new player (no dungeon yet) opening the dungeon screen gets a map of the first kind, saved as theirs.

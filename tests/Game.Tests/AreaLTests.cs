@@ -15,15 +15,14 @@ public class AreaLTests : EngineTest
 {
     public AreaLTests()
     {
-        // A fresh player and a fresh treasure map: the cached ones are dropped.
-        typeof(PlayerManager).GetField("curPlayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DataManager.Manager<PlayerManager>(), null);
+        // A fresh treasure map: the cached one is dropped.
         typeof(Singleton<TreaseureManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         TreasureBoxDefine.Reset();
     }
 
     public override void Dispose()
     {
-        Global.assessmentLevel = 0;
+        Global.currLevel = 0;
         base.Dispose();
     }
 
@@ -283,12 +282,14 @@ public class AreaLTests : EngineTest
         Assert.Equal(LotteryType.LTY_DRAW_AGAIN, Get(machine, "BtnStatus"));
     }
 
-    // A battle of this level as its scene holds it: the player (weapon 3, a clip of 5, in hand;
+    // A battle of a returning player at this level, as its scene holds it: the player (weapon 3, a clip of 5, in hand;
     // 10 bullets), the arm (attack 10, reload 2 s), the pause panel and the reward view, started
     // with the random draw seeded.
-    private static RewardInfoContrl Battle(int level, int seed)
+    private RewardInfoContrl Battle(int level, int seed)
     {
-        Global.assessmentLevel = level;
+        Directory.CreateDirectory(dataDir);
+        File.WriteAllText(Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":" + level + "}");
+        StartData();
         Player.WeaponInUseCS = 3;
         Player.WeaponsBullets[3] = 10;
         DataManager.Manager<PlayerManager>().Save();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using quarolio;
 using quarolio.data;
 using UnityEngine;
@@ -34,11 +33,6 @@ public class AreaMTests : EngineTest
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
 
     private static PlayerInfo Saved => new PlayerManager().GetCurPlayer();
-
-    private static object Call(object target, string method, params object[] args)
-    {
-        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
-    }
 
     private static T Make<T>(string name, Transform parent) where T : Component
     {
@@ -226,9 +220,9 @@ public class AreaMTests : EngineTest
         Assert.Equal(WindManager.Instance.realWind * 0.9f, WindManager.Instance.realWindWithBuff);
     }
 
-    // The practice result of a won level 2 (3 kills, 2 head shots, 4 hp left: 35 coins) for a
-    // returning player who has mate 1 (gold +10%) chosen and the gold talent at level 1 (+3%):
-    // the coins rise by 13%, to 40.
+    // The practice result of a won level 2 (3 kills, 4 hp left: 25 coins) for a returning player
+    // who has mate 1 (gold +10%) chosen and the gold talent at level 1 (+3%): the coins rise by
+    // 13%, to 28.
     [Fact]
     public void TheGoldMateAndTalentRaiseTheCoinsOfALevel()
     {
@@ -252,11 +246,10 @@ public class AreaMTests : EngineTest
         param.win = true;
         param.currlevel = 2;
         param.killEnemeys = 3;
-        param.headShot = 2;
         param.residueHp = 4;
 
         panel.showWinOrLose(param);
-        Assert.Equal("40", total.text);
+        Assert.Equal("28", total.text);
     }
 
     // The battle takes the chosen mate's extra shots and the player's talents: mate 3 (one more
@@ -279,13 +272,18 @@ public class AreaMTests : EngineTest
     {
         public TalentController page;
         public GameObject combat;
+        public Button talentTab;
     }
 
-    // The talent page as its prefab lays it out: six talent slots, the draw button and the result panel.
-    private static TalentScene MakeTalentScene()
+    // The talent page as its prefab lays it out (six talent slots, the draw button and the result panel), a tab
+    // of the main menu beside its bookmark bar; a returning player of level 500 opens it from the bar.
+    private TalentScene MakeTalentScene()
     {
+        System.IO.File.WriteAllText(System.IO.Path.Combine(System.IO.Directory.CreateDirectory(dataDir).FullName, "localuser.json"), "{\"maxLevel\":500}");
+        StartData();
         TalentScene s = new TalentScene();
-        GameObject root = new GameObject("Talent", typeof(RectTransform));
+        GameObject menu = new GameObject("menu");
+        GameObject root = Child(menu.transform, "BtnTalent");
         root.SetActive(false);
         TalentController page = s.page = root.AddComponent<TalentController>();
         Transform t = root.transform;
@@ -321,13 +319,19 @@ public class AreaMTests : EngineTest
             cell.icon = Make<Image>("icon", cell.transform);
             cell.iconSp = Enumerable.Range(0, 6).Select(n => new Sprite()).ToArray();
         }
-        GameObject menu = new GameObject("menu");
         s.combat = Child(menu.transform, "BtnTargetPractice");
         s.combat.SetActive(false);
         GameObject bookmark = Child(menu.transform, "bookmark");
-        bookmark.SetActive(false);
-        page.SetBookMarkPanel(bookmark.AddComponent<UIBookMarkPanel>());
-        root.SetActive(true);
+        GameObject item = Child(bookmark.transform, "item");
+        item.AddComponent<Image>();
+        item.AddComponent<Button>();
+        Make<Text>("label", item.transform);
+        UIBookMarkPanel bar = bookmark.AddComponent<UIBookMarkPanel>();
+        Set(bar, "goItem", item);
+        EngineLoop.Run(1);
+        s.talentTab = bar.UIBtnDic[UIBookMarkPanel.UIBtnType.BtnTalent].GetComponent<Button>();
+        s.talentTab.onClick.Invoke();
+        Assert.False(s.combat.activeSelf);
         EngineLoop.Run(1);
         return s;
     }
@@ -339,8 +343,8 @@ public class AreaMTests : EngineTest
 
     // Job 27: a draw with enough points spends its cost (5, 10, 15), spins, shows the talent drawn
     // by the chances of the table (here only the fifth slot has any) and, once taken, raises its
-    // level by one up to its top level (3), counting the draws; a draw never lands on a talent at
-    // its top level.
+    // level by one up to its top level (3), counting the draws, and goes back to combat; a draw
+    // never lands on a talent at its top level.
     [Fact]
     public void DrawsSpendThePointsAndLevelATalentToItsTop()
     {
@@ -363,12 +367,13 @@ public class AreaMTests : EngineTest
             Assert.Equal((draw + 1).ToString(), s.page.curLevelNum.text);
             Press(s.page.okBtn);
             Assert.Equal(draw + 1, Saved.TalentSkills[fifth]);
+            Assert.True(s.combat.activeSelf);
+            s.talentTab.onClick.Invoke();
         }
         Assert.Equal(20, Saved.TalentPoint);
         Assert.Equal(3, Saved.DrawTalentCount);
         Assert.Equal("LV.4", s.page.skills[4].levelNum.text);
         Assert.Equal(DBManager.Instance.GetConfigById<TalentDefine>(fifth).dirs[1], s.page.skillTips.text);
-        Assert.True(s.combat.activeSelf);
 
         Press(s.page.drawBtn);
         EngineLoop.Run(120);

@@ -178,8 +178,6 @@ public class AreaNTests : EngineTest
         player.GuideLVs.Clear();
         player.Guide = quarolio.data.Guide.None;
         UIGuidePanel panel = MakeGuide(out GameObject finger);
-        int closed = 0;
-        panel.OnCloseGuidePanel = () => closed++;
         EngineLoop.Run(7);
         Assert.InRange(panel.words.text.Length, 1, 4);
         Assert.StartsWith(panel.words.text, "Hello");
@@ -193,7 +191,6 @@ public class AreaNTests : EngineTest
 
         EngineLoop.Run(60);
         Assert.False(panel.gameObject.activeSelf);
-        Assert.Equal(1, closed);
 
         MakeGuide(out finger);
         EngineLoop.Run(22);

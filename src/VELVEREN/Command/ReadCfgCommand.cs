@@ -11,8 +11,8 @@ namespace VELVEREN.Command
     {
         public override void Execute(INotification notification)
         {
-            // ReadFinish is sent only when the FirstPlay pref is true. The first-read callback
-            // does nothing here.
+            // ReadFinish is sent only when the FirstPlay pref is true. The first read also takes
+            // the shooting settings from the game config table.
             TD.Instance.Init(() =>
             {
                 UnityEngine.Debug.Log("TDBUILD   ::::");
@@ -22,6 +22,7 @@ namespace VELVEREN.Command
                 }
             }, () => //首次读表回调
             {
+                GamePredata.Instance.InitData();
             });
 
         }

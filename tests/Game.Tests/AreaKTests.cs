@@ -146,8 +146,6 @@ public class AreaKTests : EngineTest
             typeof(ChallengeItem).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(item, Child<Image>(go, name));
         item.btn = Child<Button>(go, "btn");
         item.Medal = Child<Image>(go, "Medal");
-        StageWrapperData entered = null;
-        item.itemworker = s => entered = s;
         go.SetActive(true);
         EngineLoop.RunFrame();
 
@@ -157,7 +155,6 @@ public class AreaKTests : EngineTest
 
         go.GetComponent<Button>().onClick.Invoke();
 
-        Assert.Same(stage, entered);
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
     }
 

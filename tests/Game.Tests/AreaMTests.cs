@@ -10,26 +10,6 @@ using Xunit;
 // Area M: mates and their skills (job 26), talent draws (job 27).
 public class AreaMTests : EngineTest
 {
-    private readonly List<string> shippedRates = new List<string>(DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates);
-
-    public AreaMTests()
-    {
-        PlayerInfo player = Player;
-        player.MateStates.Clear();
-        player.FragmentCollected.Clear();
-        player.TalentSkills.Clear();
-        player.CurMateSelect = 0;
-        player.DrawTalentCount = 0;
-    }
-
-    public override void Dispose()
-    {
-        List<string> rates = DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates;
-        rates.Clear();
-        rates.AddRange(shippedRates);
-        base.Dispose();
-    }
-
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
 
     private static PlayerInfo Saved => new PlayerManager().GetCurPlayer();

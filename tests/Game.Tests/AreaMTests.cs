@@ -186,13 +186,14 @@ public class AreaMTests : EngineTest
         Assert.Equal("No wind next round", shown.transform.Find("info").GetComponent<Text>().text);
         Assert.True(skills.btn_removeWind.gameObject.activeSelf);
 
+        // The field's third round always blows (a wind rate of 100).
+        RoundFactorGCfg windy = WindManager.GetRoundFactor(DBManager.Instance.Tables.FieldData[0], 3);
         WindManager.Instance.Init(1);
-        WindManager.Instance.CalcWind(new RoundFactorGCfg { WindRate = 100, MinWindPower = 5, MaxWindPower = 5 });
+        WindManager.Instance.CalcWind(windy);
         Assert.NotEqual(Vector3.zero, WindManager.Instance.realWind);
         skills.btn_removeWind.onClick.Invoke();
         Assert.Equal(Vector3.zero, WindManager.Instance.realWind);
         Assert.False(skills.btn_removeWind.gameObject.activeSelf);
-        RoundFactorGCfg windy = new RoundFactorGCfg { WindRate = 100, MinWindPower = 5, MaxWindPower = 5 };
         WindManager.Instance.CalcWind(windy);
         Assert.Equal(Vector3.zero, WindManager.Instance.realWind);
         WindManager.Instance.CalcWind(windy);

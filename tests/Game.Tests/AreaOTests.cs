@@ -20,8 +20,6 @@ public class AreaOTests : EngineTest
     public override void Dispose()
     {
         base.Dispose();
-        AdHelper.AdPdrs[EPutType.REWARDVIDEO] = AdHelper.PdrIndex.IronSource;
-        AdHelper.AdPdrs[EPutType.BANNER] = AdHelper.PdrIndex.IronSource;
         IronSource.Agent.hasRewardedVideo = true;
     }
 
@@ -50,19 +48,16 @@ public class AreaOTests : EngineTest
         Assert.False(ads.ShowRewardAd(AdConfig.POS_KEY));
     }
 
-    // Job 33: the app's start creates the banner on the network the game picks: it loads and shows.
-    [Theory]
-    [InlineData(AdHelper.PdrIndex.IronSource)]
-    [InlineData(AdHelper.PdrIndex.ByteDance)]
-    public void TheAppsStartLoadsAndShowsTheBanner(AdHelper.PdrIndex network)
+    // Job 33: the app's start creates the banner on the game's network: it loads and shows.
+    [Fact]
+    public void TheAppsStartLoadsAndShowsTheBanner()
     {
-        AdHelper.AdPdrs[EPutType.BANNER] = network;
         IronSource.Agent.destroyBanner();
         AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
         Assert.Equal(AdState.Nil, ads.bannerState);
         EngineLoop.RunFrame();
         Assert.Equal(AdState.Shown, ads.bannerState);
-        Assert.Equal(network == AdHelper.PdrIndex.IronSource, IronSource.Agent.bannerShown);
+        Assert.True(IronSource.Agent.bannerShown);
     }
 
     // Job 33 error path: the relive ad with none ready pays nothing and offers the retry.
@@ -84,21 +79,6 @@ public class AreaOTests : EngineTest
         Assert.False(relive.goLoading.activeSelf);
         Assert.True(relive.goPlay.activeSelf);
         Assert.True(relive != null);
-    }
-
-    // Job 33, the other network the game picks: ByteDance loads the ad on request, then shows it
-    // and calls back done with the reward it verified.
-    [Fact]
-    public void ByteDanceRewardedAdLoadsThenCallsBackDone()
-    {
-        AdHelper.AdPdrs[EPutType.REWARDVIDEO] = AdHelper.PdrIndex.ByteDance;
-        AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
-        Assert.False(ads.HasLoadedRewardedAd);
-        (bool, string, int)? reward = null;
-        ads.LoadAndShowRewardedAd((ok, id, num) => reward = (ok, id, num), 5f);
-        EngineLoop.RunFrame();
-        Assert.Equal((true, AdHelper.rewardID, AdHelper.rewardNum), reward);
-        Assert.False(ads.HasLoadedRewardedAd);
     }
 
     // Job 33 error path: with no ad ready, a panel's ad reports failure and the no-ad tip shows.

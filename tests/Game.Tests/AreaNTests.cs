@@ -43,17 +43,6 @@ public class AreaNTests : EngineTest
         return SoundEngine.Instance.gameObject.GetComponents<AudioSource>().First(s => s.clip != null && s.clip.name == clip);
     }
 
-    // What the game logs while the action runs (the stand-in logs each opened link).
-    private static string Logged(Action action)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        try { action(); }
-        finally { Console.SetOut(console); }
-        return log.ToString();
-    }
-
     private const string StoreLink = "OpenURL: market://details?id=com.example.game";
 
     private class Settings

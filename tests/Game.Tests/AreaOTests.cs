@@ -23,17 +23,6 @@ public class AreaOTests : EngineTest
         IronSource.Agent.hasRewardedVideo = true;
     }
 
-    // What the game logs while the action runs.
-    private static string Logged(Action action)
-    {
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        try { action(); }
-        finally { Console.SetOut(console); }
-        return log.ToString();
-    }
-
     // Job 33: the slot machine's rewarded ad says it was watched (its spin starts on that) and the
     // watch goes to the analytics with its place; with none ready it says no.
     [Fact]

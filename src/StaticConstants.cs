@@ -2,7 +2,7 @@
 // whether interstitials may show on this device.
 public static class StaticConstants
 {
-    public static bool RecordEnterGame;
+    public static bool RecordEnterGame = true;
     public static bool CanShowInterstitalAND;
     // The player's full health in battle.
     public static float maxHp = 100f;

@@ -233,6 +233,27 @@ public class AreaHTests : EngineTest
         Assert.Equal(coins + kill + 100 + level.coinsStar1, Saved.Coins);
     }
 
+    // Job 10: the won practice result's ad button: with no ad ready it pays nothing; the ad shown pays the coins
+    // doubled, once, and leaving then pays nothing more.
+    [Fact]
+    public void ThePracticeResultsAdPaysTheCoinsDoubledOnce()
+    {
+        Make<GameView>("GameView");
+        BuildPractice(GameOverPrefab());
+        WinBattle();
+        PraBattleResultPanel panel = Object.FindObjectOfType<PraBattleResultPanel>();
+        int total = int.Parse(Label(panel, "Total")), coins = Player.Coins;
+
+        IronSource.Agent.hasRewardedVideo = false;
+        panel.btn_AD.onClick.Invoke();
+        Assert.Equal(coins, Player.Coins);
+        IronSource.Agent.hasRewardedVideo = true;
+        panel.btn_AD.onClick.Invoke();
+        Assert.Equal(coins + 2 * total, Player.Coins);
+        panel.btn_next.onClick.Invoke();
+        Assert.Equal(coins + 2 * total, Saved.Coins);
+    }
+
     private class SettleScene
     {
         public CountdownSettlement settle;

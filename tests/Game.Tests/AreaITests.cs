@@ -189,6 +189,7 @@ public class AreaITests : EngineTest
         EngineLoop.Run(2);
         Assert.Equal("7", SceneManager.GetActiveScene().name);
         Assert.Equal(5, LevelTypeTools.GetOrCreateLevel());
+        Assert.Equal(5, quarolio.LevelSys.Instance().CurLevel);
     }
 
     private static PlayerInfo Player(int coins, params int[] owned)

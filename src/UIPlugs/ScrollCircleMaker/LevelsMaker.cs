@@ -221,6 +221,8 @@ namespace UIPlugs.ScrollCircleMaker
         /// <param name="level"></param>
         public void DealyJumpToScene(int level)
         {
+            // The level chosen is the one its scene's fight plays.
+            EnterViewPanel.OnLevelEnter(level);
             BeforeJumpScene();
             StartCoroutine(WaitTime.DelayToInvokeDo(new Action(() =>
             {

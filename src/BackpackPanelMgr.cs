@@ -731,15 +731,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// </summary>
     private int GetPrepareSpeedRatio(float speed)
     {
-        int result = 0;
-        for (int i = 0; i < 10; i++)
-        {
-            if (GameConst.WEAPON_ATTRIBUTES_SPEED_MIN + GameConst.WEAPON_ATTRIBUTES_SPEED_INTERVAL * i <= speed && speed < GameConst.WEAPON_ATTRIBUTES_SPEED_MIN + GameConst.WEAPON_ATTRIBUTES_SPEED_INTERVAL * (i + 1))
-            {
-                result = i + 1;
-            }
-        }
-        return result;
+        return GameConst.GetAttributeGrade(speed, GameConst.WEAPON_ATTRIBUTES_SPEED_MIN, GameConst.WEAPON_ATTRIBUTES_SPEED_INTERVAL);
     }
 
     /// <summary>
@@ -747,15 +739,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// </summary>
     private int GetBulletSpeedRatio(int speed)
     {
-        int result = 0;
-        for (int i = 0; i < 10; i++)
-        {
-            if (GameConst.WEAPON_ATTRIBUTES_BULLET_MIN + GameConst.WEAPON_ATTRIBUTES_BULLET_INTERVAL * i <= speed && speed < GameConst.WEAPON_ATTRIBUTES_BULLET_MIN + GameConst.WEAPON_ATTRIBUTES_BULLET_INTERVAL * (i + 1))
-            {
-                result = i + 1;
-            }
-        }
-        return result;
+        return GameConst.GetAttributeGrade(speed, GameConst.WEAPON_ATTRIBUTES_BULLET_MIN, GameConst.WEAPON_ATTRIBUTES_BULLET_INTERVAL);
     }
 
     /// <summary>
@@ -763,15 +747,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// </summary>
     private int GetScopeFOVRatio(int fov)
     {
-        int result = 0;
-        for (int i = 0; i < 10; i++)
-        {
-            if (GameConst.WEAPON_ATTRIBUTES_FOV_MIN + GameConst.WEAPON_ATTRIBUTES_FOV_INTERVAL * i <= fov && fov < GameConst.WEAPON_ATTRIBUTES_FOV_MIN + GameConst.WEAPON_ATTRIBUTES_FOV_INTERVAL * (i + 1))
-            {
-                result = i + 1;
-            }
-        }
-        return result;
+        return GameConst.GetAttributeGrade(fov, GameConst.WEAPON_ATTRIBUTES_FOV_MIN, GameConst.WEAPON_ATTRIBUTES_FOV_INTERVAL);
     }
 
     /// <summary>
@@ -779,15 +755,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// </summary>
     private int GetAttackRange(float range)
     {
-        int result = 0;
-        for (int i = 0; i < 10; i++)
-        {
-            if (GameConst.WEAPON_ATTRIBUTES_RANGE_MIN + GameConst.WEAPON_ATTRIBUTES_RANGE_INTERVAL * i <= range && range < GameConst.WEAPON_ATTRIBUTES_RANGE_MIN + GameConst.WEAPON_ATTRIBUTES_RANGE_INTERVAL * (i + 1))
-            {
-                result = i + 1;
-            }
-        }
-        return result;
+        return GameConst.GetAttributeGrade(range, GameConst.WEAPON_ATTRIBUTES_RANGE_MIN, GameConst.WEAPON_ATTRIBUTES_RANGE_INTERVAL);
     }
 
     /// <summary>
@@ -795,15 +763,7 @@ public class BackpackPanelMgr : MonoBehaviour
     /// </summary>
     private int GetCartridgeCapacity(int Capacity)
     {
-        int result = 0;
-        for (int i = 0; i < 10; i++)
-        {
-            if (GameConst.WEAPON_ATTRIBUTES_CAPACITY_MIN + GameConst.WEAPON_ATTRIBUTES_CAPACITY_INTERVAL * i <= Capacity && Capacity < GameConst.WEAPON_ATTRIBUTES_CAPACITY_MIN + GameConst.WEAPON_ATTRIBUTES_CAPACITY_INTERVAL * (i + 1))
-            {
-                result = i + 1;
-            }
-        }
-        return result;
+        return GameConst.GetAttributeGrade(Capacity, GameConst.WEAPON_ATTRIBUTES_CAPACITY_MIN, GameConst.WEAPON_ATTRIBUTES_CAPACITY_INTERVAL);
     }
 
     /// <summary>

@@ -24,4 +24,18 @@ public static class GameConst
     public const float WEAPON_ATTRIBUTES_RANGE_INTERVAL = 3f;
     public const int WEAPON_ATTRIBUTES_CAPACITY_MIN = 0;
     public const int WEAPON_ATTRIBUTES_CAPACITY_INTERVAL = 4;
+
+    // A property's grade 1-10 on its scale; a value below MIN, or at or above MIN + 10*INTERVAL, gets 0.
+    public static int GetAttributeGrade(float value, float min, float interval)
+    {
+        int result = 0;
+        for (int i = 0; i < 10; i++)
+        {
+            if (min + interval * i <= value && value < min + interval * (i + 1))
+            {
+                result = i + 1;
+            }
+        }
+        return result;
+    }
 }

@@ -50,43 +50,30 @@ public class WeaponShopPanel : MonoBehaviour
 		attackRangeTxt.text = GetAttackRange(parameter.AttackRange).ToString();
 	}
 
-	// Grade 1-10 by bucket: bucket i covers [min + interval*i, min + interval*(i+1)); outside, 0.
-	private static int GetRatio(float value, float min, float interval)
-	{
-		int result = 0;
-		for (int i = 0; i < 10; i++)
-		{
-			if (min + interval * i <= value && value < min + interval * (i + 1))
-			{
-				result = i + 1;
-			}
-		}
-		return result;
-	}
 
 	private int GetPrepareSpeedRatio(float speed)
 	{
-		return GetRatio(speed, GameConst.WEAPON_ATTRIBUTES_SPEED_MIN, GameConst.WEAPON_ATTRIBUTES_SPEED_INTERVAL);
+		return GameConst.GetAttributeGrade(speed, GameConst.WEAPON_ATTRIBUTES_SPEED_MIN, GameConst.WEAPON_ATTRIBUTES_SPEED_INTERVAL);
 	}
 
 	private int GetBulletSpeedRatio(int speed)
 	{
-		return GetRatio(speed, GameConst.WEAPON_ATTRIBUTES_BULLET_MIN, GameConst.WEAPON_ATTRIBUTES_BULLET_INTERVAL);
+		return GameConst.GetAttributeGrade(speed, GameConst.WEAPON_ATTRIBUTES_BULLET_MIN, GameConst.WEAPON_ATTRIBUTES_BULLET_INTERVAL);
 	}
 
 	private int GetScopeFOVRatio(int fov)
 	{
-		return GetRatio(fov, GameConst.WEAPON_ATTRIBUTES_FOV_MIN, GameConst.WEAPON_ATTRIBUTES_FOV_INTERVAL);
+		return GameConst.GetAttributeGrade(fov, GameConst.WEAPON_ATTRIBUTES_FOV_MIN, GameConst.WEAPON_ATTRIBUTES_FOV_INTERVAL);
 	}
 
 	private int GetAttackRange(float range)
 	{
-		return GetRatio(range, GameConst.WEAPON_ATTRIBUTES_RANGE_MIN, GameConst.WEAPON_ATTRIBUTES_RANGE_INTERVAL);
+		return GameConst.GetAttributeGrade(range, GameConst.WEAPON_ATTRIBUTES_RANGE_MIN, GameConst.WEAPON_ATTRIBUTES_RANGE_INTERVAL);
 	}
 
 	private int GetCartridgeCapacity(int Capacity)
 	{
-		return GetRatio(Capacity, GameConst.WEAPON_ATTRIBUTES_CAPACITY_MIN, GameConst.WEAPON_ATTRIBUTES_CAPACITY_INTERVAL);
+		return GameConst.GetAttributeGrade(Capacity, GameConst.WEAPON_ATTRIBUTES_CAPACITY_MIN, GameConst.WEAPON_ATTRIBUTES_CAPACITY_INTERVAL);
 	}
 
 	private void SetPropertyVaule(float vaule, Transform mTrans)

@@ -95,10 +95,10 @@ public class MonsterMgr : MonoBehaviour
         monster.transform.position = born.position;
         if (player != null)
             monster.transform.LookAt(player);
-        BattleRoomManager.Instance.MatchPathForEnemy(monster.GetComponent<EnemyCtrl>(), round);
+        EnemyCtrl enemy = monster.GetComponent<EnemyCtrl>();
+        BattleRoomManager.Instance.MatchPathForEnemy(enemy, round);
         monsters.Add(monster);
         next++;
-        EnemyCtrl enemy = monster.GetComponent<EnemyCtrl>();
         if (enemy != null)
             enemy.OnInit();
     }

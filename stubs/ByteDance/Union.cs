@@ -1,4 +1,4 @@
-// Stand-in for the Pangle ad SDK (ByteDance.Union): no ad network here; a load succeeds at once and a shown ad plays through, reporting show, completion and reward; a banner loads at once and shows where it is put.
+// Stand-in for the Pangle ad SDK (ByteDance.Union): no ad network here; a load succeeds at once and a shown ad plays through, reporting show, completion and reward; a banner loads at once.
 namespace ByteDance.Union
 {
     public interface IRewardVideoAdListener
@@ -152,26 +152,21 @@ namespace ByteDance.Union
         }
     }
 
-    // A banner: its height, and whether it is on screen (shown at a place, hidden, or gone once disposed).
+    // A banner: its height; nothing is drawn here, so showing, hiding and disposing it change nothing.
     public sealed class ExpressBannerAd
     {
         public float Height { get; internal set; }
 
-        public bool Shown { get; private set; }
-
         public void ShowExpressAd(float x, float y)
         {
-            Shown = true;
         }
 
         public void Hide()
         {
-            Shown = false;
         }
 
         public void Dispose()
         {
-            Shown = false;
         }
     }
 

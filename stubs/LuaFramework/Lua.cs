@@ -58,17 +58,21 @@ namespace LuaFramework
             return managers.GetMethod("Manager").MakeGenericMethod(Type.GetType("PlayerManager, Assembly-CSharp")).Invoke(null, null);
         }
 
+        private static object Player(object manager)
+        {
+            return manager.GetType().GetMethod("GetCurPlayer").Invoke(manager, null);
+        }
+
         private static int Count(string field)
         {
-            object manager = Manager();
-            object player = manager.GetType().GetMethod("GetCurPlayer").Invoke(manager, null);
+            object player = Player(Manager());
             return (int)player.GetType().GetProperty(field).GetValue(player);
         }
 
         private static void Take(string field, int count)
         {
             object manager = Manager();
-            object player = manager.GetType().GetMethod("GetCurPlayer").Invoke(manager, null);
+            object player = Player(manager);
             PropertyInfo property = player.GetType().GetProperty(field);
             property.SetValue(player, (int)property.GetValue(player) - count);
             manager.GetType().GetMethod("Save").Invoke(manager, null);

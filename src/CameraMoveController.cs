@@ -448,19 +448,9 @@ public class CameraMoveController : MonoBehaviour {
         if (mLevelData == null)
             return;
 
-        // 修改该关卡的目标属性数据(targetdefine.xml)
-        TargetData_Modify modify = new TargetData_Modify();
-        modify.Init(mTargetGroup);
-        foreach (var modifyData in modifyTargets)
-        {
-            // Each target's row under its own id.
-            modify.ModifyTargetData(modifyData, modifyData.ID);
-        }
-
-        // 修改关卡物理数据(levelphysicdefine.xml)
-        PhysicLevelData_Modify physicModify = new PhysicLevelData_Modify();
-        physicModify.Init();
-        physicModify.Modify(modifyTargets, mLevelID, CurRound(), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.openRigiBody), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.moveRigiBody));
+        // 修改该关卡的目标属性数据(targetdefine.xml), each target's row under its own id, and the
+        // round's physics data (levelphysicdefine.xml)
+        ModifyLevelRoundData2Excel(modifyTargets, mLevelID, CurRound(), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.openRigiBody), TargetOpenRigiBody.GetTargetRigiBodyDict(mLevelData.moveRigiBody));
 
         // 修改关卡数据(leveldefine.xml)
         ModifyLevelData(mLevelData);

@@ -24,7 +24,11 @@ public class TalentModel : Singleton<TalentModel>
     // (type 1 the aim's accuracy, type 2 the coins of a level, type 4 the reload speed, type 5 the wind resistance).
     public float GetTalentValue(int type)
     {
-        return CurPlayer.TalentSkills.Sum(t => DBManager.Instance.GetConfigById<TalentDefine>(t.Key).type == type ? DBManager.Instance.GetConfigById<TalentDefine>(t.Key).increaseParam * t.Value / 100f : 0f);
+        return CurPlayer.TalentSkills.Sum(t =>
+        {
+            TalentDefine talent = DBManager.Instance.Tables.GetTalentByID(t.Key);
+            return talent.type == type ? talent.increaseParam * t.Value / 100f : 0f;
+        });
     }
 
     public int GetDrawCount()

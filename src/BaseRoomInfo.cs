@@ -33,11 +33,11 @@ public class BaseRoomInfo : MonoBehaviour {
     }
 
     /// <summary>
-    /// Awake calls this: the room is the battle's room. Without pathNode it logs an error and
-    /// leaves both path tables null.
+    /// Awake calls this: the room is one of the battle's rooms, in the order they wake. Without
+    /// pathNode it logs an error and leaves both path tables null.
     /// </summary>
     public void Init() {
-        BattleRoomManager.Instance.roomInfo = this;
+        BattleRoomManager.Instance.AddRoom(this);
         if (!LoadPathNodeSuccess())
             return;
     }

@@ -86,8 +86,10 @@ public class BaseShootView : MonoBehaviour {
             quarolio.FieldDataDefine fieldCfg,
             quarolio.FieldShapeDataDefine fieldShapeCfg) {
         this.challengeCfg = challengeCfg;
-        // The level order being played (0 for the first level).
-        GameSys.Instance.CurOrder = challengeCfg.level - 1;
+        // The level being played, with its own rounds even where the challenge is another level's;
+        // its order is 0 for the first level.
+        int level = quarolio.LevelSys.Instance().CurLevel;
+        GameSys.Instance.CurOrder = level - 1;
         // The battle's own mediator, which its enemies and targets reach through the game's config.
         GameConfig.Instance.mMediator = mMediator = new ShootMediator { mainCamera = mainCamera };
         if (fieldMgr == null)
@@ -110,7 +112,7 @@ public class BaseShootView : MonoBehaviour {
         RegisterUI();
         LoadScene(ab_sceneFileName, fieldCfg, fieldShapeCfg);
         // The level's targets: its first round loads and shows.
-        State.level = challengeCfg.level;
+        State.level = level;
         GM.Instance.switchLevel();
         targetMgr = TargetManager.Instance(mMediator);
         targetMgr.load(0, GD.getCurrMarktable(), null, GM.game_type);

@@ -20,7 +20,14 @@ public class BattleRoomManager
 
 	private List<BattleRoomInfo> mRoomInfoList;
 
-	public BaseRoomInfo roomInfo;
+	// The rooms of the battle's scene, in the order they woke.
+	private readonly List<BaseRoomInfo> mSceneRooms = new List<BaseRoomInfo>();
+
+	// The battle's room: the scene's room of the current room index.
+	public BaseRoomInfo roomInfo
+	{
+		get { return mCurRoomIndex < mSceneRooms.Count ? mSceneRooms[mCurRoomIndex] : null; }
+	}
 
 	/// <summary>
 	/// Unity AsyncOperation; callers can poll isDone or progress while it runs.
@@ -52,6 +59,16 @@ public class BattleRoomManager
 			mRoomInfoList.Add(new BattleRoomInfo(waves, doorTimes));
 		}
 		mCurRoomIndex = 0;
+	}
+
+	// A room of the scene woke: it joins the scene's rooms, from which those of a scene gone leave.
+	public void AddRoom(BaseRoomInfo room)
+	{
+		mSceneRooms.RemoveAll(r => r == null);
+		if (!mSceneRooms.Contains(room))
+		{
+			mSceneRooms.Add(room);
+		}
 	}
 
 	public BattleRoomInfo GetCurRoomData()

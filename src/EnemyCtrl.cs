@@ -184,10 +184,9 @@ public class EnemyCtrl : AnimationPlayer
         minDistance = 3.0f;
         isDie = false;
         walkSpeed = 1;
-        // Once at its attack point the enemy strikes every two seconds until it dies.
-        repeatCount = int.MaxValue;
+        repeatCount = 0;
 
-        attackInterval = 2;
+        attackInterval = 0;
         actionState = ActionState.None;
 
         // The player position is taken once here; afterwards it changes only through
@@ -454,7 +453,8 @@ public class EnemyCtrl : AnimationPlayer
 
     #region 攻击检测
     // The strike reaches the player unless a background object stands between the weapon and the
-    // player: the battle takes the damage (a fifth of a full life) off the player.
+    // player: the battle takes the damage (a fifth of a full life) off the player and counts the
+    // striker gone from the round, and it leaves.
     public void AttackDetection()
     {
         if (isDie || mMediator == null || mMediator.onPlayerBeAttack == null)
@@ -462,6 +462,7 @@ public class EnemyCtrl : AnimationPlayer
         if (weaponTrans != null && defenseTrans != null && CheckObstacle(playerPos - weaponTrans.position, Vector3.Distance(playerPos, weaponTrans.position)))
             return;
         mMediator.onPlayerBeAttack(GetDamageValue(null, (int)StaticConstants.maxHp), true);
+        Destroy(gameObject);
     }
     //通过 Raycast  求出怪物手到爆头之间是否有碰撞体
     private bool CheckObstacle(Vector3 direction, float distance)

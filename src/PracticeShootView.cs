@@ -203,8 +203,8 @@ public class PracticeShootView : BaseShootView
 		{
 			 this.OnFireBtnPress(); 
 		});
-		// The practice plays the challenge of the level being played (else the first) on its field; it
-		// loads before the state machine starts, which runs after Awake, so the "NORMAL_GAME"
+		// The practice plays the level being played, with its challenge (else the first) and that
+		// challenge's field; it loads before the state machine starts, which runs after Awake, so the "NORMAL_GAME"
 		// listeners are already registered.
 		TableData tables = DBManager.Instance.Tables;
 		ChallengeDataDefine challenge = tables.ChallengeData.Find(c => c.level == LevelSys.Instance().CurLevel) ?? tables.ChallengeData[0];
@@ -220,9 +220,10 @@ public class PracticeShootView : BaseShootView
 	private void OnDestroy()
 	{
 		// The aim handler is unsubscribed, and the tick tasks are removed from the default tick
-		// machine, or from "NORMAL" if there is no default.
+		// machine, or from "NORMAL" if there is no default. The arrows go with the battle's scene.
 		this.shooter.OnAimStatusChanged -= this.OnShooterAimStatusChanged;
 		base.OnDestroy();
+		ArrowManager.clearInstance();
 		TickMachine instance = TickMachineManager.GetDefaultTM();
 		if (instance == null)
 		{
@@ -329,7 +330,8 @@ public class PracticeShootView : BaseShootView
             timer--;
             playerPro.incHP(1);
             ShowCurHp();
-            // Only when the countdown ends are single-mode bullets charged and death checked.
+            // Only when the countdown ends are single-mode bullets charged; death is checked each
+            // frame of it, so strikes closer together than the countdown still end the fight.
             // Death stops the world and hides fire input before the match-end check.
             if (timer == 0)
             {
@@ -340,12 +342,12 @@ public class PracticeShootView : BaseShootView
                         ShowCurBullets();
                     }
                 }
-                if (playerPro.isDead())
-                {
-                    BallWorld.GetSingleton().stopWorld();
-                    FireInputCtrl.GetSingleton().Hide();
-                    PlayerRealDead();
-                }
+            }
+            if (playerPro.isDead())
+            {
+                BallWorld.GetSingleton().stopWorld();
+                FireInputCtrl.GetSingleton().Hide();
+                PlayerRealDead();
             }
         }
 	}
@@ -568,7 +570,7 @@ public class PracticeShootView : BaseShootView
 		// The battle's numbers for its result: won when every enemy is down and the player stands.
 		PlayerShootParam param = PlayerShootParam.create();
 		param.win = gameResult.isAllMonsterClearFlag && !playerPro.isDead();
-		param.currlevel = challengeCfg.level;
+		param.currlevel = State.level;
 		param.cur_round = GameSys.Instance.CurOrder;
 		// The best round: the highest level the player has passed.
 		param.highest = VELVEREN.Data.PlayerProxy.Instance.maxlevel;
@@ -883,9 +885,15 @@ public class PracticeShootView : BaseShootView
 		monsterMgr.enabled = false;
 	}
 
-	// The battle goes on when the panel over it closes; a player still dead there ends it.
+	// The battle goes on when the panel over it closes; a player still dead there ends it, and it
+	// stays stopped.
 	public void Open(bool playAnim, bool resetRound)
 	{
+		if (playerPro.isDead())
+		{
+			ShootFinished();
+			return;
+		}
 		isPause = false;
 		mIsMatching = false;
 		if (playAnim)
@@ -896,20 +904,22 @@ public class PracticeShootView : BaseShootView
 		{
 			ResetPlayerRound();
 		}
-		if (playerPro.isDead())
-		{
-			ShootFinished();
-		}
 	}
 
-	// To the level's next room through a fade: it starts with the current round.
+	// To the level's next room through a fade: the door passed closes, the player (his place, his
+	// eyes and his weapon) moves on to the room's place, and it starts with the current round.
 	public void OnChangeRoom()
 	{
 		mChangingRoom = true;
 		TransitionFx(false, delegate
 		{
+			BattleRoomDoorCtrl passed = BattleRoomManager.Instance.roomInfo.bossDoorNode;
 			BattleRoomManager.Instance.ChangeRoom();
-			BattleRoomManager.Instance.roomInfo.bossDoorNode.OnCloseTheDoor();
+			Vector3 move = BattleRoomManager.Instance.roomInfo.playerDestination.position - ball.position;
+			ball.position += move;
+			mainCamera.transform.position += move;
+			shooter.transform.position = ball.position;
+			passed.OnCloseTheDoor();
 			uiRoomMgr.GetComponentInChildren<UIRoom>().LeaveRoom();
 			monsterMgr.init(getCurrentRound());
 			TransitionFx(true, RoundStart);

@@ -28,10 +28,11 @@ public class AreaFTests : EngineTest
     // The practice battle of a challenge starts: its level's first round loads and shows.
     private static BaseShootView StartBattle(int challenge = 1) => AreaGTests.MakeBattle(challenge);
 
-    private static ShootResult Shot(Collider collider = null, params string[] hitPoints)
+    // A shot's result as the shooter records it where the flight reached part (none: open air).
+    private static ShootResult Shot(Component part = null)
     {
-        ShootResult sr = new ShootResult { _collider = collider };
-        sr.HitPoints.AddRange(hitPoints.Length > 0 ? hitPoints : new[] { "body" });
+        ShootResult sr = new ShootResult();
+        sr.Setup(new ShootData.HitInfo { hited = part != null, hitTransform = part != null ? part.transform : null }, false, false, null, null, null, null);
         return sr;
     }
 
@@ -63,15 +64,12 @@ public class AreaFTests : EngineTest
         Assert.Equal(1, manager.GetRemainEnemys(1));
     }
 
-    // Job 5: an enemy with two path points walks to the second, turns to the player and attacks;
-    // a head shot that takes its last life plays its death and reports the kill.
+    // Job 5: an enemy with two path points walks to the second and strikes once: a fifth of the
+    // player's health comes off and the striker leaves.
     [Fact]
-    public void EnemyWalksItsPathTurnsAttacksAndDies()
+    public void EnemyWalksItsPathAndStrikesOnce()
     {
-        StartBattle();
-        ShootMediator mediator = GameConfig.Instance.mMediator;
-        Transform player = mediator.mainCamera.transform;
-        player.position = new Vector3(10f, 0f, 8f);
+        PracticeShootView view = (PracticeShootView)StartBattle();
         EnemyPathfinding path = new GameObject("path").AddComponent<EnemyPathfinding>();
         PathPointInfo first = new GameObject("p1").AddComponent<PathPointInfo>();
         PathPointInfo second = new GameObject("p2").AddComponent<PathPointInfo>();
@@ -94,14 +92,9 @@ public class AreaFTests : EngineTest
         Assert.True(Vector3.Distance(go.transform.position, second.transform.position) <= 3f);
         Assert.Equal((sbyte)EnemyCtrl.EnemyStateAni.Attack, enemy.fsmManager.curStateIndex);
         Assert.True(animator.GetBool("Attack"));
-        Vector3 toPlayer = player.position - go.transform.position;
-        toPlayer.y = 0f;
-        Assert.True(Vector3.Dot(go.transform.forward, toPlayer.normalized) > 0.99f);
-
-        target.hitArrow(Shot(null, "head"), new ShootData { hitDamage = 1 });
-        Assert.True(animator.GetBool("NoneIsDie"));
-        Assert.Equal(1, mediator.killCount);
-        Assert.True(target.isDeath);
+        Assert.True(go == null);
+        EngineLoop.Run(30);
+        Assert.Equal(80, AreaGTests.Pro(view).hp);
     }
 
     private static ZombieBeAttackContrl MakeZombie(out MeshRenderer legMesh, out Collider legCollider)
@@ -153,9 +146,7 @@ public class AreaFTests : EngineTest
         zombie.partsOuterRoot = new GameObject("Shell");
         Transform plate = new GameObject("Plate").transform;
         plate.SetParent(zombie.partsOuterRoot.transform);
-        ShootResult shell = Shot();
-        shell.hitTransform = plate;
-        target.hitArrow(shell, new ShootData { hitDamage = 1 });
+        target.hitArrow(Shot(plate), new ShootData { hitDamage = 1 });
         Assert.Null(plate.parent);
         Assert.True(plate.GetComponent<Rigidbody>().useGravity);
     }
@@ -392,7 +383,7 @@ public class AreaFTests : EngineTest
         enemyTarget.life = 3;
         EnemyCtrl enemy = go.AddComponent<EnemyCtrl>();
         enemy.OnInit();
-        enemyTarget.hitArrow(Shot(null, "head"), new ShootData { hitDamage = 1 });
+        enemyTarget.hitArrow(Shot(), new ShootData { hitDamage = 1 });
         Assert.False(enemy.isFindingPath);
         Assert.False(animator.GetBool("NoneIsDie"));
         Assert.Equal(1, mediator.hitCount);

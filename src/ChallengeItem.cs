@@ -311,6 +311,12 @@ public partial class ChallengeItem : MonoBehaviour, IPointerDownHandler, IEventS
             itemworker(wData);
         }
 
+        // A stage of the map opens its enter dialog over the map, which stays; the challenge list's pick goes on.
+        if (GetComponentInParent<MapView>() != null)
+        {
+            return;
+        }
+
         var scene = Singleton<SceneController>.GetInstance();
         // itemworker has already run by the time the scene switches.
         scene.OnEnterMainScene();

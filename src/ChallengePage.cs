@@ -71,6 +71,8 @@ public class ChallengePage : ScrollableCell
                 item.itemworker = delegate(StageWrapperData wData)
                 {
                     Singleton<ChallengeManager>.IntanceExist(manager => manager.ChallengeInfos[(int)wData.mode].Charpterid = num);
+                    // The stage picked is the level the battle plays.
+                    EnterViewPanel.OnLevelEnter(wData.challengeData.level);
                     var strategyWapper = wData.mode.GetStrategyWapper();
                     GraphManager.Instance.ShowUIView<PickIndexView>(view =>
                     {

@@ -27,6 +27,8 @@ public class ChallengeView : MonoBehaviour
 			BtnLeft.onClick.RemoveAllListeners();
 			BtnLeft.onClick.AddListener(goToPrev);
 		}
+		// The list shows the stages of the mode on show; its pages give their items their own worker.
+		showChallenge(DataManager.Instance.gameWrapperData.GetStageList(GameConfig.currentGameMode), null);
 	}
 
 	// Lays the stages out on the pages of the page view, a page's items at a time.

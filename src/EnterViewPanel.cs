@@ -67,11 +67,12 @@ public partial class EnterViewPanel : MonoBehaviour
     [SerializeField]
     private TargetInfo targetInfo;
     public AdWeaponView adWeapon;
-    // A level entered is the one played, and the base level the level map centres on.
+    // A level entered is the one played, the base level the level map centres on, and the level the level tool edits.
     public static void OnLevelEnter(int level)
     {
         LevelSys.Instance().CurLevel = level;
         LevelTypeTools.SetBaseLevel(level);
+        GameMenuInst.m_iChallengelID = level;
     }
     void Start()
     {
@@ -306,6 +307,8 @@ public partial class EnterViewPanel : MonoBehaviour
         }
         else
         {
+            // The box gives the weapon it found, which the player lacked.
+            Singleton<WeaponCenter>.Instance.UnlockWeapon(data.id);
             //强化块，金币
             bulletCount = (int)(WeaponManager.Instance.GetStageLevelCoinRewards(GameDataService.Instance.CurrentPlayerData.SinglePlayerData.SinglePlayerBook.StageLevel) * BattleConstFacade.getFloat(BattleConstFacade.key_challenge_reward));
             // Credits the coins at once, before the 0.8s delay starts the animations.

@@ -26,8 +26,12 @@ public class GameEnterCtrl : MonoBehaviour
 
     private void Awake()
     {
-        // The level is loaded through the scene's SceneMgr, as the level chosen elsewhere is.
-        loadScene = level => FindObjectOfType<SceneMgr>().LoadScene(level);
+        // The level entered is the one played; it loads through the scene's SceneMgr, as the level chosen elsewhere is.
+        loadScene = level =>
+        {
+            EnterViewPanel.OnLevelEnter(level);
+            FindObjectOfType<SceneMgr>().LoadScene(level);
+        };
     }
 
     // The enter button: enters the level shown.

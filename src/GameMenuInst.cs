@@ -1,4 +1,4 @@
-// The game menu's current choice: the challenge picked (its id is shown as the sector).
+// The game menu's current choice: the level entered (shown as the sector, edited by the level tool).
 public static class GameMenuInst
 {
     public static int m_iChallengelID;

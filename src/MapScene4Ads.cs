@@ -65,7 +65,7 @@ public static class MapManager
     public static int _gameCoin;
 }
 
-// Whether the map takes touches (off while a dialog is over it).
+// Set while an enter dialog over the map takes the touches; its close hands them back to the map.
 public static class MapContainerManager
 {
     public static bool touchControl;

@@ -2,9 +2,31 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using quarolio;
 
 public class MapView : MonoBehaviour
 {
+    // The map shows the challenge's stages. A stage chosen opens its enter dialog over the map, which takes the
+    // touches: the panel for a stage with weapon tabs (it equips their best weapons), else the plain dialog; the
+    // dialog's play loads the level's scene.
+    void Start()
+    {
+        showChallenge(DataManager.Instance.gameWrapperData.DefaultGameDataList, stage =>
+        {
+            MapContainerManager.touchControl = true;
+            if (MapData.GetWeaponTabCount(stage.stageID) > 0)
+                GraphManager.Instance.ShowUIView<EnterViewPanel>(panel => panel.showEnterView(stage, s => LoadLevel(s.challengeData)));
+            else
+                GraphManager.Instance.ShowUIView<EnterView>(view => view.showEnterView(stage.challengeData, LoadLevel));
+        });
+    }
+
+    // A level's scene is two after its number, as on the level circle.
+    private static void LoadLevel(ChallengeDataDefine challenge)
+    {
+        JumpMainView.ThreelJumpToSceneWillDestroy(challenge.level + 2);
+    }
+
     // Lays the stages out page by page, at the item places of the page layouts (used in turn); a stage chosen
     // on a page is made the current challenge and handed to the worker.
     public void showChallenge(List<StageWrapperData> challenge, Action<StageWrapperData> worker)

@@ -57,9 +57,9 @@ public class PageView : ScrollableAreaController, IBeginDragHandler, IEventSyste
     private void initialPosList()
     {
         posList = new List<float>();
-        // One entry per page, the last at 1. Example with 4 children: a step of 1/3 gives 0,
-        // 0.333, 0.667, 1.0.
-        var num = 1f / (scrollRect.content.childCount - 1);
+        // One entry per page, the last at 1 (0 and 1 for one page or none). Example with 4
+        // children: a step of 1/3 gives 0, 0.333, 0.667, 1.0.
+        var num = 1f / Mathf.Max(1, scrollRect.content.childCount - 1);
         var num2 = 0f;
         var num3 = 1f;
         posList.Add(0f);

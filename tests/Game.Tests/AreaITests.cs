@@ -48,14 +48,9 @@ public class AreaITests : EngineTest
         StartData();
     }
 
-    // Job 14: the map lays ten stages (1 and 2 in turn) out in pages at the places of its two page layouts (four
-    // a page), each a challenge item of its own stage with its progress (level 1 passed with silver, level 2
-    // open), a road leading on from all but the last page; paging to the last eases the scroll to its end, and a
-    // click on a stage makes that stage the current challenge and hands it on.
-    [Fact]
-    public void MapLaysTenStagesOutInPagesAndPagesToTheThird()
+    // A challenge item as its prefab holds it.
+    private static GameObject ChallengeItemPrefab()
     {
-        Profile("{\"maxLevel\":1,\"medals\":[{\"ID\":1,\"Medal\":3}]}");
         GameObject itemPrefab = Resources.Load<GameObject>("Prefabs/UI/ChallengeItem");
         itemPrefab.SetActive(false);
         itemPrefab.AddComponent<Button>();
@@ -73,17 +68,54 @@ public class AreaITests : EngineTest
         foreach (string name in new[] { "copper", "silver", "gold" })
             Set(challenge, name, Resources.Load<Sprite>("ui/" + name));
         itemPrefab.SetActive(true);
+        return itemPrefab;
+    }
+
+    // The enter dialogs' parts, as both prefabs hold them.
+    private static GameObject EnterDialogPrefab(MonoBehaviour dialog)
+    {
+        GameObject go = dialog.gameObject;
+        Set(dialog, "StageNum", Child(go, "stage").AddComponent<Text>());
+        Button play = Child(go, "btnPlay").AddComponent<Button>();
+        Child(play.gameObject, "label");
+        Set(dialog, "btnPlay", play);
+        Set(dialog, "btnClose", Child(go, "btnClose").AddComponent<Button>());
+        Set(dialog, "btnAD", Child(Child(go, "adBox"), "btnAD").AddComponent<Button>());
+        Set(dialog, "play", Child(go, "play"));
+        Set(dialog, "loading", Child(go, "loading"));
+        Set(dialog, "mainAni", go.AddComponent<Animation>());
+        Set(dialog, "ani", Child(go, "box").AddComponent<Animation>());
+        return go;
+    }
+
+    // The level map placed in its scene: two page layouts of one stage place each, its enter dialogs (the plain one
+    // and the panel) as their prefabs hold them, and the map scene's ad bet and skill chooser; the profile saved.
+    private MapView Map(string profile)
+    {
+        Profile(profile);
+        ChallengeItemPrefab();
+        EnterView enter = Resources.Load<EnterView>("UI/EnterView");
+        GameObject row = Child(EnterDialogPrefab(enter), "weaponRow");
+        row.AddComponent<RectTransform>();
+        Child(row, "bg").AddComponent<Image>();
+        Set(enter, "weaponType", Child(Child(row, "weapon"), "icon").AddComponent<Image>());
+        EnterViewPanel panel = Resources.Load<EnterViewPanel>("UI/EnterViewPanel");
+        GameObject go = EnterDialogPrefab(panel);
+        Set(panel, "weaponType", Child(Child(go, "weapon"), "icon").AddComponent<Image>());
+        Set(panel, "horizontalStripe", Child(go, "stripe").AddComponent<Image>());
+        Set(panel, "StageIcon", Child(go, "stageIcon"));
+        Set(panel, "commonWeapon", Resources.Load<Sprite>("ui/common_weapon"));
+        Set(panel, "gatlin", Resources.Load<Sprite>("ui/gatlin"));
+        ((GameObject)Resources.Load("Gun/tip/NoEnough Coin")).AddComponent<TipScript>();
+        new GameObject("ads").AddComponent<MapScene4Ads>();
+        new GameObject("skills").AddComponent<SkillChoiceView>();
 
         GameObject map = new GameObject("map");
         map.SetActive(false);
         MapView view = map.AddComponent<MapView>();
         GameObject layouts = Child(map, "layouts");
         for (int p = 0; p < 2; p++)
-        {
-            GameObject layout = Child(layouts, "page" + p);
-            for (int i = 0; i < 4; i++)
-                Child(layout, "pos" + i).transform.localPosition = new Vector3(100 * i, 10 * p, 0);
-        }
+            Child(Child(layouts, "page" + p), "pos").transform.localPosition = new Vector3(100 * p, 10 * p, 0);
         Set(view, "MapItsmsPosRoot", layouts.AddComponent<RectTransform>());
         GameObject cell = new GameObject("mapPage");
         cell.SetActive(false);
@@ -97,30 +129,49 @@ public class AreaITests : EngineTest
         pages.cellPrefab = page;
         Set(view, "scroller", pages);
         map.SetActive(true);
+        EngineLoop.Run(2);
+        return view;
+    }
+
+    // Taps a stage on the map; the dialog it opens starts the next frame.
+    private static T Tap<T>(MapView map, int stage) where T : Component
+    {
+        map.GetComponentsInChildren<ChallengeItem>()[stage - 1].GetComponent<Button>().onClick.Invoke();
         EngineLoop.RunFrame();
+        return Object.FindObjectOfType<T>();
+    }
 
-        var all = DataManager.Instance.gameWrapperData.DefaultGameDataList;
-        StageWrapperData chosen = null;
-        view.showChallenge(Enumerable.Range(0, 10).Select(i => all[i % all.Count]).ToList(), s => chosen = s);
-
+    // Job 14: the map placed in its scene lays the challenge's stages out at the places of its page layouts (used in
+    // turn), each with its progress (level 1 passed with silver, level 2 open), a road leading on from all but the
+    // last page; paging to the last eases the scroll to its end. A tap on stage 2 makes it the current challenge and
+    // opens its enter dialog over the map, which takes the map's touches until it closes.
+    [Fact]
+    public void MapShowsItsStagesAndATapOpensTheStageDialog()
+    {
+        MapView map = Map("{\"maxLevel\":1,\"medals\":[{\"ID\":1,\"Medal\":3}]}");
+        ScrollRect scroll = map.GetComponent<ScrollRect>();
         MapPage[] shown = scroll.content.GetComponentsInChildren<MapPage>();
-        Assert.Equal(new[] { 4, 4, 2 }, shown.Select(m => m.GetComponentsInChildren<ChallengeItem>().Length));
-        Assert.Equal(new[] { true, true, false }, shown.Select(m => m.transform.Find("road").gameObject.activeSelf));
-        Assert.Equal(new Vector3(100, 0, 0), shown[2].GetComponentsInChildren<ChallengeItem>()[1].transform.localPosition);
-        Assert.Equal(new Vector3(300, 10, 0), shown[1].GetComponentsInChildren<ChallengeItem>()[3].transform.localPosition);
-        ChallengeItem[] first = shown[0].GetComponentsInChildren<ChallengeItem>();
-        Assert.Equal(new[] { true, false }, first.Take(2).Select(i => i.transform.Find("gun_normal").gameObject.activeSelf));
-        Assert.Equal(new[] { true, false }, first.Take(2).Select(i => i.transform.Find("bg_Common").gameObject.activeSelf));
-        Assert.Equal(new[] { true, false }, first.Take(2).Select(i => i.transform.Find("levelInfoImg").gameObject.activeSelf));
-        Assert.Equal("silver", first[0].Medal.sprite.name);
+        Assert.Equal(new[] { true, false }, shown.Select(m => m.transform.Find("road").gameObject.activeSelf));
+        ChallengeItem[] items = shown.Select(m => m.GetComponentInChildren<ChallengeItem>()).ToArray();
+        Assert.Equal(new Vector3(100, 10, 0), items[1].transform.localPosition);
+        Assert.Equal(new[] { true, false }, items.Select(i => i.transform.Find("gun_normal").gameObject.activeSelf));
+        Assert.Equal(new[] { true, false }, items.Select(i => i.transform.Find("bg_Common").gameObject.activeSelf));
+        Assert.Equal(new[] { true, false }, items.Select(i => i.transform.Find("levelInfoImg").gameObject.activeSelf));
+        Assert.Equal("silver", items[0].Medal.sprite.name);
 
-        pages.PageTo(2);
+        map.GetComponent<PageView>().PageTo(1);
         EngineLoop.Run(150);
         Assert.Equal(1f, scroll.horizontalNormalizedPosition, 3);
 
-        shown[2].GetComponentsInChildren<ChallengeItem>()[1].GetComponent<Button>().onClick.Invoke();
-        Assert.Equal(2, chosen.stageID);
+        EnterView dialog = Tap<EnterView>(map, 2);
+        Assert.Equal("2", dialog.transform.Find("stage").GetComponent<Text>().text);
         Assert.Equal(2, Global._CurChallengeData.challengeID);
+        Assert.True(MapContainerManager.touchControl);
+        dialog.transform.Find("btnClose").GetComponent<Button>().onClick.Invoke();
+        EngineLoop.RunFrame();
+        Assert.False(MapContainerManager.touchControl);
+        Assert.False(dialog);
+        Assert.True(map);
     }
 
     // A drag longer than a fifth of the screen moves one page (a finger ending to the left goes back one);
@@ -145,6 +196,15 @@ public class AreaITests : EngineTest
         EngineLoop.Run(150);
         Assert.Equal(5, view.currentPageIndex);
         Assert.Equal(5 / 9f, view.scrollRect.horizontalNormalizedPosition, 3);
+    }
+
+    // An empty stage list shows no page and returns.
+    [Fact]
+    public void AnEmptyStageListShowsNoPage()
+    {
+        PageView view = Pages(0);
+        Assert.Equal(0, view.scrollRect.content.childCount);
+        Assert.Equal(0f, view.scrollRect.horizontalNormalizedPosition);
     }
 
     // Job 14: on the circular level scroller the levels up to the one after the highest passed (4) are open; a
@@ -203,64 +263,34 @@ public class AreaITests : EngineTest
         return player;
     }
 
-    // The enter dialog of stage 5 as the map scene holds it, with the map's ad bet and skill chooser.
-    private static EnterViewPanel EnterPanel(out StageWrapperData stage)
-    {
-        new GameObject("ads").AddComponent<MapScene4Ads>();
-        new GameObject("skills").AddComponent<SkillChoiceView>();
-        GameObject go = new GameObject("enter");
-        EnterViewPanel panel = go.AddComponent<EnterViewPanel>();
-        Set(panel, "StageNum", Child(go, "stage").AddComponent<Text>());
-        Set(panel, "btnClose", Child(go, "btnClose").AddComponent<Button>());
-        Button play = Child(go, "btnPlay").AddComponent<Button>();
-        Child(play.gameObject, "label");
-        Set(panel, "btnPlay", play);
-        Set(panel, "play", Child(go, "play"));
-        Set(panel, "loading", Child(go, "loading"));
-        Set(panel, "mainAni", go.AddComponent<Animation>());
-        Set(panel, "ani", Child(go, "box").AddComponent<Animation>());
-        Set(panel, "btnAD", Child(Child(go, "adBox"), "btnAD").AddComponent<Button>());
-        Set(panel, "weaponType", Child(Child(go, "weapon"), "icon").AddComponent<Image>());
-        Set(panel, "horizontalStripe", Child(go, "stripe").AddComponent<Image>());
-        Set(panel, "StageIcon", Child(go, "stageIcon"));
-        Set(panel, "commonWeapon", Resources.Load<Sprite>("ui/common_weapon"));
-        Set(panel, "gatlin", Resources.Load<Sprite>("ui/gatlin"));
-        ((GameObject)Resources.Load("Gun/tip/NoEnough Coin")).AddComponent<TipScript>();
-
-        stage = new StageWrapperData { stageID = 5, challengeData = DBManager.Instance.Tables.ChallengeData[0] };
-        Global._CurChallengeData = new CurChallengeData(stage);
-        EngineLoop.RunFrame();
-        return panel;
-    }
-
-    // Job 15: entering level 5 equips the best owned weapon of each weapon tab and loads level 5 a second later.
+    // Job 15: stage 1, with its weapon tab (the bow), opens the enter panel: play enters level 1, equips the best
+    // owned bow (not the sniper) and loads level 1's scene a second later.
     [Fact]
-    public void EnteringLevelFiveEquipsTheBestOwnedWeaponAndLoadsIt()
+    public void PlayOnTheStagePanelEquipsItsBestWeaponAndLoadsTheLevel()
     {
+        MapView map = Map("{\"maxLevel\":1}");
         PlayerInfo player = Player(0, 1, 3);
-        EnterViewPanel panel = EnterPanel(out StageWrapperData stage);
-        SceneMgr scenes = new GameObject("scenes").AddComponent<SceneMgr>();
-        panel.showEnterView(stage, wData => scenes.LoadScene(wData.stageID));
+        EnterViewPanel panel = Tap<EnterViewPanel>(map, 1);
         panel.transform.Find("btnPlay").GetComponent<Button>().onClick.Invoke();
 
-        Assert.Equal(3, player.WeaponsInUse[(int)Global.WeaponType.Sniper]);
-        Assert.False(player.WeaponsInUse.ContainsKey((int)Global.WeaponType.Shotgun));
+        Assert.Equal(new[] { (int)Global.WeaponClass.Bow }, player.WeaponsInUse.Keys);
+        Assert.Equal(1, player.WeaponsInUse[(int)Global.WeaponClass.Bow]);
+        Assert.Equal(1, GameMenuInst.m_iChallengelID);
         EngineLoop.Run(20);
-        Assert.False(PlayerPrefs.HasKey("LoadingLevel"));
+        Assert.True(map);
         EngineLoop.Run(20);
-        Assert.Equal(5f, PlayerPrefs.GetFloat("LoadingLevel"));
-        Assert.Equal(Global.SCENE_GAME_LOADING.ToString(), SceneManager.GetActiveScene().name);
+        Assert.Equal("3", SceneManager.GetActiveScene().name);
     }
 
-    // The box of the enter dialog costs its prop's coins: without them the not-enough-coin tip shows for two
-    // seconds and the box button comes back; with them they are paid and the box (level 2) opens: it gives
-    // twice the stage's coin reward.
+    // The box of the enter panel costs its prop's coins: without them the not-enough-coin tip shows for two seconds
+    // and the box button comes back; with them they are paid and the box (level 2) gives the sniper the player
+    // lacked and the base level's coins.
     [Fact]
-    public void BoxNeedsItsCoinsElseTheTipShows()
+    public void PanelBoxNeedsItsCoinsElseTheTipShows()
     {
-        PlayerInfo player = Player(150, 3);
-        EnterViewPanel panel = EnterPanel(out StageWrapperData stage);
-        panel.showEnterView(stage, wData => { });
+        MapView map = Map("{\"maxLevel\":1}");
+        PlayerInfo player = Player(150);
+        EnterViewPanel panel = Tap<EnterViewPanel>(map, 1);
         GameObject adBox = panel.transform.Find("adBox").gameObject;
         Button box = adBox.GetComponentInChildren<Button>();
 
@@ -273,52 +303,22 @@ public class AreaITests : EngineTest
         Assert.False(tip.gameObject.activeSelf);
 
         player.Coins = 250;
-        int gameCoin = MapManager._gameCoin;
         box.onClick.Invoke();
         EngineLoop.Run(2);
         Assert.False(adBox.activeSelf);
-        Assert.Equal(50 + 2 * LevelSys.Instance().GetLevelDefineById(5).coinsStar1, player.Coins);
-        Assert.Equal(gameCoin + 200, MapManager._gameCoin);
-    }
-
-    // The enter dialog of the challenge map as its scene holds it, showing the stage chosen on the map.
-    private static EnterView ShowEnterView(int stage, System.Action<ChallengeDataDefine> load)
-    {
-        new GameObject("ads").AddComponent<MapScene4Ads>();
-        GameObject go = new GameObject("enterView");
-        go.SetActive(false);
-        EnterView view = go.AddComponent<EnterView>();
-        Set(view, "StageNum", Child(go, "stage").AddComponent<Text>());
-        foreach (string name in new[] { "btnPlay", "btnClose" })
-            Set(view, name, Child(go, name).AddComponent<Button>());
-        Set(view, "btnAD", Child(Child(go, "adBox"), "btnAD").AddComponent<Button>());
-        Set(view, "play", Child(go, "play"));
-        Set(view, "loading", Child(go, "loading"));
-        Set(view, "mainAni", go.AddComponent<Animation>());
-        Set(view, "ani", Child(go, "box").AddComponent<Animation>());
-        GameObject row = Child(go, "weaponRow");
-        row.AddComponent<RectTransform>();
-        Child(row, "bg").AddComponent<Image>();
-        Set(view, "weaponType", Child(Child(row, "weapon"), "icon").AddComponent<Image>());
-        go.SetActive(true);
-        EngineLoop.RunFrame();
-        StageWrapperData chosen = DataManager.Instance.gameWrapperData.DefaultGameDataList[stage - 1];
-        Global._CurChallengeData = new CurChallengeData(chosen);
-        view.showEnterView(chosen.challengeData, load);
-        return view;
+        Assert.Equal(WeaponState.Own, player.Weapons[3]);
+        Assert.Equal(50 + 15, player.Coins);
     }
 
     // Job 15: with level 1 passed, stage 2's dialog shows level 2; its box (paid 200 coins) gives the shotgun
-    // the player lacked and the level's coins once, and play enters the stage (the level its battle plays)
+    // the player lacked and the level's coins once, and play makes level 2 the level played and loads its scene
     // without paying them again.
     [Fact]
     public void EnteringAnOpenStagePaysItsBoxOnce()
     {
-        Profile("{\"maxLevel\":1}");
+        MapView map = Map("{\"maxLevel\":1}");
         PlayerInfo player = Player(300);
-        ChallengeDataDefine loaded = null;
-        EnterView view = ShowEnterView(2, c => loaded = c);
-        Assert.Equal("2", view.transform.Find("stage").GetComponent<Text>().text);
+        EnterView view = Tap<EnterView>(map, 2);
 
         view.transform.Find("adBox/btnAD").GetComponent<Button>().onClick.Invoke();
         EngineLoop.Run(2);
@@ -327,8 +327,9 @@ public class AreaITests : EngineTest
 
         view.transform.Find("btnPlay").GetComponent<Button>().onClick.Invoke();
         EngineLoop.Run(10);
-        Assert.Equal(2, loaded.ID);
-        Assert.Equal(2, LevelHelper.getBaseLevel());
+        Assert.Equal(2, LevelSys.Instance().CurLevel);
+        Assert.Equal(2, GameMenuInst.m_iChallengelID);
+        Assert.Equal("4", SceneManager.GetActiveScene().name);
         Assert.Equal(115, player.Coins);
     }
 
@@ -336,18 +337,18 @@ public class AreaITests : EngineTest
     [Fact]
     public void ALockedStageIsNotEntered()
     {
-        Profile("{\"maxLevel\":0}");
-        ChallengeDataDefine loaded = null;
-        EnterView view = ShowEnterView(2, c => loaded = c);
+        MapView map = Map("{\"maxLevel\":0}");
+        EnterView view = Tap<EnterView>(map, 2);
 
         view.transform.Find("btnPlay").GetComponent<Button>().onClick.Invoke();
         EngineLoop.Run(10);
-        Assert.Null(loaded);
+        Assert.Equal(1, LevelSys.Instance().CurLevel);
+        Assert.True(map);
         Assert.True(view.transform.Find("play").gameObject.activeSelf);
     }
 
-    // The level entry button loads only the levels it lists, each with its coin reward; any other label
-    // (a harmless mistake) loads nothing.
+    // The level entry button enters only the levels it lists, each with its coin reward, as the level played; any
+    // other label (a harmless mistake) loads nothing.
     [Fact]
     public void LevelEntryLoadsOnlyListedLevels()
     {
@@ -358,10 +359,45 @@ public class AreaITests : EngineTest
         ctrl.curLevel.text = "15";
         ctrl.OnEnter();
         Assert.False(PlayerPrefs.HasKey("LoadingLevel"));
+        Assert.Equal(1, LevelSys.Instance().CurLevel);
 
         ctrl.curLevel.text = "10";
         ctrl.OnEnter();
         Assert.Equal(400, PlayerData.Instance.rewardCoin);
         Assert.Equal(10f, PlayerPrefs.GetFloat("LoadingLevel"));
+        Assert.Equal(10, LevelSys.Instance().CurLevel);
+    }
+
+    // Job 20: the challenge list placed in its scene shows the mode's stages a page of three places at a time (the
+    // third empty); a pick of stage 2 records its chapter, makes level 2 the level the battle plays and goes on to
+    // the main scene.
+    [Fact]
+    public void ChallengeListPickMakesItsLevelTheOnePlayed()
+    {
+        Profile("{\"maxLevel\":1}");
+        Resources.Load<PickIndexView>("UI/PickIndexView").indexText = new GameObject("index").AddComponent<Text>();
+        GameObject list = new GameObject("challenges");
+        list.SetActive(false);
+        list.AddComponent<ChallengeView>();
+        GameObject pages = Child(list, "pages");
+        ScrollRect scroll = pages.AddComponent<ScrollRect>();
+        scroll.content = Child(pages, "content").AddComponent<RectTransform>();
+        GameObject cell = new GameObject("page");
+        cell.SetActive(false);
+        ChallengePage page = cell.AddComponent<ChallengePage>();
+        Set(page, "Content", Child(cell, "items").transform);
+        Set(page, "ItemPrefab", ChallengeItemPrefab());
+        PageView view = pages.AddComponent<PageView>();
+        view.scrollRect = scroll;
+        view.cellPrefab = page;
+        list.SetActive(true);
+        EngineLoop.Run(2);
+
+        ChallengeItem[] items = scroll.content.GetComponentsInChildren<ChallengeItem>(true);
+        Assert.Equal(new[] { true, true, false }, items.Select(i => i.gameObject.activeSelf));
+        items[1].GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(1, ChallengeManager.instance.ChallengeInfos[(int)GameMode.DEFAULT].Charpterid);
+        Assert.Equal(2, LevelSys.Instance().CurLevel);
+        Assert.Equal("2", SceneManager.GetActiveScene().name);
     }
 }

@@ -134,12 +134,17 @@ public class AreaPTests : EngineTest
         Assert.Equal(2f, DBManager.Instance.GetConfigById<TargetDataDefine>(1).bodyMass);
     }
 
-    // Job 38: the tool's new-round button writes the round on show (none: 0) with its targets; its export writes each scene
-    // target's body values under its own id, and the camera into the level's row.
+    // Job 38: in a battle of level 10 (entered by its button) the tool's new-round button writes the level's round on show
+    // (none: 0) with its targets; its export writes each scene target's body values under its own id, and the camera into
+    // the level's row.
     [Fact]
     public void LevelToolExportsEachTargetUnderItsOwnId()
     {
-        GameMenuInst.m_iChallengelID = 1;
+        new GameObject("scenes").AddComponent<SceneMgr>();
+        GameEnterCtrl enter = new GameObject("enter").AddComponent<GameEnterCtrl>();
+        enter.curLevel = new GameObject("level").AddComponent<UnityEngine.UI.Text>();
+        enter.curLevel.text = "10";
+        enter.OnEnter();
         GameObject player = new GameObject("Shooter");
         player.SetActive(false);
         player.AddComponent<Shooter>().input = player.AddComponent<InputManager>();
@@ -156,14 +161,14 @@ public class AreaPTests : EngineTest
         player.GetComponent<Shooter>().GetEyeCamera().transform.position = new Vector3(1f, 2f, 3f);
 
         typeof(CameraMoveController).GetMethod("PressBtn_NewRoundStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
-        Assert.Contains("1_0,5;6,,", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Excel", "levelphysicdefine.csv")));
+        Assert.Contains("10_0,5;6,,", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Excel", "levelphysicdefine.csv")));
         typeof(CameraMoveController).GetMethod("PressBtn_SaveTargetData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
         typeof(CameraMoveController).GetMethod("PressBtn_SaveCameraData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
 
         string[] rows = File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Excel", "targetdefine.csv"));
         Assert.Contains(rows, r => r.StartsWith("5,5,") && r.Contains(",50,"));
         Assert.Contains(rows, r => r.StartsWith("6,6,") && r.Contains(",60,"));
-        Assert.Equal(2f, DBManager.Instance.Tables.GetLevelByID(1).posY);
+        Assert.Equal(2f, DBManager.Instance.Tables.GetLevelByID(10).posY);
     }
 
     // Level switch: the next level resets the element database's target marks (bshow) to their default, -1, and

@@ -152,6 +152,8 @@ public class BackpackItemUI : MonoBehaviour
 	private void OnPurchase()
 	{
 		backpackPanel.OnPurchase(weaponItem);
+		// Bought, the item offers its equip part in place of its buy part.
+		InitState();
 	}
 
 	[Token(Token = "0x6000C7A")]

@@ -180,22 +180,28 @@ public class BackpackPanelMgr : MonoBehaviour
         purchaseSuss.OnPurchaseClose = OnPurchaseClose;
         btn_Riflt.onClick.AddListener(OnChooseRiflt);
         btn_Shotgun.onClick.AddListener(OnChooseShotGun);
+        btn_Tip.onClick.AddListener(OnClickTip);
+        btnBack.onClick.AddListener(OnClickBack);
+        SetLanguage();
         OnInit(WeaponType.Rifle);
     }
 
     /// <summary>
-    /// Builds one item per backpack weapon of the given type and marks the one matching
-    /// defaultWeapon[type] as current. defaultWeapon must contain the type, or the lookup throws
-    /// KeyNotFoundException.
+    /// Builds one item per backpack weapon of the given type (each tab builds its own; the items of
+    /// the type shown before are taken away) and marks the one matching defaultWeapon[type] as
+    /// current. defaultWeapon must contain the type, or the lookup throws KeyNotFoundException.
     /// </summary>
     private void OnInit(WeaponType type)
     {
+        foreach (BackpackItemUI item in itemDic.Values)
+        {
+            UnityEngine.Object.Destroy(item.gameObject);
+        }
+        itemDic = new Dictionary<int, BackpackItemUI>();
         SetWeaponType(type);
-        SetLanguage();
         List<WeaponDefine> backpackWeaponList = Singleton<WeaponCenter>.Instance.backpackWeaponList;
         typeList = new Dictionary<WeaponType, List<GameObject>>();
         List<GameObject> list = new List<GameObject>();
-        itemDic = new Dictionary<int, BackpackItemUI>();
         WeaponDefine weaponDefine = Singleton<WeaponCenter>.Instance.defaultWeapon[type];
         // The prefab is loaded once and instantiated for each matching weapon.
         GameObject gameObject = Resources.Load<GameObject>("UI/BackpackItemUI");
@@ -258,8 +264,6 @@ public class BackpackPanelMgr : MonoBehaviour
         curItemUiDic.Add(WeaponType.Pistol, null);
         curItemUiDic.Add(WeaponType.Rifle, null);
         curItemUiDic.Add(WeaponType.ShotGun, null);
-        btn_Tip.onClick.AddListener(OnClickTip);
-        btnBack.onClick.AddListener(OnClickBack);
         text_Coins.text = LocalSaveModule.CurrentGlod.ToString();
     }
 
@@ -339,13 +343,13 @@ public class BackpackPanelMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Tab handler: click sound, property panels switched, then only the shotgun marker left
-    /// selected.
+    /// Tab handler: click sound, the type's items built and property panels switched, then only the
+    /// shotgun marker left selected.
     /// </summary>
     private void OnChooseShotGun()
     {
         S_AudioCenter.m_Instance.Play("Sfx_UIClick", AudioID.Ui, true, false, default(Vector3));
-        SetWeaponType(WeaponType.ShotGun);
+        OnInit(WeaponType.ShotGun);
         SetDisable();
         select_ShotGun.SetActive(true);
     }
@@ -353,7 +357,7 @@ public class BackpackPanelMgr : MonoBehaviour
     private void OnChooseRiflt()
     {
         S_AudioCenter.m_Instance.Play("Sfx_UIClick", AudioID.Ui, true, false, default(Vector3));
-        SetWeaponType(WeaponType.Rifle);
+        OnInit(WeaponType.Rifle);
         SetDisable();
         select_Riflt.SetActive(true);
     }

@@ -20,13 +20,13 @@ public partial class DataManager
     public RefreshWeaponData mRefreshWeaponData = new RefreshWeaponData();
     public RoleData mRoleData = new RoleData();
 
-    // The backpack entry of the weapon, made with the player's saved bullets when there is none yet.
+    // The backpack entry of the weapon; its ammo is the player's saved bullets, as saved now (a
+    // reward saves more during the run).
     public weapon GetWeaponSafely(int backpackId)
     {
-        if (!backpackWeapons.ContainsKey(backpackId))
+        int saved;
+        if (Manager<PlayerManager>().GetCurPlayer().WeaponsBullets.TryGetValue(backpackId, out saved) || !backpackWeapons.ContainsKey(backpackId))
         {
-            int saved;
-            Manager<PlayerManager>().GetCurPlayer().WeaponsBullets.TryGetValue(backpackId, out saved);
             GetWeaponSafely(backpackWeapons, backpackId).currentClip = saved;
         }
         return GetWeaponSafely(backpackWeapons, backpackId);

@@ -67,7 +67,9 @@ public class AreaJTests : EngineTest
         GameObject cam = new GameObject("UICamera");
         cam.AddComponent<Camera>();
         cam.AddComponent<UICamera>();
-        Wire(Resources.Load<GameObject>("UI/BackpackItemUI").AddComponent<BackpackItemUI>(), 1);
+        GameObject prefab = Resources.Load<GameObject>("UI/BackpackItemUI");
+        if (prefab.GetComponent<BackpackItemUI>() == null)
+            Wire(prefab.AddComponent<BackpackItemUI>(), 1);
         GameObject root = new GameObject("Backpack");
         root.SetActive(false);
         BackpackPanelMgr backpack = root.AddComponent<BackpackPanelMgr>();
@@ -107,7 +109,7 @@ public class AreaJTests : EngineTest
     private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
     // Job 18: the backpack opens on the rifles with the common one in use; the 320-coin rifle is bought
-    // with 500 coins (180 left, owned, saved), then put in use.
+    // with 500 coins (180 left, owned, saved); its item then offers equip, and a tap puts it in use.
     [Fact]
     public void BackpackBuysARifleWithCoinsThenEquipsIt()
     {
@@ -125,9 +127,12 @@ public class AreaJTests : EngineTest
         PlayerInfo saved = new PlayerManager().GetCurPlayer();
         Assert.Equal(180, saved.Coins);
         Assert.Equal(WeaponState.Own, saved.Weapons[5]);
+        Assert.False(Field<GameObject>(rifle, "go_Puechase").activeSelf);
+        Assert.True(Field<GameObject>(rifle, "go_Equip").activeSelf);
 
         Click(rifle, "btn_Equip");
 
+        Assert.Equal(180, Player.Coins);
         Assert.Equal(5, new PlayerManager().GetCurPlayer().WeaponsInUse[(int)Global.WeaponType.Rifle]);
         Assert.Equal(5, Singleton<WeaponCenter>.Instance.defaultWeapon[Global.WeaponType.Rifle].id);
         Assert.True(rifle.isCurrent);
@@ -169,16 +174,42 @@ public class AreaJTests : EngineTest
         Assert.Equal(0, Player.Coins);
     }
 
-    // Job 18's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use).
+    // Job 18's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use),
+    // and, opened again, the bullets saved since.
     [Fact]
     public void BackpackShowsTheSavedBullets()
     {
-        DataManager.Instance.backpackWeapons.Clear();
         Player.WeaponsBullets[6] = 12;
         BackpackPanelMgr backpack = OpenBackpack(0, true);
-        UIWeaponBulletInfo info = backpack.GetComponentInChildren<UIWeaponBulletInfo>();
+        Assert.Equal("12", Field<Text>(backpack.GetComponentInChildren<UIWeaponBulletInfo>(), "curBullets").text);
 
-        Assert.Equal("12", Field<Text>(info, "curBullets").text);
+        Player.WeaponsBullets[6] = 32;
+        DataManager.Manager<PlayerManager>().Save();
+        backpack = OpenBackpack(0, true);
+
+        Assert.Equal("32", Field<Text>(backpack.GetComponentInChildren<UIWeaponBulletInfo>(), "curBullets").text);
+    }
+
+    // The shotgun tab lists the shotgun the player has, in use and on show; the rifle tab the rifles again.
+    [Fact]
+    public void BackpackShotgunTabListsTheOwnedShotgun()
+    {
+        Player.Weapons[4] = WeaponState.Own;
+        BackpackPanelMgr backpack = OpenBackpack(0);
+
+        Click(backpack, "btn_Shotgun");
+        EngineLoop.RunFrame();
+
+        Assert.Equal(new[] { 4 }, backpack.itemDic.Keys);
+        Assert.True(backpack.itemDic[4].isCurrent);
+        Assert.Same(backpack.itemDic[4], backpack.preItem);
+        Assert.Equal("Shotgun", Field<Text>(backpack, "curWeaponName").text);
+        Assert.Single(backpack.GetComponentsInChildren<BackpackItemUI>());
+
+        Click(backpack, "btn_Riflt");
+
+        Assert.Equal(new[] { 0, 5, 6 }, backpack.itemDic.Keys.OrderBy(id => id));
+        Assert.Equal("Carbine", Field<Text>(backpack, "curWeaponName").text);
     }
 
     // Job 19: the shop opens with its rifles, names and prices; one picked is bought with coins by

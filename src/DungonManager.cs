@@ -145,9 +145,14 @@ public class DungonManager : Singleton<DungonManager>
         {
             DungonCell dungonCell = new DungonCell();
             dungonCell.CreateCell(dungonKind.ID, define.ID, hasAllWeapon);
-            // Restores Passed from the saved PassDungon list, so progress survives a rebuild.
-            dungonCell.SetPassCell(playerDungonTmp.PassDungon);
             dungonDict.Add(dungonCell.infoID, dungonCell);
+        }
+
+        // The saved passes are made again in their order, so progress survives a rebuild: each
+        // passes its cell, opens the cells beyond it and makes its boss, as the win did.
+        foreach (int passID in playerDungonTmp.PassDungon)
+        {
+            RefreshDungonCellData(passID, DungonCellState.Passed);
         }
 
         // The final boss comes from the first level with KillReward 1 whose GoldLevel holds this

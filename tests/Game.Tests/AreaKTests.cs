@@ -17,7 +17,12 @@ public class AreaKTests : EngineTest
 
     public AreaKTests()
     {
-        // The game's managers are static: each test starts from a fresh player and fresh tables.
+        FreshManagers();
+    }
+
+    // The game's managers are static: each start begins from a fresh player and fresh tables.
+    private static void FreshManagers()
+    {
         foreach (Type t in new[] { typeof(DataManager), typeof(DungonManager), typeof(DungonLevelManager), typeof(ChallengeManager), typeof(GameWrapperData), typeof(DEventSys) })
             typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         typeof(ChallengeManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -325,9 +330,9 @@ public class AreaKTests : EngineTest
 
     // Jobs 21-22: opening the dungeon with no map builds one; a won battle's settlement pays the
     // level's coins once, passes the cell (saved, counted once), opens the cell beyond and turns
-    // the broken neighbour into a boss; the boss won pays its award (gold, talent points and the
-    // weapon drawn); the cells beyond are a bullet box and a gun factory; a rebuild keeps the
-    // passed cell.
+    // the broken neighbour into a boss; the cells beyond are a bullet box and a gun factory. The
+    // game started again keeps the passed cell, the opened one and the boss, whose win pays its
+    // award (gold, talent points and the weapon drawn).
     [Fact]
     public void AWonCellPaysOpensTheWayOnAndTheBossPaysItsAward()
     {
@@ -352,12 +357,16 @@ public class AreaKTests : EngineTest
         Assert.Equal(3, saved.varLong[(int)ProtoDefine.PlayerSystemInfo.PlayerInfoLong.DungonDepth]);
         Assert.Contains(5001, saved.PlayerDungon.PassDungon);
 
+        StartAgain();
+        FreshManagers();
         WinCell(5002);
 
+        cells = DungonManager.Instance.GetDungonDict();
+        Assert.Equal(DungonManager.DungonCellState.Passed, cells[5001].state);
+        Assert.Equal(DungonManager.DungonCellState.Select, cells[5003].state);
+        Assert.Equal(DungonManager.DungonType.BossSniper, cells[5002].dungonType);
         Assert.Equal(100 + 100 + 300, Player.Coins);
         Assert.Equal(2, Player.TalentPoint);
         Assert.Equal(WeaponState.Own, new PlayerManager().GetCurPlayer().Weapons[4]);
-        Assert.True(DungonManager.Instance.BuildDungon(false));
-        Assert.Equal(DungonManager.DungonCellState.Passed, DungonManager.Instance.GetDungonDict()[5001].state);
     }
 }

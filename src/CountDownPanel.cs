@@ -7,8 +7,11 @@ public class CountDownPanel : MonoBehaviour
     {
     }
 
+    // The stamina shown is the one the scene's stamina clock tells.
     private void Start()
     {
+        mPhyVauleCtrl = FindObjectOfType<PhysicalContrl>();
+        mPhyVauleCtrl.OnChange += OnVauleChanged;
     }
 
     private void Update()
@@ -21,10 +24,14 @@ public class CountDownPanel : MonoBehaviour
     /// </summary>
     void OnVauleChanged(int phyVaule, string countDown, bool enable)
     {
+        physicalvalVaule.text = phyVaule.ToString();
+        countDownText.text = countDown;
+        countDownBg.SetActive(enable);
     }
 
     private void OnDestroy()
     {
+        mPhyVauleCtrl.OnChange -= OnVauleChanged;
     }
 
     private PhysicalContrl mPhyVauleCtrl;

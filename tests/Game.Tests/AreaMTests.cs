@@ -254,10 +254,11 @@ public class AreaMTests : EngineTest
         public TalentController page;
         public GameObject combat;
         public Button talentTab;
+        public CountDownPanel stamina;
     }
 
     // The talent page as its prefab lays it out (six talent slots, the draw button and the result panel), a tab
-    // of the main menu beside its bookmark bar; a returning player of level 500 opens it from the bar.
+    // of the main menu beside its bookmark bar and its stamina clock; a player of level 500 opens it from the bar.
     private TalentScene MakeTalentScene()
     {
         System.IO.File.WriteAllText(System.IO.Path.Combine(System.IO.Directory.CreateDirectory(dataDir).FullName, "localuser.json"), "{\"maxLevel\":500}");
@@ -302,6 +303,12 @@ public class AreaMTests : EngineTest
         }
         s.combat = Child(menu.transform, "BtnTargetPractice");
         s.combat.SetActive(false);
+        GameObject clock = Child(menu.transform, "stamina");
+        clock.AddComponent<PhysicalContrl>();
+        s.stamina = clock.AddComponent<CountDownPanel>();
+        s.stamina.physicalvalVaule = Make<Text>("value", clock.transform);
+        s.stamina.countDownText = Make<Text>("countDown", clock.transform);
+        s.stamina.countDownBg = Child(clock.transform, "countDownBg");
         GameObject bookmark = Child(menu.transform, "bookmark");
         GameObject item = Child(bookmark.transform, "item");
         item.AddComponent<Image>();
@@ -322,71 +329,81 @@ public class AreaMTests : EngineTest
         button.GetComponent<UIEventTrigger>().OnPointerDown(null);
     }
 
-    // Job 27: a draw with enough points spends its cost (5, 10, 15), spins, shows the talent drawn
+    // Job 27: a new player's stamina clock fills the stamina (10), which the talent page shows. A
+    // draw with enough stamina and points spends its cost (5) of both, spins, shows the talent drawn
     // by the chances of the table (here only the fifth slot has any) and, once taken, raises its
-    // level by one up to its top level (3), counting the draws, and goes back to combat; a draw
-    // never lands on a talent at its top level.
+    // level to its top (3), counts the draw and goes back to combat; the next draw (10) is refused
+    // with 5 stamina, until the clock has given a point each 30 minutes (up to 10); a draw never
+    // lands on a talent at its top level.
     [Fact]
-    public void DrawsSpendThePointsAndLevelATalentToItsTop()
+    public void DrawsSpendStaminaAndPointsAndLevelATalentToItsTop()
     {
         List<string> rates = DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates;
         rates.Clear();
         rates.AddRange(new[] { "0", "0", "0", "0", "1", "0" });
-        Player.TalentPoint = 50;
-        Player.Hp = 100;
-        TalentScene s = MakeTalentScene();
-        Assert.Equal("50", s.page.havePonit.text);
-        Assert.Equal("LV.1", s.page.skills[4].levelNum.text);
         int fifth = DBManager.Instance.Tables.Talent[4].ID;
-
-        for (int draw = 0; draw < 3; draw++)
-        {
-            Press(s.page.drawBtn);
-            EngineLoop.Run(120);
-            Assert.True(s.page.resultPanel.activeSelf);
-            Assert.Equal(draw.ToString(), s.page.preLevelNum.text);
-            Assert.Equal((draw + 1).ToString(), s.page.curLevelNum.text);
-            Press(s.page.okBtn);
-            Assert.Equal(draw + 1, Saved.TalentSkills[fifth]);
-            Assert.True(s.combat.activeSelf);
-            s.talentTab.onClick.Invoke();
-        }
-        Assert.Equal(20, Saved.TalentPoint);
-        Assert.Equal(3, Saved.DrawTalentCount);
-        Assert.Equal("LV.4", s.page.skills[4].levelNum.text);
-        Assert.Equal(DBManager.Instance.GetConfigById<TalentDefine>(fifth).dirs[1], s.page.skillTips.text);
+        Player.TalentPoint = 50;
+        Player.TalentSkills[fifth] = 2;
+        TalentScene s = MakeTalentScene();
+        Assert.Equal("10", s.page.tiliNum.text);
+        Assert.Equal("10", s.stamina.physicalvalVaule.text);
+        Assert.False(s.stamina.countDownBg.activeSelf);
 
         Press(s.page.drawBtn);
         EngineLoop.Run(120);
+        Assert.True(s.page.resultPanel.activeSelf);
+        Assert.Equal("2", s.page.preLevelNum.text);
+        Assert.Equal("3", s.page.curLevelNum.text);
         Press(s.page.okBtn);
-        Assert.Equal(0, Saved.TalentPoint);
+        Assert.True(s.combat.activeSelf);
+        Assert.Equal(3, Saved.TalentSkills[fifth]);
+        Assert.Equal(45, Saved.TalentPoint);
+        Assert.Equal(5, Saved.Hp);
+        Assert.Equal(1, Saved.DrawTalentCount);
+        Assert.True(s.stamina.countDownBg.activeSelf);
+        Assert.Equal("5", s.stamina.physicalvalVaule.text);
+        Assert.Contains(s.stamina.countDownText.text, new[] { "30:00", "29:59" });
+
+        s.talentTab.onClick.Invoke();
+        Press(s.page.drawBtn);
+        EngineLoop.Run(120);
+        Assert.Equal(45, Player.TalentPoint);
+        Assert.Equal(5, Player.Hp);
+
+        PhysicalContrl.preTimeStamp -= 4 * 30 * 60;
+        EngineLoop.Run(1);
+        Assert.Equal(9, Saved.Hp);
+        PhysicalContrl.preTimeStamp -= 2 * 30 * 60;
+        EngineLoop.Run(1);
+        Assert.Equal(10, Saved.Hp);
+        Press(s.page.drawBtn);
+        EngineLoop.Run(120);
+        Press(s.page.okBtn);
+        Assert.Equal(35, Saved.TalentPoint);
+        Assert.Equal(0, Saved.Hp);
         Assert.Equal(3, Saved.TalentSkills[fifth]);
         Assert.Equal(1, Saved.TalentSkills[DBManager.Instance.Tables.Talent[5].ID]);
     }
 
-    // Each draw costs more (5, then 10): without enough points, or with every talent at its top
-    // level, a press changes nothing.
+    // Each draw costs more (5, then 10): with full stamina (10) but too few points, or with every
+    // talent at its top level, a press changes nothing.
     [Fact]
     public void DrawWithoutEnoughPointsOrTalentsLeftChangesNothing()
     {
         Player.TalentPoint = 9;
-        Player.Hp = 10;
         Player.DrawTalentCount = 1;
         TalentScene s = MakeTalentScene();
         Press(s.page.drawBtn);
         EngineLoop.Run(120);
         Assert.Equal(9, Player.TalentPoint);
+        Assert.Equal(10, Player.Hp);
         Assert.False(s.page.resultPanel.activeSelf);
 
         Player.TalentPoint = 10;
-        Player.Hp = 9;
-        Press(s.page.drawBtn);
-        Assert.Equal(10, Player.TalentPoint);
-
-        Player.Hp = 10;
         for (int id = 1; id <= 6; id++)
             Player.TalentSkills[id] = 3;
         Press(s.page.drawBtn);
         Assert.Equal(10, Player.TalentPoint);
+        Assert.Equal(10, Player.Hp);
     }
 }

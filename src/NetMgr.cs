@@ -1,13 +1,10 @@
-using System.Collections.Generic;
 using UnityEngine;
 
-// The game's messages to its server, queued in the outbox in the order sent; a network layer
-// takes them from there.
+// The game's messages to its server: each is posted to the backend as JSON at its kind's name
+// (KeyUpdate, ItemUpdate ...), as the game's other backend requests are.
 public class NetMgr
 {
     public static readonly NetMgr instance = new NetMgr();
-
-    public readonly List<object> Outbox = new List<object>();
 
     public bool isReachability()
     {
@@ -16,11 +13,11 @@ public class NetMgr
 
     public void SendMessage<T>(T message)
     {
-        Outbox.Add(message);
+        MyHttpRequest.GetHttpData<object>(UrlManager.BaseUrl + typeof(T).Name, message, reply => { });
     }
 
     public void SendMessage<T>() where T : new()
     {
-        Outbox.Add(new T());
+        SendMessage(new T());
     }
 }

@@ -268,13 +268,13 @@ public partial class RewardInfoContrl : MonoBehaviour
 		gameObject.transform.localPosition = new Vector3(0f, GlobeVar.GetPlayerCenterOffset().y + 3f, 0f);
 	}
 
-	// The weapon in hand gets a clip more of bullets (saved).
+	// The battle's magazine holds a clip more of the weapon in hand for the rest of the battle.
 	private void OnReceiveRewardBullets()
 	{
 		quarolio.data.PlayerInfo player = DataManager.Manager<PlayerManager>().GetCurPlayer();
-		player.WeaponsBullets.TryGetValue(player.weaponID, out int bullets);
-		player.WeaponsBullets[player.weaponID] = bullets + quarolio.DBManager.Instance.Tables.GetWeaponByid(player.weaponID).clip;
-		DataManager.Manager<PlayerManager>().Save();
+		int clip = quarolio.DBManager.Instance.Tables.GetWeaponByid(player.weaponID).clip;
+		player.battlePlayer.bullets += clip;
+		player.battlePlayer.maxBullets += clip;
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.go_bullet, Globe.player.transform);
 		gameObject.transform.localPosition = new Vector3(0f, GlobeVar.GetPlayerCenterOffset().y + 3f, 0f);
 	}

@@ -99,12 +99,20 @@ public class SlotMachineReward : MonoBehaviour
     {
         foreach (RewardItemData data in Datas)
         {
-            // Each reward is credited with a count of 1 here, not data.count.
-            ItemManager.Instance.InItProp(
-                data.itemType,
-                data.itemid,
-                1,
-                true);
+            // Coins, dollars and keys are paid by their count; an item is credited with a count of
+            // 1 here, not data.count.
+            if (data.Type == RewardItemType.Rewarditem_Coin)
+                ModelManager.manager.UpdateGoldMoney(data.count);
+            else if (data.Type == RewardItemType.Dollars)
+                Singleton<LocalDataManager>.Instance.SetCurrency(Currency.Dollars, data.count);
+            else if (data.Type == RewardItemType.Rewarditem_Key)
+                ModeInfoCtrl.ctrl.AddItem(BagItemEnum.Item_TreasureKey, data.count);
+            else
+                ItemManager.Instance.InItProp(
+                    data.itemType,
+                    data.itemid,
+                    1,
+                    true);
         }
     }
 

@@ -213,8 +213,8 @@ public class SlotMachineView : MonoBehaviour
 
     private void SelectComplete()
     {
-        // With no queued results, waits 1.1 s, rebuilds the keys, gives and shows the prize the
-        // machine stopped at, reports "ed" and turns a first draw into draw-again.
+        // With no queued results, waits 1.1 s, rebuilds the keys, shows the prize the machine
+        // stopped at (its panel gives it), reports "ed" and turns a first draw into draw-again.
         if (ResList.Count <= 0)
         {
             Delayltd = LeanTween.value(0, 1, 1.1f)
@@ -229,7 +229,6 @@ public class SlotMachineView : MonoBehaviour
                     if (Item != null)
                     {
                         RewardPanel.OnShow(new List<RewardItemData> { Item.Data });
-                        HandleRewardData(Item.RewardType, Item.Index);
                     }
                     Item = null;
                     EventMgr.Dispatch(EventKey.HandleLotteryData, new object[] { "ed", true });
@@ -389,6 +388,21 @@ public class SlotMachineView : MonoBehaviour
         rewardCount = new List<int>();
         rewardRange = new List<int>();
         rewardRange = new List<int> { 50000, 30000, 10000, 5000, 2000, 500 };
+        // Each slot is dealt its prize from these lists, of the kind the slot is: a weapon had, the
+        // dollars drawn by weight, coins of the range, else the slot's own count; itemid -1 is no item.
+        for (int i = 0; i < Items.Count; i++)
+        {
+            RewardItemType type = Items[i].RewardType;
+            bool weapon = type == RewardItemType.Weapon;
+            ItemList.Add(new RewardItemData
+            {
+                Type = type,
+                itemType = weapon ? (int)Global.ItemType.Weapon : -1,
+                itemid = weapon ? mWeaponList[Random.Range(0, mWeaponList.Count)].Id : -1,
+                count = type == RewardItemType.Dollars ? (int)DollarWeightNum.GetData() : type == RewardItemType.Rewarditem_Coin ? rewardRange[Random.Range(0, rewardRange.Count)] : Items[i].Index
+            });
+            Items[i].InitState(ItemList[i], i);
+        }
     }
 
     private void HandleRewardData(RewardItemType rewardItemType, int index)

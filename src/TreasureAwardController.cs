@@ -184,6 +184,10 @@ public class TreasureAwardController : MonoBehaviour
             if (num2 >= maxFragmentNum)
             {
                 GameData.Instance.PlayerProp.GunStatusData.CheckGunUnLock();
+                // The box's gun is had now, so the box is claimed (both flags), as
+                // TreaseureManager.Init counts a box whose guns are had: it pays once.
+                foreach (string claim in new string[] { "getStarReward", "getCrownReward" })
+                    PlayerPrefsManager.SetBool(claim + this.boxData.id, true);
             }
             int num8 = num2 - num7;
             // The slider runs from the fragments had to the new total, then the box opens.

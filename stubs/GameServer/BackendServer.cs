@@ -1,4 +1,4 @@
-// Stand-in for the game's backend (not available): listens on loopback and answers each request with the reply named by its path in replies.json beside it ("{base}" in a reply becomes the server's own address, "{Name}" the request's field Name); what is posted to it (the analytics events) is recorded.
+// Stand-in for the game's backend (not available): listens on loopback and answers each request with the reply named by its path in replies.json beside it ("{base}" in a reply becomes the server's own address, "{Name}" the request's field Name); what is posted to it (the analytics events, the game's messages) is recorded.
 using System;
 using System.IO;
 using System.Net;

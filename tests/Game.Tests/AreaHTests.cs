@@ -150,7 +150,8 @@ public class AreaHTests : EngineTest
 
     // A won battle of level 1, with levels up to 3 passed before, opens the won level's result: the
     // boxes passed up to the best round and the next one, keys and coins at the key levels; the keys
-    // fly in, the next button comes 2 s later, and the reward closes that box's claim.
+    // fly in, the next button comes 2 s later, and the reward closes that box's claim; the claim (a
+    // key box: a key more) and the next level's enter reach the backend, which records them.
     [Fact]
     public void AWonBattleShowsTheBoxesUpToTheBestLevelKeysAndNextThenTheRewardClosesItsBox()
     {
@@ -175,10 +176,16 @@ public class AreaHTests : EngineTest
         EngineLoop.Run(110);
         Assert.True(panel.transform.Find("Next").GetComponent<Button>().interactable);
 
-        panel.transform.Find("Reward").GetComponent<Button>().onClick.Invoke();
-        Assert.False(GameObject.Find("dot_1_1").transform.GetChild(12).GetComponent<Button>().interactable);
-
-        panel.transform.Find("Next").GetComponent<Button>().onClick.Invoke();
+        using (GameServer.BackendServer server = new GameServer.BackendServer())
+        {
+            UrlManager.BaseUrl = server.BaseUrl;
+            panel.transform.Find("Reward").GetComponent<Button>().onClick.Invoke();
+            Assert.False(GameObject.Find("dot_1_1").transform.GetChild(12).GetComponent<Button>().interactable);
+            panel.transform.Find("Next").GetComponent<Button>().onClick.Invoke();
+            EngineLoop.Run(2);
+            Assert.Equal(new[] { "KeyUpdate", "ItemUpdate", "StageEnterC_S_" }, server.Posts.Select(p => p.path));
+            Assert.Contains("\"target_amount_change\":1", server.Posts.First().body);
+        }
         Assert.Equal(2, GameSys.Instance._ModelMgr.GetModel<UserProxy>().miscData.major_info.stage_id);
         Assert.Equal(2, LevelSys.Instance().CurLevel);
     }

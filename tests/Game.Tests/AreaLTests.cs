@@ -116,8 +116,9 @@ public class AreaLTests : EngineTest
 
     // Job 23: a fresh player's map starts at its first box (box 1, the crossbow's, step 1). With the
     // crossbow's 30 fragments collected its slot can be obtained: a tap opens it once (30 more
-    // fragments and the star's 2, saved; the crossbow given; the star claimed), the slider ends in
-    // the opened box, a second tap pays nothing, and the close button reloads the map.
+    // fragments and the star's 2, saved; the crossbow given; the box claimed), the slider ends in
+    // the opened box, a second tap pays nothing, and the close button reloads the map, which goes
+    // on to the next box (box 2, the crossbow 3's, not yet obtainable): box 1 pays once.
     [Fact]
     public void TreasureMapOpensItsFirstBoxOnceWhenItsFragmentsAreCollected()
     {
@@ -146,6 +147,15 @@ public class AreaLTests : EngineTest
         EngineLoop.Run(1);
         Assert.True(gv == null);
         Assert.True(GlobalData.RefreshMap);
+
+        GameView again = Map();
+        TreasureController reloaded = Panel(again);
+        EngineLoop.Run(2);
+        Assert.Equal(TreasureBoxCtrl.ObtainState.NoObtain, reloaded.boxArray[1].BoxObtainState());
+        reloaded.boxArray[1].btn.onClick.Invoke();
+        EngineLoop.Run(40);
+        Assert.Equal(62, Saved.WeaponFragments[2]);
+        Assert.Equal(0, Saved.WeaponFragments.GetValueOrDefault(3));
     }
 
     // A box whose fragments are not all collected stays closed: its slot reads not obtainable and a
@@ -232,11 +242,13 @@ public class AreaLTests : EngineTest
     }
 
     // A slot machine draw costs a key (or 100 jewels): with neither the draw is refused and gives
-    // nothing; with two keys it takes one, the ring turns, stops, and one prize is shown and given
-    // (a coin prize of index 3 is 30000 coins, its item one fragment of equipment 1: the 20th, so
-    // mate 1 is being collected), and the button goes to draw-again.
+    // nothing. The slots (keys, coins, dollars, a weapon, as the prefab holds them) are dealt their
+    // prizes from the machine's lists when it starts (seeded: its 2 keys, 5000 coins, a dollar,
+    // weapon 6, had). With two keys a draw takes one, the ring turns, stops, and one of the drawn
+    // prizes (here the 5000 coins) is shown and given, nothing else (no dollar, no weapon 0); the
+    // button goes to draw-again.
     [Fact]
-    public void SlotMachineDrawIsPaidForAndGivesExactlyOnePrize()
+    public void SlotMachineDrawIsPaidForAndGivesOneOfItsDrawnPrizes()
     {
         SlotMachineReward reward = Make<SlotMachineReward>("reward", r =>
         {
@@ -250,11 +262,12 @@ public class AreaLTests : EngineTest
             btnGet.image = get.AddComponent<Image>();
             Set(r, "BtnGet", btnGet);
         });
-        List<SlotMachineItem> items = Enumerable.Range(0, 4).Select(i => Make<SlotMachineItem>("slot" + i, item =>
+        Make<RewardWinUI>("rewardWin");
+        RewardItemType[] kinds = { RewardItemType.Rewarditem_Key, RewardItemType.Rewarditem_Coin, RewardItemType.Dollars, RewardItemType.Weapon };
+        List<SlotMachineItem> items = kinds.Select((kind, i) => Make<SlotMachineItem>("slot" + i, item =>
         {
-            item.RewardType = RewardItemType.Rewarditem_Coin;
-            item.Index = 3;
-            item.Data = new RewardItemData { itemType = (int)Global.ItemType.Equipment, itemid = 1, count = 1 };
+            item.RewardType = kind;
+            item.Index = 2;
         })).ToList();
         SlotMachineView machine = Make<SlotMachineView>("machine", m =>
         {
@@ -262,7 +275,10 @@ public class AreaLTests : EngineTest
             Set(m, "RewardPanel", reward);
         });
         ((Text)Get(machine, "KeyCountTxt")).text = "0";
+        UnityEngine.Random.InitState(10);
         EngineLoop.Run(2);
+        Assert.Equal(new[] { 2, 5000, 1, 2 }, items.Select(i => i.Data.count));
+        Assert.Equal(6, items[3].Data.itemid);
 
         ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
         EngineLoop.Run(1200);
@@ -270,31 +286,28 @@ public class AreaLTests : EngineTest
         Assert.Equal(LotteryType.LTY_DRAW, Get(machine, "BtnStatus"));
 
         Player.Keys = 2;
-        Player.FragmentCollected[1] = 19;
         ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
         EngineLoop.Run(1200);
 
+        RewardItemData prize = Assert.Single((List<RewardItemData>)Get(reward, "Datas"));
+        Assert.Equal(RewardItemType.Rewarditem_Coin, prize.Type);
         Assert.Equal(1, Saved.Keys);
-        Assert.Equal(30000, Saved.Coins);
-        Assert.Equal(20, Saved.FragmentCollected[1]);
-        Assert.Equal(MateState.MateCollecting, Saved.MateStates[1]);
-        Assert.Single((List<RewardItemData>)Get(reward, "Datas"));
+        Assert.Equal(5000, Saved.Coins);
+        Assert.Equal(0, Saved.Dollars);
+        Assert.Empty(Saved.Weapons);
         Assert.Equal(LotteryType.LTY_DRAW_AGAIN, Get(machine, "BtnStatus"));
     }
 
-    // A battle of a returning player at this level, as its scene holds it: the player (weapon 3, a clip of 5, in hand;
-    // 10 bullets), the arm (attack 10, reload 2 s), the pause panel and the reward view, started
-    // with the random draw seeded.
-    private RewardInfoContrl Battle(int level, int seed)
+    // The practice battle of a returning player (levels up to 3 passed) as its scene holds it (the
+    // carbine in hand: a magazine of 20; its arm: attack 10, reload 2 s), with the player, the pause
+    // panel and the reward view, started with the random draw seeded.
+    private RewardInfoContrl Battle(int seed, out PracticeShootView view)
     {
         Directory.CreateDirectory(dataDir);
-        File.WriteAllText(Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":" + level + "}");
-        StartData();
-        Player.WeaponInUseCS = 3;
-        Player.WeaponsBullets[3] = 10;
-        DataManager.Manager<PlayerManager>().Save();
+        File.WriteAllText(Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":3}");
+        view = AreaGTests.MakeBattle();
         UI("player").AddComponent<Globe.GlobePlayer>();
-        ArmController arm = UI("arm").AddComponent<ArmController>();
+        ArmController arm = view.shooter.armCtrl;
         arm.baseBodyDamage = 10;
         arm.currHitDamage = 10;
         arm.changeMagazineSpeed = 2f;
@@ -312,9 +325,9 @@ public class AreaLTests : EngineTest
     }
 
     // Job 25: the level's reward is drawn when its battle starts (seeded: bullets 14, attack 15,
-    // reload 17, or none) and taken through the ad: the arm or the weapon in hand changes for the
-    // battle (a clip more of bullets, saved; a fifth more attack; reload 1.5 times as fast), and
-    // the level's reward is used up, so a second ad changes nothing.
+    // reload 17, or none) and taken through the ad: the battle changes (its magazine a clip more,
+    // 20 to 40; a fifth more attack; reload 1.5 times as fast), and the level's reward is used up,
+    // so a second ad changes nothing.
     [Theory]
     [InlineData(3, 14)]
     [InlineData(10, 15)]
@@ -322,8 +335,8 @@ public class AreaLTests : EngineTest
     [InlineData(1, 0)]
     public void InBattleRewardTakenThroughAnAdChangesTheBattleOnce(int seed, int reward)
     {
-        RewardInfoContrl info = Battle(3, seed);
-        ArmController arm = UnityEngine.Object.FindObjectOfType<ArmController>();
+        RewardInfoContrl info = Battle(seed, out PracticeShootView view);
+        ArmController arm = view.shooter.armCtrl;
         Assert.Equal(reward, PlayerPrefsManager.GetInt("HasReward3"));
 
         for (int ad = 0; ad < 2; ad++)
@@ -332,7 +345,7 @@ public class AreaLTests : EngineTest
             EngineLoop.Run(5);
         }
 
-        Assert.Equal(reward == 14 ? 15 : 10, Saved.WeaponsBullets[3]);
+        Assert.Equal(reward == 14 ? 40 : 20, AreaGTests.Pro(view).getCurBullet());
         Assert.Equal(reward == 15 ? 12 : 10, arm.currHitDamage);
         Assert.Equal(reward == 17 ? 2f / 1.5f : 2f, arm.reloadDuration, 3);
         Assert.Equal(0, PlayerPrefsManager.GetInt("HasReward3"));

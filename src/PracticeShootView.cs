@@ -305,10 +305,11 @@ public class PracticeShootView : BaseShootView
         if (isPause) return;
 		// The magazine can be changed once the view's first moments (mChangeRoundTime) are over.
 		mChangeRoundTime -= Time.deltaTime;
-		// Each enemy killed is one fewer in the round; a round cleared leads on to the next.
+		// Each enemy killed is one fewer in the round; a round cleared leads on to the next once the
+		// last hit taken is felt (timer at 0) and the player still stands.
 		DecreasePureEnemy(mMediator.killCount - mKillCount);
 		mKillCount = mMediator.killCount;
-		if (gameResult.isAllMonsterClearFlag && !mChangingRoom && !playerPro.isDead())
+		if (gameResult.isAllMonsterClearFlag && !mChangingRoom && timer == 0 && !playerPro.isDead())
 		{
 			OnRoundCleared();
 		}

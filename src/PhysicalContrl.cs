@@ -33,7 +33,8 @@ public class PhysicalContrl : MonoBehaviour
 		}
 		physicalVaule = WeaponNode.Tili;
 		isShow = physicalVaule < Global.physicalStandard;
-		countDown_text = string.Format("{0:00}:{1:00}", intervals / 60, intervals % 60);
+		int left = intervals;
+		countDown_text = string.Format("{0:00}:{1:00}", left / 60, left % 60);
 		if (OnChange != null)
 		{
 			OnChange(physicalVaule, countDown_text, isShow);

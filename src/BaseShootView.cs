@@ -100,7 +100,8 @@ public class BaseShootView : MonoBehaviour {
         _fsm.startParams = new DataUpdateConst.PracticeStartStruct {
             hp = (int)StaticConstants.maxHp,
             bullet = weapon != null ? weapon.clipCapcity + (shotMate != null ? (int)shotMate.skillResult : 0) : 0,
-            schemeID = challengeCfg.ID
+            // The monsters of the level's first round-target row.
+            schemeID = int.Parse(quarolio.DBManager.Instance.Tables.GetLevelByID(level).roundTargetIds.Split(',')[0])
         };
         InitPlayerPro(_fsm.startParams.hp, _fsm.startParams.bullet);
         // The battle's winds are drawn from its challenge.

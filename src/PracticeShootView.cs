@@ -587,12 +587,12 @@ public class PracticeShootView : BaseShootView
 		// The level's end goes to the analytics and to the ads' battle-end timing.
 		AdjuestHelper.Instance.LogLevelEnd(challengeCfg.ID, param.win ? AdjuestHelper.LevelResult.success : AdjuestHelper.LevelResult.failure);
 		Messenger.Broadcast(MessengerEvents.ON_BATTLE_END_AD, challengeCfg.ID);
-		// A dungeon cell's fight ends in the dungeon's settlement that its scene holds: won when
-		// every enemy was cleared.
+		// A dungeon cell's fight ends in the dungeon's settlement that its scene holds, with the
+		// battle's own result.
 		DungonSettlePanel dungonSettle = FindObjectOfType<DungonSettlePanel>();
 		if (dungonSettle != null)
 		{
-			dungonSettle.OnDungonSettle(DataManager.Manager<PlayerManager>().GetCurPlayer(), gameResult.isAllMonsterClearFlag, null);
+			dungonSettle.OnDungonSettle(DataManager.Manager<PlayerManager>().GetCurPlayer(), param.win, null);
 			return;
 		}
 		// A won level is passed: the player's progress goes on to it, saved.
@@ -922,8 +922,12 @@ public class PracticeShootView : BaseShootView
 			shooter.transform.position = ball.position;
 			passed.OnCloseTheDoor();
 			uiRoomMgr.GetComponentInChildren<UIRoom>().LeaveRoom();
-			monsterMgr.init(getCurrentRound());
-			TransitionFx(true, RoundStart);
+			// The room's enemies come once the fade is done and its routes are free.
+			TransitionFx(true, delegate
+			{
+				monsterMgr.init(getCurrentRound());
+				RoundStart();
+			});
 		});
 	}
 

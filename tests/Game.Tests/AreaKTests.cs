@@ -311,7 +311,11 @@ public class AreaKTests : EngineTest
 
     // Opens the dungeon screen, taps the cell, enters its level and wins its battle: its enemies
     // all cleared (each dies on its attack), the battle ends when the player falls.
-    private DungonSettlePanel WinCell(int cellID)
+    private DungonSettlePanel WinCell(int cellID) => FightCell(cellID, true);
+
+    // The cell's battle played: won as above, or lost to strikes 10 frames apart (the round's
+    // enemy the first), the relive offer left to count down.
+    private DungonSettlePanel FightCell(int cellID, bool win)
     {
         DungonController map = MakeDungonScreen();
         MakeEnterPanelPrefab();
@@ -322,7 +326,10 @@ public class AreaKTests : EngineTest
         // Each frame an enemy of the battle falls, until its last round ends it.
         for (int i = 0; i < 400; i++)
         {
-            battle.mMediator.ShootHitCountChange(true);
+            if (win)
+                battle.mMediator.ShootHitCountChange(true);
+            else if (i < 30 && i % 10 == 0)
+                battle.mMediator.onPlayerBeAttack(34, false);
             EngineLoop.RunFrame();
         }
         return settle;
@@ -368,5 +375,21 @@ public class AreaKTests : EngineTest
         Assert.Equal(100 + 100 + 300, Player.Coins);
         Assert.Equal(2, Player.TalentPoint);
         Assert.Equal(WeaponState.Own, new PlayerManager().GetCurPlayer().Weapons[4]);
+    }
+
+    // Job 22: a cell's battle lost to the strikes of its round's enemies, every enemy gone with
+    // the player, ends on the losing side: the cell is not passed and nothing is paid.
+    [Fact]
+    public void ACellLostToTheLastStrikeIsNotPassedNorPaid()
+    {
+        EngineLoop.SceneNames = new List<string> { "Boot", "main", "Game" };
+        Player.PlayerDungon.MapID = 5;
+
+        DungonSettlePanel settle = FightCell(5001, false);
+
+        Assert.False(((Transform)typeof(DungonSettlePanel).GetField("transWin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(settle)).gameObject.activeSelf);
+        Assert.Equal(DungonManager.DungonCellState.Select, DungonManager.Instance.GetDungonDict()[5001].state);
+        Assert.Equal(0, Player.Coins);
+        Assert.DoesNotContain(5001, new PlayerManager().GetCurPlayer().PlayerDungon.PassDungon);
     }
 }

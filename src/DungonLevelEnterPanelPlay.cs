@@ -1,12 +1,11 @@
-using quarolio;
 using UnityEngine.SceneManagement;
 
 public partial class DungonLevelEnterPanel
 {
-    // Plays a dungeon level: it becomes the current level and the game scene loads.
+    // Plays a dungeon level: it is entered as every level is (the level played and the level tool's level) and the game scene loads.
     private void GoToGaming(int levelId)
     {
-        LevelSys.Instance().CurLevel = levelId;
+        EnterViewPanel.OnLevelEnter(levelId);
         SceneManager.LoadScene(Scenes.GAME);
     }
 }

@@ -92,6 +92,7 @@ public partial class EnterViewPanel : MonoBehaviour
         mWrapperData = wrapperData;
         mLoadWoker = worker;
         mChallengeID = wrapperData.stageID;
+        StageNum.text = wrapperData.challengeData.level.ToString();
 
         // Set before SetWeaponType runs.
         GameDataService.Instance.CurrentPlayerData.SinglePlayerData.skillInfo._4ChallengeDataDestroy = true;

@@ -283,14 +283,15 @@ public class AreaITests : EngineTest
     }
 
     // The box of the enter panel costs its prop's coins: without them the not-enough-coin tip shows for two seconds
-    // and the box button comes back; with them they are paid and the box (level 2) gives the sniper the player
-    // lacked and the base level's coins.
+    // and the box button comes back; with them they are paid and stage 1's panel, showing level 1, opens level 1's
+    // box, which holds no sniper (the one sniper is grade 2) and gives its coins (level 1's, once).
     [Fact]
     public void PanelBoxNeedsItsCoinsElseTheTipShows()
     {
         MapView map = Map("{\"maxLevel\":1}");
         PlayerInfo player = Player(150);
         EnterViewPanel panel = Tap<EnterViewPanel>(map, 1);
+        Assert.Equal("1", panel.transform.Find("stage").GetComponent<Text>().text);
         GameObject adBox = panel.transform.Find("adBox").gameObject;
         Button box = adBox.GetComponentInChildren<Button>();
 
@@ -306,8 +307,8 @@ public class AreaITests : EngineTest
         box.onClick.Invoke();
         EngineLoop.Run(2);
         Assert.False(adBox.activeSelf);
-        Assert.Equal(WeaponState.Own, player.Weapons[3]);
-        Assert.Equal(50 + 15, player.Coins);
+        Assert.False(player.Weapons.ContainsKey(3));
+        Assert.Equal(50 + 10, player.Coins);
     }
 
     // Job 15: with level 1 passed, stage 2's dialog shows level 2; its box (paid 200 coins) gives the shotgun

@@ -249,13 +249,16 @@ public class AreaKTests : EngineTest
         return panel;
     }
 
-    // Job 22: the map screen shows the dungeon; tapping an open battle cell opens its enter panel,
-    // and entering plays the cell's level.
+    // Job 22: the map screen shows the dungeon; tapping an open battle cell (level 5) opens its enter panel,
+    // and entering plays the cell's level, after a level 1 played before. Job 38: the level tool in its
+    // battle saves the camera into level 5's row and exports it.
     [Fact]
     public void TappingAnOpenBattleCellOpensItsPanelAndEnteringLoadsTheLevel()
     {
         EngineLoop.SceneNames = new List<string> { "Boot", "main", "Game" };
+        EnterViewPanel.OnLevelEnter(1);
         Player.PlayerDungon.MapID = 5;
+        UnityEngine.Random.InitState(4);
         DungonManager.Instance.BuildDungon(false);
         DungonController map = MakeDungonScreen();
 
@@ -275,6 +278,20 @@ public class AreaKTests : EngineTest
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(level, LevelSys.Instance().CurLevel);
         Assert.Equal(battle.GetCell().infoID, DungonLevelManager.Instance.EnterCellID);
+
+        GameObject player = new GameObject("Shooter");
+        player.SetActive(false);
+        Shooter shooter = player.AddComponent<Shooter>();
+        shooter.input = player.AddComponent<VELVEREN.Util.InputManager>();
+        player.SetActive(true);
+        CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
+        EngineLoop.RunFrame();
+        Set(shooter, "eyeCamera", new GameObject("eye").AddComponent<Camera>());
+        shooter.GetEyeCamera().transform.position = new Vector3(1f, 2f, 3f);
+        typeof(CameraMoveController).GetMethod("PressBtn_SaveCameraData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+        Assert.Equal(2f, DBManager.Instance.Tables.GetLevelByID(level).posY);
+        Assert.NotEqual(2f, DBManager.Instance.Tables.GetLevelByID(1).posY);
+        Assert.Contains(System.IO.File.ReadAllLines(System.IO.Path.Combine(Application.persistentDataPath, "Excel", "leveldefine.csv")), r => r.StartsWith(level + ","));
     }
 
     // Job 22 rules: a cell not open to attack, or any cell while the map is locked, opens nothing.

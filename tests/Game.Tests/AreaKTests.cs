@@ -277,6 +277,7 @@ public class AreaKTests : EngineTest
 
         Assert.Equal("Game", SceneManager.GetActiveScene().name);
         Assert.Equal(level, LevelSys.Instance().CurLevel);
+        Assert.Equal(1, LevelHelper.getBaseLevel());
         Assert.Equal(battle.GetCell().infoID, DungonLevelManager.Instance.EnterCellID);
 
         GameObject player = new GameObject("Shooter");

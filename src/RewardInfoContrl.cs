@@ -275,6 +275,7 @@ public partial class RewardInfoContrl : MonoBehaviour
 		int clip = quarolio.DBManager.Instance.Tables.GetWeaponByid(player.weaponID).clip;
 		player.battlePlayer.bullets += clip;
 		player.battlePlayer.maxBullets += clip;
+		FindObjectOfType<PracticeShootView>().ShowCurBullets();
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.go_bullet, Globe.player.transform);
 		gameObject.transform.localPosition = new Vector3(0f, GlobeVar.GetPlayerCenterOffset().y + 3f, 0f);
 	}

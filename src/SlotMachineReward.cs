@@ -99,10 +99,12 @@ public class SlotMachineReward : MonoBehaviour
     {
         foreach (RewardItemData data in Datas)
         {
-            // Coins, dollars and keys are paid by their count; an item is credited with a count of
-            // 1 here, not data.count.
+            // Coins, dollars, jewels and keys are paid by their count; an item is credited with a
+            // count of 1 here, not data.count.
             if (data.Type == RewardItemType.Rewarditem_Coin)
                 ModelManager.manager.UpdateGoldMoney(data.count);
+            else if (data.Type == RewardItemType.Rewarditem_Jewel)
+                ModeInfoCtrl.ctrl.AddItem(BagItemEnum.Item_Jewel, data.count);
             else if (data.Type == RewardItemType.Dollars)
                 Singleton<LocalDataManager>.Instance.SetCurrency(Currency.Dollars, data.count);
             else if (data.Type == RewardItemType.Rewarditem_Key)

@@ -107,8 +107,9 @@ public class SlotMachineView : MonoBehaviour
     private void Update()
     {
         // Turns the ring one item every SpeedNum seconds; a full turn counts one play. SelectOver
-        // starts the stop once the turning has been checked and the plays reach MaxCount.
-        if (LtyStatus == LotteryStatus.LTY_TURN || (LtyStatus == LotteryStatus.LTY_CHECK && PlayCount < MaxCount))
+        // starts the stop (finding the target) once the turning has been checked, the plays reach
+        // MaxCount and the stop's last step lands on TargId.
+        if (LtyStatus == LotteryStatus.LTY_TURN || LtyStatus == LotteryStatus.LTY_CHECK)
         {
             StepTime += Time.deltaTime;
             if (StepTime >= SpeedNum)
@@ -185,8 +186,9 @@ public class SlotMachineView : MonoBehaviour
             LtyStatus = LotteryStatus.LTY_CHECK;
         }
 
-        if (PlayCount >= MaxCount)
+        if (PlayCount >= MaxCount && (CurrId + 1) % Items.Count == TargId)
         {
+            UpdateLtyStatus(LotteryStatus.FindTarget);
             // Slows to 1 / (FindTargetDT * Velocity) over 0.5 s, then runs DisFrame from 0 to
             // SumFrame over SumFrame / 60 / (10 * Velocity) seconds; SumFrame 120 with Velocity 1
             // gives 0.2 s, then one last step and completion.

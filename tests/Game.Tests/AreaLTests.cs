@@ -241,16 +241,11 @@ public class AreaLTests : EngineTest
         Assert.Equal("1", PlayerPrefs.GetString("OceanLevel"));
     }
 
-    // A slot machine draw costs a key (or 100 jewels): with neither the draw is refused and gives
-    // nothing. The slots (keys, coins, dollars, a weapon, as the prefab holds them) are dealt their
-    // prizes from the machine's lists when it starts (seeded: its 2 keys, 5000 coins, a dollar,
-    // weapon 6, had). With two keys a draw takes one, the ring turns, stops, and one of the drawn
-    // prizes (here the 5000 coins) is shown and given, nothing else (no dollar, no weapon 0); the
-    // button goes to draw-again.
-    [Fact]
-    public void SlotMachineDrawIsPaidForAndGivesOneOfItsDrawnPrizes()
+    // The slot machine panel as its prefab holds it: six slots (keys, coins, dollars, a weapon, 50
+    // jewels, coins) and its reward panel, opened.
+    private static SlotMachineView SlotMachine(out SlotMachineReward reward, out List<SlotMachineItem> items)
     {
-        SlotMachineReward reward = Make<SlotMachineReward>("reward", r =>
+        reward = Make<SlotMachineReward>("reward", r =>
         {
             GameObject goFx = UI("goFx", r.transform);
             foreach (string side in new[] { "R", "L" })
@@ -263,39 +258,64 @@ public class AreaLTests : EngineTest
             Set(r, "BtnGet", btnGet);
         });
         Make<RewardWinUI>("rewardWin");
-        RewardItemType[] kinds = { RewardItemType.Rewarditem_Key, RewardItemType.Rewarditem_Coin, RewardItemType.Dollars, RewardItemType.Weapon };
-        List<SlotMachineItem> items = kinds.Select((kind, i) => Make<SlotMachineItem>("slot" + i, item =>
+        RewardItemType[] kinds = { RewardItemType.Rewarditem_Key, RewardItemType.Rewarditem_Coin, RewardItemType.Dollars, RewardItemType.Weapon, RewardItemType.Rewarditem_Jewel, RewardItemType.Rewarditem_Coin };
+        items = kinds.Select((kind, i) => Make<SlotMachineItem>("slot" + i, item =>
         {
             item.RewardType = kind;
-            item.Index = 2;
+            item.Index = kind == RewardItemType.Rewarditem_Jewel ? 50 : 2;
         })).ToList();
+        SlotMachineReward panel = reward;
+        List<SlotMachineItem> slots = items;
         SlotMachineView machine = Make<SlotMachineView>("machine", m =>
         {
-            Set(m, "Items", items);
-            Set(m, "RewardPanel", reward);
+            Set(m, "Items", slots);
+            Set(m, "RewardPanel", panel);
         });
         ((Text)Get(machine, "KeyCountTxt")).text = "0";
-        UnityEngine.Random.InitState(10);
         EngineLoop.Run(2);
-        Assert.Equal(new[] { 2, 5000, 1, 2 }, items.Select(i => i.Data.count));
-        Assert.Equal(6, items[3].Data.itemid);
+        return machine;
+    }
 
+    // A slot machine draw costs a key (or 100 jewels): with neither the draw is refused and gives
+    // nothing. The slots are dealt their prizes from the machine's lists when it opens. Five
+    // openings drawn with 3 keys and then 200 jewels: each time the ring turns and its light stops
+    // on the slot whose prize is shown and paid, nothing else (no stray fragment), and the button
+    // goes to draw-again. Seeded, the draws pay 500 coins, 50 jewels, 5000 coins, weapon 6 and 50
+    // jewels.
+    [Fact]
+    public void SlotMachineDrawsStopOnThePrizeTheyPay()
+    {
+        UnityEngine.Random.InitState(1);
+        SlotMachineView machine = SlotMachine(out SlotMachineReward reward, out List<SlotMachineItem> items);
         ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
         EngineLoop.Run(1200);
         Assert.Equal(0, Player.Coins);
         Assert.Equal(LotteryType.LTY_DRAW, Get(machine, "BtnStatus"));
 
-        Player.Keys = 2;
-        ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
-        EngineLoop.Run(1200);
+        Player.Keys = 3;
+        Player.Diamonds = 200;
+        for (int draw = 0; draw < 5; draw++)
+        {
+            if (draw > 0)
+                machine = SlotMachine(out reward, out items);
+            ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
+            int lit = -1;
+            for (int frame = 0; frame < 1200; frame++)
+            {
+                EngineLoop.RunFrame();
+                int on = items.FindIndex(i => ((GameObject)Get(i, "SelectImg")).activeSelf);
+                lit = on >= 0 ? on : lit;
+            }
+            Assert.Equal(items[lit].Data, Assert.Single((List<RewardItemData>)Get(reward, "Datas")));
+            Assert.Equal(LotteryType.LTY_DRAW_AGAIN, Get(machine, "BtnStatus"));
+        }
 
-        RewardItemData prize = Assert.Single((List<RewardItemData>)Get(reward, "Datas"));
-        Assert.Equal(RewardItemType.Rewarditem_Coin, prize.Type);
-        Assert.Equal(1, Saved.Keys);
-        Assert.Equal(5000, Saved.Coins);
+        Assert.Equal(0, Saved.Keys);
+        Assert.Equal(100, Saved.Diamonds);
+        Assert.Equal(5500, Saved.Coins);
         Assert.Equal(0, Saved.Dollars);
-        Assert.Empty(Saved.Weapons);
-        Assert.Equal(LotteryType.LTY_DRAW_AGAIN, Get(machine, "BtnStatus"));
+        Assert.Equal(WeaponState.Own, Assert.Single(Saved.Weapons).Value);
+        Assert.Empty(Saved.FragmentCollected);
     }
 
     // The practice battle of a returning player (levels up to 3 passed) as its scene holds it (the
@@ -326,7 +346,7 @@ public class AreaLTests : EngineTest
 
     // Job 25: the level's reward is drawn when its battle starts (seeded: bullets 14, attack 15,
     // reload 17, or none) and taken through the ad: the battle changes (its magazine a clip more,
-    // 20 to 40; a fifth more attack; reload 1.5 times as fast), and the level's reward is used up,
+    // 20 to 40, shown at once; a fifth more attack; reload 1.5 times as fast), and the level's reward is used up,
     // so a second ad changes nothing.
     [Theory]
     [InlineData(3, 14)]
@@ -346,6 +366,7 @@ public class AreaLTests : EngineTest
         }
 
         Assert.Equal(reward == 14 ? 40 : 20, AreaGTests.Pro(view).getCurBullet());
+        Assert.Equal(reward == 14 ? "40" : "20", ((Text)Get(view, "remainBullets")).text);
         Assert.Equal(reward == 15 ? 12 : 10, arm.currHitDamage);
         Assert.Equal(reward == 17 ? 2f / 1.5f : 2f, arm.reloadDuration, 3);
         Assert.Equal(0, PlayerPrefsManager.GetInt("HasReward3"));

@@ -224,7 +224,7 @@ public class TalentController : MonoBehaviour
 
     private void GetCostPoint()
     {
-        // Cost grows linearly with draws, e.g. base 10, step 5, 3 draws gives 25.
+        // The base cost plus the rise per draw made, e.g. base 5 and no rise: every draw costs 5.
         mCostPoint = CostPoint + (Player.Talent.GetDrawCount() * AddPointPerLevel);
     }
 

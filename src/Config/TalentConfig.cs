@@ -12,7 +12,9 @@ namespace Config
         // The spin stops once a step's wait reaches this many seconds.
         public const float TalentCountTime = 0.5f;
 
-        public const int AddPointPerLevel = 5;
+        // No rise: a draw needs stamina of its cost and stamina stops at Global.physicalStandard (10),
+        // so every talent level is drawn at the base cost as stamina refills.
+        public const int AddPointPerLevel = 0;
 
         private static TalentNumDefine Num
         {

@@ -330,33 +330,34 @@ public class AreaMTests : EngineTest
     }
 
     // Job 27: a new player's stamina clock fills the stamina (10), which the talent page shows. A
-    // draw with enough stamina and points spends its cost (5) of both, spins, shows the talent drawn
-    // by the chances of the table (here only the fifth slot has any) and, once taken, raises its
-    // level to its top (3), counts the draw and goes back to combat; the next draw (10) is refused
-    // with 5 stamina, until the clock has given a point each 30 minutes (up to 10); a draw never
-    // lands on a talent at its top level.
+    // player with two talents below their top level (the fifth at 1, the sixth at 2, the rest at 3)
+    // draws: each draw with enough stamina and points spends its cost (5) of both, spins, shows the
+    // talent drawn by the chances of the table among those below their top level and, once taken,
+    // raises its level, counts the draw and goes back to combat. The third draw is refused with no
+    // stamina left, until the clock has given a point each 30 minutes (up to 10); then it levels the
+    // last talent, and every talent stands at its top level (3).
     [Fact]
-    public void DrawsSpendStaminaAndPointsAndLevelATalentToItsTop()
+    public void DrawsSpendStaminaAndPointsAndLevelEveryTalentToItsTop()
     {
-        List<string> rates = DBManager.Instance.GetConfigById<TalentNumDefine>(1).skillRates;
-        rates.Clear();
-        rates.AddRange(new[] { "0", "0", "0", "0", "1", "0" });
-        int fifth = DBManager.Instance.Tables.Talent[4].ID;
+        List<TalentDefine> talents = DBManager.Instance.Tables.Talent;
         Player.TalentPoint = 50;
-        Player.TalentSkills[fifth] = 2;
+        talents.ForEach(t => Player.TalentSkills[t.ID] = 3);
+        Player.TalentSkills[talents[4].ID] = 1;
+        Player.TalentSkills[talents[5].ID] = 2;
         TalentScene s = MakeTalentScene();
         Assert.Equal("10", s.page.tiliNum.text);
         Assert.Equal("10", s.stamina.physicalvalVaule.text);
         Assert.False(s.stamina.countDownBg.activeSelf);
 
+        UnityEngine.Random.InitState(1);
         Press(s.page.drawBtn);
         EngineLoop.Run(120);
         Assert.True(s.page.resultPanel.activeSelf);
-        Assert.Equal("2", s.page.preLevelNum.text);
-        Assert.Equal("3", s.page.curLevelNum.text);
+        Assert.Equal("1", s.page.preLevelNum.text);
+        Assert.Equal("2", s.page.curLevelNum.text);
         Press(s.page.okBtn);
         Assert.True(s.combat.activeSelf);
-        Assert.Equal(3, Saved.TalentSkills[fifth]);
+        Assert.Equal(2, Saved.TalentSkills[talents[4].ID]);
         Assert.Equal(45, Saved.TalentPoint);
         Assert.Equal(5, Saved.Hp);
         Assert.Equal(1, Saved.DrawTalentCount);
@@ -367,35 +368,41 @@ public class AreaMTests : EngineTest
         s.talentTab.onClick.Invoke();
         Press(s.page.drawBtn);
         EngineLoop.Run(120);
-        Assert.Equal(45, Player.TalentPoint);
-        Assert.Equal(5, Player.Hp);
+        Press(s.page.okBtn);
+        Assert.Equal(40, Saved.TalentPoint);
+        Assert.Equal(0, Saved.Hp);
 
-        PhysicalContrl.preTimeStamp -= 4 * 30 * 60;
+        s.talentTab.onClick.Invoke();
+        Press(s.page.drawBtn);
+        EngineLoop.Run(120);
+        Assert.Equal(40, Player.TalentPoint);
+        Assert.Equal(0, Player.Hp);
+
+        PhysicalContrl.preTimeStamp -= 8 * 30 * 60;
         EngineLoop.Run(1);
-        Assert.Equal(9, Saved.Hp);
-        PhysicalContrl.preTimeStamp -= 2 * 30 * 60;
+        Assert.Equal(8, Saved.Hp);
+        PhysicalContrl.preTimeStamp -= 4 * 30 * 60;
         EngineLoop.Run(1);
         Assert.Equal(10, Saved.Hp);
         Press(s.page.drawBtn);
         EngineLoop.Run(120);
         Press(s.page.okBtn);
         Assert.Equal(35, Saved.TalentPoint);
-        Assert.Equal(0, Saved.Hp);
-        Assert.Equal(3, Saved.TalentSkills[fifth]);
-        Assert.Equal(1, Saved.TalentSkills[DBManager.Instance.Tables.Talent[5].ID]);
+        Assert.Equal(5, Saved.Hp);
+        Assert.Equal(3, Saved.DrawTalentCount);
+        Assert.All(talents, t => Assert.Equal(3, Saved.TalentSkills[t.ID]));
     }
 
-    // Each draw costs more (5, then 10): with full stamina (10) but too few points, or with every
-    // talent at its top level, a press changes nothing.
+    // A draw costs 5: with full stamina (10) but too few points, or with every talent at its top
+    // level, a press changes nothing.
     [Fact]
     public void DrawWithoutEnoughPointsOrTalentsLeftChangesNothing()
     {
-        Player.TalentPoint = 9;
-        Player.DrawTalentCount = 1;
+        Player.TalentPoint = 4;
         TalentScene s = MakeTalentScene();
         Press(s.page.drawBtn);
         EngineLoop.Run(120);
-        Assert.Equal(9, Player.TalentPoint);
+        Assert.Equal(4, Player.TalentPoint);
         Assert.Equal(10, Player.Hp);
         Assert.False(s.page.resultPanel.activeSelf);
 

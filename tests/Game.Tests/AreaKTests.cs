@@ -280,16 +280,7 @@ public class AreaKTests : EngineTest
         Assert.Equal(1, LevelHelper.getBaseLevel());
         Assert.Equal(battle.GetCell().infoID, DungonLevelManager.Instance.EnterCellID);
 
-        GameObject player = new GameObject("Shooter");
-        player.SetActive(false);
-        Shooter shooter = player.AddComponent<Shooter>();
-        shooter.input = player.AddComponent<VELVEREN.Util.InputManager>();
-        player.SetActive(true);
-        CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
-        EngineLoop.RunFrame();
-        Set(shooter, "eyeCamera", new GameObject("eye").AddComponent<Camera>());
-        shooter.GetEyeCamera().transform.position = new Vector3(1f, 2f, 3f);
-        typeof(CameraMoveController).GetMethod("PressBtn_SaveCameraData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+        AreaPTests.Press(AreaPTests.LevelTool(), "PressBtn_SaveCameraData");
         Assert.Equal(2f, DBManager.Instance.Tables.GetLevelByID(level).posY);
         Assert.NotEqual(2f, DBManager.Instance.Tables.GetLevelByID(1).posY);
         Assert.Contains(System.IO.File.ReadAllLines(System.IO.Path.Combine(Application.persistentDataPath, "Excel", "leveldefine.csv")), r => r.StartsWith(level + ","));

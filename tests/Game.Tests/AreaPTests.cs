@@ -103,33 +103,47 @@ public class AreaPTests : EngineTest
         Assert.Equal("Mobile/Diffuse", city.shader.name);
     }
 
+    // The level tool in a battle: the player (its eye at 1, 2, 3) and the tool, after their first
+    // frame.
+    internal static CameraMoveController LevelTool()
+    {
+        GameObject player = new GameObject("Shooter");
+        player.SetActive(false);
+        Shooter shooter = player.AddComponent<Shooter>();
+        shooter.input = player.AddComponent<InputManager>();
+        player.SetActive(true);
+        CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
+        EngineLoop.RunFrame();
+        Set(shooter, "eyeCamera", new GameObject("eye").AddComponent<Camera>());
+        shooter.GetEyeCamera().transform.position = new Vector3(1f, 2f, 3f);
+        return tool;
+    }
+
+    // A button of the level tool (its OnGUI's; the stand-in's GUI reports no press).
+    internal static void Press(CameraMoveController tool, string button) =>
+        typeof(CameraMoveController).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+
     // Job 38: the level tool's button that loads a physics plan (its OnGUI text, the stand-in's GUI reports no press) puts
     // the plan's body values on the scene's target of that id and keeps it within the plan's side limits; loading again
     // first puts the values the plan replaced back into the target's row; text that is no plan reports the failure.
     [Fact]
     public void LevelToolLoadsAPhysicsPlanOntoTheTargets()
     {
-        GameObject player = new GameObject("Shooter");
-        player.SetActive(false);
-        player.AddComponent<Shooter>().input = player.AddComponent<InputManager>();
-        player.SetActive(true);
         TargetData td = new GameObject("XY_1").AddComponent<TargetData>();
         td.id = 1;
         td.rigibodyMass = 2f;
         td.transform.localPosition = new Vector3(3f, 0f, 0f);
-        CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
-        EngineLoop.RunFrame();
-        MethodInfo load = typeof(CameraMoveController).GetMethod("PressBtn_LoadPhysicPlayData", BindingFlags.Instance | BindingFlags.NonPublic);
+        CameraMoveController tool = LevelTool();
 
         Field(tool, "physicPlayShapStr", "{\"Items\":[{\"id\":1,\"leftconstraintType\":1,\"leftconstraintMinX\":-1,\"leftconstraintMaxX\":1,\"bodyMass\":3.5,\"bodyGravity\":1}]}");
-        load.Invoke(tool, null);
+        Press(tool, "PressBtn_LoadPhysicPlayData");
         Assert.Equal("加载物理方案成功", Field(tool, "mSaveResult"));
         Assert.Equal(3.5f, td.rigibodyMass);
         Assert.True(td.rigibodyUseGravity);
         Assert.Equal(new Vector3(1f, 0f, 0f), td.transform.localPosition);
 
         Field(tool, "physicPlayShapStr", "no plan");
-        load.Invoke(tool, null);
+        Press(tool, "PressBtn_LoadPhysicPlayData");
         Assert.Equal("加载物理方案失败", Field(tool, "mSaveResult"));
         Assert.Equal(2f, DBManager.Instance.GetConfigById<TargetDataDefine>(1).bodyMass);
     }
@@ -145,25 +159,18 @@ public class AreaPTests : EngineTest
         enter.curLevel = new GameObject("level").AddComponent<UnityEngine.UI.Text>();
         enter.curLevel.text = "10";
         enter.OnEnter();
-        GameObject player = new GameObject("Shooter");
-        player.SetActive(false);
-        player.AddComponent<Shooter>().input = player.AddComponent<InputManager>();
-        player.SetActive(true);
         foreach (int id in new[] { 5, 6 })
         {
             TargetData td = new GameObject("XY_" + id).AddComponent<TargetData>();
             td.id = id;
             td.rigibodyMass = id * 10;
         }
-        CameraMoveController tool = new GameObject("tool").AddComponent<CameraMoveController>();
-        EngineLoop.RunFrame();
-        Set(player.GetComponent<Shooter>(), "eyeCamera", new GameObject("eye").AddComponent<Camera>());
-        player.GetComponent<Shooter>().GetEyeCamera().transform.position = new Vector3(1f, 2f, 3f);
+        CameraMoveController tool = LevelTool();
 
-        typeof(CameraMoveController).GetMethod("PressBtn_NewRoundStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+        Press(tool, "PressBtn_NewRoundStart");
         Assert.Contains("10_0,5;6,,", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Excel", "levelphysicdefine.csv")));
-        typeof(CameraMoveController).GetMethod("PressBtn_SaveTargetData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
-        typeof(CameraMoveController).GetMethod("PressBtn_SaveCameraData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+        Press(tool, "PressBtn_SaveTargetData");
+        Press(tool, "PressBtn_SaveCameraData");
 
         string[] rows = File.ReadAllLines(Path.Combine(Application.persistentDataPath, "Excel", "targetdefine.csv"));
         Assert.Contains(rows, r => r.StartsWith("5,5,") && r.Contains(",50,"));

@@ -304,8 +304,8 @@ public partial class AdRewardPanel : MonoBehaviour
 
 	private void OnClickAd()
 	{
-		// Blocks draws while the ad cooldown runs.
-		if (IsCountDown)
+		// Blocks draws while the ad cooldown runs or an ad is playing.
+		if (IsCountDown || !btnAd.enabled)
 		{
 			return;
 		}
@@ -330,10 +330,9 @@ public partial class AdRewardPanel : MonoBehaviour
 		}
 		Tracking.Track("首页_幸运抽奖_点击");
 		// A limited weapon gets one free draw while lucky_ad_reward_get reads 0; the flag is
-		// written before the ad, so a failed ad still uses it.
+		// written when the ad's reward is given.
 		if ((Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.EVENT, curAdWeaponId) || Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.GIFT, curAdWeaponId)) && UserData.GetInt("lucky_ad_reward_get", 1) == 0)
 		{
-			PlayerPrefs.SetInt("lucky_ad_reward_get", 1);
 			Tracking.TrackingRealTime("幸运转盘_限时武器_免费抽取", new Dictionary<string, string> { 
 			{
 				"lmid",
@@ -412,11 +411,15 @@ public partial class AdRewardPanel : MonoBehaviour
 			}
 			if (success)
 			{
+				bool isFirstDraw = UserData.GetInt("lucky_ad_reward_get", 1) == 0;
+				if (isFirstDraw && (Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.EVENT, curAdWeaponId) || Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.GIFT, curAdWeaponId)))
+				{
+					UserData.SetInt("lucky_ad_reward_get", 1);
+				}
 				addRewardWeapon();
 				WeaponDefine weapon = Configs.GetInstance().GetWeapon(curAdWeaponId);
 				if (weapon.WeaponText != null)
 				{
-					bool isFirstDraw = UserData.GetInt("lucky_ad_reward_get", 1) == 0;
 					int rewardCount = curAdRewardCount;
 					if ((Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.EVENT, curAdWeaponId) || Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.GIFT, curAdWeaponId)) && isFirstDraw)
 					{
@@ -486,7 +489,7 @@ public partial class AdRewardPanel : MonoBehaviour
 					GameObject unlockPrefab = MainView.Instance.mWCsops[WeaponMonoB.Id].transform.Find("buchang_shop_unlock_prefab").gameObject;
 					if (unlockPrefab != null)
 					{
-						unlockPrefab.SetActive(IsOpenUnlockView);
+						unlockPrefab.SetActive(value: true);
 						// Listeners are cleared first so repeated wiring leaves one handler on the
 						// video button.
 						unlockPrefab.transform.Find("vedio_btn").GetComponent<Button>().onClick.RemoveAllListeners();
@@ -517,7 +520,7 @@ public partial class AdRewardPanel : MonoBehaviour
 					GameObject shopUnlockPrefab = MainView.Instance.mWCsops[WeaponMonoB.Id].transform.Find("buchang_shop_unlock_prefab").gameObject;
 					if (shopUnlockPrefab != null)
 					{
-						shopUnlockPrefab.SetActive(IsOpenUnlockView);
+						shopUnlockPrefab.SetActive(value: true);
 						shopUnlockPrefab.transform.Find("vedio_btn").GetComponent<Button>().onClick.RemoveAllListeners();
 						shopUnlockPrefab.transform.Find("vedio_btn").GetComponent<Button>().onClick.AddListener(delegate
 						{
@@ -733,10 +736,10 @@ public partial class AdRewardPanel : MonoBehaviour
 	private void AddDollars(int dollars)
 	{
 		dollarTxt.text = AbbrConverter.convert((long)GameApp.GetInstance().GetUserState().bytecash);
-		if (languageInfo.languageIndex == LanguageInfoNewVersion.CN_CurrIndex)
+		if (languageInfo.languageIndex == LanguageInfoNewVersion.CN_CurrIndex && dollarTxt.text.Length >= 3)
 		{
 			// Chinese text gets a comma after the third character: "12345" becomes "123,45"; fewer
-			// than three characters makes Insert throw.
+			// than three characters are left as is.
 			dollarTxt.text = $"{AbbrConverter.convert((long)GameApp.GetInstance().GetUserState().bytecash).Insert(3, ",")}";
 		}
 	}

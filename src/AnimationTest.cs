@@ -20,6 +20,7 @@ public class AnimationTest : MonoBehaviour
 	private void Start()
 	{
 		this.mIndex = 0;
+		this.anim = base.GetComponent<Animation>();
 		this.anim_names.Add("AimingIdle");
 		this.anim_names.Add("Die");
 		this.anim_names.Add("Relax");

@@ -473,7 +473,8 @@ public partial class ArrowObject : MonoBehaviour {
                     })
                     .SetTarget(_mTrans);
 
-                    arrowAnim.Stop();
+                    if (arrowAnim != null)
+                        arrowAnim.Stop();
                     OpenArrowRigid(fakeMoveDirection * velocity);
                     PlayArrowFlight();
 
@@ -622,6 +623,10 @@ public partial class ArrowObject : MonoBehaviour {
 	public void CloseArrowRigid() {
         // 화살 충돌 과 이펙트 제거
         CancelInvoke();
+        if (arrowRigid != null) {
+            arrowRigid.isKinematic = true;
+            arrowRigid.detectCollisions = false;
+        }
         this.CloseFakeArrowRigid();
         HideArrowEffect();
     }

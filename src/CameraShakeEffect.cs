@@ -63,6 +63,7 @@ public class CameraShakeEffect : MonoBehaviour {
 		
 		if(totalTime < currentTime) {
 			totalTime = 0f; 
+			this.mainCamera.transform.position = originPos;
 			Stop();
 		} 
 		else {

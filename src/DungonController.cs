@@ -569,13 +569,13 @@ public class DungonController : MonoBehaviour, IDragHandler, IEndDragHandler, IB
         mIsScroll = true;
         // The lower bound keeps the last six slots in view. With 8 weapons (width 1120) the
         // content can go from 0 down to -280.
-        mScrollTargetPosX = Mathf.Clamp(mScrollContent.anchoredPosition.x - 140, -mScrollContent.sizeDelta.x + 6 * 140, 0);
+        mScrollTargetPosX = Mathf.Clamp(mScrollContent.anchoredPosition.x - 140, Mathf.Min(-mScrollContent.sizeDelta.x + 6 * 140, 0), 0);
     }
 
     private void OnClickRightBtn()
     {
         mIsScroll = true;
-        mScrollTargetPosX = Mathf.Clamp(mScrollContent.anchoredPosition.x + 140, -mScrollContent.sizeDelta.x + 6 * 140, 0);
+        mScrollTargetPosX = Mathf.Clamp(mScrollContent.anchoredPosition.x + 140, Mathf.Min(-mScrollContent.sizeDelta.x + 6 * 140, 0), 0);
     }
 
     private void QuitToMain()

@@ -221,6 +221,9 @@ public class AreaKTests : EngineTest
             award.talentIcon = ChildObject(award.gameObject, "talent");
             award.amount = Child<Text>(award.gameObject, "amount");
         }
+        map.leftBtn = Child<Button>(screen, "leftBtn");
+        map.rightBtn = Child<Button>(screen, "rightBtn");
+        map.scrollSpeed = 1400f;
         map.boxIcon_close = ChildObject(screen, "boxIcon_close");
         map.boxIcon_open = ChildObject(screen, "boxIcon_open");
         foreach (string name in new[] { "textGolds", "textTalentPoint" })
@@ -300,6 +303,24 @@ public class AreaKTests : EngineTest
         cells.First(c => c.GetCell().dungonType == DungonManager.DungonType.Sniper).openBtn.onClick.Invoke();
 
         Assert.Null(UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>());
+    }
+
+    // The weapon bar's arrows scroll it only as far as its weapons reach: a bar of fewer than six
+    // weapons fits and stays in place.
+    [Fact]
+    public void TheArrowsLeaveAWeaponBarThatFitsInPlace()
+    {
+        Player.PlayerDungon.MapID = 5;
+        DungonManager.Instance.BuildDungon(false);
+        DungonController map = MakeDungonScreen();
+        Assert.InRange(map.gunParent.childCount, 1, 5);
+
+        map.rightBtn.onClick.Invoke();
+        EngineLoop.Run(30);
+        map.leftBtn.onClick.Invoke();
+        EngineLoop.Run(30);
+
+        Assert.Equal(0f, ((RectTransform)map.gunParent).anchoredPosition.x);
     }
 
     // Job 22's settlement, as the battle scene holds it.

@@ -8,6 +8,7 @@ using Cfg;
 using Framework.Notice;
 using Framework.Audio;
 using UnityEngine.Assertions;
+using System.Linq;
 
 public partial class DungonLevelEnterPanel : MonoBehaviour
 {
@@ -88,10 +89,10 @@ public partial class DungonLevelEnterPanel : MonoBehaviour
         // 清除原有奖励物
         for (int i = transform.childCount; i > 0; --i)
         {
-            GameObject.Destroy(this.transform.GetChild(0).gameObject);
+            GameObject.Destroy(this.transform.GetChild(i - 1).gameObject);
         }
         // 备份一份当前关卡的奖励
-        var awards = level.Award;
+        var awards = level.Award.ToList();
 
         // 如果是boss关卡，除此之外还需要显示boss的奖励(该奖励不需要显示在面板上)
         if (level.LevelType / 100 == 4) // 4 is boss

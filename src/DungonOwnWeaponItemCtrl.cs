@@ -107,7 +107,7 @@ public partial class DungonOwnWeaponItemCtrl : MonoBehaviour
 	/// <summary>
 	/// Locks the map first. At count 9 (total - 1) a 701 weapon refills to the max lorry count and
 	/// unlocks at once. A 702 weapon at 9 goes through OnAdPlayComplete. Any other count shows an
-	/// ad. For other prefixes the method returns with the map still locked.
+	/// ad. For other prefixes the method unlocks the map and returns.
 	/// </summary>
 	private void OnPressBtn()
 	{
@@ -181,6 +181,7 @@ public partial class DungonOwnWeaponItemCtrl : MonoBehaviour
 			}
 			return;
 		}
+		DungonManager.Instance.lockMap(false);
 	}
 
 	IEnumerator HandleNumericalGrowth(float curValue, float targetValue)

@@ -305,7 +305,7 @@ public partial class EnterView : MonoBehaviour
                 rewardsEffect.transform.localScale = Vector3.one * 3f;
                 rewardsEffect.transform.localEulerAngles = new Vector3(-15, 0, 0);
                 Destroy(rewardsEffect, 6f);
-            });
+            }).SetId("EnterViewFly");
         }
     }
     /// <summary>

@@ -38,10 +38,12 @@ public class FeituDropArmController : AnimationPlayer
         }
         else if (this.mShootCollider.name == dropLeftArmCol.name)
         {   
+            mLeftArmAnim = dropLeftArmCol.GetComponent<Animator>();
             mLeftArmAnim.StartPlayback();
         }
         else if (this.mShootCollider.name == dropRightArmCol.name)
         {
+            mRightArmAnim = dropRightArmCol.GetComponent<Animator>();
             mRightArmAnim.StartPlayback();
         }
         // Hand colliders start no animation here, but IsHitDropPart still counts them.

@@ -521,20 +521,21 @@ public class GameMatePanel : MonoBehaviour
                             select.SetActive(true);
                         }
                     }
-                    // Child index i picks the i-th enumerated entry of gameMateList and the i-th
-                    // entry of mateEquipmentItems.
-                    int mateId = gameMateList.ToList()[index].Value.MateId;
+                    // Child index i picks the i-th enumerated entry of gameMateList and the item
+                    // on that entry's button.
+                    KeyValuePair<GameObject, GameMateDefine> entry = gameMateList.ToList()[index];
+                    int mateId = entry.Value.MateId;
                     preSelect = this.btnLeft.transform.GetChild(index).gameObject;
-                    MateEquipmentItem mateEquipment = mateEquipmentItems[index];
+                    MateEquipmentItem mateEquipment = entry.Key.GetComponent<MateEquipmentItem>();
                     GameObject goBtn2 = this.btnLeft.transform.GetChild(index).gameObject;
 
                     OnClickBtn(mateEquipment.gameObject);
                     OnClickBtnChange(goBtn2);
                     CreatMateModel(mateId);
-                    InitEquipmentState(gameMateList[goBtn2]);
+                    InitEquipmentState(entry.Value);
                     mDic.Clear();
                     mDic.Add(mateEquipment.gameObject, mateEquipment);
-                    curGameMate = gameMateList[goBtn2];
+                    curGameMate = entry.Value;
                     MusicMgr.Instance.PlayBtnSound("Mate");
                     curMateId = mateId;
                 });

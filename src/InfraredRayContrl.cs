@@ -6,9 +6,11 @@ public class InfraredRayContrl : MonoBehaviour
     private const string IR2 = "LaserSight_02";
     [SerializeField]
     private Transform launchingPoint;
+    private float baseLaunchZ;
+    private bool hasBaseLaunchZ;
     /// <summary>
-    /// Only local z changes. The offset is taken from the current z, so repeated calls keep
-    /// subtracting: z 1.0 with weapon 307 on LaserSight_01 gives 0.67, then 0.34.
+    /// Only local z changes. The offset is taken from the z held before the first call, so repeated
+    /// calls give the same result: z 1.0 with weapon 307 on LaserSight_01 gives 0.67 each time.
     /// </summary>
     public void SetIRLaunchPoint(int weaponID, string iRName)
     {
@@ -21,7 +23,12 @@ public class InfraredRayContrl : MonoBehaviour
     {
         // Names other than the two sights leave 0, moving the point to z 0.
         float result = 0f;
-        float currentZ = launchingPoint.localPosition.z;
+        if (!hasBaseLaunchZ)
+        {
+            baseLaunchZ = launchingPoint.localPosition.z;
+            hasBaseLaunchZ = true;
+        }
+        float currentZ = baseLaunchZ;
         if (iRName == IR1)
         {
             switch (weaponId)

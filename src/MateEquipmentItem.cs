@@ -90,7 +90,7 @@ public class MateEquipmentItem : MonoBehaviour
         textCur.text = "" + curCount;
         textAll.text = "/" + count;
         // The image is active only when the count reaches NumMax and equipedCount is 0. It is
-        // enabled only when equipedCount is not 0.
+        // enabled only when equipedCount is 0.
         if (curEquipCount >= mateEquipment.NumMax)
         {
             if (equipedCount != 0)
@@ -107,7 +107,7 @@ public class MateEquipmentItem : MonoBehaviour
             imgCollectComplete.gameObject.SetActive(false);
         }
 
-        if (equipedCount == 0)
+        if (equipedCount != 0)
         {
             imgCollectComplete.enabled = false;
         }

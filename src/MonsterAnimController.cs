@@ -12,7 +12,8 @@ public class MonsterAnimController : MonoBehaviour
     {
         get
         {
-            bool result = !this.mHasWalkAnim && (this.mAnimator.GetComponent("Animation") as Animation).GetClip("Walk") != null;
+            Animation anim = this.mAnimator.GetComponent("Animation") as Animation;
+            bool result = !this.mHasWalkAnim && anim != null && anim.GetClip("Walk") != null;
             if (result)
             {
                 this.mHasWalkAnim = true;
@@ -34,7 +35,7 @@ public class MonsterAnimController : MonoBehaviour
 
 	private bool mHasWalkAnim;
 
-	private Dictionary<string, float> mClipDuring;
+	private Dictionary<string, float> mClipDuring = new Dictionary<string, float>();
 
 	private GameObject mMoveEffect;
 
@@ -320,7 +321,7 @@ public class MonsterAnimController : MonoBehaviour
 				bool flag2 = null == this.mMoveEffect;
 				if (flag2)
 				{
-					GameObject prefab = Resources.Load<GameObject>("prefabs/skill_effects/" + skillEffect.ToLower() + ".prefab");
+					GameObject prefab = Resources.Load<GameObject>("prefabs/skill_effects/" + skillEffect.ToLower());
 					this.mMoveEffect = Object.Instantiate<GameObject>(prefab);
 				}
                 this.mMoveEffect.transform.parent = effectAttach.parent;

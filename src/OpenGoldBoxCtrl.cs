@@ -128,12 +128,15 @@ public partial class OpenGoldBoxCtrl : MonoBehaviour
 	{
 		// The tween runs from 0 to 8 over 8/30 s and ping-pongs forever. Each whole value picks
 		// the rewardLoading child named "0" to "8". A missing child leaves the sprite null.
-		LTManager.instance().change(v =>
+		if (LtdChange != null)
+			LTManager.instance().cancel(LtdChange.id);
+		LtdChange = LTManager.instance().change(v =>
 	   {
 		   int index = (int)v;
 
 		   btnGet.transform.Find("gold_img").GetComponent<Image>().sprite = rewardLoading.Find(index.ToString())?.GetComponent<Image>().sprite;
-	   }, 0, 8, 8f / 30).setLoopPingPong();
+	   }, 0, 8, 8f / 30);
+		LtdChange.setLoopPingPong();
 	}
 
     public void PlaySound(SoundEnum sound)

@@ -85,6 +85,8 @@ public class PhysicPlayMoveCtrl : MonoBehaviour {
 			float _delt = animationCurve.Evaluate ( _process );
 			//变化后的像素点 delt * 运动长度
 			mPos = new Vector3 ( _delt * ( to.x - from.x ) , _delt * ( to.y - from.y ) , _delt * ( to.z - from.z ) );
+			if ( mReverse )
+				mPos += from - to;
 			//运动
 			MoveSubObject ();
 			//检查更新速度
@@ -99,7 +101,7 @@ public class PhysicPlayMoveCtrl : MonoBehaviour {
 					case MoveType.PingPang:
 						mReverse = !mReverse;
 						//反转
-						if ( mReverse ) {
+						{
 							Vector3 _tmpReverse = from;
 							from = to;
 							to = _tmpReverse;

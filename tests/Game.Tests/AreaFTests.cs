@@ -287,7 +287,7 @@ public class AreaFTests : EngineTest
     }
 
     // Job 28: a block that strikes something fast enough opens its row (its model falls); a
-    // platform moves its children along with it.
+    // platform moves its children along with it, and a ping-pong one brings them back the way it went.
     [Fact]
     public void StruckBlockOpensItsRowAndAPlatformCarriesItsChildren()
     {
@@ -322,6 +322,16 @@ public class AreaFTests : EngineTest
         move.animationCurve = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
         EngineLoop.Run(90);
         Assert.Equal(new Vector3(4f, 1f, 0f), rider.position);
+
+        PhysicPlayMoveCtrl pingPong = new GameObject("pingPong").AddComponent<PhysicPlayMoveCtrl>();
+        Transform passenger = new GameObject("passenger").transform;
+        passenger.SetParent(pingPong.transform);
+        pingPong.moveDestPos = new Vector3(4f, 0f, 0f);
+        pingPong.during = 1f;
+        pingPong.ballMoveType = PhysicPlayMoveCtrl.MoveType.PingPang;
+        pingPong.animationCurve = move.animationCurve;
+        EngineLoop.Run(45);
+        Assert.InRange(passenger.position.x, 1f, 3f);
     }
 
     // Job 28: a shot pushes a physics enemy off its pose and the one that takes its last life

@@ -31,7 +31,7 @@ public class PracticeHeamalStrans : MonoBehaviour
         Vector3 worldPos = target.gameObject.transform.position;
         // The target must have a first child carrying a Collider, or this throws.
         var h = target.transform.GetChild(0).GetComponent<Collider>();
-        worldPos += Vector3.up * (h.bounds.center.y + h.bounds.extents.y + 0.2f);
+        worldPos.y = h.bounds.center.y + h.bounds.extents.y + 0.2f;
         Vector3 screenPos = Camera.main.WorldToScreenPoint(worldPos);
 
         const float minScale = 0.5f;

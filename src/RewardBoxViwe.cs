@@ -619,7 +619,8 @@ public class RewardBoxViwe : MonoBehaviour {
         var colorType = 0;
         // colorType 2 for red, 1 for green, 0 otherwise. It also shifts the weapon row chosen
         // below.
-        switch (flyItem.gameObject.name) {
+        var flyName = flyItem.gameObject.name.StartsWith("codFx_box_weapon_red") ? "codFx_box_weapon_red" : flyItem.gameObject.name;
+        switch (flyName) {
             case "codFx_box_weapon_red":
                 colorType = 2;
                 break;
@@ -751,7 +752,7 @@ public class RewardBoxViwe : MonoBehaviour {
             curWeapon.SetActive(false);
             for (var i = 0; i < Box_Open.transform.childCount; i++) {
                 var child = Box_Open.transform.GetChild(i).gameObject;
-                if (child.name.Equals("codFx_box_weapon_red")) {
+                if (child.name.StartsWith("codFx_box_weapon_red")) {
                     child.gameObject.SetActive(false);
                 }
             }
@@ -801,7 +802,7 @@ public class RewardBoxViwe : MonoBehaviour {
         var tip = NoEnoughCoin;
         // The canvas stays at order 2 while the tip shows. Half a second after the slide ends, the
         // tip hides and the canvas returns to order 1.
-        var ltd = LeanTween.moveX(tip, tip.gameObject.transform.localPosition.x + 1500, 0.3f).setOnComplete(() => {
+        var ltd = LeanTween.moveLocalX(tip, tip.gameObject.transform.localPosition.x + 1500, 0.3f).setOnComplete(() => {
             LeanTween.delayedCall(0.5f, () => {
                 canvas.sortingOrder = 1;
                 tip.gameObject.SetActive(false);
@@ -865,12 +866,13 @@ public class RewardBoxViwe : MonoBehaviour {
                     curWeapon.transform.localScale = new Vector3(60, 60);
                     curWeapon.transform.localPosition = new Vector3(1990, 1090);
                     curWeapon.transform.SetSortingLayerRecursively("DropCommonTop");
-                    var newMateId = mEquipmentList.Find(p => p.AwardWeaponId == curWeapon.name.Int()).mateId;
+                    var curWeaponId = curWeapon.name.Replace("(Clone)", "").Trim().Int();
+                    var newMateId = mEquipmentList.Find(p => p.AwardWeaponId == curWeaponId).mateId;
 
                     // 武器判断
-                    var hasWeapon = WeaponModel.I.FetchWeaponFromHeap(curWeapon.name.Int()).HasWeapon();
-                    // Unowned weapon: queue the unlock view. The return skips the mate check,
-                    // treasure reset and save further down in this action.
+                    var hasWeapon = WeaponModel.I.FetchWeaponFromHeap(curWeaponId).HasWeapon();
+                    // Unowned weapon: queue the unlock view. The flag skips the mate check
+                    // further down in this action.
                     if (!hasWeapon) {
                         isUnlockMate = true;
                         LoadingUIMgr.I.popUpQueue.AddActionCore(() => {
@@ -888,9 +890,9 @@ public class RewardBoxViwe : MonoBehaviour {
                                 LeanTween.cancel(ltd.id);
                                 var playerProxy1 = VELVEREN.Data.Facade.Instance.RetrieveProxy(AW.Const.PlayerProxy.PROXY_NAME) as VELVEREN.Data.PlayerProxy;
                                 // 添加一个武器
-                                var weaponIndexInCategory = WeaponModel.I.GetWeaponIndexInCategory(curWeapon.name.Int());
-                                playerProxy1.weaponDatas[weaponIndexInCategory][0].Rest = 0;
-                                playerProxy1.weaponDatas[weaponIndexInCategory][0].Star = 0;
+                                var weaponIndexInCategory = WeaponModel.I.GetWeaponIndexInCategory(curWeaponId);
+                                playerProxy1.weaponDatas[curWeaponId][0].Rest = 0;
+                                playerProxy1.weaponDatas[curWeaponId][0].Star = 0;
                                 CommonEventManager.instance.Notify(new UpdateUnlockingGunQueue(weaponIndexInCategory));
                                 PopTextManager.PopDropReward("+200");
                             }));
@@ -908,7 +910,6 @@ public class RewardBoxViwe : MonoBehaviour {
                                     Destroy(curWeapon);
                             });
                         });
-                        return;
                     }
                 }
 

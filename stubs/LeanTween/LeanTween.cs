@@ -51,10 +51,10 @@ public static class LeanTween
         return new LTDescr(gameObject, () => t.position, v => t.position = v, Vector3.zero, to, time);
     }
 
-    public static LTDescr moveX(GameObject gameObject, float to, float time)
+    public static LTDescr moveLocalX(GameObject gameObject, float to, float time)
     {
         Transform t = gameObject.transform;
-        return new LTDescr(gameObject, () => new Vector3(t.position.x, 0f, 0f), v => t.position = new Vector3(v.x, t.position.y, t.position.z), Vector3.zero, new Vector3(to, 0f, 0f), time);
+        return new LTDescr(gameObject, () => new Vector3(t.localPosition.x, 0f, 0f), v => t.localPosition = new Vector3(v.x, t.localPosition.y, t.localPosition.z), Vector3.zero, new Vector3(to, 0f, 0f), time);
     }
 
     public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)

@@ -127,9 +127,9 @@ public partial class RewardRandomInfo
         // Runs num + 1 times with the same argument and returns the first non-zero ID.
         for (int j = 0; j <= num; j++)
         {
-            if (chapterEnum.GetRandomAttackRewardId(num2) != 0)
+            result = chapterEnum.GetRandomAttackRewardId(num2);
+            if (result != 0)
             {
-                result = chapterEnum.GetRandomAttackRewardId(num2);
                 return result;
             }
         }

@@ -22,6 +22,10 @@ public class RoleHaemalStrandCtrl : MonoBehaviour
         // GetComponentInChildren also checks this object, so the first Image found may be its own.
         GetComponentInChildren<Image>().enabled = false;
         Transform transform = LoadHaemalStrand("UnPack/HaemalStrand");
+        if (transform == null)
+        {
+            return;
+        }
         transform.SetParent(this.hPTrans);
         transform.localRotation = Quaternion.identity;
         // Placed 0.2 above hPTrans with identity rotation and unit scale, whatever the prefab

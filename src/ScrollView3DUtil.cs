@@ -251,21 +251,20 @@ public class ScrollView3DUtil : MonoBehaviour
 
         RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.position, null, out localPos);
 
-        var delta = 0.0f;
-        if (direction == MoveDirection.Left)
+        Vector2 prevLocalPos;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.position - eventData.delta, null, out prevLocalPos);
+
+        var delta = localPos.x - prevLocalPos.x;
+        if (delta < 0)
         {
-            float totalWidth = SingleItemWidth * MaxIndex;
-            float tempX = localPos.x + totalWidth;
-            delta = tempX - localPos.x;
+            direction = MoveDirection.Left;
         }
-        else if (direction == MoveDirection.Right)
+        else if (delta > 0)
         {
-            float totalWidth = SingleItemWidth * MaxIndex;
-            float tempX = localPos.x - totalWidth;
-            delta = tempX - localPos.x;
+            direction = MoveDirection.Right;
         }
 
-        transContent.position += new Vector3(delta, 0, 0);
+        transContent.localPosition += new Vector3(delta, 0, 0);
         // This running total decides the page on release.
         maxDeltaX += delta;
     }

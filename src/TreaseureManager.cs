@@ -115,9 +115,9 @@ public class TreaseureManager : IxdatoSingleton<TreaseureManager>
             int i = 0;
             while (i < a.rewardArray.Length)
             {
-                if (a.rewardArray[i] < 5 && !this.IsOwnWeapon(a.rewardArray[i]))
+                if (a.rewardArray[i] > 5 && !this.IsOwnWeapon(a.rewardArray[i]))
                 {
-                    if (this.IsOwnWeapon(b.rewardArray[i]))
+                    if (!(b.rewardArray[i] > 5 && !this.IsOwnWeapon(b.rewardArray[i])))
                     {
                         return -1;
                     }
@@ -125,7 +125,7 @@ public class TreaseureManager : IxdatoSingleton<TreaseureManager>
                 }
                 else
                 {
-                    if (b.rewardArray[i] < 5 && !this.IsOwnWeapon(b.rewardArray[i]))
+                    if (b.rewardArray[i] > 5 && !this.IsOwnWeapon(b.rewardArray[i]))
                     {
                         return 1;
                     }

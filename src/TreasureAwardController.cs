@@ -61,8 +61,8 @@ public class TreasureAwardController : MonoBehaviour
     }
 
     /// <summary>
-    /// boxIndex must be valid for boxSp_open. boxData is looked up on the first call only and
-    /// reused for later gun ids. Each open picks its own reward case.
+    /// boxIndex must be valid for boxSp_open. boxData is looked up on the first call and again
+    /// whenever the cached box does not contain gunID. Each open picks its own reward case.
     /// </summary>
     public void OpenBox(int gunID, int addFragment, int boxIndex)
     {
@@ -72,7 +72,7 @@ public class TreasureAwardController : MonoBehaviour
         this.boxOpen.sprite = this.boxSp_open[boxIndex];
         this.anim = this.boxOpen.GetComponent<Animation>();
         this.anim.clip.SampleAnimation(this.boxOpen.gameObject, 0.06f);
-        if (this.boxData == null)
+        if (this.boxData == null || System.Array.IndexOf(this.boxData.rewardArray, gunID) < 0)
         {
             this.boxData = this.GetTreasureBoxData(gunID);
         }

@@ -189,7 +189,7 @@ public class TreasureBoxCtrl : MonoBehaviour
                     crown.SetActive(false);
                     // index must be 1 or more for values[index - 1].
                     string[] values = DictionaryConst.line[data.id.ToString()].Split(',');
-                    if (num2 / 70 >= index)
+                    if (index >= 1 && num2 / 70 >= index)
                     {
                         number.text = values[index - 1];
                     }

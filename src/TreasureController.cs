@@ -237,10 +237,13 @@ public class TreasureController : MonoBehaviour
                         starIcon.SetActive(false);
                         crownIcon.SetActive(false);
                     }
-                    // boxArray needs at least 2i + 2 entries whenever this or the next hide runs.
-                    boxArray[i * 2 + 1].HideBar(true);
+                    // This and the next hide run only when boxArray has at least 2i + 2 entries.
+                    if (i * 2 + 1 < boxArray.Length)
+                    {
+                        boxArray[i * 2 + 1].HideBar(true);
+                    }
                 }
-                if (gv.currentStep > i)
+                if (gv.currentStep > i && i * 2 + 1 < boxArray.Length)
                 {
                     boxArray[i * 2 + 1].HideBar(true);
                 }

@@ -209,12 +209,36 @@ public class AreaITests : EngineTest
 
     // Job 14: on the circular level scroller the levels up to the one after the highest passed (4) are open; a
     // locked level takes no click; a click on an open one loads its scene (level + 2) and moves the base level
-    // on from the player's level.
+    // on from the player's level, where the scroller opens next time.
     [Fact]
     public void LevelClickLoadsAnUnlockedLevelOnly()
     {
         Profile("{\"maxLevel\":4,\"medals\":[{\"ID\":1,\"Medal\":4}]}");
 
+        ScrollRect scroll = LevelScroller();
+        LevelItem[] levels = scroll.content.GetComponentsInChildren<LevelItem>();
+        Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, levels.Take(6).Select(l => l.data));
+        Assert.Equal(new[] { 3, 0 }, levels.Take(2).Select(l => l.GetComponentInChildren<LevelStarts>().transform.Cast<Transform>().Count(s => s.gameObject.activeSelf)));
+        Assert.Equal(new[] { true, true, true, true, true, false }, levels.Take(6).Select(l => l.GetComponent<Button>().interactable));
+
+        levels[5].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
+        EngineLoop.Run(2);
+        Assert.Equal(1, LevelTypeTools.GetOrCreateLevel());
+        Assert.NotEqual("8", SceneManager.GetActiveScene().name);
+
+        levels[4].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
+        EngineLoop.Run(2);
+        Assert.Equal("7", SceneManager.GetActiveScene().name);
+        Assert.Equal(5, LevelTypeTools.GetOrCreateLevel());
+        Assert.Equal(5, quarolio.LevelSys.Instance().CurLevel);
+
+        scroll = LevelScroller();
+        Assert.Equal(VELVEREN.Data.DataConfig.ToRelativedLevel(5) / (float)(scroll.content.childCount - 1), scroll.horizontalNormalizedPosition, 3);
+    }
+
+    // The level scroller as its scene holds it, opened.
+    private static ScrollRect LevelScroller()
+    {
         GameObject map = new GameObject("levels");
         map.SetActive(false);
         ScrollRect scroll = map.AddComponent<ScrollRect>();
@@ -234,22 +258,7 @@ public class AreaITests : EngineTest
         circle.itemPrefab = item;
         map.SetActive(true);
         EngineLoop.RunFrame();
-
-        LevelItem[] levels = scroll.content.GetComponentsInChildren<LevelItem>();
-        Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, levels.Take(6).Select(l => l.data));
-        Assert.Equal(new[] { 3, 0 }, levels.Take(2).Select(l => l.GetComponentInChildren<LevelStarts>().transform.Cast<Transform>().Count(s => s.gameObject.activeSelf)));
-        Assert.Equal(new[] { true, true, true, true, true, false }, levels.Take(6).Select(l => l.GetComponent<Button>().interactable));
-
-        levels[5].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
-        EngineLoop.Run(2);
-        Assert.Equal(1, LevelTypeTools.GetOrCreateLevel());
-        Assert.NotEqual("8", SceneManager.GetActiveScene().name);
-
-        levels[4].GetComponent<Button>().OnPointerClick(new PointerEventData(null));
-        EngineLoop.Run(2);
-        Assert.Equal("7", SceneManager.GetActiveScene().name);
-        Assert.Equal(5, LevelTypeTools.GetOrCreateLevel());
-        Assert.Equal(5, quarolio.LevelSys.Instance().CurLevel);
+        return scroll;
     }
 
     private static PlayerInfo Player(int coins, params int[] owned)

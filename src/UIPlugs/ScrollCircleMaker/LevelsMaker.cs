@@ -85,7 +85,7 @@ namespace UIPlugs.ScrollCircleMaker
                         ScrollCircle.Instance.Read(0);
                     }
                     else
-                        ScrollCircle.Instance.Read((overLeve > LevelsCount - 1) ? (overLeve - 1) : 0);
+                        ScrollCircle.Instance.Read((overLeve > LevelsCount - 1) ? (overLeve - 1) : overLeve);
                 }
                 else
                 {
@@ -211,7 +211,7 @@ namespace UIPlugs.ScrollCircleMaker
             if (index == -1)
                 return null;
 
-            return centerTransfrom;
+            return ScrollView.scrollView.sprits[index].transform;
         }
         
 

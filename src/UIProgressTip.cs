@@ -29,7 +29,7 @@ public class UIProgressTip : MonoBehaviour {
 
     public GameObject goPoint;
 
-    private List<Image> pointList;
+    private List<Image> pointList = new List<Image>();
 
     private float progress = 0;
 

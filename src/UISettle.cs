@@ -103,11 +103,14 @@ public partial class UISettle : MonoBehaviour
 			ani.transform.Find("table/GameObject/GainGold/Container/Text")
 				.GetComponent<Text>().text = Contents.instance.GetContents(148) + (int)t;
 		}, 0f, (float)dollars, length * 0.4f);
-		DOTween.To(delegate (float t)
+		if (diamonds > 0)
 		{
-			ani.transform.Find("table/GameObject/GainGold/Container/Text")
-				.GetComponent<Text>().text = Contents.instance.GetContents(200) + (int)t;
-		}, 0f, (float)diamonds, length * 0.4f);
+			DOTween.To(delegate (float t)
+			{
+				ani.transform.Find("table/GameObject/GainGold/Container/Text")
+					.GetComponent<Text>().text = Contents.instance.GetContents(200) + (int)t;
+			}, 0f, (float)diamonds, length * 0.4f);
+		}
 	}
 
 	private void ReceiveCurrency()

@@ -170,8 +170,10 @@ namespace VELVEREN.Data
                 if (existABVersionDir(abDirPath, val))
                     return;
 
-                File.Delete(abVerCfgPath(val));
-                Directory.Delete(streamingPath + "/ab_"+CoreBase.Development.ToString()+"_" + val.ToString(), true);
+                if (File.Exists(abVerCfgPath(val)))
+                    File.Delete(abVerCfgPath(val));
+                if (Directory.Exists(streamingPath + "/ab_"+CoreBase.Development.ToString()+"_" + val.ToString()))
+                    Directory.Delete(streamingPath + "/ab_"+CoreBase.Development.ToString()+"_" + val.ToString(), true);
                 Debug.Log("del --> ab path = " + streamingPath);
                 Debug.Log("del --> ab_"+CoreBase.Development.ToString()+"_" + val.ToString());
                 gitCeckout();
@@ -238,6 +240,7 @@ namespace VELVEREN.Data
                     LogX.InGame.Log("new path = " + path);
                     // 拷贝ab_version
                     var verPath = streamingPath + "/ab_"+CoreBase.Development.ToString()+"_" + val.ToString() + "/ab.ver";
+                    Directory.CreateDirectory(Path.GetDirectoryName(verPath));
                     File.Copy(path, verPath, true);
 
                     // Each subdirectory is recreated under streamingPath by its last path segment,

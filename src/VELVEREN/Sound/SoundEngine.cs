@@ -43,9 +43,8 @@ namespace VELVEREN.Sound {
                 oldVolume[i] = sources[i].volume;
                 newVolume[i] = newVol;
                 sources[i].volume = time > 0 ? oldVolume[i] : newVol;
-                // Update measures elapsed time on this same clock, which restarts at each scene
-                // load.
-                transitionStart[i] = Time.timeSinceLevelLoad;
+                // Update measures elapsed time on this same clock.
+                transitionStart[i] = Time.time;
                 transitionTime[i] = time;
             }
         }
@@ -70,7 +69,7 @@ namespace VELVEREN.Sound {
                     oldVolume[i] = sources[i].volume;
                     newVolume[i] = newVol;
                     sources[i].volume = time > 0 ? oldVolume[i] : newVol;
-                    transitionStart[i] = Time.timeSinceLevelLoad;
+                    transitionStart[i] = Time.time;
                     transitionTime[i] = time;
                     break;
                 }
@@ -84,7 +83,7 @@ namespace VELVEREN.Sound {
         /// <returns></returns>
         public int PlayClip(AudioClip c, bool loop)
         {
-            return PlayClip(c, 0, loop, 0);
+            return PlayClip(c, 0, loop, 1f);
         }
 
         /// <summary>
@@ -96,7 +95,10 @@ namespace VELVEREN.Sound {
         /// <returns></returns>
         public int PlayClip(AudioClip c, bool loop, float time)
         {
-            return PlayClip(c, 0, loop, time);
+            int ch = PlayClip(c, 0, loop, 1f);
+            if (ch >= 0 && time > 0)
+                sources[ch].PlayDelayed(time);
+            return ch;
         }
         /// <summary>
         /// 사운드 재생 함수
@@ -149,12 +151,12 @@ namespace VELVEREN.Sound {
             var result = false;
             var source = sources;
             var i = 0;
-            // Matches by clip name only, whether or not the channel is still playing, since a
+            // Matches by clip name only, among channels that are still playing, since a
             // stopped source keeps its clip.
             for (; i < source.Length; ++i)
             {
                 var sound = source[i];
-                if (sound.clip != null && sound.clip.name == soundName)
+                if (sound.isPlaying && sound.clip != null && sound.clip.name == soundName)
                     break;
             }
             if (i < source.Length && source[i] != null)
@@ -285,7 +287,7 @@ namespace VELVEREN.Sound {
                 if (transitionTime[i] != 0)
                 {
                     // 시간 차이
-                    float sub = Time.timeSinceLevelLoad - transitionStart[i];
+                    float sub = Time.time - transitionStart[i];
                     // 제대로 보간이 됐으면
                     float result = Mathf.Lerp(oldVolume[i], newVolume[i], sub / transitionTime[i]);
                     // Snaps to the target within 0.01 and ends the fade. Once t reaches 1 this

@@ -34,6 +34,13 @@ namespace UnityEngine
             time = 0f;
         }
 
+        // The clip starts after delay seconds: its time counts up from -delay.
+        public void PlayDelayed(float delay)
+        {
+            playing = clip != null;
+            time = -delay;
+        }
+
         public void Pause()
         {
             paused = playing;

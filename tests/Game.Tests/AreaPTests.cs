@@ -221,8 +221,8 @@ public class AreaPTests : EngineTest
         Assert.Equal(new[] { "8:3" }, TargetOpenRigiBody.GetRemoveOpenRigiBody(7, opened));
     }
 
-    // Job 40: a point inside a square is inside the polygon and outside its inverse (made from the closed ring of the
-    // square's corners); one far off is the other way.
+    // Job 40: a point inside a square is inside the polygon and outside its inverse (made from the square's corners,
+    // as a closed ring or not); one far off is the other way.
     [Fact]
     public void PolygonAndItsInverseSplitThePlane()
     {
@@ -232,6 +232,7 @@ public class AreaPTests : EngineTest
         Assert.True(new Polygon2D(square).PointInPolygon(new Vector2(1, 1)));
         Assert.False(outside.PointInPolygon(new Vector2(1, 1)));
         Assert.True(outside.PointInPolygon(new Vector2(5, 3)));
+        Assert.False(Inverse_Polygon2D.create(square[..4]).PointInPolygon(new Vector2(0.5f, 1f)));
         Assert.False(new Polygon2D(new Vector2[0]).PointInPolygon(Vector2.zero));
         var rect = Utils.GetRectangle(Vector3.zero, Vector2.zero, new Vector2(2f, 2f));
         Assert.True(Utils.IsPointInPolygon(new Vector3(0.5f, 0.5f, 0f), rect));

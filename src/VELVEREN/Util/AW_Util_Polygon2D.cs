@@ -40,9 +40,9 @@ namespace VELVEREN.Util {
 		}
 
 		public static Inverse_Polygon2D create(Vector2[] vertices) {
-			// Layout: square corners, the first corner again, the vertices, then that corner
-			// again. For example, 3 vertices give 9 entries.
-			var ary = new Vector2[vertices.Length + 6];
+			// Layout: square corners, the first corner again, the vertices, the first vertex
+			// again, then that corner again. For example, 3 vertices give 10 entries.
+			var ary = new Vector2[vertices.Length + 7];
 			ary[0] = new Vector2(100000, 100000);
 			ary[1] = new Vector2(-100000, 100000);
 			ary[2] = new Vector2(-100000, -100000);
@@ -50,6 +50,7 @@ namespace VELVEREN.Util {
 			ary[4] = ary[0];
 			for (var i = 0; i < vertices.Length; ++i)
 				ary[i + 5] = vertices[i];
+			ary[ary.Length - 2] = ary[5];
 			ary[ary.Length - 1] = ary[4];
 			return new Inverse_Polygon2D(ary);
 		}

@@ -46,12 +46,29 @@ namespace VELVEREN.Util
                         StartDragging();
                     }
                 }
+                else if (is_dragging && Input.GetMouseButton(0) == true)
+                {
+                    RaycastHit hit;
+                    var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                    if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << LayerMask.NameToLayer("Ground")) == true)
+                    {
+                        last_pos = hit.point;
+                        OnDragging?.Invoke(last_pos);
+                    }
+                }
+                else if (is_dragging && Input.GetMouseButtonUp(0) == true)
+                {
+                    is_dragging = false;
+                    OnDragEnd?.Invoke(last_pos);
+                }
             }
         }
         #endregion
         #region Public Method
         protected void StartDragging()
         {
+            is_dragging = true;
+            last_pos = DragStartPos;
             OnDragStart?.Invoke(DragStartPos);
         }
         public static void UndoTouch()

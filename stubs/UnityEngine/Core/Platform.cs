@@ -138,6 +138,7 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;
+        public static bool GetMouseButtonUp(int button) => false;
     }
 
     public struct LayerMask

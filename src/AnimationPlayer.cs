@@ -2,8 +2,7 @@ using UnityEngine;
 
 // Base of every target reaction (enemies, bombs, breakables, physics blocks): it takes each shot
 // with the target's remaining life, plays the hit reaction or the death, and answers the pause,
-// stop and cheer calls of the round. Subclasses override the parts they play. First version by
-// area F (targets and enemies).
+// stop and cheer calls of the round. Subclasses override the parts they play.
 public class AnimationPlayer : MonoBehaviour
 {
     // The collider the last shot struck, and this target's own collider.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // The battle config files (Resources/Config/<name>.csv, "key,value" lines) by name, each read once.
-// First version by area F (enemies); other areas add the files and members they use.
 public static class ConfigManager
 {
     public const string M_BATTLE_NEW_CONFIG = "MBattleNewConfig";

@@ -1,7 +1,6 @@
 using UnityEngine;
 
-// An effect that shows for a while and then hides itself. First version by area F; area E
-// (shooting, camera) extends it.
+// An effect that shows for a while and then hides itself.
 public class DelayDisable : MonoBehaviour
 {
     public float delay = 1f;

@@ -1,5 +1,4 @@
-// The running game's configuration. First version by area F (enemies: the battle mediator);
-// other areas add their members.
+// The running game's configuration, among it the battle mediator.
 public class GameConfig
 {
     public static readonly GameConfig Instance = new GameConfig();

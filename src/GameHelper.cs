@@ -3,7 +3,7 @@ using System.Linq;
 using quarolio;
 using UnityEngine;
 
-// Game-wide helpers. First version by area F (the mates' skill cool-downs by mate id).
+// Game-wide helpers, among them the mates' skill cool-downs by mate id.
 public class GameHelper
 {
     public static readonly GameHelper Instance = new GameHelper();

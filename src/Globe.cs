@@ -2,10 +2,9 @@ using System.Collections.Generic;
 using quarolio;
 using UnityEngine;
 
-// The battle's shared objects. First version by area F (the player and the camera it sees
-// through); other areas add theirs: the level played, the weapons the player carries, the weapon
-// in its hand and the buff it found; the controller (the weapon id in use) and the shooter
-// (whether the boss shows).
+// The battle's shared objects: the player and the camera it sees through, the level played, the
+// weapons the player carries, the weapon in its hand and the buff it found; the controller (the
+// weapon id in use) and the shooter (whether the boss shows).
 public static class Globe
 {
     public static GlobePlayer player;

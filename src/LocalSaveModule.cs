@@ -1,9 +1,8 @@
 using UnityEngine;
 using quarolio.data;
 
-// Counts kept for the session. First version by area F (the blasted barrels by colour); other
-// areas add their saved values: the player's coins, the ads watched toward the random weapon and
-// whether the shotgun's ad reward was given (area J).
+// Counts kept for the session: the blasted barrels by colour, and saved values: the player's
+// coins, the ads watched toward the random weapon and whether the shotgun's ad reward was given.
 public static class LocalSaveModule
 {
     public static int blueCount;

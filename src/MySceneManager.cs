@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-// The manager of the loaded scene. First version by area F; other areas add its sounds and assets.
+// The manager of the loaded scene, with its sounds and assets.
 public class MySceneManager : MonoBehaviour
 {
     public static MySceneManager Instance;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The root of the loaded scene: the map now shown. First version by area F.
+// The root of the loaded scene: the map now shown.
 public class SceneRoot : MonoBehaviour
 {
     public static SceneRoot Instance;

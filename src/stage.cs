@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 // The stage being played, as its bridge-blasting prompt sees it: the blast targets (by id), the
-// trigger that is waiting, and the warning shown instead of the prompt. First version by area F.
+// trigger that is waiting, and the warning shown instead of the prompt.
 public class stage
 {
     public static readonly stage Instance = new stage();

@@ -350,7 +350,7 @@ public class PracticeMainPanel : MonoBehaviour
         var ps1 = quarolio.transformEx.go(weaponModel, "show/ps_1").GetComponent<ParticleSystem>();
         var ps2 = quarolio.transformEx.go(weaponModel, "show/ps_2").GetComponent<ParticleSystem>();
         weaponRender.sprite = GameRes.GetSprite(weaponCtrl.skin);
-        // Background, sprite and both particle systems take the sorting layer of mFinger's parent,
+        // Background, sprite and both particle systems take the sorting layer of fingerGuide's parent,
         // so they draw on one layer.
         weaponBg.sortingLayerName = fingerGuide.transform.parent.GetComponent<SpriteRenderer>().sortingLayerName;
         weaponRender.sortingLayerName = fingerGuide.transform.parent.GetComponent<SpriteRenderer>().sortingLayerName;

@@ -21,7 +21,7 @@ namespace VELVEREN.Sound
             var soundData = AWTableOP.Instance.Sound((int)se);
             if (soundData != null)
             {
-                Stop(soundData.path, muteType.clear(MuteType.Sound_SoundFx));
+                Stop(soundData.path, muteType.only(MuteType.Sound_SoundFx));
             }
             if (onVolume != null)
             {

@@ -38,7 +38,10 @@ namespace VELVEREN.Sound
             return flags | totest;
         }
 
-        public static MuteType clear(this MuteType flags, MuteType totest) {
+        /// <summary>
+        /// Keeps only the bits of totest: the mute bits that apply to a sound of that kind.
+        /// </summary>
+        public static MuteType only(this MuteType flags, MuteType totest) {
             return flags & totest;
         }
 
@@ -111,10 +114,10 @@ namespace VELVEREN.Sound
                 return;
             MuteType type = muteType;
             if (soundData.layer.check((int)LayerType.Music))
-                type = muteType.clear(MuteType.Sound_Music);
+                type = muteType.only(MuteType.Sound_Music);
 
             if(soundData.layer.check((int)LayerType.SoundFx)) 
-                type = muteType.clear(MuteType.Sound_SoundFx);
+                type = muteType.only(MuteType.Sound_SoundFx);
 
              // Table volume is a percentage: 80 becomes 0.8 for the engine.
              Play(soundData.path, type, loop, soundData.volume * 0.01f);
@@ -199,7 +202,7 @@ namespace VELVEREN.Sound
             // Returns -1 when the ID has no table row, otherwise the row's ID.
             if(soundData==null)
                 return -1;
-            Play(soundData.path, muteType.clear(MuteType.Sound_SoundFx), loop ,soundData.volume*0.01f);
+            Play(soundData.path, muteType.only(MuteType.Sound_SoundFx), loop ,soundData.volume*0.01f);
             return soundData.ID;
         }
         /// <summary>
@@ -235,7 +238,7 @@ namespace VELVEREN.Sound
             var soundData = AWTableOP.Instance.Sound(ID);
             if (soundData == null)
                 return -1;
-            Play(soundData.path, muteType.clear(MuteType.Sound_SoundFx), loop,fade);
+            Play(soundData.path, muteType.only(MuteType.Sound_SoundFx), loop,fade);
             return soundData.ID;
         }
 

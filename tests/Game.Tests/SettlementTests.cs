@@ -7,9 +7,9 @@ using VELVEREN.Data;
 using Xunit;
 
 // Area H: level result screens (job 9) and coin settlement screens (job 10).
-public class AreaHTests : EngineTest
+public class SettlementTests : EngineTest
 {
-    public AreaHTests()
+    public SettlementTests()
     {
         MoneySys.Instance.GameType = (int)GameType.GoldShoot;
     }
@@ -106,7 +106,7 @@ public class AreaHTests : EngineTest
     // The practice battle of the challenge, played until the player dies and the relive offer runs out.
     private static void LoseBattle(int challenge)
     {
-        PracticeShootView view = AreaGTests.MakeBattle(challenge);
+        PracticeShootView view = PracticeBattleTests.MakeBattle(challenge);
         for (int i = 0; i < 3; i++)
             view.OnPlayerBeAttack(34, false);
         EngineLoop.Run(170);
@@ -115,7 +115,7 @@ public class AreaHTests : EngineTest
     // The practice battle of level 1, won: each of its five enemies killed in turn, the player standing.
     private static void WinBattle()
     {
-        PracticeShootView view = AreaGTests.MakeBattle();
+        PracticeShootView view = PracticeBattleTests.MakeBattle();
         foreach (int frames in new[] { 10, 0, 225, 0, 40 })
         {
             view.mMediator.ShootHitCountChange(true);

@@ -9,9 +9,9 @@ using VELVEREN.Sound;
 using Xunit;
 
 // Area N: sound and music (job 30), settings, pause and the rate prompt (31), the guide and touch tips (32).
-public class AreaNTests : EngineTest
+public class SoundSettingsAndGuideTests : EngineTest
 {
-    public AreaNTests()
+    public SoundSettingsAndGuideTests()
     {
         StartData();
     }

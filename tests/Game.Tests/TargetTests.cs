@@ -6,9 +6,9 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area F: targets and rounds (job 4), enemy AI (5), hit reactions (6), physics mini-games (28).
-public class AreaFTests : EngineTest
+public class TargetTests : EngineTest
 {
-    public AreaFTests()
+    public TargetTests()
     {
         // The target manager is a singleton that the game makes once per run.
         typeof(TargetManager).GetField("_tm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -26,7 +26,7 @@ public class AreaFTests : EngineTest
     }
 
     // The practice battle of a challenge starts: its level's first round loads and shows.
-    private static BaseShootView StartBattle(int challenge = 1) => AreaGTests.MakeBattle(challenge);
+    private static BaseShootView StartBattle(int challenge = 1) => PracticeBattleTests.MakeBattle(challenge);
 
     // A shot's result as the shooter records it where the flight reached part (none: open air).
     private static ShootResult Shot(Component part = null)
@@ -94,7 +94,7 @@ public class AreaFTests : EngineTest
         Assert.True(animator.GetBool("Attack"));
         Assert.True(go == null);
         EngineLoop.Run(30);
-        Assert.Equal(80, AreaGTests.Pro(view).hp);
+        Assert.Equal(80, PracticeBattleTests.Pro(view).hp);
     }
 
     private static ZombieBeAttackContrl MakeZombie(out MeshRenderer legMesh, out Collider legCollider)

@@ -10,9 +10,9 @@ using VELVEREN.Util;
 using Xunit;
 
 // Area E: aim and fire (job 2), arrow flight, hit, miss and the following camera (job 3), wind (job 8).
-public class AreaETests : EngineTest
+public class ShootingTests : EngineTest
 {
-    public AreaETests()
+    public ShootingTests()
     {
         ((System.Collections.IDictionary)typeof(DataManager).GetField("managers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         typeof(TargetManager).GetField("_tm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -42,7 +42,7 @@ public class AreaETests : EngineTest
     // with `bullets` left in its magazine: the fire button spends the others.
     private static PracticeShootView Battle(int bullets)
     {
-        PracticeShootView view = AreaGTests.MakeBattle();
+        PracticeShootView view = PracticeBattleTests.MakeBattle();
         EngineLoop.Run(45);
         for (int i = bullets; i < 20; i++)
             view.OnFireBtnPress();

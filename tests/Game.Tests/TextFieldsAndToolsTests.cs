@@ -11,11 +11,11 @@ using VELVEREN.Util;
 using Xunit;
 
 // Area P: localized and Arabic text (job 34), fields and environments (35), level-design tool (38), helpers (40).
-public class AreaPTests : EngineTest
+public class TextFieldsAndToolsTests : EngineTest
 {
     private readonly string resourcesPath = EngineLoop.ResourcesPath;
 
-    public AreaPTests()
+    public TextFieldsAndToolsTests()
     {
         DataManager.instance.StringsConfigsFileHelper = new ConfigsFileHelper("Config/Strings");
         DataManager.instance.nowLocalLanguage = DataManager.Language.English;

@@ -10,9 +10,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class AreaOTests : EngineTest
+public class AdsAndAnalyticsTests : EngineTest
 {
-    public AreaOTests()
+    public AdsAndAnalyticsTests()
     {
         Directory.CreateDirectory(dataDir);
     }
@@ -92,7 +92,7 @@ public class AreaOTests : EngineTest
     {
         AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
         PracticeShootView view = null;
-        string id = Regex.Match(Logged(() => view = AreaGTests.MakeBattle()), "LEVEL_START_TOKEN {level_id=1, level_guid=([0-9]+)}").Groups[1].Value;
+        string id = Regex.Match(Logged(() => view = PracticeBattleTests.MakeBattle()), "LEVEL_START_TOKEN {level_id=1, level_guid=([0-9]+)}").Groups[1].Value;
         Assert.NotEmpty(id);
         for (int i = 0; i < 3; i++)
             view.OnPlayerBeAttack(34, false);

@@ -8,14 +8,14 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area C: the boot against the backend stand-in (job 1), scene switching, the loading scene and the main-menu tabs (job 16).
-public class AreaCTests : EngineTest
+public class BootTests : EngineTest
 {
     private readonly List<string> sceneNames = EngineLoop.SceneNames;
     private readonly string baseUrl = UrlManager.BaseUrl;
     private readonly TextWriter console = Console.Out;
     private readonly StringWriter log = new StringWriter();
 
-    public AreaCTests()
+    public BootTests()
     {
         EngineLoop.SceneNames = new List<string> { Scenes.BOOT, "GameLoading", "Test", "Level3" };
         EngineLoop.Reset(); // again, so that the open scene is the boot scene of these names

@@ -8,7 +8,7 @@ using VELVEREN.Data;
 using Xunit;
 
 // Area M: mates and their skills (job 26), talent draws (job 27).
-public class AreaMTests : EngineTest
+public class MateAndTalentTests : EngineTest
 {
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
 
@@ -243,8 +243,8 @@ public class AreaMTests : EngineTest
         Player.CurMateSelect = 3;
         Player.TalentSkills[4] = 2;
         Player.TalentSkills[1] = 2;
-        PracticeShootView view = AreaGTests.MakeBattle();
-        Assert.Equal(21, AreaGTests.Pro(view).getCurBullet());
+        PracticeShootView view = PracticeBattleTests.MakeBattle();
+        Assert.Equal(21, PracticeBattleTests.Pro(view).getCurBullet());
         Assert.Equal(2f / 1.1f, view.shooter.armCtrl.reloadDuration, 3);
         Assert.Equal(0.1f, view.shooter.armCtrl.accuracyRate, 3);
     }

@@ -11,11 +11,11 @@ using GameServer;
 using Xunit;
 
 // Area K: challenge mode (job 20), the dungeon map and progress (21), the dungeon screens (22).
-public class AreaKTests : EngineTest
+public class ChallengeAndDungeonTests : EngineTest
 {
     private readonly List<string> sceneNames = EngineLoop.SceneNames;
 
-    public AreaKTests()
+    public ChallengeAndDungeonTests()
     {
         FreshManagers();
     }
@@ -283,7 +283,7 @@ public class AreaKTests : EngineTest
         Assert.Equal(1, LevelHelper.getBaseLevel());
         Assert.Equal(battle.GetCell().infoID, DungonLevelManager.Instance.EnterCellID);
 
-        AreaPTests.Press(AreaPTests.LevelTool(), "PressBtn_SaveCameraData");
+        TextFieldsAndToolsTests.Press(TextFieldsAndToolsTests.LevelTool(), "PressBtn_SaveCameraData");
         Assert.Equal(2f, DBManager.Instance.Tables.GetLevelByID(level).posY);
         Assert.NotEqual(2f, DBManager.Instance.Tables.GetLevelByID(1).posY);
         Assert.Contains(System.IO.File.ReadAllLines(System.IO.Path.Combine(Application.persistentDataPath, "Excel", "leveldefine.csv")), r => r.StartsWith(level + ","));
@@ -352,7 +352,7 @@ public class AreaKTests : EngineTest
         map.cellParent.GetComponentsInChildren<DungonCellController>().First(c => c.GetCell().infoID == cellID).openBtn.onClick.Invoke();
         UnityEngine.Object.FindObjectOfType<DungonLevelEnterPanel>().btnEnter.onClick.Invoke();
         DungonSettlePanel settle = MakeSettle();
-        PracticeShootView battle = AreaGTests.MakeBattle();
+        PracticeShootView battle = PracticeBattleTests.MakeBattle();
         // Each frame an enemy of the battle falls, until its last round ends it.
         for (int i = 0; i < 400; i++)
         {

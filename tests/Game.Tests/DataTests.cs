@@ -12,7 +12,7 @@ using VELVEREN.Loader;
 using Xunit;
 
 // Area D: config tables (job 12), CSV tables (13), player data and saving (11), versions and loading (36).
-public class AreaDTests : EngineTest
+public class DataTests : EngineTest
 {
     private readonly string resourcesPath = EngineLoop.ResourcesPath;
 

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area J: the backpack (job 18), the weapon shop and the in-app packs (job 19).
-public class AreaJTests : EngineTest
+public class BackpackAndShopTests : EngineTest
 {
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
 

@@ -11,9 +11,9 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area L: treasure boxes (job 23), the reward box and the slot machine (24), in-battle rewards (25).
-public class AreaLTests : EngineTest
+public class RewardTests : EngineTest
 {
-    public AreaLTests()
+    public RewardTests()
     {
         // A fresh treasure map: the cached one is dropped.
         typeof(Singleton<TreaseureManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -325,7 +325,7 @@ public class AreaLTests : EngineTest
     {
         Directory.CreateDirectory(dataDir);
         File.WriteAllText(Path.Combine(dataDir, "localuser.json"), "{\"maxLevel\":3}");
-        view = AreaGTests.MakeBattle();
+        view = PracticeBattleTests.MakeBattle();
         UI("player").AddComponent<Globe.GlobePlayer>();
         ArmController arm = view.shooter.armCtrl;
         arm.baseBodyDamage = 10;
@@ -365,7 +365,7 @@ public class AreaLTests : EngineTest
             EngineLoop.Run(5);
         }
 
-        Assert.Equal(reward == 14 ? 40 : 20, AreaGTests.Pro(view).getCurBullet());
+        Assert.Equal(reward == 14 ? 40 : 20, PracticeBattleTests.Pro(view).getCurBullet());
         Assert.Equal(reward == 14 ? "40" : "20", ((Text)Get(view, "remainBullets")).text);
         Assert.Equal(reward == 15 ? 12 : 10, arm.currHitDamage);
         Assert.Equal(reward == 17 ? 2f / 1.5f : 2f, arm.reloadDuration, 3);

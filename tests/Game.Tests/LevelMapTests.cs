@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // Area I: the level map (job 14) and the level enter dialog (job 15).
-public class AreaITests : EngineTest
+public class LevelMapTests : EngineTest
 {
     // A page cell as a page prefab would carry: it keeps the row it was configured for.
     private class PageCell : ScrollableCell

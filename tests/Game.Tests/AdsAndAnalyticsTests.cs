@@ -23,7 +23,7 @@ public class AdsAndAnalyticsTests : EngineTest
         IronSource.Agent.hasRewardedVideo = true;
     }
 
-    // Job 33: the slot machine's rewarded ad says it was watched (its spin starts on that) and the
+    // The slot machine's rewarded ad says it was watched (its spin starts on that) and the
     // watch goes to the analytics with its place; with none ready it says no.
     [Fact]
     public void RewardAdSaysWhetherItWasWatched()
@@ -37,7 +37,7 @@ public class AdsAndAnalyticsTests : EngineTest
         Assert.False(ads.ShowRewardAd(AdConfig.POS_KEY));
     }
 
-    // Job 33: the app's start creates the banner on the game's network: it loads and shows.
+    // The app's start creates the banner on the game's network: it loads and shows.
     [Fact]
     public void TheAppsStartLoadsAndShowsTheBanner()
     {
@@ -49,7 +49,7 @@ public class AdsAndAnalyticsTests : EngineTest
         Assert.True(IronSource.Agent.bannerShown);
     }
 
-    // Job 33 error path: the relive ad with none ready pays nothing and offers the retry.
+    // Error path: the relive ad with none ready pays nothing and offers the retry.
     [Fact]
     public void ReliveAdWithNoneReadyOffersTheRetry()
     {
@@ -70,7 +70,7 @@ public class AdsAndAnalyticsTests : EngineTest
         Assert.True(relive != null);
     }
 
-    // Job 33 error path: with no ad ready, a panel's ad reports failure and the no-ad tip shows.
+    // Error path: with no ad ready, a panel's ad reports failure and the no-ad tip shows.
     [Fact]
     public void NoAdReadyReportsFailureAndShowsTheNoAdTip()
     {
@@ -85,7 +85,7 @@ public class AdsAndAnalyticsTests : EngineTest
         Assert.Contains(UnityEngine.Object.FindObjectsOfType<Text>(), t => t.text == "No ad is ready, try again later");
     }
 
-    // Job 33 and 37, through the battle: its start and its end go to Adjust under one id, the lost
+    // Through the battle: its start and its end go to Adjust under one id, the lost
     // battle's end as a failure, and the ads' battle-end timing loads the interstitial.
     [Fact]
     public void BattleStartAndEndAreLoggedAndTheEndLoadsTheInterstitial()
@@ -101,7 +101,7 @@ public class AdsAndAnalyticsTests : EngineTest
         Assert.Equal(AdState.Loaded, ads.interstitialAdState);
     }
 
-    // Job 37 error path: the geo services cannot be reached, so the stored country stays; the
+    // Error path: the geo services cannot be reached, so the stored country stays; the
     // sign-up event waits in the resend queue, and the timed resend that fails again keeps it there.
     [Fact]
     public void GmsStartWithUnreachableGeoKeepsCountryAndQueuesSignup()
@@ -117,7 +117,7 @@ public class AdsAndAnalyticsTests : EngineTest
         Assert.Single(PlayerPrefs.GetString(GMS.RESEND_EVTS_KEY).Split('\n'));
     }
 
-    // Job 37: an unknown A/B group falls back to the control group, which lacks only flag 1.
+    // An unknown A/B group falls back to the control group, which lacks only flag 1.
     [Fact]
     public void UnknownAbGroupFallsBackToTheControlGroup()
     {
@@ -128,7 +128,7 @@ public class AdsAndAnalyticsTests : EngineTest
         Assert.True(ContrastTest.OpenWind);
     }
 
-    // Job 37, through the program's start: the boot takes the server's A/B group (4: every flag but
+    // Through the program's start: the boot takes the server's A/B group (4: every flag but
     // the 10-90 weapon draw), the sign-up event carries it to the backend stand-in, the login
     // reaches it too, and an event queued while the backend was down is sent again once it is up.
     [Fact]
@@ -168,7 +168,7 @@ public class AdsAndAnalyticsTests : EngineTest
         }
     }
 
-    // Job 33, the ad-reward panel: opening it draws a weapon type and centres that weapon (the
+    // The ad-reward panel: opening it draws a weapon type and centres that weapon (the
     // seed draws the rifle, weapon 0) with the banner shown; watching the ad grants and saves the
     // drawn weapon's fragments; back hides the banner and loads an interstitial.
     [Fact]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Area J: the backpack (job 18), the weapon shop and the in-app packs (job 19).
+// The backpack, the weapon shop and the in-app packs.
 public class BackpackAndShopTests : EngineTest
 {
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
@@ -108,7 +108,7 @@ public class BackpackAndShopTests : EngineTest
 
     private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
-    // Job 18: the backpack opens on the rifles with the common one in use; the 320-coin rifle is bought
+    // The backpack opens on the rifles with the common one in use; the 320-coin rifle is bought
     // with 500 coins (180 left, owned, saved); its item then offers equip, and a tap puts it in use.
     [Fact]
     public void BackpackBuysARifleWithCoinsThenEquipsIt()
@@ -156,7 +156,7 @@ public class BackpackAndShopTests : EngineTest
         Assert.False(backpack.GetComponentInChildren<PurchaseSuccess>(true).gameObject.activeSelf);
     }
 
-    // Job 18's ad button: the ad watched, the backpack gives the item's weapon (saved) and shows it;
+    // The backpack's ad button: the ad watched, the backpack gives the item's weapon (saved) and shows it;
     // its panel closed, the backpack goes on.
     [Fact]
     public void BackpackAdButtonGivesTheWeaponAfterTheAd()
@@ -174,7 +174,7 @@ public class BackpackAndShopTests : EngineTest
         Assert.Equal(0, Player.Coins);
     }
 
-    // Job 18's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use),
+    // The backpack's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use),
     // and, opened again, the bullets saved since.
     [Fact]
     public void BackpackShowsTheSavedBullets()
@@ -212,7 +212,7 @@ public class BackpackAndShopTests : EngineTest
         Assert.Equal("Carbine", Field<Text>(backpack, "curWeaponName").text);
     }
 
-    // Job 19: the shop opens with its rifles, names and prices; one picked is bought with coins by
+    // The shop opens with its rifles, names and prices; one picked is bought with coins by
     // the buy button, then put in use by it; the back button leaves the shop.
     [Fact]
     public void ShopBuysTheWeaponPickedWithCoinsThenEquipsIt()
@@ -263,7 +263,7 @@ public class BackpackAndShopTests : EngineTest
         Assert.False(Player.Weapons.ContainsKey(4));
     }
 
-    // Job 19's packs: the store answers unpaid, so the pack grants nothing; paid (the test's own answer),
+    // The shop's packs: the store answers unpaid, so the pack grants nothing; paid (the test's own answer),
     // its coins are the player's.
     [Fact]
     public void InAppPackUnpaidGrantsNothing()

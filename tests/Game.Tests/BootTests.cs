@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Area C: the boot against the backend stand-in (job 1), scene switching, the loading scene and the main-menu tabs (job 16).
+// The boot against the backend stand-in, scene switching, the loading scene and the main-menu tabs.
 public class BootTests : EngineTest
 {
     private readonly List<string> sceneNames = EngineLoop.SceneNames;
@@ -32,7 +32,7 @@ public class BootTests : EngineTest
         UrlManager.BaseUrl = baseUrl;
     }
 
-    // Job 1, through the program's start (host/): the boot asks the backend for the addresses of its channel, picks the environment, fetches the
+    // Through the program's start (host/): the boot asks the backend for the addresses of its channel, picks the environment, fetches the
     // saved login's init data, starts the player's data, waits for Facebook, and the login goes on through the loading scene toward the main menu.
     [Fact]
     public void BootReachesTheLoginAndGoesOnToTheMainMenu()
@@ -101,7 +101,7 @@ public class BootTests : EngineTest
         Assert.False(PlayerPrefs.HasKey("LoadingLevel"));
     }
 
-    // Job 16: the scene manager stores the level and opens the loading scene, whose view shows itself (silent, as the
+    // The scene manager stores the level and opens the loading scene, whose view shows itself (silent, as the
     // music is off) with its slide moving, loads that level and shows the progress through its mediator.
     [Fact]
     public void LoadSceneGoesThroughTheLoadingSceneToTheLevel()
@@ -138,7 +138,7 @@ public class BootTests : EngineTest
         Assert.Equal("Level3", SceneManager.GetActiveScene().name);
     }
 
-    // Job 16: the main-menu tabs open on combat; an open tab shows its panel, a locked one changes nothing. The
+    // The main-menu tabs open on combat; an open tab shows its panel, a locked one changes nothing. The
     // leaderboard opens by the saved level, the weapon tab once a weapon besides the starting one is owned.
     [Fact]
     public void MenuTabsSwitchPanelsAndLockedTabsStayShut()

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using GameServer;
 using Xunit;
 
-// Area K: challenge mode (job 20), the dungeon map and progress (21), the dungeon screens (22).
+// Challenge mode, the dungeon map and progress, the dungeon screens.
 public class ChallengeAndDungeonTests : EngineTest
 {
     private readonly List<string> sceneNames = EngineLoop.SceneNames;
@@ -46,7 +46,7 @@ public class ChallengeAndDungeonTests : EngineTest
 
     private static GameObject ChildObject(GameObject parent, string name) => Child<RectTransform>(parent, name).gameObject;
 
-    // Job 21: the kind-5 dungeon of the shipped tables is built with its entry cell at a far end.
+    // The kind-5 dungeon of the shipped tables is built with its entry cell at a far end.
     [Fact]
     public void BuildingTheLayerFiveDungeonLinksTheEntryCellToAnEndCell()
     {
@@ -71,7 +71,7 @@ public class ChallengeAndDungeonTests : EngineTest
         });
     }
 
-    // Job 22: a new player (no dungeon yet) opening the dungeon screen gets a map of the first kind, saved as theirs.
+    // A new player (no dungeon yet) opening the dungeon screen gets a map of the first kind, saved as theirs.
     [Fact]
     public void ANewPlayerOpeningTheDungeonGetsTheFirstKind()
     {
@@ -82,9 +82,9 @@ public class ChallengeAndDungeonTests : EngineTest
         Assert.Equal(4, DungonManager.Instance.GetDungonDict().Count);
     }
 
-    // Job 21 rules: a kind the tables lack builds nothing, and the dungeon screen leaves it; when
+    // A kind the tables lack builds nothing, and the dungeon screen leaves it; when
     // the period is over the timer builds the map anew, without the cells passed before, and the
-    // opening-time countdown (job 22) starts its 48 hours again.
+    // opening-time countdown starts its 48 hours again.
     [Fact]
     public void AnUnknownKindIsRefusedAndAnExpiredPeriodRefreshesTheMap()
     {
@@ -110,7 +110,7 @@ public class ChallengeAndDungeonTests : EngineTest
         Assert.Empty(Player.PlayerDungon.PassDungon);
     }
 
-    // Job 20: the game's start makes the common and practice challenge tables from the achievements
+    // The game's start makes the common and practice challenge tables from the achievements
     // (highest level first, no level 0, the larger of two targets), and the challenge list's stages
     // take the targets of their level; a level without a challenge file is a common one.
     [Fact]
@@ -133,7 +133,7 @@ public class ChallengeAndDungeonTests : EngineTest
         Assert.Equal(new[] { "START_COMMON", "S_PLAY_SP" }, manager.GetChallengeFileData(99));
     }
 
-    // Job 20: a challenge item shows its stage and a click enters the level.
+    // A challenge item shows its stage and a click enters the level.
     [Fact]
     public void ClickingAChallengeItemEntersTheLevel()
     {
@@ -252,8 +252,8 @@ public class ChallengeAndDungeonTests : EngineTest
         return panel;
     }
 
-    // Job 22: the map screen shows the dungeon; tapping an open battle cell (level 5) opens its enter panel,
-    // and entering plays the cell's level, after a level 1 played before. Job 38: the level tool in its
+    // The map screen shows the dungeon; tapping an open battle cell (level 5) opens its enter panel,
+    // and entering plays the cell's level, after a level 1 played before. The level tool in its
     // battle saves the camera into level 5's row and exports it.
     [Fact]
     public void TappingAnOpenBattleCellOpensItsPanelAndEnteringLoadsTheLevel()
@@ -289,7 +289,7 @@ public class ChallengeAndDungeonTests : EngineTest
         Assert.Contains(System.IO.File.ReadAllLines(System.IO.Path.Combine(Application.persistentDataPath, "Excel", "leveldefine.csv")), r => r.StartsWith(level + ","));
     }
 
-    // Job 22 rules: a cell not open to attack, or any cell while the map is locked, opens nothing.
+    // A cell not open to attack, or any cell while the map is locked, opens nothing.
     [Fact]
     public void ClosedCellsAndALockedMapOpenNoPanel()
     {
@@ -323,7 +323,7 @@ public class ChallengeAndDungeonTests : EngineTest
         Assert.Equal(0f, ((RectTransform)map.gunParent).anchoredPosition.x);
     }
 
-    // Job 22's settlement, as the battle scene holds it.
+    // The dungeon's settlement, as the battle scene holds it.
     private static DungonSettlePanel MakeSettle()
     {
         GameObject go = new GameObject("settle");
@@ -365,7 +365,7 @@ public class ChallengeAndDungeonTests : EngineTest
         return settle;
     }
 
-    // Jobs 21-22: opening the dungeon with no map builds one; a won battle's settlement pays the
+    // Opening the dungeon with no map builds one; a won battle's settlement pays the
     // level's coins once, passes the cell (saved, counted once), opens the cell beyond and turns
     // the broken neighbour into a boss; the cells beyond are a bullet box and a gun factory. The
     // game started again keeps the passed cell, the opened one and the boss, whose win pays its
@@ -407,7 +407,7 @@ public class ChallengeAndDungeonTests : EngineTest
         Assert.Equal(WeaponState.Own, new PlayerManager().GetCurPlayer().Weapons[4]);
     }
 
-    // Job 22: a cell's battle lost to the strikes of its round's enemies, every enemy gone with
+    // A cell's battle lost to the strikes of its round's enemies, every enemy gone with
     // the player, ends on the losing side: the cell is not passed and nothing is paid.
     [Fact]
     public void ACellLostToTheLastStrikeIsNotPassedNorPaid()

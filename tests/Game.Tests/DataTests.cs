@@ -11,7 +11,7 @@ using VELVEREN.Data;
 using VELVEREN.Loader;
 using Xunit;
 
-// Area D: config tables (job 12), CSV tables (13), player data and saving (11), versions and loading (36).
+// Config tables, CSV tables, player data and saving, versions and loading.
 public class DataTests : EngineTest
 {
     private readonly string resourcesPath = EngineLoop.ResourcesPath;
@@ -28,7 +28,7 @@ public class DataTests : EngineTest
         File.WriteAllText(path, text);
     }
 
-    // Job 12: the boot reads the table file, which answers lookups, and takes the shooting settings from its game config.
+    // The boot reads the table file, which answers lookups, and takes the shooting settings from its game config.
     [Fact]
     public void TablesReadAtTheBootAnswerLookups()
     {
@@ -75,7 +75,7 @@ public class DataTests : EngineTest
         Assert.Null(DataManager.LoadDataByFile("Config/Missing"));
     }
 
-    // Job 13: CSV rows written by CSVHelper read back keyed by id, with every cell type.
+    // CSV rows written by CSVHelper read back keyed by id, with every cell type.
     [Fact]
     public void CsvTableRoundTripsThroughTheFile()
     {
@@ -114,7 +114,7 @@ public class DataTests : EngineTest
         Assert.Empty(Currency.GetCurrencyDict(""));
     }
 
-    // Job 11: the current player is saved in PlayerPrefs and read back in a fresh run.
+    // The current player is saved in PlayerPrefs and read back in a fresh run.
     [Fact]
     public void PlayerSavedThenLoadedInAFreshRunKeepsCoinsAndWeapons()
     {
@@ -159,7 +159,7 @@ public class DataTests : EngineTest
         return core.getNetworkProxy<PlayerProxy>();
     }
 
-    // Job 11: the data proxies boot, then a profile is created for a shooting, saved and medals read.
+    // The data proxies boot, then a profile is created for a shooting, saved and medals read.
     [Fact]
     public void PlayerProxyCreatesAProfileSavesItAndReadsMedals()
     {
@@ -205,7 +205,7 @@ public class DataTests : EngineTest
         Assert.Null(BulletMaster.Instance.chooseGun(false, 0).param);
     }
 
-    // Job 36: a config version file newer than the current version is taken, an older one refused.
+    // A config version file newer than the current version is taken, an older one refused.
     [Fact]
     public void ConfigVersionNewerIsTakenOlderIsRefused()
     {
@@ -239,7 +239,7 @@ public class DataTests : EngineTest
         Assert.False(core.DataReady);
     }
 
-    // Job 36: a downloaded hotfix newer than the one applied is applied at the data start (its cfg taken, the shipped
+    // A downloaded hotfix newer than the one applied is applied at the data start (its cfg taken, the shipped
     // bundles kept), and the data then becomes ready; the next start finds it applied.
     [Fact]
     public void NewerHotfixIsAppliedAndTheDataBecomesReady()
@@ -255,7 +255,7 @@ public class DataTests : EngineTest
         Assert.Equal(ABVersion.ReadVerState.Latest, new HotfixVersion().LogicNeedUpdate());
     }
 
-    // Job 36: resources and scenes load through the loader, with its cache.
+    // Resources and scenes load through the loader, with its cache.
     [Fact]
     public void ResourceLoaderLoadsAssetsAndScenes()
     {

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Area I: the level map (job 14) and the level enter dialog (job 15).
+// The level map and the level enter dialog.
 public class LevelMapTests : EngineTest
 {
     // A page cell as a page prefab would carry: it keeps the row it was configured for.
@@ -141,7 +141,7 @@ public class LevelMapTests : EngineTest
         return Object.FindObjectOfType<T>();
     }
 
-    // Job 14: the map placed in its scene lays the challenge's stages out at the places of its page layouts (used in
+    // The map placed in its scene lays the challenge's stages out at the places of its page layouts (used in
     // turn), each with its progress (level 1 passed with silver, level 2 open), a road leading on from all but the
     // last page; paging to the last eases the scroll to its end. A tap on stage 2 makes it the current challenge and
     // opens its enter dialog over the map, which takes the map's touches until it closes.
@@ -207,7 +207,7 @@ public class LevelMapTests : EngineTest
         Assert.Equal(0f, view.scrollRect.horizontalNormalizedPosition);
     }
 
-    // Job 14: on the circular level scroller the levels up to the one after the highest passed (4) are open; a
+    // On the circular level scroller the levels up to the one after the highest passed (4) are open; a
     // locked level takes no click; a click on an open one loads its scene (level + 2) and moves the base level
     // on from the player's level, where the scroller opens next time.
     [Fact]
@@ -272,7 +272,7 @@ public class LevelMapTests : EngineTest
         return player;
     }
 
-    // Job 15: stage 1, with its weapon tab (the bow), opens the enter panel: play enters level 1, equips the best
+    // Stage 1, with its weapon tab (the bow), opens the enter panel: play enters level 1, equips the best
     // owned bow (not the sniper) and loads level 1's scene a second later.
     [Fact]
     public void PlayOnTheStagePanelEquipsItsBestWeaponAndLoadsTheLevel()
@@ -320,7 +320,7 @@ public class LevelMapTests : EngineTest
         Assert.Equal(50 + 10, player.Coins);
     }
 
-    // Job 15: with level 1 passed, stage 2's dialog shows level 2; its box (paid 200 coins) gives the shotgun
+    // With level 1 passed, stage 2's dialog shows level 2; its box (paid 200 coins) gives the shotgun
     // the player lacked and the level's coins once, and play makes level 2 the level played and loads its scene
     // without paying them again.
     [Fact]
@@ -378,7 +378,7 @@ public class LevelMapTests : EngineTest
         Assert.Equal(10, LevelSys.Instance().CurLevel);
     }
 
-    // Job 20: the challenge list placed in its scene shows the mode's stages a page of three places at a time (the
+    // The challenge list placed in its scene shows the mode's stages a page of three places at a time (the
     // third empty); a pick of stage 2 records its chapter, makes level 2 the level the battle plays and goes on to
     // the main scene.
     [Fact]

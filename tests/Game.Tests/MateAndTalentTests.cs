@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using VELVEREN.Data;
 using Xunit;
 
-// Area M: mates and their skills (job 26), talent draws (job 27).
+// Mates and their skills, talent draws.
 public class MateAndTalentTests : EngineTest
 {
     private static PlayerInfo Player => DataManager.Manager<PlayerManager>().GetCurPlayer();
@@ -103,7 +103,7 @@ public class MateAndTalentTests : EngineTest
 
     private static Button Equip(MateScene s) => s.panel.transform.Find("equip").GetComponent<Button>();
 
-    // Job 26: a mate with all its fragments shows its red point; a tap claims it (the player's,
+    // A mate with all its fragments shows its red point; a tap claims it (the player's,
     // saved, its red point gone, unlocked), the equip button puts its equipment on (it is the
     // player's mate, saved) and a second press takes it off.
     [Fact]
@@ -152,7 +152,7 @@ public class MateAndTalentTests : EngineTest
         Assert.False(s.content.Find("mate3/btn/redPoint").gameObject.activeSelf);
     }
 
-    // Job 26 in battle: the chosen mate's skill shows its info, and the remove-wind skill its
+    // In battle: the chosen mate's skill shows its info, and the remove-wind skill its
     // button, which calms the wind now and for the next round only.
     [Fact]
     public void BattleShowsTheChosenMatesSkillAndRemovesTheWind()
@@ -329,7 +329,7 @@ public class MateAndTalentTests : EngineTest
         button.GetComponent<UIEventTrigger>().OnPointerDown(null);
     }
 
-    // Job 27: a new player's stamina clock fills the stamina (10), which the talent page shows. A
+    // A new player's stamina clock fills the stamina (10), which the talent page shows. A
     // player with two talents below their top level (the fifth at 1, the sixth at 2, the rest at 3)
     // draws: each draw with enough stamina and points spends its cost (5) of both, spins, shows the
     // talent drawn by the chances of the table among those below their top level and, once taken,

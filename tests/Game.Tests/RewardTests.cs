@@ -10,7 +10,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Area L: treasure boxes (job 23), the reward box and the slot machine (24), in-battle rewards (25).
+// Treasure boxes, the reward box and the slot machine, in-battle rewards.
 public class RewardTests : EngineTest
 {
     public RewardTests()
@@ -114,7 +114,7 @@ public class RewardTests : EngineTest
         });
     }
 
-    // Job 23: a fresh player's map starts at its first box (box 1, the crossbow's, step 1). With the
+    // A fresh player's map starts at its first box (box 1, the crossbow's, step 1). With the
     // crossbow's 30 fragments collected its slot can be obtained: a tap opens it once (30 more
     // fragments and the star's 2, saved; the crossbow given; the box claimed), the slider ends in
     // the opened box, a second tap pays nothing, and the close button reloads the map, which goes
@@ -184,7 +184,7 @@ public class RewardTests : EngineTest
         Assert.Equal(15, second.currentStep);
     }
 
-    // Job 24: each item of the reward box plays its opening and pays what it drew: the coins item
+    // Each item of the reward box plays its opening and pays what it drew: the coins item
     // the level's coins (level 1 rewards 100), the cash item dollars and no coins, saved. The ad
     // button's ad queues the box's weapon and goes on to the next level, saved.
     [Fact]
@@ -344,7 +344,7 @@ public class RewardTests : EngineTest
         return info;
     }
 
-    // Job 25: the level's reward is drawn when its battle starts (seeded: bullets 14, attack 15,
+    // The level's reward is drawn when its battle starts (seeded: bullets 14, attack 15,
     // reload 17, or none) and taken through the ad: the battle changes (its magazine a clip more,
     // 20 to 40, shown at once; a fifth more attack; reload 1.5 times as fast), and the level's reward is used up,
     // so a second ad changes nothing.

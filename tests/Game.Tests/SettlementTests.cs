@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using VELVEREN.Data;
 using Xunit;
 
-// Area H: level result screens (job 9) and coin settlement screens (job 10).
+// Level result screens and coin settlement screens.
 public class SettlementTests : EngineTest
 {
     public SettlementTests()
@@ -123,7 +123,7 @@ public class SettlementTests : EngineTest
         }
     }
 
-    // Job 9: the battle's end opens the level result with that battle's level (challenge 2 is level
+    // The battle's end opens the level result with that battle's level (challenge 2 is level
     // 2) and its loss, the replay button 2 s later; replay switches to that level's fight.
     [Fact]
     public void TheBattlesEndOpensTheLevelResultAndReplaySwitchesToItsLevel()
@@ -240,7 +240,7 @@ public class SettlementTests : EngineTest
         Assert.Equal(coins + kill + 100 + level.coinsStar1, Saved.Coins);
     }
 
-    // Job 10: the won practice result's ad button: with no ad ready it pays nothing; the ad shown pays the coins
+    // The won practice result's ad button: with no ad ready it pays nothing; the ad shown pays the coins
     // doubled, once, and leaving then pays nothing more.
     [Fact]
     public void ThePracticeResultsAdPaysTheCoinsDoubledOnce()
@@ -308,7 +308,7 @@ public class SettlementTests : EngineTest
         return param;
     }
 
-    // Job 10: settling 100 coins counts them up and shows the claim buttons; the claim pays the
+    // Settling 100 coins counts them up and shows the claim buttons; the claim pays the
     // shown amount once (a double after it pays nothing more) and saves.
     [Fact]
     public void SettlingCoinsAddsThemToThePlayerAndSaves()

@@ -9,7 +9,7 @@ using VELVEREN.Data;
 using VELVEREN.Util;
 using Xunit;
 
-// Area E: aim and fire (job 2), arrow flight, hit, miss and the following camera (job 3), wind (job 8).
+// Aim and fire, arrow flight, hit, miss and the following camera, wind.
 public class ShootingTests : EngineTest
 {
     public ShootingTests()
@@ -123,7 +123,7 @@ public class ShootingTests : EngineTest
         return ui;
     }
 
-    // Job 8: the battle's first round blows (challenge 1 draws a force of 1), a fifth of it taken
+    // The battle's first round blows (challenge 1 draws a force of 1), a fifth of it taken
     // off by the chosen mate's wind resistance; the strength left is shown, and a shot straight
     // ahead into the open (aimed 100 ahead, 100/60 s of flight) lands as far aside as the wind
     // carries it. A round the field has no row for is calm.

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using VELVEREN.Sound;
 using Xunit;
 
-// Area N: sound and music (job 30), settings, pause and the rate prompt (31), the guide and touch tips (32).
+// Sound and music, settings, pause and the rate prompt, the guide and touch tips.
 public class SoundSettingsAndGuideTests : EngineTest
 {
     public SoundSettingsAndGuideTests()
@@ -78,7 +78,7 @@ public class SoundSettingsAndGuideTests : EngineTest
         return s;
     }
 
-    // Job 30: muted music plays silent while the effects stay heard, and the reverse.
+    // Muted music plays silent while the effects stay heard, and the reverse.
     [Fact]
     public void MutingMusicLeavesEffectsAndTheReverse()
     {
@@ -103,7 +103,7 @@ public class SoundSettingsAndGuideTests : EngineTest
         Assert.True(Played("se_shoot1").mute);
     }
 
-    // Job 31: the settings' music switch mutes the music (the music listener restarts it silent),
+    // The settings' music switch mutes the music (the music listener restarts it silent),
     // the choice stays after a reload, switching back makes it heard, and rate opens the store page.
     [Fact]
     public void SettingsMusicSwitchMutesSavesAndUnmutes()
@@ -157,7 +157,7 @@ public class SoundSettingsAndGuideTests : EngineTest
         return panel;
     }
 
-    // Job 32: a new player's battle screen types the guide's first step, shows the finger and closes
+    // A new player's battle screen types the guide's first step, shows the finger and closes
     // once, a second after the voice line, with the step saved; the next start shows the second
     // step, after which the practice menu's finger is due and the guide shows no more.
     [Fact]
@@ -233,7 +233,7 @@ public class SoundSettingsAndGuideTests : EngineTest
         Assert.Equal(-150f, panel.localPosition.x, 3);
     }
 
-    // Job 31: the pause panel as its prefab holds it, opened over the practice battle; home loads the
+    // The pause panel as its prefab holds it, opened over the practice battle; home loads the
     // lobby and replay the battle's scene afresh, with time running.
     [Theory]
     [InlineData("btnMain", "main")]
@@ -262,7 +262,7 @@ public class SoundSettingsAndGuideTests : EngineTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // Job 31: the rating panel as its prefab holds it: two stars light two and thank for the
+    // The rating panel as its prefab holds it: two stars light two and thank for the
     // feedback; five turn it to the store step, whose button opens the app's store page and closes it.
     [Fact]
     public void RatingPanelThanksLowStarsAndSendsHighOnesToTheStore()
@@ -306,7 +306,7 @@ public class SoundSettingsAndGuideTests : EngineTest
         Assert.True(panel == null);
     }
 
-    // Job 32: a touch shows the tip there, which hides itself after its time; a touch while it shows
+    // A touch shows the tip there, which hides itself after its time; a touch while it shows
     // cuts it short (its quit work runs once) and shows it at the new touch.
     [Fact]
     public void TouchTipShowsAtTheTouchAndANewTouchCutsIt()

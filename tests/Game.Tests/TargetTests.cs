@@ -5,7 +5,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-// Area F: targets and rounds (job 4), enemy AI (5), hit reactions (6), physics mini-games (28).
+// Targets and rounds, enemy AI, hit reactions, physics mini-games.
 public class TargetTests : EngineTest
 {
     public TargetTests()
@@ -36,7 +36,7 @@ public class TargetTests : EngineTest
         return sr;
     }
 
-    // Job 4: level 2 (challenge 2's) has two rounds. Its battle shows round 0 (rows 1 and 2; row 1's prefab has a
+    // Level 2 (challenge 2's) has two rounds. Its battle shows round 0 (rows 1 and 2; row 1's prefab has a
     // spawn point); a shot takes the weapon's damage off a target's life; once round 0 is cleared
     // round 1 (row 2) loads and shows.
     [Fact]
@@ -64,7 +64,7 @@ public class TargetTests : EngineTest
         Assert.Equal(1, manager.GetRemainEnemys(1));
     }
 
-    // Job 5: an enemy with two path points walks to the second and strikes once: a fifth of the
+    // An enemy with two path points walks to the second and strikes once: a fifth of the
     // player's health comes off and the striker leaves.
     [Fact]
     public void EnemyWalksItsPathAndStrikesOnce()
@@ -123,7 +123,7 @@ public class TargetTests : EngineTest
         return zombie;
     }
 
-    // Job 6: a leg shot three times (the challenge config's MonsterFootSup) drops the leg: at two
+    // A leg shot three times (the challenge config's MonsterFootSup) drops the leg: at two
     // hits it is marked, at three its meshes are gone. Each weapon hit sends a rebound bullet.
     [Fact]
     public void LegShotToItsLimitDropsTheLeg()
@@ -151,7 +151,7 @@ public class TargetTests : EngineTest
         Assert.True(plate.GetComponent<Rigidbody>().useGravity);
     }
 
-    // Job 6: a zombie shot dead in the boss head breaks apart (its pieces go free) and gives the
+    // A zombie shot dead in the boss head breaks apart (its pieces go free) and gives the
     // zone's boss fragments (FragmentConfig KillBoss0); a blast kill flings its pieces, gravity off.
     [Fact]
     public void ZombieDeathBreaksItApartAndDropsFragments()
@@ -180,7 +180,7 @@ public class TargetTests : EngineTest
         Assert.False(pieces[1].isKinematic || pieces[1].useGravity);
     }
 
-    // Job 6: the time bomb counts its time down on screen and blows up when it runs out; a shot
+    // The time bomb counts its time down on screen and blows up when it runs out; a shot
     // that takes a bomb's last life blows it up at once.
     [Fact]
     public void TimeBombCountsDownAndExplodes()
@@ -217,7 +217,7 @@ public class TargetTests : EngineTest
         Assert.True(bomb == null);
     }
 
-    // Job 28: a block of 3 lives stands two shots; the third crushes it into falling pieces and
+    // A block of 3 lives stands two shots; the third crushes it into falling pieces and
     // scores it. It is oil: its blast kills the level's target 2 away.
     [Fact]
     public void ShotCrushesABlockIntoPiecesAndScores()
@@ -255,7 +255,7 @@ public class TargetTests : EngineTest
         Assert.True(piece == null);
     }
 
-    // Job 28: a block dropped onto something breaks where it lands when it lands fast enough (a
+    // A block dropped onto something breaks where it lands when it lands fast enough (a
     // soft landing leaves it whole).
     [Fact]
     public void FallingBlockBreaksOnAHardLanding()
@@ -286,7 +286,7 @@ public class TargetTests : EngineTest
         Assert.Equal(1, mediator.killCount);
     }
 
-    // Job 28: a block that strikes something fast enough opens its row (its model falls); a
+    // A block that strikes something fast enough opens its row (its model falls); a
     // platform moves its children along with it, and a ping-pong one brings them back the way it went.
     [Fact]
     public void StruckBlockOpensItsRowAndAPlatformCarriesItsChildren()
@@ -334,7 +334,7 @@ public class TargetTests : EngineTest
         Assert.InRange(passenger.position.x, 1f, 3f);
     }
 
-    // Job 28: a shot pushes a physics enemy off its pose and the one that takes its last life
+    // A shot pushes a physics enemy off its pose and the one that takes its last life
     // leaves it limp, then gone; a shot frees a gavelock to swing on its hinge.
     [Fact]
     public void PhysicsEnemyFallsOnItsLastLifeAndAGavelockSwings()

@@ -10,7 +10,7 @@ using VELVEREN.Missing;
 using VELVEREN.Util;
 using Xunit;
 
-// Area P: localized and Arabic text (job 34), fields and environments (35), level-design tool (38), helpers (40).
+// Localized and Arabic text, fields and environments, level-design tool, helpers.
 public class TextFieldsAndToolsTests : EngineTest
 {
     private readonly string resourcesPath = EngineLoop.ResourcesPath;
@@ -50,7 +50,7 @@ public class TextFieldsAndToolsTests : EngineTest
         return field.GetValue(owner);
     }
 
-    // Job 34: a text's Arabic column comes out shaped (contextual forms, Lam-Alef, harakat kept on their letter) and
+    // A text's Arabic column comes out shaped (contextual forms, Lam-Alef, harakat kept on their letter) and
     // right to left, digits in their own order; a text without Arabic letters is left as it is.
     [Fact]
     public void ArabicTextComesOutShapedAndRightToLeft()
@@ -67,7 +67,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.Equal("Shop 2", Global.GetLanguage(4));
     }
 
-    // Job 34: a language the table has no column for falls back to English; an unknown id gives "".
+    // A language the table has no column for falls back to English; an unknown id gives "".
     [Fact]
     public void MissingLanguageColumnFallsBackToEnglishAndUnknownIdGivesEmpty()
     {
@@ -78,7 +78,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.Equal("", Global.GetLanguage(12345));
     }
 
-    // Job 35: a map's field plugin turns the scene's sun to the map's light and gives the map's shadow colour.
+    // A map's field plugin turns the scene's sun to the map's light and gives the map's shadow colour.
     [Fact]
     public void FieldPluginTurnsTheSunToItsMapLight()
     {
@@ -93,7 +93,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.Equal(new Color(0.663f, 0.984f, 0.745f, 0.0549f), dust2.shadowColor());
     }
 
-    // Job 35: a loaded field's scene objects get its rule set's shader back.
+    // A loaded field's scene objects get its rule set's shader back.
     [Fact]
     public void LoadedFieldGetsItsShaderBack()
     {
@@ -123,7 +123,7 @@ public class TextFieldsAndToolsTests : EngineTest
     internal static void Press(CameraMoveController tool, string button) =>
         typeof(CameraMoveController).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
 
-    // Job 38: the level tool's button that loads a physics plan (its OnGUI text, the stand-in's GUI reports no press) puts
+    // The level tool's button that loads a physics plan (its OnGUI text, the stand-in's GUI reports no press) puts
     // the plan's body values on the scene's target of that id and keeps it within the plan's side limits; loading again
     // first puts the values the plan replaced back into the target's row; text that is no plan reports the failure.
     [Fact]
@@ -148,7 +148,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.Equal(2f, DBManager.Instance.GetConfigById<TargetDataDefine>(1).bodyMass);
     }
 
-    // Job 38: in a battle of level 10 (entered by its button) the tool's new-round button writes the level's round on show
+    // In a battle of level 10 (entered by its button) the tool's new-round button writes the level's round on show
     // (none: 0) with its targets; its export writes each scene target's body values under its own id, and the camera into
     // the level's row.
     [Fact]
@@ -202,7 +202,7 @@ public class TextFieldsAndToolsTests : EngineTest
         }
     }
 
-    // Job 38: the level tool reads a level's rounds and its targets' opened bodies from their table strings and writes
+    // The level tool reads a level's rounds and its targets' opened bodies from their table strings and writes
     // them back the same; a target in no round is in round 0.
     [Fact]
     public void LevelRoundsAndOpenedBodiesReadAndWriteBack()
@@ -221,7 +221,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.Equal(new[] { "8:3" }, TargetOpenRigiBody.GetRemoveOpenRigiBody(7, opened));
     }
 
-    // Job 40: a point inside a square is inside the polygon and outside its inverse (made from the square's corners,
+    // A point inside a square is inside the polygon and outside its inverse (made from the square's corners,
     // as a closed ring or not); one far off is the other way.
     [Fact]
     public void PolygonAndItsInverseSplitThePlane()
@@ -239,7 +239,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.False(Utils.IsPointInPolygon(new Vector3(1.5f, 0.5f, 0f), rect));
     }
 
-    // Job 40: only plain digit strings are whole numbers.
+    // Only plain digit strings are whole numbers.
     [Fact]
     public void OnlyDigitStringsAreWholeNumbers()
     {
@@ -249,7 +249,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.False(RegexHelper.isWholeNumber(""));
     }
 
-    // Job 40: a currency item handed back to the pool is handed out again, for its own currency only.
+    // A currency item handed back to the pool is handed out again, for its own currency only.
     [Fact]
     public void PooledItemHandedBackIsHandedOutAgain()
     {
@@ -264,7 +264,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.True(again.activeSelf);
     }
 
-    // Job 40: work run on the background thread hands its result back to the main thread's next frame; delayed work
+    // Work run on the background thread hands its result back to the main thread's next frame; delayed work
     // waits for its time.
     [Fact]
     public void BackgroundWorkHandsItsResultBackToTheMainThread()
@@ -290,7 +290,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.True(later);
     }
 
-    // Job 40: the UI listeners hand pointer events to the handlers set on them, one listener per object.
+    // The UI listeners hand pointer events to the handlers set on them, one listener per object.
     [Fact]
     public void ListenersHandPointerEventsToTheirHandlers()
     {
@@ -306,7 +306,7 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.Single(button.GetComponents<UIEventListener>());
     }
 
-    // Job 40: a fade tween runs over its duration from the scene's settings, and back; a faded-out group lets touches through.
+    // A fade tween runs over its duration from the scene's settings, and back; a faded-out group lets touches through.
     [Fact]
     public void FadeTweenRunsOverItsDuration()
     {

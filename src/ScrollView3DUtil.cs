@@ -255,15 +255,6 @@ public class ScrollView3DUtil : MonoBehaviour
         RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.position - eventData.delta, null, out prevLocalPos);
 
         var delta = localPos.x - prevLocalPos.x;
-        if (delta < 0)
-        {
-            direction = MoveDirection.Left;
-        }
-        else if (delta > 0)
-        {
-            direction = MoveDirection.Right;
-        }
-
         transContent.localPosition += new Vector3(delta, 0, 0);
         // This running total decides the page on release.
         maxDeltaX += delta;

@@ -237,13 +237,10 @@ public class TreasureController : MonoBehaviour
                         starIcon.SetActive(false);
                         crownIcon.SetActive(false);
                     }
-                    // This and the next hide run only when boxArray has at least 2i + 2 entries.
-                    if (i * 2 + 1 < boxArray.Length)
-                    {
-                        boxArray[i * 2 + 1].HideBar(true);
-                    }
                 }
-                if (gv.currentStep > i && i * 2 + 1 < boxArray.Length)
+                // The bar of slot 2i + 1 hides, where boxArray has one, for a box of id 50 or more
+                // and for a step already past.
+                if ((boxData.id >= 50 || gv.currentStep > i) && i * 2 + 1 < boxArray.Length)
                 {
                     boxArray[i * 2 + 1].HideBar(true);
                 }

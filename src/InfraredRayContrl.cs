@@ -6,8 +6,7 @@ public class InfraredRayContrl : MonoBehaviour
     private const string IR2 = "LaserSight_02";
     [SerializeField]
     private Transform launchingPoint;
-    private float baseLaunchZ;
-    private bool hasBaseLaunchZ;
+    private float? baseLaunchZ;
     /// <summary>
     /// Only local z changes. The offset is taken from the z held before the first call, so repeated
     /// calls give the same result: z 1.0 with weapon 307 on LaserSight_01 gives 0.67 each time.
@@ -23,12 +22,7 @@ public class InfraredRayContrl : MonoBehaviour
     {
         // Names other than the two sights leave 0, moving the point to z 0.
         float result = 0f;
-        if (!hasBaseLaunchZ)
-        {
-            baseLaunchZ = launchingPoint.localPosition.z;
-            hasBaseLaunchZ = true;
-        }
-        float currentZ = baseLaunchZ;
+        float currentZ = baseLaunchZ ??= launchingPoint.localPosition.z;
         if (iRName == IR1)
         {
             switch (weaponId)

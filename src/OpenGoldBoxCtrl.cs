@@ -135,8 +135,7 @@ public partial class OpenGoldBoxCtrl : MonoBehaviour
 		   int index = (int)v;
 
 		   btnGet.transform.Find("gold_img").GetComponent<Image>().sprite = rewardLoading.Find(index.ToString())?.GetComponent<Image>().sprite;
-	   }, 0, 8, 8f / 30);
-		LtdChange.setLoopPingPong();
+	   }, 0, 8, 8f / 30).setLoopPingPong();
 	}
 
     public void PlaySound(SoundEnum sound)

@@ -77,13 +77,19 @@ public class TreaseureManager : IxdatoSingleton<TreaseureManager>
         {
             for (int i = 0; i < treasureBoxDefine.rewardArray.Length; i++)
             {
-                if (treasureBoxDefine.rewardArray[i] > 5 && !this.IsOwnWeapon(treasureBoxDefine.rewardArray[i]))
+                if (this.IsMissingWeapon(treasureBoxDefine.rewardArray[i]))
                 {
                     return false;
                 }
             }
         }
         return true;
+    }
+
+    // A reward above 5 is a weapon; missing while the player does not own it.
+    private bool IsMissingWeapon(int reward)
+    {
+        return reward > 5 && !this.IsOwnWeapon(reward);
     }
 
     private bool IsOwnWeapon(int weaponID)
@@ -115,9 +121,9 @@ public class TreaseureManager : IxdatoSingleton<TreaseureManager>
             int i = 0;
             while (i < a.rewardArray.Length)
             {
-                if (a.rewardArray[i] > 5 && !this.IsOwnWeapon(a.rewardArray[i]))
+                if (this.IsMissingWeapon(a.rewardArray[i]))
                 {
-                    if (!(b.rewardArray[i] > 5 && !this.IsOwnWeapon(b.rewardArray[i])))
+                    if (!this.IsMissingWeapon(b.rewardArray[i]))
                     {
                         return -1;
                     }
@@ -125,7 +131,7 @@ public class TreaseureManager : IxdatoSingleton<TreaseureManager>
                 }
                 else
                 {
-                    if (b.rewardArray[i] > 5 && !this.IsOwnWeapon(b.rewardArray[i]))
+                    if (this.IsMissingWeapon(b.rewardArray[i]))
                     {
                         return 1;
                     }

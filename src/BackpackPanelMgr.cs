@@ -405,7 +405,7 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[j].id, out itemUi))
                             {
                                 InitWeaponModel(WeaponType.Rifle);
-                                component = itemUi;
+                                itemUi.transform.localPosition = new Vector3(-470f, default(float));
                             }
                             component.transform.localPosition = new Vector3(-470f, default(float));
                         }
@@ -421,7 +421,7 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[j].id, out itemUi2))
                             {
                                 InitWeaponModel(WeaponType.ShotGun);
-                                value2 = itemUi2;
+                                itemUi2.transform.localPosition = new Vector3(-470f, default(float));
                             }
                             value2.transform.localPosition = new Vector3(-470f, default(float));
                         }
@@ -443,7 +443,7 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[i].id, out itemUi3))
                             {
                                 InitWeaponModel(WeaponType.Rifle);
-                                component = itemUi3;
+                                itemUi3.transform.localPosition = new Vector3(530f, default(float));
                             }
                             component.transform.localPosition = new Vector3(530f, default(float));
                         }
@@ -458,7 +458,7 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[i].id, out itemUi4))
                             {
                                 InitWeaponModel(WeaponType.ShotGun);
-                                value2 = itemUi4;
+                                itemUi4.transform.localPosition = new Vector3(530f, default(float));
                             }
                             value2.transform.localPosition = new Vector3(530f, default(float));
                         }

@@ -37,16 +37,16 @@ public class BlastingPromptCtrl : MonoBehaviour
         {
             blastTrans = Global.GetMgr<SceneRoot>().CurrMapRoot.Search("Bridge").Search("Bascule")
                 .Search("baculle_fx")
-                .transform;
+                ?.transform;
             if (blastTrans != null)
             {
                 isEnter = true;
                 mAni["baculle_fx"].time = mAni["baculle_fx"].length;
                 mAni["baculle_fx"].speed = -1f;
+                goRoot.gameObject.transform.position = blastTrans.position;
+                // The root is sized to 45% of the bridge effect's scale.
+                goRoot.gameObject.transform.localScale = blastTrans.localScale * 0.45f;
             }
-            goRoot.gameObject.transform.position = blastTrans.position;
-            // The root is sized to 45% of the bridge effect's scale.
-            goRoot.gameObject.transform.localScale = blastTrans.localScale * 0.45f;
         }
     }
 

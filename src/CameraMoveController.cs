@@ -90,9 +90,8 @@ public class CameraMoveController : MonoBehaviour {
         style.normal.textColor = new Color(1, 0, 0);   //设置字体颜色
 
         GUI.Box(new Rect(Screen.width * 0.4f, Screen.height * 0.05f, Screen.width * 0.2f, Screen.height * 0.8f), "");
-        // RepeatButton is true for every GUI event while the pointer is held, so mShowGui flips on
-        // each of those events, not once per press.
-        if (GUI.RepeatButton(new Rect(Screen.width * 0.4f, Screen.height * 0.05f, Screen.width * 0.1f, Screen.height * 0.1f), "显示/关闭", style))
+        // The button flips mShowGui once per press.
+        if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.05f, Screen.width * 0.1f, Screen.height * 0.1f), "显示/关闭", style))
         {
             mShowGui = !mShowGui;
         }
@@ -422,7 +421,8 @@ public class CameraMoveController : MonoBehaviour {
 
         if (td is TRADEOFF)
         {
-            td = td.GetComponentInChildren<TargetData>();
+            // The first child's data, not the group's own.
+            td = td.GetComponentsInChildren<TargetData>().FirstOrDefault(child => child != td);
             if (td == null)
                 return;
             // Each wall moves inward by td's size. With width_x 0.5, a left wall at -3 becomes

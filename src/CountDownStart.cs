@@ -31,6 +31,11 @@ public class CountDownStart : MonoBehaviour
     [SerializeField]
     private Text timeOut;
 
+    /// <summary>
+    /// 动画的播放速度, 暂停恢复后沿用
+    /// </summary>
+    private float aniSpeed = 1f;
+
     #endregion
 
     #region MonoBehaviour
@@ -63,7 +68,8 @@ public class CountDownStart : MonoBehaviour
             // checked first.
             if (ani != null)
             {
-                ani.SetAnimatorSpeed(3.0f);
+                aniSpeed = 3.0f;
+                ani.SetAnimatorSpeed(aniSpeed);
             }
         });
         return null;
@@ -74,8 +80,8 @@ public class CountDownStart : MonoBehaviour
     /// </summary>
     public void PauseAni(bool isPause)
     {
-        // Resuming sets the speed to 10, not the 3.0 used by the speed-up.
-        ani.SetAnimatorSpeed(isPause ? 0 : 10);
+        // Resuming goes on at the speed the countdown had before the pause.
+        ani.SetAnimatorSpeed(isPause ? 0 : aniSpeed);
     }
 
     /// <summary>

@@ -504,7 +504,8 @@ public class DungonManager : Singleton<DungonManager>
         BlackShopManager sp = DungonManager.Instance.GetDataManager<BlackShopManager>();
         PlayerInfo player = GameCenter.fcData.Manager<PlayerManager>().GetCurPlayer();
         // A Shotgun cell adds to the sniper shop counter. In dungeon mode a GunFactory cell takes
-        // one from the sniper shop counter and adds one to the shotgun shop counter.
+        // one from the sniper shop counter; RecordDungonProgress counted it in the shotgun shop
+        // counter.
         switch (dungonDict[infoID].dungonType)
         {
             case DungonType.Shotgun:
@@ -515,7 +516,6 @@ public class DungonManager : Singleton<DungonManager>
                 {
                     player.varLong[(int)PlayerSystemInfo.PlayerInfoLong.SniperDungonShopPass]--;
                 }
-                player.varLong[(int)PlayerSystemInfo.PlayerInfoLong.ShootgunDungonShopPass]++;
                 break;
             default:
                 break;

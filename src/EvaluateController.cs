@@ -41,7 +41,7 @@ public class EvaluateController : MonoBehaviour
 		bool isHAndPad = LanguageManager.GetInstance().IsPAD_H();
 		if (isH && !isHAndPad)
 		{
-			GameObject prefab = Resources.Load<GameObject>(mPrefabName);
+			GameObject prefab = Resources.Load<GameObject>(mPrefabName_h);
 			GameObject gameObject = Instantiate(prefab);
 			// SetParent keeps the world transform by default, so scale and position are reset
 			// afterwards to sit at the canvas centre.
@@ -50,7 +50,7 @@ public class EvaluateController : MonoBehaviour
 			gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 			return;
 		}
-		GameObject prefab2 = Resources.Load<GameObject>(mPrefabName_h);
+		GameObject prefab2 = Resources.Load<GameObject>(mPrefabName);
 		GameObject gameObject2 = Instantiate(prefab2);
 		gameObject2.transform.SetParent(GameObject.Find("Canvas").transform);
 		gameObject2.transform.localScale = Vector3.one;
@@ -73,6 +73,8 @@ public class EvaluateController : MonoBehaviour
 		Application.OpenURL(value);
 		if (clickYes != null)
 			clickYes();
+		// The player said yes, so the no callback is not run on closing.
+		clickNo = null;
 		CloseUI();
 	}
 

@@ -613,7 +613,9 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
         }
 
         // 以下特效原本存在 BallonGameCamera.cs, BreakGameCamera.cs, 目前被統整至此
-        bool addNewPrefab = Fx_Dic[arrow.hitted] == null || Fx_Dic[arrow.hitted][0] == null;
+        // A material whose effects were not loaded (only Def is) uses the Def effects.
+        EnvMaterials fxMat = Fx_Dic.ContainsKey(arrow.hitted) ? arrow.hitted : EnvMaterials.Def;
+        bool addNewPrefab = Fx_Dic[fxMat] == null || Fx_Dic[fxMat][0] == null;
         if (addNewPrefab)
         {
             var obj = GameMngr.GameObjectInstantiate(mPrefabDict[EnvMaterials.Def], GetCurrentView().transform());
@@ -621,14 +623,14 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
 
             GameObject[] dels = new GameObject[1];
             dels[0] = obj;
-            Fx_Dic[EnvMaterials.Def][0] = dels[0].GetComponent<DelayDisable>();
+            Fx_Dic[fxMat][0] = dels[0].GetComponent<DelayDisable>();
         }
 
         // 對於 def fx 有做 cache, 採用現有的 fx , 否則新增新的 fx 進 def 列表
-        if (Fx_Dic[arrow.hitted][0] != null)
+        if (Fx_Dic[fxMat][0] != null)
         {
-            Fx_Dic[arrow.hitted][0].transform.position = arrow.anchor.position;
-            Fx_Dic[arrow.hitted][0].gameObject.SetActive(true);
+            Fx_Dic[fxMat][0].transform.position = arrow.anchor.position;
+            Fx_Dic[fxMat][0].gameObject.SetActive(true);
         }
     }
 

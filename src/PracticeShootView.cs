@@ -790,9 +790,10 @@ public class PracticeShootView : BaseShootView
 	{
 		try
 		{
-			// alph is applied after the 1-second tween completes and before doJob runs. An
-			// exception runs doJob immediately so the caller still continues.
-			Color alph = new Color(0f, 0f, 0f, (!isBlack) ? 0f : 1f);
+			// isBlack false fades the mask to black and true fades it back to clear; alph, the
+			// same end alpha, is applied after the 1-second tween completes and before doJob runs.
+			// An exception runs doJob immediately so the caller still continues.
+			Color alph = new Color(0f, 0f, 0f, isBlack ? 0f : 1f);
 			sceneTransitions++;
 			Tweener t;
 			if (!isBlack)

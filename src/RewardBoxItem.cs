@@ -295,26 +295,23 @@ public class RewardBoxItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Each Icon image's sprite is destroyed and its reference cleared, so the image holds no
-    /// destroyed object.
+    /// Each Icon image's sprite reference is cleared. The sprites are shared assets (the weapon's
+    /// comes from its prefab), so none is destroyed.
     /// </summary>
     private void OnDestroy()
     {
         if (Icon_Weapon.transform.Find("Icon").GetComponent<Image>().sprite != null)
         {
-            Destroy(Icon_Weapon.transform.Find("Icon").GetComponent<Image>().sprite);
             Icon_Weapon.transform.Find("Icon").GetComponent<Image>().sprite = null;
         }
         
         if (WeaponObj.transform.Find("Icon").GetComponent<Image>().sprite != null)
         {
-            Destroy(WeaponObj.transform.Find("Icon").GetComponent<Image>().sprite);
             WeaponObj.transform.Find("Icon").GetComponent<Image>().sprite = null;
         }
     
         if (Icon_Equipment.transform.Find("Icon").GetComponent<Image>().sprite != null)
         {
-            Destroy(Icon_Equipment.transform.Find("Icon").GetComponent<Image>().sprite);
             Icon_Equipment.transform.Find("Icon").GetComponent<Image>().sprite = null;
         }
     }

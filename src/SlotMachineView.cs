@@ -627,6 +627,7 @@ public class SlotMachineView : MonoBehaviour
                 var key = KeysAnimList[i];
                 key.transform.DOMove(new Vector3(0f, 2f, 0f), 0.4f).OnComplete(() =>
                 {
+                    KeysAnimList.Remove(key);
                     Destroy(key.transform.gameObject);
                 });
             }
@@ -657,9 +658,11 @@ public class SlotMachineView : MonoBehaviour
 
     private void OnDestroy()
     {
-        // Cancelling pending tweens keeps their callbacks from running on the destroyed view.
+        // Cancelling pending tweens keeps their callbacks from running on the destroyed view;
+        // the keys go with it, so none is rebuilt.
         if (Machineltd != null) LeanTween.cancel(Machineltd.uniqueId);
         if (Delayltd != null) LeanTween.cancel(Delayltd.uniqueId);
-        StopKeysAnim();
+        KeysAnimList.ForEach(key => key.transform.DOKill());
+        KeysAnimList.Clear();
     }
 }

@@ -110,7 +110,8 @@ public class TalentController : MonoBehaviour
         }
 
         havePonit.text = WeaponNode.Cash.ToString();
-        costPoint.text = WeaponNode.Cash.ToString();
+        GetCostPoint();
+        costPoint.text = mCostPoint.ToString();
     }
 
 

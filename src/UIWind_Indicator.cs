@@ -164,7 +164,8 @@ public class UIWind_Indicator : MonoBehaviour
             windChange.text = "";
         }
 
-        if (mState == UIState.None)
+        // A changed wind plays the show clip and fades the anchor in; a removed one does not.
+        if (mState == UIState.ChangeWind)
         {
             StartCoroutine("CallFadeIn");
         }

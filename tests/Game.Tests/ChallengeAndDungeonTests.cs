@@ -407,6 +407,19 @@ public class ChallengeAndDungeonTests : EngineTest
         Assert.Equal(WeaponState.Own, new PlayerManager().GetCurPlayer().Weapons[4]);
     }
 
+    // The gun factory cell taken counts one pass of the shotgun shop, saved.
+    [Fact]
+    public void ATakenGunFactoryCellCountsOneShopPass()
+    {
+        Player.PlayerDungon.MapID = 5;
+        DungonManager.Instance.BuildDungon(false);
+        Assert.Equal(DungonManager.DungonType.GunFactory, DungonManager.Instance.GetDungonDict()[5005].dungonType);
+
+        DungonManager.Instance.FinishGunFactoryCell(4, 5005);
+
+        Assert.Equal(1, new PlayerManager().GetCurPlayer().varLong[(int)ProtoDefine.PlayerSystemInfo.PlayerInfoLong.ShootgunDungonShopPass]);
+    }
+
     // A cell's battle lost to the strikes of its round's enemies, every enemy gone with
     // the player, ends on the losing side: the cell is not passed and nothing is paid.
     [Fact]

@@ -346,6 +346,7 @@ public class MateAndTalentTests : EngineTest
         Player.TalentSkills[talents[5].ID] = 2;
         TalentScene s = MakeTalentScene();
         Assert.Equal("10", s.page.tiliNum.text);
+        Assert.Equal("5", s.page.costPoint.text);
         Assert.Equal("10", s.stamina.physicalvalVaule.text);
         Assert.False(s.stamina.countDownBg.activeSelf);
 

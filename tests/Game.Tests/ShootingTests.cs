@@ -112,7 +112,9 @@ public class ShootingTests : EngineTest
         GameObject go = new GameObject("Wind");
         go.SetActive(false);
         UIWind_Indicator ui = go.AddComponent<UIWind_Indicator>();
-        Set(ui, "mAnimation", Child<Animation>(go, "Anim"));
+        Animation show = Child<Animation>(go, "Anim");
+        show.AddClip(new AnimationClip { length = 0.5f }, "Effect_UI_WindShow");
+        Set(ui, "mAnimation", show);
         Set(ui, "txt_WindNum", Child<Text>(go, "Num"));
         Set(ui, "img_Indicator", Child<Image>(go, "Indicator"));
         Set(ui, "anchor", Child<Transform>(go, "Anchor"));
@@ -137,6 +139,9 @@ public class ShootingTests : EngineTest
         Assert.Equal(1f, wind.realWind.magnitude, 3);
         Assert.Equal(0.8f, blow.magnitude, 3);
         Assert.Equal("0.8", view.windIndicator.transform.Find("Num").GetComponent<Text>().text);
+        // The wind shown plays its show clip (0.5 s), then its anchor fades in over 3 s.
+        EngineLoop.Run(75);
+        Assert.Equal(new Vector3(0.1f, 0.3f, 1f), view.windIndicator.transform.Find("Anchor").localScale);
 
         DragAndRelease(view.shooter, 0f);
         EngineLoop.Run(60);

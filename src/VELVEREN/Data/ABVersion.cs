@@ -243,10 +243,10 @@ namespace VELVEREN.Data
                     Directory.CreateDirectory(Path.GetDirectoryName(verPath));
                     File.Copy(path, verPath, true);
 
-                    // Each subdirectory is recreated under streamingPath by its last path segment,
-                    // and only its top-level files are copied. The copy has no overwrite, so an
-                    // existing file throws.
-                    foreach (var dir in DirectoryUtils.SafeGetDirectory(path))
+                    // Each subdirectory of the version's folder is recreated under streamingPath by
+                    // its last path segment, and only its top-level files are copied, over the
+                    // ones an earlier version left.
+                    foreach (var dir in DirectoryUtils.SafeGetDirectory(Resource.abDirPath(val)))
                     {
                         LogX.InGame.Log("new copy abpath = " + dir, "file");
                         var did = dir.LastIndexOf('/') + 1;
@@ -256,7 +256,7 @@ namespace VELVEREN.Data
                         {
                             var p = l.FullName + "/" + f.Substring(f.LastIndexOf("/") + 1);
                             LogX.InGame.Log("dest = " + p, "file");
-                            File.Copy(f, p);
+                            File.Copy(f, p, true);
                         }
                     }
                 }

@@ -405,9 +405,8 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[j].id, out itemUi))
                             {
                                 InitWeaponModel(WeaponType.Rifle);
-                                itemUi.transform.localPosition = new Vector3(-470f, default(float));
                             }
-                            component.transform.localPosition = new Vector3(-470f, default(float));
+                            (itemUi ?? component).transform.localPosition = new Vector3(-470f, default(float));
                         }
                         else
                         {
@@ -421,9 +420,8 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[j].id, out itemUi2))
                             {
                                 InitWeaponModel(WeaponType.ShotGun);
-                                itemUi2.transform.localPosition = new Vector3(-470f, default(float));
                             }
-                            value2.transform.localPosition = new Vector3(-470f, default(float));
+                            (itemUi2 ?? value2).transform.localPosition = new Vector3(-470f, default(float));
                         }
                     }
                     break;
@@ -443,9 +441,8 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[i].id, out itemUi3))
                             {
                                 InitWeaponModel(WeaponType.Rifle);
-                                itemUi3.transform.localPosition = new Vector3(530f, default(float));
                             }
-                            component.transform.localPosition = new Vector3(530f, default(float));
+                            (itemUi3 ?? component).transform.localPosition = new Vector3(530f, default(float));
                         }
                         else
                         {
@@ -458,9 +455,8 @@ public class BackpackPanelMgr : MonoBehaviour
                             if (itemDic.TryGetValue(backpackWeaponList[i].id, out itemUi4))
                             {
                                 InitWeaponModel(WeaponType.ShotGun);
-                                itemUi4.transform.localPosition = new Vector3(530f, default(float));
                             }
-                            value2.transform.localPosition = new Vector3(530f, default(float));
+                            (itemUi4 ?? value2).transform.localPosition = new Vector3(530f, default(float));
                         }
                     }
                     break;

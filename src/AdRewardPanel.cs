@@ -342,7 +342,7 @@ public partial class AdRewardPanel : MonoBehaviour
 			return;
 		}
 		// Each of the next three branches shows NoEnoughCoin instead of drawing.
-		if (GameApp.GetInstance().GetUserState().bytecash < price && (!Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.EVENT, curAdWeaponId) || Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.GIFT, curAdWeaponId)))
+		if (GameApp.GetInstance().GetUserState().bytecash < price && !(Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.EVENT, curAdWeaponId) || Configs.GetInstance().IsLimitedWeapon(Global.WeaponBuyType.GIFT, curAdWeaponId)))
 		{
 			NoEnoughCoin.SetActive(value: true);
 		}

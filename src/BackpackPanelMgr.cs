@@ -502,13 +502,15 @@ public class BackpackPanelMgr : MonoBehaviour
             {
                 preItem.transform.localPosition = new Vector3(3000f, default(float));
             }
+            else
+            {
+                // Camera and canvas move up 5 units with the panel's first model, once.
+                mCamera.transform.localPosition += Vector3.up * 5f;
+                mCanvas.transform.localPosition += Vector3.up * 5f;
+            }
             preItem = value;
             value.transform.localPosition = new Vector3(0f, -35f);
             value.WeaponModel.transform.rotation = Quaternion.Euler(0f, 120f, 0f);
-            // Camera and canvas each move up 5 units on every accepted call, so three selections
-            // add up to 15 units.
-            mCamera.transform.localPosition += Vector3.up * 5f;
-            mCanvas.transform.localPosition += Vector3.up * 5f;
             ShowWeaponInfo(value.weaponInfo);
         }
     }

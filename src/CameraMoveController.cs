@@ -214,8 +214,8 @@ public class CameraMoveController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Writes saved body values back into the shared templates, matched by id. Ids with no template
-    /// are skipped. A null or empty list only reports failure.
+    /// Writes saved body values back onto the scene's targets and into the shared templates, matched
+    /// by id. Ids with no template are skipped there. A null or empty list only reports failure.
     /// </summary>
     void ReplaySameTargetInfo(List<TargetDataDefine> targetList)
     {
@@ -225,8 +225,13 @@ public class CameraMoveController : MonoBehaviour {
             return;
         }
 
+        var liveTargets = mShooter.initTargetsData;
         foreach (var modifyTarget in targetList)
         {
+            TargetData live;
+            if (liveTargets.TryGetValue(modifyTarget.id, out live))
+                ChangeCameraDataCtrl.Apply(modifyTarget, live);
+
             var td = EnumTemplates<TargetDataDefine>.GetTemplate(modifyTarget.id);
             if (td == null)
                 continue;

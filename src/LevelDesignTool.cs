@@ -77,16 +77,20 @@ public class ChangeCameraDataCtrl : MonoBehaviour
         if (define == null)
             return;
         foreach (TargetData td in GetComponentsInChildren<TargetData>(true).Where(t => t.id == targetID))
-        {
-            td.rigibodyShape = define.bodyShape;
-            td.rigibodyMass = define.bodyMass;
-            td.rigibodyFriction = define.bodyFriction;
-            td.rigibodyElasticity = define.bodyElasticity;
-            td.rigibodyLinearDamping = define.bodyLinearDamping;
-            td.rigibodyAngularDamping = define.bodyAngularDamping;
-            td.rigibodyUseGravity = define.bodyGravity == 1;
-            td.rigibodyangularVelocity = define.bodyAngularVelocity == 1;
-        }
+            Apply(define, td);
+    }
+
+    // Puts a row's rigid-body values on a scene target.
+    public static void Apply(TargetDataDefine define, TargetData td)
+    {
+        td.rigibodyShape = define.bodyShape;
+        td.rigibodyMass = define.bodyMass;
+        td.rigibodyFriction = define.bodyFriction;
+        td.rigibodyElasticity = define.bodyElasticity;
+        td.rigibodyLinearDamping = define.bodyLinearDamping;
+        td.rigibodyAngularDamping = define.bodyAngularDamping;
+        td.rigibodyUseGravity = define.bodyGravity == 1;
+        td.rigibodyangularVelocity = define.bodyAngularVelocity == 1;
     }
 }
 

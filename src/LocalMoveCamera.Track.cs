@@ -24,6 +24,7 @@ public partial class LocalMoveCamera
 
     [SerializeField] private float CameraBottom = 0.5f;
     [SerializeField] private float MinGroundHeight = 1f;
+    private float m_baseGroundHeight;
     [SerializeField] private float MinBowHeight = 1.5f;
     [SerializeField] private float MaxBowHeight = 3f;
     [SerializeField] private float MaxGroundHeight = 1f;

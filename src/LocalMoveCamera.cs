@@ -60,6 +60,7 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
         m_camera = GetComponent<Camera>();
         original_world_Pos = transform.position;
         original_Rot = transform.rotation;
+        m_baseGroundHeight = MinGroundHeight;
     }
 
     private Quaternion original_Rot;
@@ -531,9 +532,9 @@ public partial class LocalMoveCamera : MonoBehaviour, IGameCamera
             ratio = Mathf.Clamp01(MaxDis / RangeDistanceTo);
         }
 
-        // Scaled in place, so the scale compounds across calls. It is applied after the ground
+        // Scaled from its setting, so long shots do not compound. It is applied after the ground
         // clamp above has already used the old value.
-        MinGroundHeight *= ratio;
+        MinGroundHeight = m_baseGroundHeight * ratio;
 
         m_targetLength = MinBowHeight * ratio;
 

@@ -227,8 +227,9 @@ public class RewardWeaponPanel : MonoBehaviour {
             return;
         }
 
-        // If the id exceeds every table key but the score is lower, neither model's visibility
-        // changes.
+        // The won weapon's model is made first. If the id exceeds every table key but the score is
+        // lower, neither model's visibility changes.
+        CreatWeaponModel ();
         if ( rankWeaponInfoItem.ID > tableList.Keys.Max () ) {
             if ( curWeaponScort >= rankWeaponInfoItem.Score ) {
                 goWeapon.SetActive ( true );

@@ -488,6 +488,7 @@ public partial class Shooter : MonoBehaviour
     IEnumerator DelaySetAiming(float delay)
     {
         yield return new WaitForSeconds(delay);
+        delaySetAimingCor = null;
 
         this.SetStatusAim();
     }

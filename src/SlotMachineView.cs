@@ -216,7 +216,8 @@ public class SlotMachineView : MonoBehaviour
     private void SelectComplete()
     {
         // With no queued results, waits 1.1 s, rebuilds the keys, shows the prize the machine
-        // stopped at (its panel gives it), reports "ed" and turns a first draw into draw-again.
+        // stopped at (its panel gives it), reports "ed", turns a first draw into draw-again, and
+        // the machine is idle again with its buttons back.
         if (ResList.Count <= 0)
         {
             Delayltd = LeanTween.value(0, 1, 1.1f)
@@ -238,6 +239,8 @@ public class SlotMachineView : MonoBehaviour
                     {
                         UpdateBtnStatus(LotteryType.LTY_DRAW_AGAIN);
                     }
+                    UpdateLtyStatus(LotteryStatus.LTY_OVER);
+                    BtnEnabled(true);
                 });
             return;
         }
@@ -262,8 +265,8 @@ public class SlotMachineView : MonoBehaviour
 
     private void OnDrawClick()
     {
-        // Clicks are ignored while the machine is accelerating.
-        if (LtyStatus != LotteryStatus.LTY_BEGIN)
+        // A draw starts only while the machine is idle.
+        if (LtyStatus == LotteryStatus.LTY_OVER)
         {
             if (!LuaManager.Instance.CheckCost(UIPanel.Panel_SlotMachine, BagItemEnum.Item_Jewel, 100))
             {
@@ -279,7 +282,7 @@ public class SlotMachineView : MonoBehaviour
         }
 
         // A click while turning stops early: the remaining distance is reduced once, the running
-        // tween is cancelled and completion runs at the current item.
+        // tween is cancelled, the ring stops and completion runs at (and gives) the current item.
         if (LtyStatus == LotteryStatus.LTY_TURN)
         {
             MaxFrame.GetMax(SumFrame);
@@ -289,6 +292,8 @@ public class SlotMachineView : MonoBehaviour
             // Machineltd is set here, because LTY_TURN is only ever set inside tween callbacks
             // that assigned it.
             LeanTween.cancel(Machineltd.uniqueId);
+            UpdateLtyStatus(LotteryStatus.FindTarget);
+            Item = Items[CurrId];
             Items[CurrId].SelectOver();
             SelectComplete();
         }

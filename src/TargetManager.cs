@@ -567,7 +567,8 @@ public partial class TargetManager : CachedManager
 
                 if (GM.pointfirst || GM.associate)
                 {
-                    element_to.NodeSelf.PrefabContainer.gameObject.layer = DataDefine.CAMERA_VISIBLE_LAYER;
+                    if (element_to.NodeSelf.PrefabContainer != null)
+                        element_to.NodeSelf.PrefabContainer.gameObject.layer = DataDefine.CAMERA_VISIBLE_LAYER;
                     if (element_to.gameObject != null)
                     {
                         var c = element_to.gameObject.GetComponent<BoxCollider>();

@@ -345,7 +345,7 @@ public class UIWeaponBulletInfo : MonoBehaviour
 
 	/// <summary>
 	/// Sets the add button from how full the clip is between GetBulletMin and GetMaxAmmo. Example:
-	/// min 10 and max 50 give a range of 40 and thresholds of 20, 30 and 40, so clips from 1 to 39
+	/// min 10 and max 50 give a range of 40 and thresholds of 20, 30 and 40, so clips from 0 to 39
 	/// show the button.
 	/// </summary>
 	private void HandleProgress(WeaponDefine mWeapon)
@@ -361,11 +361,11 @@ public class UIWeaponBulletInfo : MonoBehaviour
 		int num2 = Mathf.FloorToInt((float)num * 0.25f);
 		int num3 = Mathf.FloorToInt((float)num * 0.5f);
 		int num4 = Mathf.FloorToInt((float)num * 0.75f);
-		// An empty clip takes the same path as a zero range. Clips at or above bulletMin plus 75%
-		// of the range make no call, so the button keeps its previous state.
+		// An empty clip shows the button. Clips at or above bulletMin plus 75% of the range make
+		// no call, so the button keeps its previous state.
 		if (mWeapon.currentClip == 0)
 		{
-			SetBgRect(isFull: true);
+			SetBgRect(isFull: false);
 		}
 		else if (mWeapon.currentClip < bulletMin + num4 && mWeapon.currentClip >= bulletMin + num3)
 		{

@@ -175,7 +175,7 @@ public class BackpackAndShopTests : EngineTest
     }
 
     // The backpack's ammo: the backpack shows the saved bullets of the weapon chosen (the carbine in use),
-    // and, opened again, the bullets saved since.
+    // and, opened again, the bullets saved since; an empty clip shows the add button.
     [Fact]
     public void BackpackShowsTheSavedBullets()
     {
@@ -188,14 +188,23 @@ public class BackpackAndShopTests : EngineTest
         backpack = OpenBackpack(0, true);
 
         Assert.Equal("32", Field<Text>(backpack.GetComponentInChildren<UIWeaponBulletInfo>(), "curBullets").text);
+
+        Player.WeaponsBullets[6] = 0;
+        DataManager.Manager<PlayerManager>().Save();
+        backpack = OpenBackpack(0, true);
+        Assert.Equal("0", Field<Text>(backpack.GetComponentInChildren<UIWeaponBulletInfo>(), "curBullets").text);
+        Assert.True(Field<Button>(backpack.GetComponentInChildren<UIWeaponBulletInfo>(), "btnAdd").gameObject.activeSelf);
     }
 
-    // The shotgun tab lists the shotgun the player has, in use and on show; the rifle tab the rifles again.
+    // The shotgun tab lists the shotgun the player has, in use and on show; the rifle tab the rifles again. The UI
+    // camera keeps the height it took with the first model shown.
     [Fact]
     public void BackpackShotgunTabListsTheOwnedShotgun()
     {
         Player.Weapons[4] = WeaponState.Own;
         BackpackPanelMgr backpack = OpenBackpack(0);
+        Transform cam = UICamera.Instance.mCamera.transform;
+        float height = cam.localPosition.y;
 
         Click(backpack, "btn_Shotgun");
         EngineLoop.RunFrame();
@@ -210,6 +219,8 @@ public class BackpackAndShopTests : EngineTest
 
         Assert.Equal(new[] { 0, 5, 6 }, backpack.itemDic.Keys.OrderBy(id => id));
         Assert.Equal("Carbine", Field<Text>(backpack, "curWeaponName").text);
+        Click(backpack.itemDic[5], "btn_Select");
+        Assert.Equal(height, cam.localPosition.y);
     }
 
     // The shop opens with its rifles, names and prices; one picked is bought with coins by

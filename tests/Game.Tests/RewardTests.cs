@@ -316,6 +316,20 @@ public class RewardTests : EngineTest
         Assert.Equal(0, Saved.Dollars);
         Assert.Equal(WeaponState.Own, Assert.Single(Saved.Weapons).Value);
         Assert.Empty(Saved.FragmentCollected);
+
+        // A click while the ring turns stops it on the slot it is at, which is the prize shown, and
+        // charges no second draw; once the prize shows, the close button works again.
+        Player.Diamonds = 200;
+        machine = SlotMachine(out reward, out items);
+        ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
+        while (!Equals(Get(machine, "LtyStatus"), LotteryStatus.LTY_TURN))
+            EngineLoop.RunFrame();
+        ((Button)Get(machine, "BtnDraw")).onClick.Invoke();
+        Assert.Equal(100, Player.Diamonds);
+        int stop = (int)Get(machine, "CurrId");
+        EngineLoop.Run(300);
+        Assert.Equal(items[stop].Data, Assert.Single((List<RewardItemData>)Get(reward, "Datas")));
+        Assert.True(((Button)Get(machine, "BtnClose")).interactable);
     }
 
     // The practice battle of a returning player (levels up to 3 passed) as its scene holds it (the

@@ -125,7 +125,8 @@ public class TextFieldsAndToolsTests : EngineTest
 
     // The level tool's button that loads a physics plan (its OnGUI text, the stand-in's GUI reports no press) puts
     // the plan's body values on the scene's target of that id and keeps it within the plan's side limits; loading again
-    // first puts the values the plan replaced back into the target's row; text that is no plan reports the failure.
+    // first puts the values the plan replaced back on the target and into its row, so loads do not stack; text that is
+    // no plan reports the failure.
     [Fact]
     public void LevelToolLoadsAPhysicsPlanOntoTheTargets()
     {
@@ -141,11 +142,13 @@ public class TextFieldsAndToolsTests : EngineTest
         Assert.Equal(3.5f, td.rigibodyMass);
         Assert.True(td.rigibodyUseGravity);
         Assert.Equal(new Vector3(1f, 0f, 0f), td.transform.localPosition);
+        Press(tool, "PressBtn_LoadPhysicPlayData");
 
         Field(tool, "physicPlayShapStr", "no plan");
         Press(tool, "PressBtn_LoadPhysicPlayData");
         Assert.Equal("加载物理方案失败", Field(tool, "mSaveResult"));
         Assert.Equal(2f, DBManager.Instance.GetConfigById<TargetDataDefine>(1).bodyMass);
+        Assert.Equal(2f, td.rigibodyMass);
     }
 
     // In a battle of level 10 (entered by its button) the tool's new-round button writes the level's round on show

@@ -85,6 +85,8 @@ namespace VELVEREN.Loader
                     if (File.Exists(ab_path))
                     {
                         var ab = AssetBundle.LoadFromFile(ab_path);
+                        if (ab == null)
+                            return null;
                         assetCache[file_name] = ab;
                         var obj = ab.LoadAsset(asset_name);
                         if (obj != null)
@@ -141,10 +143,12 @@ namespace VELVEREN.Loader
                 var ab_path = this.getBasePath(file_name) + AB_Ext;
                 if (File.Exists(ab_path))
                 {
-                    yield return AsyncAb(ab_path, asset_name, mode, progress, loadFinished);
+                    yield return AsyncAb(file_name, asset_name, mode, progress, loadFinished);
                 }
                 else
                 {
+                    if (loadFinished != null)
+                        loadFinished(null, asset_name, file_name);
                     yield break;
                 }
             }
@@ -164,7 +168,7 @@ namespace VELVEREN.Loader
         {
             bool saveCache = loadFlag(mode);
 
-            var req = AssetBundle.LoadFromFileAsync(name);
+            var req = AssetBundle.LoadFromFileAsync(this.getBasePath(name) + AB_Ext);
             yield return req;
             if (progress != null)
                 progress(req.progress);
@@ -242,10 +246,18 @@ namespace VELVEREN.Loader
                 //逐个加载文件
                 if (asset_names.Length > 0)
                 {
-                    more = new UnityEngine.Object[asset_names.Length];
+                    AssetBundle ab;
+                    if (!assetCache.TryGetValue(ab_path, out ab))
+                    {
+                        Debug.LogError("[ResLoader] can't loading asset bundle " + ab_path);
+                        if (jobdone != null)
+                            jobdone(null, asset_names[0]);
+                        yield break;
+                    }
+                    var more = new UnityEngine.Object[asset_names.Length];
                     for (int i = 0; i < asset_names.Length; i++)
                     {
-                        yield return loadSingleAseet(assetCache[ab_path], asset_names[i], i);
+                        yield return loadSingleAseet(ab, asset_names[i], more, i);
                     }
                     jobdone(more, asset_names[0]);
                 }
@@ -257,7 +269,7 @@ namespace VELVEREN.Loader
             }
         }
 
-        IEnumerator loadSingleAseet(AssetBundle ab, string asset_name, int idx)
+        IEnumerator loadSingleAseet(AssetBundle ab, string asset_name, UnityEngine.Object[] more, int idx)
         {
            var req = ab.LoadAssetAsync(asset_name);
             yield return req;
@@ -287,6 +299,7 @@ namespace VELVEREN.Loader
             {
                 var req2 = ab.LoadAllAssetsAsync();
                 yield return req2;
+                ab.Unload(false);
                 if (req2.allAssets.Length > 0)
                 {
                     more = req2.allAssets;
@@ -332,6 +345,8 @@ namespace VELVEREN.Loader
         public void FreeAll()
         {
             cache.Clear();
+            foreach (var ab in assetCache.Values)
+                ab.Unload(false);
             assetCache.Clear();
             Resources.UnloadUnusedAssets();
         }
@@ -382,9 +397,10 @@ namespace VELVEREN.Loader
 
         private void SceneAb(string name)
         {
-            var ab = AssetBundle.LoadFromFile(name);
+            var ab = assetCache.ContainsKey(name) ? assetCache[name] : AssetBundle.LoadFromFile(name);
             if (ab != null)
             {
+                assetCache[name] = ab;
                 SceneManager.LoadScene(ab.name);
             }
             else

@@ -217,7 +217,7 @@ public class CameraMoveController : MonoBehaviour {
     /// Writes saved body values back onto the scene's targets and into the shared templates, matched
     /// by id. Ids with no template are skipped there. A null or empty list only reports failure.
     /// </summary>
-    void ReplaySameTargetInfo(List<TargetDataDefine> targetList)
+    void ReplaySameTargetInfo(List<TargetDataDefine> targetList, Dictionary<int, TargetData> liveTargets)
     {
         if (targetList == null || targetList.Count == 0)
         {
@@ -225,7 +225,6 @@ public class CameraMoveController : MonoBehaviour {
             return;
         }
 
-        var liveTargets = mShooter.initTargetsData;
         foreach (var modifyTarget in targetList)
         {
             TargetData live;
@@ -292,7 +291,7 @@ public class CameraMoveController : MonoBehaviour {
         else
         {
             // 还原成最开始的course_xy的perfab物理属性
-            ReplaySameTargetInfo(mTempPhysicPlayTargets);
+            ReplaySameTargetInfo(mTempPhysicPlayTargets, targets);
         }
 
         mTempPhysicPlayTargets.Clear();
